@@ -1,0 +1,11 @@
+using Pk2Proto;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Third info pop-up in ChestsInfoShow; it uses only the BaseChestInfoShow behaviour.
+/// </summary>
+public class ChestPosInfoShow : BaseChestInfoShow
+{
+
+}

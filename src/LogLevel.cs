@@ -1,0 +1,11 @@
+public enum LogLevel
+{
+    /// <summary>
+    /// Ordered by verbosity, so a level enables itself and every lower value.
+    /// </summary>
+    Off,
+    Fatal,
+    Warn,
+    Info,
+    Debug,
+}

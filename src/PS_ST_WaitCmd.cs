@@ -1,0 +1,23 @@
+using Pk2Proto;
+/// <summary>
+/// <see cref="PlayerStateEnum.PST_ST_WaitCmd"/>
+/// Shooter's waiting state.
+/// After shooter come to ready state, wait for shoot command.
+/// </summary>
+public class PS_ST_WaitCmd:PlayerState {
+    /// <summary>
+    /// Same behaviour as PST_ST_WaitCmd: plays the ready clip and announces that the shooter is
+    /// waiting.
+    /// </summary>
+    public override void OnEnter(StateMachieParas parars)
+    {
+        base.OnEnter(parars);
+        Player.SetAnimationClip(AnimationId.ShooterReady, true);
+        ShooterWaitingMsg swm = new ShooterWaitingMsg();
+        Singleton<MessageDispatcher>.Instance.DispatchMessage(swm);
+    }
+    public override PlayerStateEnum GetPlayerStateEnum()
+    {
+        return PlayerStateEnum.PST_ST_WaitCmd;
+    }
+}

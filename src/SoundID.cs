@@ -1,0 +1,47 @@
+/// <summary>
+/// None is zero, so default(SoundID) means no sound. Kick_Ball (16) and kick_ball (32) differ only
+/// in case, so only a case-sensitive name lookup can tell them apart.
+/// </summary>
+public enum SoundID
+{
+	None = 0,
+	Bg_Menu1 = 1,
+	Ball_Hit_Bar = 2,
+	Ball_Hit_Net = 3,
+	Bg_Chant1 = 4,
+	Bg_Chant2 = 5,
+	Bg_Menu = 6,
+	Bg_Stadium = 7,
+	Button_In = 8,
+	Fail1 = 9,
+	Fail2 = 10,
+	Gk_Jump = 11,
+	Gk_Save_Ball1 = 12,
+	Gk_Save_Ball2 = 13,
+	Hint = 14,
+	Hit_Fireball = 15,
+	Kick_Ball = 16,
+	Match_Over = 17,
+	Matched = 18,
+	Matching = 19,
+	Staminadown = 20,
+	Staminaup = 21,
+	Success1 = 22,
+	Success2 = 23,
+	Tomato_Crack = 24,
+	Unlockability = 25,
+	UseAbility = 26,
+	Whistle = 27,
+	trophy_open = 28,
+	Bg_Menu2 = 29,
+	button_back = 30,
+	button_shop = 31,
+	kick_ball = 32,
+	GameWin = 33,
+	GameLose = 34,
+	RewardsOver = 35,
+	equip_down = 36,
+	equip_up = 37,
+	lottery_click = 38,
+	lottery_end = 39
+}

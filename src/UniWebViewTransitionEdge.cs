@@ -1,0 +1,11 @@
+/// <summary>
+/// None is zero and therefore the default edge.
+/// </summary>
+public enum UniWebViewTransitionEdge
+{
+	None = 0,
+	Top = 1,
+	Left = 2,
+	Bottom = 3,
+	Right = 4
+}

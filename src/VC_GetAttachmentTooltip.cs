@@ -1,0 +1,67 @@
+using Pk2Proto;
+using SoyEngine;
+using SoyEngine.Proto;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Banner shown when some mail is exactly one second from deletion, checked once every 60 seconds.
+/// </summary>
+public class VC_GetAttachmentTooltip : MonoBehaviour
+{
+    private Text btngetText;
+    private Button getAttachmentemailBtn;
+    private Text gettoolTipText;
+    private Image getAttachmentShowAll;
+    private float time;
+
+    private void Awake()
+    {
+        // Starts hidden; Update still runs only while the object is active.
+        gameObject.SetActive(false);
+        gettoolTipText = transform.FindChildRecursive("gettoolTipText").GetComponent<Text>();
+        btngetText = transform.FindChildRecursive("getText").GetComponent<Text>();
+        getAttachmentemailBtn = transform.FindChildRecursive("getBtn").GetComponent<Button>();
+        getAttachmentShowAll = transform.parent.FindChildRecursive("getAttachmentShowAll").GetComponent<Image>();
+        getAttachmentemailBtn.onClick.AddListener(OnGetAllAttachmentEmailClick);
+        Show();
+    }
+
+    public void Show()
+
+    {
+        string btnText = (string)TextManager.Instance["TXT_00173"];
+        btngetText.text = "" + btnText;
+        string givetipsText = (string)TextManager.Instance["TXT_00219"];
+        gettoolTipText.text = "" + givetipsText;
+    }
+    private void Update()
+    {
+        time += Time.deltaTime;
+        if (time < 60)
+        {
+            return;
+        }
+
+        List<Email> allEmailList = EmailManager.Instance.GetAllEmails();
+        foreach (var email in allEmailList)
+        {
+
+            long surplusTime = email.DelTime - TimeHelper.utcNow;
+            // Matches only an exact difference of 1, so a mail is caught only if a check lands on
+            // that second.
+            if (surplusTime == 1)
+            {
+                gameObject.SetActive(true);
+            }
+        }
+
+        time = 0;
+    }
+
+    public void OnGetAllAttachmentEmailClick()
+    {
+        gameObject.SetActive(false);
+    }
+}
