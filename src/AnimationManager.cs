@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using UnityEngine;
-using FullInspector;
 using System.Linq;
 using PK2;
 using Helpshift;
 using DG.Tweening;
-using SmartLocalization;
 using Pk2Proto;
 using System;
 

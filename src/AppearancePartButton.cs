@@ -5,7 +5,6 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using Pk2Proto;
 using DG.Tweening;
-using ClientDataModel;
 
 
 /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using Pk2Proto;
-using ClientDataModel;
 
 public static class BaseAppearanceHelper
 {

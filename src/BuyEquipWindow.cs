@@ -9,6 +9,7 @@ using UnityEngine.Events;
 /// </summary>
 public class BuyEquipWindow : UIWindowBase
 {
+    private bool inited = false;
     private Button closeButton;
     private Button buyButton;
 

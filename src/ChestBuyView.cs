@@ -1,7 +1,6 @@
 using UnityEngine;
 using Pk2Proto;
 using UnityEngine.UI;
-using CommonBehaviour;
 using System.Linq;
 using Google.Protobuf;
 

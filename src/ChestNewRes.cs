@@ -91,7 +91,7 @@ public class ChestNewRes : MonoBehaviour
         // During the wear-equipment guide step, a prompt is shown over the reveal.
         if (Archive.GetGuidLevel() == GuidLevel.WearEquipment)
         {
-            PromptBox.Show(string.Empty, new[] {Singleton<TextManager>.Instance["TXT_00658"]});
+            PromptBox.Show(string.Empty, new string[] {Singleton<TextManager>.Instance["TXT_00658"]});
         }
 
         switch (type)
@@ -205,7 +205,7 @@ public class ChestNewRes : MonoBehaviour
     /// <summary>
     /// The description text is not shown or updated here, unlike the other reward types.
     /// </summary>
-    private void ShowSkillItem(Skill skill)
+    private void ShowSkillItem(Pk2Proto.Skill skill)
     {
         equipRoot.SetActive(false);
         itemRoot.SetActive(true);

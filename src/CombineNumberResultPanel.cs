@@ -12,6 +12,7 @@ using Google.Protobuf;
 /// </summary>
 public class CombineNumberResultPanel : UIWindowBase
 {
+    private bool inited = false;
     private Image waitingImage;
     private Button closeButton;
     private Button jumpButton;

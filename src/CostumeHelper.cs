@@ -1,6 +1,5 @@
 using UnityEngine;
 using Pk2Proto;
-using Knight.Client.CostumeManager;
 
 public static class CostumeHelper
 {

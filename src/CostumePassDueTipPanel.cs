@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
 using DG.Tweening;
-using Evterel.Math;
 
 /// <summary>
 /// Notice that costumes have expired; it is shown at most once per session through the static flag.

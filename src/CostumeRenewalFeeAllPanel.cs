@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using UnityEngine.Events;
 using System;
 using DG.Tweening;
-using Evterel.Math;
 
 /// <summary>
 /// Dialog to renew all expired costumes at once for gems.

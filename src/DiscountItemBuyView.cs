@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using Pk2Proto;
 using UnityEngine.UI;
-using CommonBehaviour;
 
 public class DiscountItemBuyView : UIWindowBase
 {

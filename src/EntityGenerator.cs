@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Pk2Proto;
-using SuperStar.Core;
 using UnityEngine;
 
 public class EntityGenerator

@@ -170,8 +170,7 @@ public class EquipManager : IGameMessageReceiver
             Equipment replaced = GetEquipment (replyMsg.ReplacedEquipId);
             source.isEquiping = true;
             replaced.isEquiping = false;
-            ClientInnerMsg innerMsg = new ClientInnerMsg ();
-            innerMsg.OP = OPCODE_GAME.MsgEquipReplace;
+            ClientInnerMsg innerMsg = new ClientInnerMsg (OPCODE_GAME.MsgEquipReplace);
             innerMsg.Put (EquipInnerMsg.SourceId.ToString (), (int)source.id);
             innerMsg.Put (EquipInnerMsg.ReplacedId.ToString (), (int)replaced.id);
             Singleton<MessageDispatcher>.Instance.DispatchMessage (innerMsg);
@@ -213,7 +212,7 @@ public class EquipManager : IGameMessageReceiver
         int len = ownerApps.Count;
         // The pool is registered with half the owned count using integer division, so 7 owned
         // gives 3.
-        Singleton<ObjectPool>.Instance.RegisterType (PoolType.BaseAppearancePrefab, appearancePrefab, len / 2);
+        Singleton<PK2.ObjectPool>.Instance.RegisterType (PoolType.BaseAppearancePrefab, appearancePrefab, len / 2);
         for (int i = 0; i < len; i++)
         {
             ownedBaseAppearances.Add (ownerApps[i]);
@@ -1220,8 +1219,7 @@ public class EquipManager : IGameMessageReceiver
         if (!replyMsg.Failed)
         {
             usingBaseAppearance.setNum ((Part)replyMsg.Part, replyMsg.ReplacedId);
-            ClientInnerMsg innerMsg = new ClientInnerMsg ();
-            innerMsg.OP = OPCODE_GAME.MsgAppearanceReplace;
+            ClientInnerMsg innerMsg = new ClientInnerMsg (OPCODE_GAME.MsgAppearanceReplace);
             innerMsg.Put (EquipInnerMsg.AppearanceId.ToString (), (int)replyMsg.ReplacedId);
             Singleton<MessageDispatcher>.Instance.DispatchMessage (innerMsg);
             //球的模型不可随时更改 。 如果当前姿势没有更改 。 球球没有抓上去 。 点更改装备时候没有把球球拿上了 。
@@ -3164,7 +3162,7 @@ public class EquipManager : IGameMessageReceiver
                 }
             }
         }
-        Singleton<ObjectPool>.Instance.RegisterType (PoolType.JerseyPrefab, ResourceManager.Instance.Load<GameObject> ("UIPrefab/ViewComponet/Equipment/VC_Jersey"), 0);
+        Singleton<PK2.ObjectPool>.Instance.RegisterType (PoolType.JerseyPrefab, ResourceManager.Instance.Load<GameObject> ("UIPrefab/ViewComponet/Equipment/VC_Jersey"), 0);
     }
 
     public JerseyNumberBaseData GetNumberBaseData (uint id)

@@ -1,7 +1,5 @@
 using DG.Tweening;
-using Net;
 using Pk2Proto;
-using SoyEngine;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;

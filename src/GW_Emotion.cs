@@ -7,7 +7,6 @@ using UnityEngine.UI;
 using Google.Protobuf;
 using Pk2Proto;
 using UnityEngine.Events;
-using ViewFrame.Core;
 
 /// <summary>
 /// Widget that sends and shows emoji and text reactions; own reactions float beside the local

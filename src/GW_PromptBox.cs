@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using TweenLib;
 
 /// <summary>
 /// Component with no members.

@@ -4,7 +4,7 @@ using Google.Protobuf;
 using Pk2Proto;
 using UnityEngine;
 using System.Linq;
-using Test;
+using static Test;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 

@@ -132,7 +132,7 @@ public class GameSceneManager : Singleton<GameSceneManager>, IGameMessageReceive
         }
         // Lights stop after 1 second, and CloseLight queues the next round 2 seconds later, so the
         // cycle keeps running.
-        Timer.Register(1, () => CloseLight(selectedPar), loop: false, autoDestroyOwner: false);
+        Timer.Register(1, () => CloseLight(selectedPar), isLooped: false);
     }
 
     void CloseLight(List<ParticleSystem> selectedPar)
@@ -146,7 +146,7 @@ public class GameSceneManager : Singleton<GameSceneManager>, IGameMessageReceive
             else Debug.LogError("null");
         }
         // The int overload of Random.Range leaves out its upper bound, so the delay is always 2.
-        Timer.Register(Random.Range(2, 3), () => OnShowFlashLight(), "FlashLight", loop: false, autoDestroyOwner: true);
+        Timer.Register(Random.Range(2, 3), () => OnShowFlashLight(), "FlashLight", isLooped: false);
     }
 
     List<GameObject> flags = new List<GameObject>();

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Common;
 using Pk2Proto;
 using System.Collections.Generic;
 using System.Linq;

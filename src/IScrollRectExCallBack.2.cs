@@ -4,7 +4,7 @@ using Google.Protobuf;
 /// <summary>
 /// Implemented by pooled list cells so the scroll view can rebind a cell to a new data index.
 /// </summary>
-public interface IScrollRectExCallBack<T>
+public interface IScrollRectExCallBack1
 {
     void ScrollCellIndex(int idx);
     int GetCellIndex();

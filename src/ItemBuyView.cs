@@ -22,7 +22,7 @@ public class ItemBuyView : UIWindowBase
     private GameObject GemIcon;
     private Button CloseButton;
     private Text ContentCountText;
-    private Skill data;
+    private Pk2Proto.Skill data;
     private Image bgImage;
     #endregion
 
@@ -57,11 +57,11 @@ public class ItemBuyView : UIWindowBase
         ContentCountText = transform.FindChildRecursive("CardCountText").GetComponent<Text>();
 
         // paras[0] must be a Skill; the same instance is used by the buy handler.
-        data = paras[0] as Skill;
+        data = paras[0] as Pk2Proto.Skill;
         SetParams(data);
     }
 
-    public void SetParams(Skill data)
+    public void SetParams(Pk2Proto.Skill data)
     {
         itemnameText.text = TextManager.Instance[data.SkillData.Name];
         itemImage.sprite = ResourceManager.Instance.Load<Sprite>(ICON_PATH + data.SkillData.Icon);
@@ -90,7 +90,7 @@ public class ItemBuyView : UIWindowBase
     /// The first call checks the balance and then either offers a top-up or sends the purchase;
     /// later calls only close. The window closes in both cases.
     /// </summary>
-    public void BuyItem(Skill data)
+    public void BuyItem(Pk2Proto.Skill data)
     {
         if(clicked)
         {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Dummys;
+using static Dummys;
 using Pk2Proto;
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-using Dummys;
+using static Dummys;
 using Pk2Proto;
 using System.Collections.Generic;
 using DG.Tweening;

@@ -893,14 +893,14 @@ public class NewStoreView : ViewComponetBase
 
 
 
-        List<Skill> skillList = new List<Skill>();
+        List<Pk2Proto.Skill> skillList = new List<Pk2Proto.Skill>();
 
         // Skills are grouped by StadiumLv from MaxStaNum down to 0, keeping config order within a
         // level. With MaxStaNum 3 the order is levels 3, 2, 1, 0. Skills with a level above
         // MaxStaNum or below 0 are left out.
         for (int i = maxStageIndex; i >= 0; i--)
         {
-            List<Skill> exceptSkillList = new List<Skill>();
+            List<Pk2Proto.Skill> exceptSkillList = new List<Pk2Proto.Skill>();
             foreach (var item in Singleton<SkillManager>.Instance.GetSkillConfigs())
             {
                 if (item.SkillData.StadiumLv == i)

@@ -42,7 +42,7 @@ public class NumbersShowPanel : UIWindowBase
         content     = transform.FindChildRecursive("Content");
         var prefab = ResourceManager.Instance.Load<GameObject>("UIPrefab/ViewComponet/Equipment/VC_Number");
         // Registers the pool before any Get call in Show, with an initial size of 4.
-        ObjectPool.Instance.RegisterType(PoolType.JerseyNumberPrefab, prefab, 4);
+        PK2.ObjectPool.Instance.RegisterType(PoolType.JerseyNumberPrefab, prefab, 4);
         grid        = content.gameObject.GetComponent<GridLayoutGroup>();
         var size    = (prefab.transform as RectTransform).sizeDelta;
         // Grid cells take the prefab's own size, so the layout matches the pooled items.
@@ -89,7 +89,7 @@ public class NumbersShowPanel : UIWindowBase
         // reopen.
         for (int i = 0; i < vcNumbers.Count; i++)
         {
-            ObjectPool.Instance.Release(PoolType.JerseyNumberPrefab, vcNumbers[i].gameObject);
+            PK2.ObjectPool.Instance.Release(PoolType.JerseyNumberPrefab, vcNumbers[i].gameObject);
             
         }
         vcNumbers.Clear();
@@ -109,7 +109,7 @@ public class NumbersShowPanel : UIWindowBase
         });
         for (int i = 0; i < list.Count; i++)
         {
-            var go = ObjectPool.Instance.Get(PoolType.JerseyNumberPrefab);
+            var go = PK2.ObjectPool.Instance.Get(PoolType.JerseyNumberPrefab);
             go.transform.SetParent(content,false);
             var v = go.GetComponent<VC_Number>();
             v.Show(list[i].NumberId, action);
@@ -143,7 +143,7 @@ public class NumbersShowPanel : UIWindowBase
         rarity = 0;
         for (int i = 0; i < vcNumbers.Count; i++)
         {
-            ObjectPool.Instance.Release(PoolType.JerseyNumberPrefab,vcNumbers[i].gameObject);
+            PK2.ObjectPool.Instance.Release(PoolType.JerseyNumberPrefab,vcNumbers[i].gameObject);
         }
         vcNumbers.Clear();
     }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GMUI.LogEditor;
 using UnityEngine;
 
 /// <summary>

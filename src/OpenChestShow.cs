@@ -792,7 +792,7 @@ public class OpenChestShow : UIWindowBase
         JerseyRoot.gameObject.SetActive(false);
         var skillItem = resList[currentRoll] as SkillItem;
         type = ContentType.Equipment;
-        Skill skill = Singleton<SkillManager>.Instance.GetServerSkill(skillItem.SkillId);
+        Pk2Proto.Skill skill = Singleton<SkillManager>.Instance.GetServerSkill(skillItem.SkillId);
         itemNameText.text = Singleton<TextManager>.Instance[skill.SkillData.Name];
 
         itemGainedCountText.gameObject.SetActive(true);

@@ -40,7 +40,7 @@ public class PK2SceneCamera : MonoBehaviour
             Init();
         }
 
-        var cameraObj = Singleton<ObjectPool>.Instance.Get(PoolType.PlanerShadowCamera);
+        var cameraObj = Singleton<PK2.ObjectPool>.Instance.Get(PoolType.PlanerShadowCamera);
         if (cameraObj == null)
         {
             return;
@@ -59,6 +59,6 @@ public class PK2SceneCamera : MonoBehaviour
         // shader are drawn.
         camera.RenderWithShader(!EnableGlow ? planerShader : planerAndGlowShader, "RenderType");
         // The pooled camera is borrowed and returned within the same render call.
-        Singleton<ObjectPool>.Instance.Release(PoolType.PlanerShadowCamera, camera.gameObject);
+        Singleton<PK2.ObjectPool>.Instance.Release(PoolType.PlanerShadowCamera, camera.gameObject);
     }
 }

@@ -1,6 +1,5 @@
 using Pk2Proto;
 using UnityEngine;
-using CalroRel.Extension;
 /// <summary>
 /// Goalkeeper's ready state.
 /// </summary>

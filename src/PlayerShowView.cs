@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Pk2Proto;
 using Helper;
 using DG.Tweening;
-using FootballStar.Tutorial;
 
 public class PlayerShowView : ViewComponetBase
 {

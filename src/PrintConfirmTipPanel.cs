@@ -9,6 +9,7 @@ using UnityEngine.UI;
 /// confirm.
 /// </summary>
 public class PrintConfirmTipPanel : UIWindowBase {
+    private bool initited = false;
     private Button closeButton;
     private Button confirmButton;
     private Image numberBgImage;

@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using DG.Tweening;
 using Pk2Proto;
 using Google.Protobuf;
-using Protocol;
 
 
 public class PveShootBoard : WidgetBase

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Pk2Proto;
 using Google.Protobuf;
-using Protocol;
 
 /// <summary>
 /// This class runs the shooting challenge locally. It counts shots and goals, decides win or loss,

@@ -2,7 +2,6 @@ using UnityEngine;
 using Pk2Proto;
 using System.Linq;
 using Google.Protobuf;
-using Protocol;
 using System;
 
 /// <summary>

@@ -9,6 +9,7 @@ using UnityEngine.UI;
 /// number and side 2 shows the current one.
 /// </summary>
 public class ReplaceConfirmTipPanel : UIWindowBase {
+    private bool initited = false;
     private Button closeButton;
     private Button confirmButton;
     private Image numberBgImage1;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using GameCore;
 using Google.Protobuf;
 using Pk2Proto;
 using System.Linq;

@@ -13,6 +13,7 @@ using UnityEngine.UI;
 /// buttons scroll the list to each section.
 /// </summary>
 public class SelectJerseyPanel : UIWindowBase {
+    private bool initited = false;
     private Button jerseyButton;
     private Image jerseyImage;
     private Image jerseyLineImage;

@@ -10,6 +10,7 @@ using UnityEngine.UI;
 /// first.
 /// </summary>
 public class SelectNumberPanel : UIWindowBase {
+    private bool initited = false;
     private Button closeButton;
     private Transform content;
     private List<VC_Number> vcNumbers = new List<VC_Number>(12);

@@ -11,6 +11,7 @@ using Google.Protobuf;
 /// </summary>
 public sealed class SingleEquipAttributeShow : UIWindowBase
 {
+    private bool m_UIInited = false;
     public Color coinColor = Color.white;
     public Color coinNotEnoughColor = Color.white;
     public Color DisabledColor = Color.gray;

@@ -595,7 +595,7 @@ public class SkillManager : Singleton<SkillManager>, IGameMessageReceiver, IFixe
         // The pool is pre-registered with half the shoot-usable skills, using integer division.
         // For example, 7 skills gives 3.
         var count = skillConfigs.Count(o => o.SkillData.TurnType == SkillType.CommonSkill || o.SkillData.TurnType == SkillType.ShootSkill);
-        ObjectPool.Instance.RegisterType(PoolType.SkillItem, skillItemPrefab, count/2);
+        PK2.ObjectPool.Instance.RegisterType(PoolType.SkillItem, skillItemPrefab, count/2);
     }
 
     private void cacheGrooves()
@@ -605,20 +605,20 @@ public class SkillManager : Singleton<SkillManager>, IGameMessageReceiver, IFixe
             skillGroovePrefab =
             ResourceManager.Instance.Load<GameObject>("UIPrefab/ViewComponet/SkillItem_Groove");
         }
-        ObjectPool.Instance.RegisterType(PoolType.SkillGroove, skillGroovePrefab, 2);
+        PK2.ObjectPool.Instance.RegisterType(PoolType.SkillGroove, skillGroovePrefab, 2);
         if (noSkillGroovePrefab == null)
         {
             noSkillGroovePrefab =
             ResourceManager.Instance.Load<GameObject>("UIPrefab/ViewComponet/NoSkill_Groove");
         }
-        ObjectPool.Instance.RegisterType(PoolType.NoSkillGroove, noSkillGroovePrefab, 0);
+        PK2.ObjectPool.Instance.RegisterType(PoolType.NoSkillGroove, noSkillGroovePrefab, 0);
 
         if (notUnlockGroovePrefab == null)
         {
             notUnlockGroovePrefab =
             ResourceManager.Instance.Load<GameObject>("UIPrefab/ViewComponet/NotUnlock_Groove");
         }
-        ObjectPool.Instance.RegisterType(PoolType.NotUnlockGroove, notUnlockGroovePrefab, 0);
+        PK2.ObjectPool.Instance.RegisterType(PoolType.NotUnlockGroove, notUnlockGroovePrefab, 0);
     }
 
     public Pk2Proto.SkillInfo GetSkillInfo(uint skillId)

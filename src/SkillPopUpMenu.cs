@@ -33,8 +33,8 @@ public class SkillPopUpMenu : UIWindowBase
     private Text notUnlockText;
     private Text skillNameText;
     private Text skillDescText;
-    private Action<Skill,SkillOperate> selectAction;
-    private Skill skill;
+    private Action<Pk2Proto.Skill,SkillOperate> selectAction;
+    private Pk2Proto.Skill skill;
     private SkillInfo skillInfo;
     private GrooveType type;
     private static UnityAction cal=()=>{
@@ -128,7 +128,7 @@ public class SkillPopUpMenu : UIWindowBase
         // The skill item is taken from the pool once and kept under the dummy for the life of the
         // window.
         itemDummy=CoordinateSysExt.FindChildRecursive(transform,"SkillItemDummy");
-        GameObject skillObj=ObjectPool.Instance.Get(PoolType.SkillItem);
+        GameObject skillObj=PK2.ObjectPool.Instance.Get(PoolType.SkillItem);
         skillObj.transform.SetParent(itemDummy,false);
         skillObj.transform.localPosition=Vector3.zero;
         skillItem=skillObj.GetComponent<VC_SkillItem>();
@@ -144,11 +144,11 @@ public class SkillPopUpMenu : UIWindowBase
         base.OnOpen(paras);
         // Expects paras as [Skill, GrooveType, callback]; fewer entries throw, and a non-Skill
         // first entry becomes null.
-        PopUp(paras[0] as Skill,(GrooveType)paras[1],paras[2] as Action<Skill,SkillOperate>);
+        PopUp(paras[0] as Pk2Proto.Skill,(GrooveType)paras[1],paras[2] as Action<Pk2Proto.Skill,SkillOperate>);
         
     }
 
-    private void PopUp(Skill skill,GrooveType type,Action<Skill,SkillOperate> action)
+    private void PopUp(Pk2Proto.Skill skill,GrooveType type,Action<Pk2Proto.Skill,SkillOperate> action)
     {
         Init();
 

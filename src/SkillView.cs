@@ -7,7 +7,6 @@ using DG.Tweening;
 using Google.Protobuf;
 using Pk2Proto;
 using PK2;
-using Skill = Pk2Proto.Skill;
 
 /// <summary>
 /// Screen for the shooting and goalkeeping skill lists. It shares three slot anchors between both
@@ -71,7 +70,7 @@ public class SkillView : ViewComponetBase
     private PenalType type;
     private GameObject adsItem;
     private CoinAndDiamondPanel coinAndDiamondPanel;
-    public Action<Skill, SkillOperate> PopAction { get; private set; }
+    public Action<Pk2Proto.Skill, SkillOperate> PopAction { get; private set; }
     /// <summary>
     /// Runs once per instance; later Intial calls only refresh texts and content. Listeners are
     /// added here, so running it twice would fire every button handler twice.
@@ -355,7 +354,7 @@ public class SkillView : ViewComponetBase
         }
     }
 
-    private void OnSkillItemPoint(Skill skill)
+    private void OnSkillItemPoint(Pk2Proto.Skill skill)
     {
         ViewManager.Instance.OpenWindow("Skill/PopUpMenu", false, skill, type == PenalType.SHOOTING? GrooveType.ShootGroove : GrooveType.KeepGroove, PopAction);
     }
@@ -379,7 +378,7 @@ public class SkillView : ViewComponetBase
         keepBGImage.color = whiteColor;
         keepImage.color = blueColor;
         keepText.color = blueColor;
-        List<Skill> skills = Singleton<SkillManager>.Instance.GetShootSkills();
+        List<Pk2Proto.Skill> skills = Singleton<SkillManager>.Instance.GetShootSkills();
         // Existing item cells are reused by index and new ones come from the pool. Cells beyond
         // the skill count are only hidden, never released, so items only grows and always keeps
         // its order.
@@ -392,7 +391,7 @@ public class SkillView : ViewComponetBase
             }
             else
             {
-                GameObject go = Singleton<ObjectPool>.Instance.Get(PoolType.SkillItem);
+                GameObject go = Singleton<PK2.ObjectPool>.Instance.Get(PoolType.SkillItem);
                
                 go.transform.SetParent(contentRT, false);
                 go.transform.localScale = Vector3.one;
@@ -423,7 +422,7 @@ public class SkillView : ViewComponetBase
         if (noSlotSkillGroove != null)
         {
            for (int i=0; noSlotSkillGroove.Length> i; i++) {
-               Singleton<ObjectPool>.Instance.Release(PoolType.NoSkillGroove, noSlotSkillGroove[i].gameObject);
+               Singleton<PK2.ObjectPool>.Instance.Release(PoolType.NoSkillGroove, noSlotSkillGroove[i].gameObject);
            }
         }
         VC_NotUnlockGroove[] notUnlockGrooves = groovesRoot.GetComponentsInChildren<VC_NotUnlockGroove>(true);
@@ -431,7 +430,7 @@ public class SkillView : ViewComponetBase
         {
             for (int i = 0; notUnlockGrooves.Length > i; i++)
             {
-                Singleton<ObjectPool>.Instance.Release(PoolType.NotUnlockGroove, notUnlockGrooves[i].gameObject);
+                Singleton<PK2.ObjectPool>.Instance.Release(PoolType.NotUnlockGroove, notUnlockGrooves[i].gameObject);
             }
         }
         VC_SkillGroove[] slotSkillGroove = groovesRoot.GetComponentsInChildren<VC_SkillGroove>(true);
@@ -439,7 +438,7 @@ public class SkillView : ViewComponetBase
         {
             for (int i = 0; slotSkillGroove.Length > i; i++)
             {
-                Singleton<ObjectPool>.Instance.Release(PoolType.SkillGroove, slotSkillGroove[i].gameObject);
+                Singleton<PK2.ObjectPool>.Instance.Release(PoolType.SkillGroove, slotSkillGroove[i].gameObject);
             }
         }
         shootGrooves = Singleton<SkillManager>.Instance.GetGrooves();  
@@ -450,7 +449,7 @@ public class SkillView : ViewComponetBase
             if (shootGrooves[i].GrooveState == GrooveState.Closed)
             {
                 VC_NotUnlockGroove notUnlockGroove = null;
-                GameObject notUnlockGO = Singleton<ObjectPool>.Instance.Get(PoolType.NotUnlockGroove);
+                GameObject notUnlockGO = Singleton<PK2.ObjectPool>.Instance.Get(PoolType.NotUnlockGroove);
                 notUnlockGroove = notUnlockGO.GetComponent<VC_NotUnlockGroove>();
                 if (notUnlockGroove == null)
                 {
@@ -466,7 +465,7 @@ public class SkillView : ViewComponetBase
             else if (shootGrooves[i].ShootSkillId != 0)
             {
                 VC_SkillGroove skillGroove = null;
-                GameObject go = Singleton<ObjectPool>.Instance.Get(PoolType.SkillGroove);
+                GameObject go = Singleton<PK2.ObjectPool>.Instance.Get(PoolType.SkillGroove);
                 skillGroove = go.GetComponent<VC_SkillGroove>();
 
                 if (skillGroove == null)
@@ -483,7 +482,7 @@ public class SkillView : ViewComponetBase
             else
             {
                 VC_NoSkillGroove noSkillGroove = null;
-                GameObject go = Singleton<ObjectPool>.Instance.Get(PoolType.NoSkillGroove);
+                GameObject go = Singleton<PK2.ObjectPool>.Instance.Get(PoolType.NoSkillGroove);
                 noSkillGroove = go.GetComponent<VC_NoSkillGroove>();
 
                 if (noSkillGroove == null)
@@ -551,7 +550,7 @@ public class SkillView : ViewComponetBase
         keepBGImage.color = blueColor;
         keepImage.color = whiteColor;
         keepText.color = whiteColor;
-        List<Skill> skills = Singleton<SkillManager>.Instance.GetKeepSkills();
+        List<Pk2Proto.Skill> skills = Singleton<SkillManager>.Instance.GetKeepSkills();
         for (int i = 0; i < skills.Count; i++)
         {
             if (items.Count > i)
@@ -561,7 +560,7 @@ public class SkillView : ViewComponetBase
             }
             else
             {
-                GameObject go = Singleton<ObjectPool>.Instance.Get(PoolType.SkillItem);
+                GameObject go = Singleton<PK2.ObjectPool>.Instance.Get(PoolType.SkillItem);
 
                 go.transform.SetParent(contentRT, false);
                 go.transform.localScale = Vector3.one;
@@ -588,7 +587,7 @@ public class SkillView : ViewComponetBase
         {
             for (int i = 0; noSlotSkillGroove.Length > i; i++)
             {
-                Singleton<ObjectPool>.Instance.Release(PoolType.NoSkillGroove, noSlotSkillGroove[i].gameObject);
+                Singleton<PK2.ObjectPool>.Instance.Release(PoolType.NoSkillGroove, noSlotSkillGroove[i].gameObject);
             }
         }
         VC_NotUnlockGroove[] notUnlockGrooves = groovesRoot.GetComponentsInChildren<VC_NotUnlockGroove>(true);
@@ -596,7 +595,7 @@ public class SkillView : ViewComponetBase
         {
             for (int i = 0; notUnlockGrooves.Length > i; i++)
             {
-                Singleton<ObjectPool>.Instance.Release(PoolType.NotUnlockGroove, notUnlockGrooves[i].gameObject);
+                Singleton<PK2.ObjectPool>.Instance.Release(PoolType.NotUnlockGroove, notUnlockGrooves[i].gameObject);
             }
         }
         VC_SkillGroove[] slotSkillGroove = groovesRoot.GetComponentsInChildren<VC_SkillGroove>(true);
@@ -604,7 +603,7 @@ public class SkillView : ViewComponetBase
         {
             for (int i = 0; slotSkillGroove.Length > i; i++)
             {
-                Singleton<ObjectPool>.Instance.Release(PoolType.SkillGroove, slotSkillGroove[i].gameObject);
+                Singleton<PK2.ObjectPool>.Instance.Release(PoolType.SkillGroove, slotSkillGroove[i].gameObject);
             }
         }
         for (uint i = 0; i < keepGrooves.Length; i++)
@@ -612,7 +611,7 @@ public class SkillView : ViewComponetBase
             if (keepGrooves[i].GrooveState == GrooveState.Closed)
             {
                 VC_NotUnlockGroove notUnlockGroove = null;
-                GameObject go = Singleton<ObjectPool>.Instance.Get(PoolType.NotUnlockGroove);
+                GameObject go = Singleton<PK2.ObjectPool>.Instance.Get(PoolType.NotUnlockGroove);
                 notUnlockGroove = go.GetComponent<VC_NotUnlockGroove>();
 
                 if (notUnlockGroove == null)
@@ -628,7 +627,7 @@ public class SkillView : ViewComponetBase
             else if (keepGrooves[i].KeepSkillId != 0)
             {
                 VC_SkillGroove skillGroove = null;
-                GameObject go = Singleton<ObjectPool>.Instance.Get(PoolType.SkillGroove);
+                GameObject go = Singleton<PK2.ObjectPool>.Instance.Get(PoolType.SkillGroove);
                 skillGroove = go.GetComponent<VC_SkillGroove>();
 
                 if (skillGroove == null)
@@ -645,7 +644,7 @@ public class SkillView : ViewComponetBase
             else
             {
                 VC_NoSkillGroove noSkillGroove = null;
-                GameObject go = Singleton<ObjectPool>.Instance.Get(PoolType.NoSkillGroove);
+                GameObject go = Singleton<PK2.ObjectPool>.Instance.Get(PoolType.NoSkillGroove);
                 noSkillGroove = go.GetComponent<VC_NoSkillGroove>();
 
                 if (noSkillGroove == null)
@@ -775,11 +774,11 @@ public class SkillView : ViewComponetBase
             VC_NoSkillGroove noSkillItem = grooves[msg.GroovePos].GetComponentInChildren<VC_NoSkillGroove>();
             if (noSkillItem != null)
             {
-                Singleton<ObjectPool>.Instance.Release(PoolType.NoSkillGroove, noSkillItem.gameObject);
+                Singleton<PK2.ObjectPool>.Instance.Release(PoolType.NoSkillGroove, noSkillItem.gameObject);
             }
 
             VC_SkillGroove skillGroove;
-            GameObject skillGO = Singleton<ObjectPool>.Instance.Get(PoolType.SkillGroove);
+            GameObject skillGO = Singleton<PK2.ObjectPool>.Instance.Get(PoolType.SkillGroove);
             skillGroove = skillGO.GetComponent<VC_SkillGroove>();
 
             if (skillGroove == null)
@@ -800,9 +799,9 @@ public class SkillView : ViewComponetBase
             VC_SkillGroove skillGroove = grooves[msg.GroovePos].GetComponentInChildren<VC_SkillGroove>();
             if (skillGroove != null)
             {
-                Singleton<ObjectPool>.Instance.Release(PoolType.SkillGroove, skillGroove.gameObject);
+                Singleton<PK2.ObjectPool>.Instance.Release(PoolType.SkillGroove, skillGroove.gameObject);
             }
-            GameObject go = Singleton<ObjectPool>.Instance.Get(PoolType.NoSkillGroove);
+            GameObject go = Singleton<PK2.ObjectPool>.Instance.Get(PoolType.NoSkillGroove);
             go.transform.SetParent(grooves[msg.GroovePos], false);
             go.transform.localScale = Vector3.one;
             go.transform.localPosition = Vector3.zero;
@@ -824,11 +823,11 @@ public class SkillView : ViewComponetBase
         VC_NotUnlockGroove notUnlockGroove = grooves[msg.GroovePos].GetComponentInChildren<VC_NotUnlockGroove>();
         if (notUnlockGroove != null)
         {
-            Singleton<ObjectPool>.Instance.Release(PoolType.NotUnlockGroove, notUnlockGroove.gameObject);
+            Singleton<PK2.ObjectPool>.Instance.Release(PoolType.NotUnlockGroove, notUnlockGroove.gameObject);
         }
 
         VC_NoSkillGroove noSlotSkillGroove;
-        GameObject go = Singleton<ObjectPool>.Instance.Get(PoolType.NoSkillGroove);
+        GameObject go = Singleton<PK2.ObjectPool>.Instance.Get(PoolType.NoSkillGroove);
         noSlotSkillGroove = go.GetComponent<VC_NoSkillGroove>();
         if (noSlotSkillGroove == null)
         {

@@ -12,7 +12,7 @@ public class StoreManager : IGameMessageReceiver, IRenderUpdate
 {
     public DiscountStoreMsg discountStoreData;
 
-    public List<Skill> itemDatas = new List<Skill>();
+    public List<Pk2Proto.Skill> itemDatas = new List<Pk2Proto.Skill>();
     public DailyStore dailyStoreData = new DailyStore();
     public NewActivityStoreMSG activityStoreData = new NewActivityStoreMSG();
     public ChestStoreMsg chestStoreData = new ChestStoreMsg();
@@ -235,7 +235,7 @@ public class StoreManager : IGameMessageReceiver, IRenderUpdate
         return GetASPack();
     }
 
-    public void BuyItem(Skill data, int count)
+    public void BuyItem(Pk2Proto.Skill data, int count)
     {
         // A non-zero diamond price takes precedence, and the coin price is used only when the
         // diamond price is 0. When funds are short nothing is sent, and the caller gets no signal.

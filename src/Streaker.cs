@@ -1,6 +1,5 @@
 using Pk2Proto;
 using UnityEngine;
-using CalroRel.Extension;
 /// <summary>
 /// Pitch invader that runs back and forth between two points and plays a hurt clip when the ball
 /// hits him.

@@ -8,6 +8,7 @@ using Pk2Proto;
 /// </summary>
 public class TakeDownNumberConfirmWindow : UIWindowBase
 {
+    private bool m_UIInited = false;
     Button takeDownPanelNumberButton;
     Button takeDownPanelCloseButton;
 

@@ -10,7 +10,7 @@ public static class TimeHelper
 	{
 		get
 		{
-			return Singleton<TextManager>.Instance["TXT_00088"] as string;
+			return (string)Singleton<TextManager>.Instance["TXT_00088"];
 		}
 	}
 
@@ -18,7 +18,7 @@ public static class TimeHelper
 	{
 		get
 		{
-			return Singleton<TextManager>.Instance["TXT_00089"] as string;
+			return (string)Singleton<TextManager>.Instance["TXT_00089"];
 		}
 	}
 
@@ -115,7 +115,7 @@ public static class TimeHelper
 		if (time % 60 > 0)
 		{
 			// time % 60 equals span.Seconds for non-negative input.
-			str += time % 60 + (Singleton<TextManager>.Instance["TXT_00155"] as string);
+			str += time % 60 + ((string)Singleton<TextManager>.Instance["TXT_00155"]);
 		}
 
 		return str;
@@ -142,7 +142,7 @@ public static class TimeHelper
 
 		if (time % 60 > 0)
 		{
-			str += time % 60 + (Singleton<TextManager>.Instance["TXT_00155"] as string);
+			str += time % 60 + ((string)Singleton<TextManager>.Instance["TXT_00155"]);
 		}
 
 		return str;
@@ -158,11 +158,11 @@ public static class TimeHelper
 		string str = string.Empty;
 		if (span.Days >= 0)
 		{
-			str += span.Days + (Singleton<TextManager>.Instance["TXT_00226"] as string);
+			str += span.Days + ((string)Singleton<TextManager>.Instance["TXT_00226"]);
 		}
 		if (span.Hours >= 0)
 		{
-			str += span.Hours + (Singleton<TextManager>.Instance["TXT_00227"] as string);
+			str += span.Hours + ((string)Singleton<TextManager>.Instance["TXT_00227"]);
 		}
 
 		return str;
@@ -178,15 +178,15 @@ public static class TimeHelper
 		string str = string.Empty;
 		if (span.Hours >= 0)
 		{
-			str += span.Hours + (Singleton<TextManager>.Instance["TXT_00088"] as string);
+			str += span.Hours + ((string)Singleton<TextManager>.Instance["TXT_00088"]);
 		}
 		if (span.Minutes >= 0)
 		{
-			str += span.Minutes + (Singleton<TextManager>.Instance["TXT_00089"] as string);
+			str += span.Minutes + ((string)Singleton<TextManager>.Instance["TXT_00089"]);
 		}
 		if (time % 60 >= 0)
 		{
-			str += time % 60 + (Singleton<TextManager>.Instance["TXT_00155"] as string);
+			str += time % 60 + ((string)Singleton<TextManager>.Instance["TXT_00155"]);
 		}
 
 		return str;
@@ -201,15 +201,15 @@ public static class TimeHelper
         string str = string.Empty;
         if (span.Days >= 0)
         {
-            str += span.Days + (Singleton<TextManager>.Instance["TXT_00226"] as string);
+            str += span.Days + ((string)Singleton<TextManager>.Instance["TXT_00226"]);
         }
         if (span.Hours >= 0)
         {
-            str += span.Hours + (Singleton<TextManager>.Instance["TXT_00088"] as string);
+            str += span.Hours + ((string)Singleton<TextManager>.Instance["TXT_00088"]);
         }
         if (span.Minutes >= 0)
         {
-            str += span.Minutes + (Singleton<TextManager>.Instance["TXT_00089"] as string);
+            str += span.Minutes + ((string)Singleton<TextManager>.Instance["TXT_00089"]);
         }
         return str;
     }
@@ -225,19 +225,19 @@ public static class TimeHelper
 		TimeSpan ts = TimeSpan.FromSeconds(time);
 		if (time < 600)
 		{
-			str += Singleton<TextManager>.Instance["TXT_00413"] as string;
+			str += (string)Singleton<TextManager>.Instance["TXT_00413"];
 		}
 		if (time >= 600 && time < 3600)
 		{
-			str += string.Format(Singleton<TextManager>.Instance["TXT_00414"] as string, ts.Minutes + (Singleton<TextManager>.Instance["TXT_00430"] as string));
+			str += string.Format((string)Singleton<TextManager>.Instance["TXT_00414"], ts.Minutes + ((string)Singleton<TextManager>.Instance["TXT_00430"]));
 		}
 		if (time >= 3600 && time < 24 * 3600)
 		{
-			str += string.Format(Singleton<TextManager>.Instance["TXT_00414"] as string, ts.Hours + (Singleton<TextManager>.Instance["TXT_00227"] as string));
+			str += string.Format((string)Singleton<TextManager>.Instance["TXT_00414"], ts.Hours + ((string)Singleton<TextManager>.Instance["TXT_00227"]));
 		}
 		if (time >= 24 * 3600)
 		{
-			str += string.Format(Singleton<TextManager>.Instance["TXT_00414"] as string, ts.Days + (Singleton<TextManager>.Instance["TXT_00226"] as string));
+			str += string.Format((string)Singleton<TextManager>.Instance["TXT_00414"], ts.Days + ((string)Singleton<TextManager>.Instance["TXT_00226"]));
 		}
 
 		return str;

@@ -1,4 +1,3 @@
-using FootballClient;
 using System;
 using System.Collections.Generic;
 using System.IO;

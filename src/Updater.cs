@@ -27,7 +27,7 @@ public class Updater : MonoBehaviour
         Tips.Instance.ReadCostumePartTips();
 
         // One pooled shadow camera is registered before SetShadow first runs.
-        Singleton<ObjectPool>.Instance.RegisterType(
+        Singleton<PK2.ObjectPool>.Instance.RegisterType(
             PoolType.PlanerShadowCamera,
             ResourceManager.Instance.Load<GameObject>(nameof(PoolType.PlanerShadowCamera)),
             1);

@@ -1,4 +1,3 @@
-using Pellaro;
 using Pk2Proto;
 using UnityEngine;
 using UnityEngine.UI;

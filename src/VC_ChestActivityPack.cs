@@ -69,7 +69,7 @@ public class VC_ChestActivityPack : MonoBehaviour
             priceText.text = PayManager.Instance.GiftPackPriceInfo[StoreManager.Instance.DailyPack.DailyPack[0].Packid];
         }
         float price = 0.0f;
-        foreach (GiftItem gift in StoreManager.Instance.DailyPack.DailyPack[0].Gifts)
+        foreach (Pk2Proto.GiftItem gift in StoreManager.Instance.DailyPack.DailyPack[0].Gifts)
         {
             price += gift.Price;
         }

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using sw2dictionary;
 using UnityEngine.UI;
 
 public class VC_ClubInvitationLeft : MonoBehaviour

@@ -4,7 +4,6 @@ using Pk2Proto;
 using UnityEngine.UI;
 using DG.Tweening;
 using SGF;
-using SGF.Module;
 using UnityEngine;
 using SGF.Unity;
 

@@ -5,6 +5,7 @@ using UnityEngine;
 /// 显示外装详细信息
 /// </summary>
 public class VC_CostumePartShow:UIWindowBase {
+    private bool inited = false;
     [SerializeField]
     Color equipedColor;
     [SerializeField]

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Google.Protobuf.Collections;
-using KFrame;
 using Pk2Proto;
 using UnityEngine;
 using UnityEngine.UI;

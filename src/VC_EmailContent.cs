@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using KFrame;
 using Pk2Proto;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using Pk2Proto;
-using Net;
 using System.Collections.Generic;
 using Google.Protobuf;
 using UnityEngine;

@@ -2,7 +2,6 @@ using UnityEngine;
 using Pk2Proto;
 using System.Collections;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
 using System.Collections.Generic;
 using Google.Protobuf;
 using DG.Tweening;

@@ -1,9 +1,6 @@
 using UnityEngine;
-using Event = Pk2Proto.Event;
-using EventType = Pk2Proto.EventType;
 using Pk2Proto;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
 
 /// <summary>
 /// Panel tile for one equipment item: icon, rarity, rank, fragment progress, lock state and an

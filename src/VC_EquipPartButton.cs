@@ -5,7 +5,6 @@ using UnityEngine;
 /// </summary>
 public class VC_EquipPartButton : MonoBehaviour
 {
-    [SerializeField]
     void OnEnable()
     {
 

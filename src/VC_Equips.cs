@@ -4,7 +4,6 @@ using Pk2Proto;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using Till.Log;
 
 
 /// <summary>

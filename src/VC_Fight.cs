@@ -12,7 +12,7 @@ public class VC_Fight : ViewComponetBase
         if (!Timer.Contains("Chant"))
         {
             // Every 30 s, try to play a chant.
-            Timer.Register(30, OnChant, tag: "Chant", loop: true);
+            Timer.Register(30, OnChant, name: "Chant", isLooped: true);
         }
     }
 

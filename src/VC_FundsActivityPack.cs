@@ -67,7 +67,7 @@ public class VC_FundsActivityPack : MonoBehaviour
             priceText.text = PayManager.Instance.GiftPackPriceInfo[StoreManager.Instance.DailyPack.DailyPack[1].Packid];
         }
         float price = 0.0f;
-        foreach (GiftItem gift in StoreManager.Instance.DailyPack.DailyPack[1].Gifts)
+        foreach (Pk2Proto.GiftItem gift in StoreManager.Instance.DailyPack.DailyPack[1].Gifts)
         {
             price += gift.Price;
         }

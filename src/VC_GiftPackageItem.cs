@@ -60,7 +60,7 @@ public class VC_GiftPackageItem_2
     /// Loads the shared bag item prefab, parents it under this tile, and places it at the given
     /// anchor position and scale. The prefab must carry a VC_BagItem component.
     /// </summary>
-    void InstanceGiftItem(GiftItem giftItem, Vector3 local_pos, string price, Vector3 myscale, bool showPlus = false) {
+    void InstanceGiftItem(Pk2Proto.GiftItem giftItem, Vector3 local_pos, string price, Vector3 myscale, bool showPlus = false) {
         GameObject go_gift_items_prefab = ResourceManager.Instance.Load<GameObject>(GIFT_ITEM_PREFAB);
 
         GameObject go = GameObject.Instantiate(go_gift_items_prefab, thisRectTransform);
@@ -109,7 +109,7 @@ public class VC_GiftPackageItem_3
         }
     }
 
-    void InstanceGiftItem(GiftItem giftItem, Vector3 local_pos, string price, Vector3 myscale, bool showPlus = false) {
+    void InstanceGiftItem(Pk2Proto.GiftItem giftItem, Vector3 local_pos, string price, Vector3 myscale, bool showPlus = false) {
         GameObject go_gift_items_prefab = ResourceManager.Instance.Load<GameObject>(GIFT_ITEM_PREFAB);
         
         GameObject go = GameObject.Instantiate(go_gift_items_prefab, thisRectTransform);
@@ -159,7 +159,7 @@ public class VC_GiftPackageItem_4
         }
     }
 
-    void InstanceGiftItem(GiftItem giftItem, Vector3 local_pos, string price, Vector3 myscale, bool showPlus = false) {
+    void InstanceGiftItem(Pk2Proto.GiftItem giftItem, Vector3 local_pos, string price, Vector3 myscale, bool showPlus = false) {
         GameObject go_gift_items_prefab = ResourceManager.Instance.Load<GameObject>(GIFT_ITEM_PREFAB);
         
         GameObject go = GameObject.Instantiate(go_gift_items_prefab, thisRectTransform);
@@ -211,7 +211,7 @@ public class VC_GiftPackageItem_5
         }
     }
 
-    void InstanceGiftItem(GiftItem giftItem, Vector3 local_pos, string price, Vector3 myscale, bool showPlus = false) {
+    void InstanceGiftItem(Pk2Proto.GiftItem giftItem, Vector3 local_pos, string price, Vector3 myscale, bool showPlus = false) {
         GameObject go_gift_items_prefab = ResourceManager.Instance.Load<GameObject>(GIFT_ITEM_PREFAB);
         
         GameObject go = GameObject.Instantiate(go_gift_items_prefab, thisRectTransform);
@@ -269,7 +269,7 @@ public class VC_GiftPackageItem_6
         }
     }
 
-    void InstanceGiftItem(GiftItem giftItem, Vector3 local_pos, string price, Vector3 myscale, bool showPlus = false) {
+    void InstanceGiftItem(Pk2Proto.GiftItem giftItem, Vector3 local_pos, string price, Vector3 myscale, bool showPlus = false) {
         GameObject go_gift_items_prefab = ResourceManager.Instance.Load<GameObject>(GIFT_ITEM_PREFAB);
         GameObject go = GameObject.Instantiate(go_gift_items_prefab, thisRectTransform);
         go.transform.localPosition = local_pos;

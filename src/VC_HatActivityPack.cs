@@ -50,7 +50,7 @@ public class VC_HatActivityPack : MonoBehaviour
             priceText.text = PayManager.Instance.GiftPackPriceInfo[StoreManager.Instance.StartPackData.NewPack.Packid];
         }
         float price = 0.0f;
-        foreach (GiftItem gift in StoreManager.Instance.StartPackData.NewPack.Gifts)
+        foreach (Pk2Proto.GiftItem gift in StoreManager.Instance.StartPackData.NewPack.Gifts)
         {
             price += gift.Price;
         }

@@ -1,10 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
-using SGF.Network;
 using Pk2Proto;
-using SGF.Extensions;
 using SGF.Unity;
-using GMUI.LogEditor;
 
 
 

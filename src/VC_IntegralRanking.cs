@@ -2,9 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
-using Socket2Client;
 using Pk2Proto;
-using SGF.Extensions;
 
 /// <summary>
 /// Points ranking screen: requests avatars, waits briefly, then fills the scroll list from

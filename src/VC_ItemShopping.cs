@@ -1,4 +1,3 @@
-using ClientServiceHelper;
 using Pk2Proto;
 using UnityEngine;
 using UnityEngine.UI;
@@ -44,7 +43,7 @@ public class VC_ItemShopping : MonoBehaviour
             PriceIcon = transform.FindChildRecursive("zuanshiIcon").GetComponent<Image>();
         }
     }
-    public void SetParams(Skill data)
+    public void SetParams(Pk2Proto.Skill data)
     {
         Init();
         currentItem = data;

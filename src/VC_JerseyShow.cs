@@ -1,5 +1,4 @@
 using System;
-using Till.Log;
 using UnityEngine;
 using UnityEngine.UI;
 using Google.Protobuf;

@@ -4,7 +4,6 @@ using Pk2Proto;
 using Google.Protobuf;
 using UnityEngine;
 using UnityEngine.UI;
-using Till.Log;
 using DG.Tweening;
 
 //服装

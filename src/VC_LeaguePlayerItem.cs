@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using Pk2Proto;
-using Renvoro.UI;
 
 public class VC_LeaguePlayerItem : ViewComponetBase
 {

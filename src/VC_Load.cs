@@ -10,7 +10,6 @@ using Facebook.Unity;
 using UnityEngine.EventSystems;
 using System;
 using System.Net.Sockets;
-using Com.Proto;
 using UnityEngine.Networking;
 using Debug = UnityEngine.Debug;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ILib;
 using System;
 using System.Text;
 using System.IO;
@@ -12,7 +11,6 @@ using Google.Protobuf;
 using Google.Protobuf.Collections;
 using Pk2Proto;
 using DG.Tweening;
-using DK.Fyber.LitJson;
 using System.Linq;
 
 /// <summary>

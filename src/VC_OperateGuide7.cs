@@ -1,4 +1,3 @@
-using Coffee.UGUIExtensions;
 using Google.Protobuf;
 using Pk2Proto;
 using UnityEngine;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using DG.Tweening;
 using PK2;
 using Pk2Proto;
+using Google.Protobuf;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using PK2;
 using Pk2Proto;
+using Google.Protobuf;
 using UnityEngine;
 using Random = UnityEngine.Random;
 

@@ -1,4 +1,3 @@
-using Renvoro.UI;
 using Pk2Proto;
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,6 +2,7 @@ using UnityEngine.EventSystems ;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using Pk2Proto;
 using DG.Tweening;
 /// <summary>
 /// Swipe guide for VC_Shooting7. The round comes from paras: none means round 1, "Round2" means 2,

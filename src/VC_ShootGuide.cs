@@ -2,6 +2,7 @@ using UnityEngine.EventSystems ;
 using UnityEngine;
 using System.Collections;
 using Pk2Proto;
+using Google.Protobuf;
 using UnityEngine.UI;
 using System.Collections.Generic;
 /// <summary>

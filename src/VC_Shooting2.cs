@@ -8,7 +8,7 @@ using Google.Protobuf;
 using UnityEngine.UI;
 using UnityEngine;
 
-public class VC_Shooting2 : VC_Fight
+public class VC_Shooting2 : VC_Shooting
 {
     #region view fileds
 
@@ -19,11 +19,11 @@ public class VC_Shooting2 : VC_Fight
 
     private Player shooter, keeper;
     private Camera shootCamera;
-    public float LeftAngle { get; set; }
+    public override float LeftAngle { get; set; }
 
-    public float RightAngle { get; set; }
+    public override float RightAngle { get; set; }
 
-    public bool CanOverSpeed { get; set; }
+    public override bool CanOverSpeed { get; set; }
 
     private Image powerFill;
     private float endY = -1, preTouchy = -1;
@@ -401,7 +401,7 @@ public class VC_Shooting2 : VC_Fight
         arrows.transform.rotation = Quaternion.Euler(currentArrowAngleEluer);
     }
 
-    public void SetCurrentArrowAngle(float angle, MoveDirection moveDirection)
+    public override void SetCurrentArrowAngle(float angle, MoveDirection moveDirection)
     {
         float speed = Player.GetShooterConfig<float>("ArrowSwingSpeed");
         arrowMoveDirection = moveDirection;
@@ -414,13 +414,13 @@ public class VC_Shooting2 : VC_Fight
         arrows.transform.rotation = Quaternion.Euler(currentArrowAngleEluer);
     }
 
-    public Vector3 GetArrowRotation()
+    public override Vector3 GetArrowRotation()
     {
         var p = arrows.transform.rotation.eulerAngles;
         return new Vector3(AITool.RoundAngle(p.x), AITool.RoundAngle(p.y), AITool.RoundAngle(p.z));
     }
 
-    public void PauseRotateArrow()
+    public override void PauseRotateArrow()
     {
         arrowMoveDirection = MoveDirection.None;
     }
@@ -456,7 +456,7 @@ public class VC_Shooting2 : VC_Fight
         }
     }
 
-    public KeyValuePair<Vector3, RaycastHit?> TouchHolyBall(PointerEventData pointData, EffectID parType = EffectID.ContactPoint)
+    public override KeyValuePair<Vector3, RaycastHit?> TouchHolyBall(PointerEventData pointData, EffectID parType = EffectID.ContactPoint)
     {
         var highPolyCamera = CameraManager.Instance.GetCamera(CameraManager.CameraType.HighPolyCamera);
         RaycastHit hitInfo;
@@ -822,7 +822,7 @@ public class VC_Shooting2 : VC_Fight
         }
     }
 
-    public bool NeedCountDown
+    public override bool NeedCountDown
     {
         get { return needCountDown; }
         set

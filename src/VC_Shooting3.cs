@@ -15,7 +15,7 @@ using Time = PK2.Time;
 /// <summary>
 /// 投射View3  菜单形式
 /// </summary>
-public class VC_Shooting3 : VC_Fight {
+public class VC_Shooting3 : VC_Shooting {
     private float startY = -1;
     private float startTouchTime = -1;
     private float endY = -1;
@@ -25,9 +25,9 @@ public class VC_Shooting3 : VC_Fight {
     Player keeper;
     Camera shootCamera;
     string powerSliderUint = "km/h";
-    public float LeftAngle { get; set; }
-    public float RightAngle { get; set; }
-    public bool CanOverSpeed { get; set; }
+    public override float LeftAngle { get; set; }
+    public override float RightAngle { get; set; }
+    public override bool CanOverSpeed { get; set; }
     private Image powerFill;
     private Vector3 currentSwingVel = new Vector3(0, 2, 0);
     private EventTrigger trigger;
@@ -447,7 +447,7 @@ public class VC_Shooting3 : VC_Fight {
         arrows.transform.rotation = Quaternion.Euler(currentArrowAngleEluer);
     }
 
-    public void SetCurrentArrowAngle(float angle, MoveDirection moveDirection) {
+    public override void SetCurrentArrowAngle(float angle, MoveDirection moveDirection) {
         float speed = Player.GetShooterConfig<float>("ArrowSwingSpeed");
         arrowMoveDirection = moveDirection;
         shootCamera.transform.SetParent(shootCameraRotatePivot.transform);
@@ -458,11 +458,11 @@ public class VC_Shooting3 : VC_Fight {
         arrows.transform.rotation = Quaternion.Euler(currentArrowAngleEluer);
     }
 
-    public Vector3 GetArrowRotation() {
+    public override Vector3 GetArrowRotation() {
         Vector3 angle = arrows.transform.rotation.eulerAngles;
         return new Vector3(AITool.RoundAngle(angle.x), AITool.RoundAngle(angle.y), AITool.RoundAngle(angle.z));
     }
-    public void PauseRotateArrow() {
+    public override void PauseRotateArrow() {
         arrowMoveDirection = MoveDirection.None;
     }
 
@@ -502,7 +502,7 @@ public class VC_Shooting3 : VC_Fight {
 
     }
 
-    public KeyValuePair<Vector3, RaycastHit?> TouchHolyBall(PointerEventData pointData, EffectID parType = EffectID.ContactPoint) {
+    public override KeyValuePair<Vector3, RaycastHit?> TouchHolyBall(PointerEventData pointData, EffectID parType = EffectID.ContactPoint) {
 
 
         Camera highPolyCamera = CameraManager.Instance.GetCamera(CameraManager.CameraType.HighPolyCamera);
@@ -900,7 +900,7 @@ public class VC_Shooting3 : VC_Fight {
     /// <summary>
     /// 决定 倒计时是否需要
     /// </summary>
-    public bool NeedCountDown {
+    public override bool NeedCountDown {
         set {
             needCountDown = value;
             // The head sculptures are found only in Intial; before that only the flag is stored.

@@ -14,7 +14,7 @@ using UnityEngine.UI;
 /// spin and presses kick while the power bar oscillates. Shots and results are synced with the
 /// opponent.
 /// </summary>
-public class VC_Shooting5 : VC_Fight {
+public class VC_Shooting5 : VC_Shooting {
   Transform result;
   Player shooter;
   Player keeper;
@@ -55,9 +55,9 @@ public class VC_Shooting5 : VC_Fight {
 
   Transform highPolyBall;
 
-  public float LeftAngle { get; set; }
-  public float RightAngle { get; set; }
-  public bool CanOverSpeed { get; set; }
+  public override float LeftAngle { get; set; }
+  public override float RightAngle { get; set; }
+  public override bool CanOverSpeed { get; set; }
 
   Vector3 currentSwingVel = new Vector3(0, 2f, 0);
   // 箭头当前旋转状态  
@@ -533,7 +533,7 @@ public class VC_Shooting5 : VC_Fight {
   }
 
   // 箭头摆动
-  public void SetCurrentArrowAngle(float angle, MoveDirection moveDirection) {
+  public override void SetCurrentArrowAngle(float angle, MoveDirection moveDirection) {
     float arrowSwingSpeed = Player.GetShooterConfig<float>("ArrowSwingSpeed");
     arrowMoveDirection = moveDirection;
     shootCamera.transform.SetParent(shootCameraRotatePivot.transform);
@@ -547,12 +547,12 @@ public class VC_Shooting5 : VC_Fight {
   /// <summary>
   /// Each Euler component is returned through AITool.RoundAngle.
   /// </summary>
-  public Vector3 GetArrowRotation() {
+  public override Vector3 GetArrowRotation() {
     Vector3 rotate = arrows.transform.rotation.eulerAngles;
     return new Vector3(AITool.RoundAngle(rotate.x), AITool.RoundAngle(rotate.y), AITool.RoundAngle(rotate.z));
   }
 
-  public void PauseRotateArrow() {
+  public override void PauseRotateArrow() {
     arrowMoveDirection = MoveDirection.None;
   }
 
@@ -585,7 +585,7 @@ public class VC_Shooting5 : VC_Fight {
   }
   
   // 计算相机射线与球的交点
-  public KeyValuePair<Vector3, RaycastHit?> TouchHolyBall(PointerEventData pointData,EffectID parType = EffectID.ContactPoint) {
+  public override KeyValuePair<Vector3, RaycastHit?> TouchHolyBall(PointerEventData pointData,EffectID parType = EffectID.ContactPoint) {
     Camera highPolyCamera = CameraManager.Instance.GetCamera(CameraManager.CameraType.HighPolyCamera);
     //当在球上面滑动时候，我们需要另一个投影方向，使其投影到球的边沿
     Vector2 normailizeCenterPoint;
@@ -871,7 +871,7 @@ public class VC_Shooting5 : VC_Fight {
   /// Setting this before the head sculptures are cached only stores the flag. Otherwise, the side
   /// that is not acting is unmasked.
   /// </summary>
-  public bool NeedCountDown {
+  public override bool NeedCountDown {
     get { return needCountDown; }
     set {
       needCountDown = value;

@@ -12,7 +12,7 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using Time = UnityEngine.Time;
 
-public class VC_Shooting6 : VC_Fight
+public class VC_Shooting6 : VC_Shooting
 {
     
     private Transform result;
@@ -65,9 +65,9 @@ public class VC_Shooting6 : VC_Fight
     /// </summary>
     private EventTrigger touchTrigger;
 
-    public float LeftAngle { get; set; }
+    public override float LeftAngle { get; set; }
 
-    public float RightAngle { get; set; }
+    public override float RightAngle { get; set; }
 
     private float startY = -1;
 
@@ -86,7 +86,7 @@ public class VC_Shooting6 : VC_Fight
     /// <summary>
     /// 可以超速
     /// </summary>
-    public bool CanOverSpeed { get; set; }
+    public override bool CanOverSpeed { get; set; }
 
     private string powerSliderUint = "km/h"; //速率标示
     /// <summary>
@@ -896,7 +896,7 @@ public class VC_Shooting6 : VC_Fight
         /// 仅用于断开重连引导
         /// </summary>
         /// <param name="angle"></param>
-        public void SetCurrentArrowAngle(float angle, MoveDirection moveDirection)
+        public override void SetCurrentArrowAngle(float angle, MoveDirection moveDirection)
         {
             var arrowSwingSpeed = Player.GetShooterConfig<float>(ConfigName.ArrowSwingSpeed);
             arrowMoveDirection = moveDirection;
@@ -907,13 +907,13 @@ public class VC_Shooting6 : VC_Fight
             arrows.transform.rotation = Quaternion.Euler(currentArrowAngleEluer);
         }
 
-        public Vector3 GetArrowRotation()
+        public override Vector3 GetArrowRotation()
         {
             var rotation = arrows.transform.rotation.eulerAngles;
             return new Vector3(rotation.x.RoundAngle(), rotation.y.RoundAngle(), rotation.z.RoundAngle());
         }
 
-        public void PauseRotateArrow()
+        public override void PauseRotateArrow()
         {
             arrowMoveDirection = MoveDirection.None;
         }
@@ -978,7 +978,7 @@ public class VC_Shooting6 : VC_Fight
             }
         }
 
-        public KeyValuePair<Vector3, RaycastHit?> TouchHolyBall(PointerEventData pointData, EffectID parType = EffectID.ContactPoint)
+        public override KeyValuePair<Vector3, RaycastHit?> TouchHolyBall(PointerEventData pointData, EffectID parType = EffectID.ContactPoint)
         {
             Camera highPolyCamera = CameraManager.Instance.GetCamera(CameraManager.CameraType.HighPolyCamera);
             Vector2 touchScreenPos;
@@ -1571,7 +1571,7 @@ public class VC_Shooting6 : VC_Fight
             }
         }
 
-        public bool NeedCountDown
+        public override bool NeedCountDown
         {
             get
             {

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using DG.Tweening;
-using UnityEngine.UI.Extensions;
 
 /// <summary>
 /// Match screen for one penalty kick. It runs the pre-shot countdown, the kicker's arrow and swipe

@@ -80,12 +80,12 @@ public class VC_Skill : ViewComponetBase
         // buttons.
         for (int i = 0; i < noSkilList.Count; i++)
         {
-            ObjectPool.Instance.Release(PoolType.NoSkillGroove, noSkilList[i]);
+            PK2.ObjectPool.Instance.Release(PoolType.NoSkillGroove, noSkilList[i]);
         }
         noSkilList.Clear();
         for (int i = 0; i < notUnlock.Count; i++)
         {
-            ObjectPool.Instance.Release(PoolType.NotUnlockGroove, notUnlock[i]);
+            PK2.ObjectPool.Instance.Release(PoolType.NotUnlockGroove, notUnlock[i]);
         }
         notUnlock.Clear();
 
@@ -289,12 +289,12 @@ public class VC_Skill : ViewComponetBase
         allSkillGo.Clear();
         for (int i = 0; i < noSkilList.Count; i++)
         {
-            ObjectPool.Instance.Release(PoolType.NoSkillGroove, noSkilList[i]);
+            PK2.ObjectPool.Instance.Release(PoolType.NoSkillGroove, noSkilList[i]);
         }
         noSkilList.Clear();
         for (int i = 0; i < notUnlock.Count; i++)
         {
-            ObjectPool.Instance.Release(PoolType.NotUnlockGroove, notUnlock[i]);
+            PK2.ObjectPool.Instance.Release(PoolType.NotUnlockGroove, notUnlock[i]);
         }
         if(t != null)
         {

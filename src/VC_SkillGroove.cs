@@ -24,7 +24,7 @@ public class VC_SkillGroove : MonoBehaviour
         }
     }
 
-    Skill skill;
+    Pk2Proto.Skill skill;
     SkillInfo skillInfo;
     uint skillId;
     GrooveType type;

@@ -19,10 +19,10 @@ public class VC_SkillItem : MonoBehaviour
         }
     }
 
-    public Skill skill;
+    public Pk2Proto.Skill skill;
     public SkillInfo skillInfo;
 
-    Action<Skill> onPoint;
+    Action<Pk2Proto.Skill> onPoint;
     Image skillIcon;
     Button iconButton;
     Image lvImage;
@@ -115,7 +115,7 @@ public class VC_SkillItem : MonoBehaviour
     /// skill must not be null; its id is read before anything else. onPopUp hides the new-skill tip
     /// and the upgrade hint.
     /// </summary>
-    public void SetParams(Skill skill, Action<Skill> onPoint, GrooveType grooveType, bool onPopUp = false)
+    public void SetParams(Pk2Proto.Skill skill, Action<Pk2Proto.Skill> onPoint, GrooveType grooveType, bool onPopUp = false)
     {
         this.grooveType = grooveType;
         this.skill = skill;

@@ -1,5 +1,4 @@
 using System.Linq;
-using ClientServiceHelper;
 using Pk2Proto;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,4 @@
 using Pk2Proto;
-using SoyEngine;
-using SoyEngine.Proto;
 using UnityEngine;
 using UnityEngine.UI;
 

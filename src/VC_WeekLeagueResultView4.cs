@@ -5,6 +5,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Pk2Proto;
+using System.Data;
 using Google.Protobuf;
 public class VC_WeekLeagueResultView4 : ViewComponetBase
 {

@@ -5,7 +5,6 @@ using System.Linq;
 using Google.Protobuf;
 using Pk2Proto;
 using SGF.Unity;
-using SGF.Utility;
 using UnityEngine;
 
 //界面管理类

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using static Pk2Proto.OperateChatMsg.Types;
 
 public class Win_Chat : UIWindowBase
 {
@@ -646,7 +645,7 @@ public class Win_Chat : UIWindowBase
                 break;
             #region 战队
 
-            case Pk2Proto.OPCODE_GAME.OpNextCanJoinClubs:
+            case OPCODE_GAME.OpNextCanJoinClubs:
                 Pk2Proto.NextCanJoinClubsMsg msg = message as Pk2Proto.NextCanJoinClubsMsg;
 
                 Singleton<DataCenter>.Instance.nextCanJoinClubsMsg = msg;
@@ -669,7 +668,7 @@ public class Win_Chat : UIWindowBase
                 }
                 break;
             #endregion
-            case Pk2Proto.OPCODE_GAME.OpClubChatSysMsg:
+            case OPCODE_GAME.OpClubChatSysMsg:
                 Pk2Proto.ClubChatSysMsg sysMsg = message as Pk2Proto.ClubChatSysMsg;
                 string showMessage = ChatManager.Instance.getClubSysMessage(sysMsg);
                 // An empty result from getClubSysMessage means nothing is shown for this system
@@ -681,7 +680,7 @@ public class Win_Chat : UIWindowBase
                     boastCastItem.SetParams(showMessage, sysMsg.SendTime);
                 }
                 break;
-            case Pk2Proto.OPCODE_GAME.OpPlayerDetailtedInfo:
+            case OPCODE_GAME.OpPlayerDetailtedInfo:
                 Pk2Proto.PlayerDetailedInfoMsg playerDetailedInfo = message as Pk2Proto.PlayerDetailedInfoMsg;
                 // Opens the member info window only if it is not already open, so repeated replies
                 // do not stack windows.

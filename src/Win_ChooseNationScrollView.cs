@@ -9,6 +9,7 @@ using System;
 /// </summary>
 public class Win_ChooseNationScrollView :  UIWindowBase
 {
+    private bool isInit = false;
     private ScrollRect chooseNationScrollView;
     private Transform chooseNationContent;
     private Button closeNationButton;

@@ -3,6 +3,7 @@ using UnityEngine.UI;
 
 public class Win_DailyLoginConfirmDouble : UIWindowBase
 {
+    private bool isInit = false;
     private Text descText;
     private Button confirmButton;
     private Text confirmText;

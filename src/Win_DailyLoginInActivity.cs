@@ -1,6 +1,5 @@
 #pragma warning disable CS0618
 using Pk2Proto;
-using Configs;
 using Google.Protobuf;
 using System;
 using UnityEngine;

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using Pk2Proto;
-using Obbevo;
 
 /// <summary>
 /// Second-step confirmation for leaving the club, opened from the member settings panel.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Obbevo;
 using Pk2Proto;
 
 /// <summary>

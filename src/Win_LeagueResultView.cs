@@ -6,7 +6,6 @@ using System.Data;
 using Pk2Proto;
 using UnityEngine;
 using UnityEngine.UI;
-using SGF.Game;
 using SGF.Unity;
 
 public class Win_LeagueResultView : UIWindowBase

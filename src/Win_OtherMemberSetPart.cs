@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Pk2Proto;
-using Obbevo;
 
 public class Win_OtherMemberSetPart : UIWindowBase {
 

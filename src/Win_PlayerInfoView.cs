@@ -7,6 +7,7 @@ using System.Data;
 
 public class Win_PlayerInfoView : UIWindowBase
 {
+	private bool isInit = false;
 	public static Win_PlayerInfoView Instance;
 	//玩家昵称
 	public Text nickNameText;

@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using System.Data;
 using Pk2Proto;
 using DG.Tweening;
-using GameLib;
 
 public class Win_PresidentSetPart : UIWindowBase
 {

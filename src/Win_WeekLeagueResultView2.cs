@@ -6,8 +6,7 @@ using UnityEngine.UI;
 using System;
 using System.Data;
 using Pk2Proto;
-using DailyTask;
-using VC_League;
+using static VC_League;
 
 public class Win_WeekLeagueResultView2 : UIWindowBase
 {

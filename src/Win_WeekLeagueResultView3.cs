@@ -4,7 +4,7 @@ using DG.Tweening;
 using UnityEngine.UI;
 using System;
 using System.Data;
-using VC_League;
+using static VC_League;
 
 public class Win_WeekLeagueResultView3 : UIWindowBase
 {

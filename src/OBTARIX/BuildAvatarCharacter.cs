@@ -1,11 +1,10 @@
-using Spine.Unity;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Pk2Proto;
 
-using GameConfigurations;
+using static GameConfigurations;
 using XLua;
 namespace OBTARIX
 {

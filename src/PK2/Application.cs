@@ -5,8 +5,6 @@ using SuperSocket.ClientEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
-using SmartLocalization;
-using Net.Client;
 
 
 namespace PK2

@@ -12,7 +12,7 @@ namespace Pk2Proto {
   /// <summary>
   /// create club request
   /// </summary>
-  [global::echoserver.Attributes.MessageId(global::Pk2Proto.OPCODE_GAME.OpCreateClub)]
+  [global::echoserver.Attributes.MessageId(global::OPCODE_GAME.OpCreateClub)]
   public sealed class CreateClubMsg : pb::IMessage<CreateClubMsg> {
     /// <summary>
     /// One parser is shared by all callers. Its factory creates a fresh empty message for each
@@ -399,7 +399,7 @@ namespace Pk2Proto {
   /// <summary>
   /// update club name request
   /// </summary>
-  [global::echoserver.Attributes.MessageId(global::Pk2Proto.OPCODE_GAME.OpChangeClubName)]
+  [global::echoserver.Attributes.MessageId(global::OPCODE_GAME.OpChangeClubName)]
   public sealed class ClubChangeNameMsg : pb::IMessage<ClubChangeNameMsg> {
     private static readonly pb::MessageParser<ClubChangeNameMsg> _parser = new pb::MessageParser<ClubChangeNameMsg>(() => new ClubChangeNameMsg());
 
@@ -630,7 +630,7 @@ namespace Pk2Proto {
   /// <summary>
   /// 修改俱乐部基本设置请求
   /// </summary>
-  [global::echoserver.Attributes.MessageId(global::Pk2Proto.OPCODE_GAME.OpChangeClubBaseSet)]
+  [global::echoserver.Attributes.MessageId(global::OPCODE_GAME.OpChangeClubBaseSet)]
   public sealed class ClubChangeBaseSetMsg : pb::IMessage<ClubChangeBaseSetMsg> {
     private static readonly pb::MessageParser<ClubChangeBaseSetMsg> _parser = new pb::MessageParser<ClubChangeBaseSetMsg>(() => new ClubChangeBaseSetMsg());
 

@@ -401,7 +401,7 @@ namespace Pk2Proto {
     /// DirectorNone is the default. It is never written, merged or hashed, so it cannot be told
     /// apart from an absent field.
     /// </summary>
-    private global::Pk2Proto.ClubJobPos jobPos_ = global::Pk2Proto.ClubJobPos.DirectorNone;
+    private global::Pk2Proto.ClubJobPos jobPos_ = global::Pk2Proto.ClubJobPos.NormalMember;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::Pk2Proto.ClubJobPos JobPos {
       get { return jobPos_; }
@@ -548,7 +548,7 @@ namespace Pk2Proto {
       int hash = 1;
       if (Num != 0) hash ^= Num.GetHashCode();
       if (UserName.Length != 0) hash ^= UserName.GetHashCode();
-      if (JobPos != global::Pk2Proto.ClubJobPos.DirectorNone) hash ^= JobPos.GetHashCode();
+      if (JobPos != global::Pk2Proto.ClubJobPos.NormalMember) hash ^= JobPos.GetHashCode();
       if (HeadIcon.Length != 0) hash ^= HeadIcon.GetHashCode();
       if (ClubLeagueFans != 0) hash ^= ClubLeagueFans.GetHashCode();
       if (Nation.Length != 0) hash ^= Nation.GetHashCode();
@@ -579,7 +579,7 @@ namespace Pk2Proto {
         output.WriteRawTag(18);
         output.WriteString(UserName);
       }
-      if (JobPos != global::Pk2Proto.ClubJobPos.DirectorNone) {
+      if (JobPos != global::Pk2Proto.ClubJobPos.NormalMember) {
         output.WriteRawTag(24);
         output.WriteEnum((int) JobPos);
       }
@@ -638,7 +638,7 @@ namespace Pk2Proto {
       if (UserName.Length != 0) {
         size += 1 + pb::CodedOutputStream.ComputeStringSize(UserName);
       }
-      if (JobPos != global::Pk2Proto.ClubJobPos.DirectorNone) {
+      if (JobPos != global::Pk2Proto.ClubJobPos.NormalMember) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) JobPos);
       }
       if (HeadIcon.Length != 0) {
@@ -683,7 +683,7 @@ namespace Pk2Proto {
       if (other.UserName.Length != 0) {
         UserName = other.UserName;
       }
-      if (other.JobPos != global::Pk2Proto.ClubJobPos.DirectorNone) {
+      if (other.JobPos != global::Pk2Proto.ClubJobPos.NormalMember) {
         JobPos = other.JobPos;
       }
       if (other.HeadIcon.Length != 0) {

@@ -704,7 +704,7 @@ namespace Pk2Proto {
     /// CE_Physical is the default and is never written. An effect that arrives without tag 8
     /// therefore reads back as CE_Physical.
     /// </summary>
-    private global::Pk2Proto.ECostumeEffect costumeEffect_ = global::Pk2Proto.ECostumeEffect.CE_Physical;
+    private global::Pk2Proto.ECostumeEffect costumeEffect_ = global::Pk2Proto.ECostumeEffect.NoneEffect;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::Pk2Proto.ECostumeEffect CostumeEffect_ {
       get { return costumeEffect_; }
@@ -757,7 +757,7 @@ namespace Pk2Proto {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public override int GetHashCode() {
       int hash = 1;
-      if (CostumeEffect_ != global::Pk2Proto.ECostumeEffect.CE_Physical) hash ^= CostumeEffect_.GetHashCode();
+      if (CostumeEffect_ != global::Pk2Proto.ECostumeEffect.NoneEffect) hash ^= CostumeEffect_.GetHashCode();
       if (EffectValue != 0) hash ^= EffectValue.GetHashCode();
       if (EffectComment.Length != 0) hash ^= EffectComment.GetHashCode();
       return hash;
@@ -770,7 +770,7 @@ namespace Pk2Proto {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public void WriteTo(pb::CodedOutputStream output) {
-      if (CostumeEffect_ != global::Pk2Proto.ECostumeEffect.CE_Physical) {
+      if (CostumeEffect_ != global::Pk2Proto.ECostumeEffect.NoneEffect) {
         output.WriteRawTag(8);
         output.WriteEnum((int) CostumeEffect_);
       }
@@ -789,7 +789,7 @@ namespace Pk2Proto {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public int CalculateSize() {
       int size = 0;
-      if (CostumeEffect_ != global::Pk2Proto.ECostumeEffect.CE_Physical) {
+      if (CostumeEffect_ != global::Pk2Proto.ECostumeEffect.NoneEffect) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) CostumeEffect_);
       }
       if (EffectValue != 0) {
@@ -807,7 +807,7 @@ namespace Pk2Proto {
         return;
       }
       // A CE_Physical effect in other never replaces a different effect already set here.
-      if (other.CostumeEffect_ != global::Pk2Proto.ECostumeEffect.CE_Physical) {
+      if (other.CostumeEffect_ != global::Pk2Proto.ECostumeEffect.NoneEffect) {
         CostumeEffect_ = other.CostumeEffect_;
       }
       if (other.EffectValue != 0) {

@@ -34,7 +34,7 @@ namespace Pk2Proto {
     public static pbr::MessageDescriptor Descriptor {
       // Index 90 is this message's position in the file descriptor's message list and must follow
       // the schema order.
-      get { return global::GameReflection.Descriptor.MessageTypes[90]; }
+      get { return global::Pk2Proto.GameReflection.Descriptor.MessageTypes[90]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

@@ -1,6 +1,5 @@
 using Google.Protobuf;
 using echoserver.Attributes;
-using LantaRa;
 namespace Pk2Proto
 {
     /// <summary>

@@ -42,7 +42,7 @@ namespace Pk2Proto {
 			// The dependency array must list the files this descriptor imports. Reading their
 			// Descriptor properties runs their static initialization first.
 			descriptor = pbr::FileDescriptor.FromGeneratedCode(descriptorData,
-				new pbr::FileDescriptor[] { global::Google.Protobuf.WellKnownTypes.AnyReflection.Descriptor, global::Pk2Proto.MessagedefineReflection.Descriptor, },
+				new pbr::FileDescriptor[] { global::Google.Protobuf.WellKnownTypes.AnyReflection.Descriptor, global::MessagedefineReflection.Descriptor, },
 				new pbr::GeneratedClrTypeInfo(new[] {typeof(global::Pk2Proto.Etype), typeof(global::Pk2Proto.TecArea), }, new pbr::GeneratedClrTypeInfo[] {
 					new pbr::GeneratedClrTypeInfo(typeof(global::Pk2Proto.BallCollideInsideMsg), global::Pk2Proto.BallCollideInsideMsg.Parser, new[]{ "Who", "Where", "HitPoint" }, null, null, null),
 					new pbr::GeneratedClrTypeInfo(typeof(global::Pk2Proto.BallCollideEdgeMsg), global::Pk2Proto.BallCollideEdgeMsg.Parser, new[]{ "Who", "HitPoint" }, null, null, null),

@@ -7,7 +7,7 @@ using pbr = global::Google.Protobuf.Reflection;
 using scg = global::System.Collections.Generic;
 namespace Pk2Proto {
 
-  [global::echoserver.Attributes.MessageId(global::Pk2Proto.OPCODE_GAME.OpJerseyRecords)]
+  [global::echoserver.Attributes.MessageId(global::OPCODE_GAME.OpJerseyRecords)]
   public sealed partial class JerseyRecordsMsg : pb::IMessage<JerseyRecordsMsg> {
     private static readonly pb::MessageParser<JerseyRecordsMsg> _parser = new pb::MessageParser<JerseyRecordsMsg>(() => new JerseyRecordsMsg());
 

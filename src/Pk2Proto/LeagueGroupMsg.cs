@@ -89,7 +89,7 @@ namespace Pk2Proto {
     public static pbr::MessageDescriptor Descriptor {
       // The index must match this message's position in GameReflection's message list. If messages
       // are added or reordered in the schema, this value has to change with them.
-      get { return global::GameReflection.Descriptor.MessageTypes[186]; }
+      get { return global::Pk2Proto.GameReflection.Descriptor.MessageTypes[186]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

@@ -74,7 +74,7 @@ namespace Pk2Proto {
       // This is an index into the generated file descriptor's message list, and it must name the
       // entry for this message. ToString and any reflection over the message read field names and
       // types from that entry.
-      get { return global::GameReflection.Descriptor.MessageTypes[84]; }
+      get { return global::Pk2Proto.GameReflection.Descriptor.MessageTypes[84]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -461,7 +461,7 @@ namespace Pk2Proto {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::GameReflection.Descriptor.MessageTypes[85]; }
+      get { return global::Pk2Proto.GameReflection.Descriptor.MessageTypes[85]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -650,7 +650,7 @@ namespace Pk2Proto {
     public static pbr::MessageDescriptor Descriptor {
       // This must index the entry for UnlockedChestMsg, next to the entries used by the
       // neighbouring chest messages.
-      get { return global::GameReflection.Descriptor.MessageTypes[86]; }
+      get { return global::Pk2Proto.GameReflection.Descriptor.MessageTypes[86]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
@@ -808,7 +808,7 @@ namespace Pk2Proto {
     public static pbr::MessageDescriptor Descriptor {
       // This must index the entry for RightAwayUnlockMsg. A wrong index would make ToString print
       // another message's field names over these values.
-      get { return global::GameReflection.Descriptor.MessageTypes[87]; }
+      get { return global::Pk2Proto.GameReflection.Descriptor.MessageTypes[87]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

@@ -66,7 +66,7 @@ namespace Pk2Proto {
   /// <summary>
   /// The opcode ties this type to its message id, so it must stay unique among message types.
   /// </summary>
-  [global::echoserver.Attributes.MessageId(global::Pk2Proto.OPCODE_GAME.OpPveLevelConfigs)]
+  [global::echoserver.Attributes.MessageId(global::OPCODE_GAME.OpPveLevelConfigs)]
   public sealed class PveLevelConfigsMsg : pb::IMessage<PveLevelConfigsMsg> {
     private static readonly pb::MessageParser<PveLevelConfigsMsg> _parser = new pb::MessageParser<PveLevelConfigsMsg>(() => new PveLevelConfigsMsg());
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]

@@ -266,9 +266,9 @@ namespace Pk2Proto {
     /// <summary>
     /// Zero is the default and is never written to the wire.
     /// </summary>
-    private global::Pk2Proto.E_PING_LEVEL pingLevel_ = 0;
+    private global::E_PING_LEVEL pingLevel_ = 0;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-    public global::Pk2Proto.E_PING_LEVEL PingLevel {
+    public global::E_PING_LEVEL PingLevel {
       get { return pingLevel_; }
       set {
         pingLevel_ = value;
@@ -947,7 +947,7 @@ namespace Pk2Proto {
           case 128: {
             // The cast does not check range, so a number with no named enum member is kept
             // unchanged and written back as the same number.
-            pingLevel_ = (global::Pk2Proto.E_PING_LEVEL) input.ReadEnum();
+            pingLevel_ = (global::E_PING_LEVEL) input.ReadEnum();
             break;
           }
           case 136: {

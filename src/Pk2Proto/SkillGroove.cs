@@ -80,7 +80,7 @@ namespace Pk2Proto {
         /// GrooveStateUndefined is the starting value and counts as unset. It is left out of the
         /// hash and the output, and it is never copied by a merge.
         /// </summary>
-        private global::Pk2Proto.GrooveState grooveState_ = global::Pk2Proto.GrooveState.GrooveStateUndefined;
+        private global::Pk2Proto.GrooveState grooveState_ = global::Pk2Proto.GrooveState.Locked;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public global::Pk2Proto.GrooveState GrooveState {
           get { return grooveState_; }
@@ -115,7 +115,7 @@ namespace Pk2Proto {
           if (GroovePos != 0) hash ^= GroovePos.GetHashCode();
           if (ShootSkillId != 0) hash ^= ShootSkillId.GetHashCode();
           if (KeepSkillId != 0) hash ^= KeepSkillId.GetHashCode();
-          if (GrooveState != global::Pk2Proto.GrooveState.GrooveStateUndefined) hash ^= GrooveState.GetHashCode();
+          if (GrooveState != global::Pk2Proto.GrooveState.Locked) hash ^= GrooveState.GetHashCode();
           return hash;
         }
 
@@ -140,7 +140,7 @@ namespace Pk2Proto {
             output.WriteRawTag(24);
             output.WriteUInt32(KeepSkillId);
           }
-          if (GrooveState != global::Pk2Proto.GrooveState.GrooveStateUndefined) {
+          if (GrooveState != global::Pk2Proto.GrooveState.Locked) {
             // Tag 32 is field 4 as a varint (4 << 3 | 0). The enum goes out as its int value, so
             // renaming a GrooveState member keeps the wire format but renumbering one changes it.
             output.WriteRawTag(32);
@@ -160,7 +160,7 @@ namespace Pk2Proto {
           if (KeepSkillId != 0) {
             size += 1 + pb::CodedOutputStream.ComputeUInt32Size(KeepSkillId);
           }
-          if (GrooveState != global::Pk2Proto.GrooveState.GrooveStateUndefined) {
+          if (GrooveState != global::Pk2Proto.GrooveState.Locked) {
             // Sized from the same int value that WriteEnum writes. This must stay in step with
             // WriteTo, or the buffer is sized wrong for the output.
             size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) GrooveState);
@@ -184,7 +184,7 @@ namespace Pk2Proto {
           }
           // An Undefined state in the source leaves the current state alone, so a merge can never
           // move a slot back to GrooveStateUndefined.
-          if (other.GrooveState != global::Pk2Proto.GrooveState.GrooveStateUndefined) {
+          if (other.GrooveState != global::Pk2Proto.GrooveState.Locked) {
             GrooveState = other.GrooveState;
           }
         }

@@ -8,7 +8,7 @@ using scg = global::System.Collections.Generic;
 namespace Pk2Proto {
 
 #region Messages
-[echoserver.Attributes.MessageId(global::Pk2Proto.OPCODE_GAME.OpUnlockGroove)]
+[echoserver.Attributes.MessageId(global::OPCODE_GAME.OpUnlockGroove)]
 public sealed class UnlockGrooveMsg : pb::IMessage<UnlockGrooveMsg> {
   private static readonly pb::MessageParser<UnlockGrooveMsg> _parser = new pb::MessageParser<UnlockGrooveMsg>(() => new UnlockGrooveMsg());
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -163,11 +163,11 @@ public sealed class UnlockGrooveMsg : pb::IMessage<UnlockGrooveMsg> {
 
 }
 
-[echoserver.Attributes.MessageId(global::Pk2Proto.OPCODE_GAME.MsgPlayCloseAni)]
+[echoserver.Attributes.MessageId(global::OPCODE_GAME.MsgPlayCloseAni)]
 public class PlayCloseAni {
 }
 
-[echoserver.Attributes.MessageId(global::Pk2Proto.OPCODE_GAME.OpStartWatchVedio)]
+[echoserver.Attributes.MessageId(global::OPCODE_GAME.OpStartWatchVedio)]
 public class Watch {
 }
 

@@ -1,0 +1,241 @@
+// Stand-in for UnityEngine.GameObject: components, activation, tags, Find.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine
+{
+    public sealed class GameObject : Object
+    {
+        internal static readonly List<GameObject> s_All = new List<GameObject>();
+
+        internal readonly List<Component> m_Components = new List<Component>();
+        internal bool m_ActiveSelf = true;
+        internal bool m_IsAsset;
+        internal int m_SceneHandle;
+        Transform m_Transform;
+
+        public GameObject() : this("New Game Object") { }
+        public GameObject(string name) : this(name, false) { OnCreatedInScene(); }
+        public GameObject(string name, params Type[] components) : this(name, false)
+        {
+            foreach (var t in components) AddComponent(t);
+            OnCreatedInScene();
+        }
+
+        internal GameObject(string name, bool asset)
+        {
+            this.name = name;
+            m_IsAsset = asset;
+            m_Transform = new Transform();
+            Attach(m_Transform);
+            s_All.Add(this);
+        }
+
+        // puts a new root into the active scene and runs Awake/OnEnable of the hierarchy
+        internal void OnCreatedInScene()
+        {
+            m_IsAsset = false;
+            if (transform.parent == null) m_SceneHandle = SceneManager.GetActiveScene().handle;
+            foreach (Transform t in transform.SelfAndDescendants()) t.gameObject.m_IsAsset = false;
+            if (activeInHierarchy) Lifecycle.Activate(this);
+        }
+
+        void Attach(Component c)
+        {
+            c.m_GameObject = this;
+            m_Components.Add(c);
+        }
+
+        public Transform transform => m_Transform;
+        public GameObject gameObject => this;
+        public int layer { get; set; }
+        public bool isStatic { get; set; }
+        public string tag { get; set; } = "Untagged";
+        public Scene scene => new Scene(transform.root.gameObject.m_SceneHandle);
+
+        public bool activeSelf => m_ActiveSelf;
+        public bool activeInHierarchy
+        {
+            get
+            {
+                for (Transform t = m_Transform; t != null; t = t.m_Parent)
+                    if (!t.gameObject.m_ActiveSelf) return false;
+                return true;
+            }
+        }
+        [Obsolete] public bool active { get => activeInHierarchy; set => SetActive(value); }
+
+        public void SetActive(bool value)
+        {
+            if (m_ActiveSelf == value || m_Destroyed) return;
+            bool parentActive = m_Transform.m_Parent == null || m_Transform.m_Parent.gameObject.activeInHierarchy;
+            m_ActiveSelf = value;
+            if (!parentActive || m_IsAsset) return;
+            if (value) Lifecycle.Activate(this);
+            else Lifecycle.Deactivate(this);
+        }
+
+        public bool CompareTag(string t) => tag == t;
+
+        public static GameObject CreatePrimitive(PrimitiveType type)
+        {
+            var go = new GameObject(type.ToString());
+            go.AddComponent<MeshFilter>().sharedMesh = new Mesh { name = type.ToString() };
+            go.AddComponent<MeshRenderer>();
+            if (type == PrimitiveType.Sphere) go.AddComponent<SphereCollider>();
+            else if (type == PrimitiveType.Capsule || type == PrimitiveType.Cylinder) go.AddComponent<CapsuleCollider>();
+            else go.AddComponent<BoxCollider>();
+            return go;
+        }
+
+        // components
+        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+        public Component AddComponent(Type type)
+        {
+            Component c = AddComponentInternal(type);
+            if (!m_IsAsset && activeInHierarchy && c is Behaviour b) Lifecycle.Activate(b);
+            return c;
+        }
+
+        internal Component AddComponentInternal(Type type)
+        {
+            if (type == typeof(Transform)) return m_Transform;
+            if (type == typeof(RectTransform))
+                return m_Transform as RectTransform ?? UpgradeTransform();
+            foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
+                foreach (var t in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+                    if (t != null && !t.IsAbstract && GetComponent(t) == null) AddComponentInternal(t);
+            return AttachNew(type);
+        }
+
+        internal Component AttachNew(Type type)
+        {
+            var c = (Component)Activator.CreateInstance(type, true);
+            Attach(c);
+            return c;
+        }
+
+        RectTransform UpgradeTransform()
+        {
+            var old = m_Transform;
+            var rt = new RectTransform();
+            rt.m_GameObject = this;
+            rt.m_LocalPosition = old.m_LocalPosition;
+            rt.m_LocalRotation = old.m_LocalRotation;
+            rt.m_LocalScale = old.m_LocalScale;
+            rt.m_Parent = old.m_Parent;
+            if (old.m_Parent != null) old.m_Parent.m_Children[old.m_Parent.m_Children.IndexOf(old)] = rt;
+            foreach (var ch in old.m_Children) { ch.m_Parent = rt; rt.m_Children.Add(ch); }
+            m_Components[m_Components.IndexOf(old)] = rt;
+            m_Transform = rt;
+            old.m_Destroyed = true;
+            rt.SetAnchoredFromLocal(old.m_LocalPosition);
+            return rt;
+        }
+
+        internal void RemoveComponent(Component c) => m_Components.Remove(c);
+
+        public T GetComponent<T>() { foreach (var c in m_Components) if (c is T t && IsAlive(c)) return t; return default; }
+        public Component GetComponent(Type type) { foreach (var c in m_Components) if (type.IsInstanceOfType(c) && IsAlive(c)) return c; return null; }
+        public Component GetComponent(string type) { foreach (var c in m_Components) if (c.GetType().Name == type && IsAlive(c)) return c; return null; }
+        public bool TryGetComponent<T>(out T component) { component = GetComponent<T>(); return component != null; }
+        public T[] GetComponents<T>() => m_Components.Where(IsAlive).OfType<T>().ToArray();
+        public void GetComponents<T>(List<T> results) { results.Clear(); results.AddRange(GetComponents<T>()); }
+        public Component[] GetComponents(Type type) => m_Components.Where(c => IsAlive(c) && type.IsInstanceOfType(c)).ToArray();
+
+        public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
+        public T GetComponentInChildren<T>(bool includeInactive) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
+        public Component GetComponentInChildren(Type type) => GetComponentInChildren(type, false);
+        public Component GetComponentInChildren(Type type, bool includeInactive) => GetComponentsInChildren(type, includeInactive).FirstOrDefault();
+        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
+        public T[] GetComponentsInChildren<T>(bool includeInactive) =>
+            InChildren(includeInactive).SelectMany(g => g.GetComponents<T>()).ToArray();
+        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) { results.Clear(); results.AddRange(GetComponentsInChildren<T>(includeInactive)); }
+        public void GetComponentsInChildren<T>(List<T> results) => GetComponentsInChildren(false, results);
+        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) =>
+            InChildren(includeInactive).SelectMany(g => g.GetComponents(type)).ToArray();
+
+        IEnumerable<GameObject> InChildren(bool includeInactive)
+        {
+            if (!includeInactive && !activeInHierarchy) yield break;
+            yield return this;
+            foreach (var ch in m_Transform.m_Children.ToArray())
+            {
+                if (!includeInactive && !ch.gameObject.m_ActiveSelf) continue;
+                foreach (var g in ch.gameObject.InChildren(includeInactive)) yield return g;
+            }
+        }
+
+        public T GetComponentInParent<T>() => GetComponentInParent<T>(false);
+        public T GetComponentInParent<T>(bool includeInactive) => GetComponentsInParent<T>(includeInactive).FirstOrDefault();
+        public Component GetComponentInParent(Type type) => GetComponentsInParent(type).FirstOrDefault();
+        public T[] GetComponentsInParent<T>(bool includeInactive = false) =>
+            InParents(includeInactive).SelectMany(g => g.GetComponents<T>()).ToArray();
+        public Component[] GetComponentsInParent(Type type, bool includeInactive = false) =>
+            InParents(includeInactive).SelectMany(g => g.GetComponents(type)).ToArray();
+
+        IEnumerable<GameObject> InParents(bool includeInactive)
+        {
+            for (Transform t = m_Transform; t != null; t = t.m_Parent)
+                if (includeInactive || t.gameObject.activeInHierarchy) yield return t.gameObject;
+        }
+
+        // messages
+        public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
+        public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
+        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
+        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        {
+            bool found = false;
+            foreach (var c in m_Components.ToArray())
+                if (c is MonoBehaviour mb && IsAlive(mb)) found |= Messages.SendWithArg(mb, methodName, value);
+            if (!found && options == SendMessageOptions.RequireReceiver)
+                Debug.LogError($"SendMessage {methodName} has no receiver!");
+        }
+        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        {
+            for (Transform t = m_Transform; t != null; t = t.m_Parent) t.gameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
+        }
+        public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        {
+            foreach (var g in InChildren(false)) g.SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
+        }
+
+        // static finders
+        public static GameObject Find(string name)
+        {
+            if (string.IsNullOrEmpty(name)) return null;
+            string path = name.TrimStart('/');
+            int slash = path.IndexOf('/');
+            string first = slash < 0 ? path : path.Substring(0, slash);
+            foreach (var go in LiveObjects())
+            {
+                if (!go.activeInHierarchy) continue;
+                if (name[0] == '/' && go.transform.parent != null) continue;
+                if (slash < 0) { if (go.name == first) return go; continue; }
+                if (go.name != first) continue;
+                Transform t = go.transform.Find(path.Substring(slash + 1));
+                if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+            }
+            return null;
+        }
+
+        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
+        public static GameObject FindGameObjectWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
+        public static GameObject[] FindGameObjectsWithTag(string tag) =>
+            LiveObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
+
+        internal static IEnumerable<GameObject> LiveObjects() => s_All.Where(g => !g.m_Destroyed && !g.m_IsAsset).ToArray();
+
+        internal override void OnDestroyNow()
+        {
+            base.OnDestroyNow();
+            s_All.Remove(this);
+        }
+    }
+
+    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+    public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
+}

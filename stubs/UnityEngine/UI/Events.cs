@@ -1,0 +1,84 @@
+// Stand-in for UnityEngine.Events: UnityAction delegates and UnityEvent with runtime listeners.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
+    public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
+
+    [Serializable]
+    public abstract class UnityEventBase
+    {
+        // Runtime listeners are not serialized, so Instantiate does not copy them (as in the engine).
+        [NonSerialized] List<Delegate> m_Calls;
+
+        protected void AddCall(Delegate call)
+        {
+            if (m_Calls == null) m_Calls = new List<Delegate>();
+            m_Calls.Add(call);
+        }
+
+        protected void RemoveCall(Delegate call)
+        {
+            m_Calls?.RemoveAll(d => d.Equals(call));
+        }
+
+        public void RemoveAllListeners()
+        {
+            m_Calls?.Clear();
+        }
+
+        // Listeners run in the order added, over a copy: ones added or removed meanwhile count from the next Invoke.
+        protected Delegate[] Calls()
+        {
+            return m_Calls == null ? new Delegate[0] : m_Calls.ToArray();
+        }
+    }
+
+    [Serializable]
+    public class UnityEvent : UnityEventBase
+    {
+        public void AddListener(UnityAction call) { AddCall(call); }
+        public void RemoveListener(UnityAction call) { RemoveCall(call); }
+        public void Invoke()
+        {
+            foreach (var c in Calls()) ((UnityAction)c)();
+        }
+    }
+
+    [Serializable]
+    public class UnityEvent<T0> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0> call) { AddCall(call); }
+        public void RemoveListener(UnityAction<T0> call) { RemoveCall(call); }
+        public void Invoke(T0 arg0)
+        {
+            foreach (var c in Calls()) ((UnityAction<T0>)c)(arg0);
+        }
+    }
+
+    [Serializable]
+    public class UnityEvent<T0, T1> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0, T1> call) { AddCall(call); }
+        public void RemoveListener(UnityAction<T0, T1> call) { RemoveCall(call); }
+        public void Invoke(T0 arg0, T1 arg1)
+        {
+            foreach (var c in Calls()) ((UnityAction<T0, T1>)c)(arg0, arg1);
+        }
+    }
+
+    [Serializable]
+    public class UnityEvent<T0, T1, T2> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0, T1, T2> call) { AddCall(call); }
+        public void RemoveListener(UnityAction<T0, T1, T2> call) { RemoveCall(call); }
+        public void Invoke(T0 arg0, T1 arg1, T2 arg2)
+        {
+            foreach (var c in Calls()) ((UnityAction<T0, T1, T2>)c)(arg0, arg1, arg2);
+        }
+    }
+}
