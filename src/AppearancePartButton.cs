@@ -34,7 +34,7 @@ public class AppearancePartButton : MonoBehaviour
 
     void Start()
     {
-        if (part == Part.Head)
+        if (part == Part.SkinColor)
         {
             UpdateLine();
         }
@@ -67,8 +67,8 @@ public class AppearancePartButton : MonoBehaviour
         yellowLine = transform.parent.FindChildRecursive("LineMaskImage") as RectTransform;
         image = GetComponent<Image>();
         yellowLine.gameObject.SetActive(false);
-        unClicked = ResourceManager.Instance.Load<Sprite>(part.GetTexPath(false));
-        clicked = ResourceManager.Instance.Load<Sprite>(part.GetTexPath(true));
+        unClicked = ResourceManager.Instance.Load<Sprite>(BaseAppearancePartHelper.GetTexPath(part, false));
+        clicked = ResourceManager.Instance.Load<Sprite>(BaseAppearancePartHelper.GetTexPath(part, true));
         image.sprite = unClicked;
         image.SetNativeSize();
         button = transform.parent.GetComponentInChildren<Button>();

@@ -403,8 +403,7 @@ public class BuildAvatarCharacter
         {
             if (numberIds[i] == 0)
                 continue;
-            var numberBaseData = EquipManager.Instance.GetNumberBaseData(numberIds[i]);
-            var nRank = numberBaseData.Rank;
+            var nRank = EquipManager.Instance.GetNumberBaseData(numberIds[i]).Rank;
             if (nRank > rank)
                 rank = nRank;
         }

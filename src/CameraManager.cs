@@ -382,7 +382,7 @@ public class CameraManager : MonoBase, IGameMessageReceiver
         {
             if (replayCameraType == CameraType.ReplayCamera)
             {
-                if (Ball.GetBall().BallState != BallState.Initing)
+                if (Ball.GetBall().BallState != BallState.Ready)
                 {
                     if (Game.Instance.GameMode == E_GAME_MODE.EGM_SHOOTING)
                     {

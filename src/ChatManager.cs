@@ -572,7 +572,7 @@ public class ChatManager : IGameMessageReceiver
                 {
                     message = string.Format((string)Singleton<TextManager>.Instance["TXT_00451"], data.OperatorName, data.TargetName);
                 }
-                if (data.JobPos == ClubJobPos.Noraml)
+                if (data.JobPos == ClubJobPos.NormalMember)
                 {
                     message = string.Format((string)Singleton<TextManager>.Instance["TXT_00452"], data.OperatorName, data.TargetName);
                 }

@@ -8,7 +8,7 @@ public class ClubIconInfo : Singleton<ClubIconInfo>
 	/// Resets the scale before sizing so the native size is taken unscaled, then applies the scale
 	/// factor.
 	/// </summary>
-	public void SetIconSize(Image icon, float size)
+	public void SetIconSize(Image icon, float size = 1f)
 	{
 		icon.transform.localScale = Vector3.one;
 		icon.SetNativeSize();

@@ -2,6 +2,7 @@ using UnityEngine;
 
 //全局常量
 public class Constants {
+    public const int CountDownSingalTime = 5;                   //倒计时剩余几秒开始显示数字
     public const int MaxNameLength = 10;
     public const bool UpdateMode = true;                       //在无Unity调试环境下，是否启动更新模式
     public const bool LuaByteMode = false;                      //Lua字节码模式-默认关闭 
@@ -43,7 +44,7 @@ public class Constants {
     /// <summary>
     /// Runtime settings that are not const, so they can be switched without recompiling callers.
     /// </summary>
-    static public LogLevel LogLevel = LogLevel.Off;
+    static public LogLevel LogLevel = LogLevel.None;
     public static bool DebugMode = false;
     /// <summary>
     /// Collider child names matched by string; they must equal the node names in the models

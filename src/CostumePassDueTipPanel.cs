@@ -60,7 +60,7 @@ public class CostumePassDueTipPanel : UIWindowBase
 
         // The notice closes right away if it was already shown or no costume is in a non-normal
         // state.
-        if (tiped || state == EquipManager.CostumeState.NORMAL)
+        if (tiped || state == EquipManager.CostumeState.None)
         {
             ViewManager.Instance.CloseWindow("Equipment/CosutmePassDueTipWindow");
         }

@@ -98,7 +98,7 @@ public class CostumeShowPanel : UIWindowBase
         }
 
         //设定Grid单元大小
-        GridLayoutGroup grid = content.gameObject.GetComponent<GridLayoutGroup>();
+        grid = content.gameObject.GetComponent<GridLayoutGroup>();
         // The cell size comes from the prefab's own size, so the grid never stretches or shrinks
         // the part views.
         Vector2 cellSize = (prefab.transform as RectTransform).sizeDelta;

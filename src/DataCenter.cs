@@ -1091,7 +1091,7 @@ public class DataCenter : Singleton<DataCenter>, IGameMessageReceiver
 	public ClubMatchAwardsMsg clubMatchAwardsMsg;
 	public NextCanJoinClubsMsg nextCanJoinClubsMsg;
 	public AllJoinClubRequestsMsg allJoinClubRequestsMsg;
-	public ClubJobPos myPlayerProperty = ClubJobPos.Member;
+	public ClubJobPos myPlayerProperty = ClubJobPos.NormalMember;
 	public bool isNewClub = false;
 	public bool isJoinClubSuccess;
 	public bool isFirstJoinCLub;

@@ -176,7 +176,7 @@ public class EmailAttachmentGift : MonoBehaviour
         attachmentButton.interactable = false;
         var equip = EquipManager.Instance.GetEquipment(id);
         boxText.text = count.ToString();
-        attachmentImage.sprite = EquipManager.Instance.LoadPathSprite(equip.iconPath());
+        attachmentImage.sprite = ResourceManager.Instance.Load<Sprite>(equip.iconPath());
         if (geted)
         {
             attachmentImage.GetComponent<GrayImage>().SetGrayEnable(true);
@@ -193,7 +193,7 @@ public class EmailAttachmentGift : MonoBehaviour
         attachmentButton.interactable = false;
         var equip = EquipManager.Instance.GetCostumePart(id);
         boxText.text = count.ToString();
-        attachmentImage.sprite = EquipManager.Instance.LoadPathSprite(CostumeHelper.GetIcon(equip));
+        attachmentImage.sprite = ResourceManager.Instance.Load<Sprite>(CostumeHelper.GetIcon(equip));
         if (geted)
         {
             attachmentImage.GetComponent<GrayImage>().SetGrayEnable(true);
@@ -247,7 +247,7 @@ public class EmailAttachmentGift : MonoBehaviour
         attachmentButton.interactable = false;
         var equip = EquipManager.Instance.GetJerseyBaseData(jerseyId);
         boxText.text = count.ToString();
-        attachmentImage.sprite = EquipManager.Instance.LoadPathSprite(JerseyHelper.GetIconPath(equip));
+        attachmentImage.sprite = ResourceManager.Instance.Load<Sprite>(JerseyHelper.GetIconPath(equip));
         if (geted)
         {
             attachmentImage.GetComponent<GrayImage>().SetGrayEnable(true);

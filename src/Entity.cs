@@ -341,6 +341,31 @@ public abstract class Entity : MonoBase
         return allSpheres;
     }
     /// <summary>
+    /// Hit when the centre crossed the polygon's plane x = rect[0] this tick and a circle of radius
+    /// there touches the polygon's (y, z) outline; penetrated is set when the centre went through it.
+    /// </summary>
+    protected bool Collide(Polygon2D polygon, float radius, ref bool penetrated, ref Vector3 collidePoint, out Vector3 normal)
+    {
+        normal = Vector3.zero;
+        float px = polygon.rect.Count > 6 ? polygon.rect[0] : float.NaN;
+        if (!((oldPosition.x - px) * (m_position.x - px) <= 0) || oldPosition.x == m_position.x)
+        {
+            return false;
+        }
+        Vector3 hit = Vector3.Lerp(oldPosition, m_position, (px - oldPosition.x) / (m_position.x - oldPosition.x));
+        Polygon poly = new Polygon();
+        for (int i = 1; i + 1 < polygon.rect.Count; i += 2)
+        {
+            poly.Points.Add(new Vector2(polygon.rect[i], polygon.rect[i + 1]));
+        }
+        if (!IsCollide(new Vector2(hit.y, hit.z), radius, poly, ref penetrated, ref normal))
+        {
+            return false;
+        }
+        collidePoint = hit;
+        return true;
+    }
+    /// <summary>
     /// First each edge's normal is tested to see whether all other vertices fall on one side of the
     /// circle center. Then the closest vertex or edge to the center is found, and the 2D normal is
     /// written into the y and z parts of a 3D normal.

@@ -115,12 +115,12 @@ public class EntityGenerator
             var jerseyRecord = EquipManager.Instance.GetJerseyRecord(EquipManager.Instance.GetUsingJerseyId(Part.Jersey));
             // The slot that is not being changed is passed as 0, and the part argument picks which
             // garment is repainted.
-            _myBuild.PrintNumber(new[] { jerseyRecord != null ? jerseyRecord.NumberId : 0,0 }, jerseyRecord != null ? jerseyRecord.NumberId : 0,Part.Jersey);
+            _myBuild.PrintNumber(new uint[] { jerseyRecord != null ? jerseyRecord.NumberId : 0,0 }, jerseyRecord != null ? jerseyRecord.NumberId : 0,Part.Jersey);
         }
         else
         {
             var shortsRecord = EquipManager.Instance.GetJerseyRecord(EquipManager.Instance.GetUsingJerseyId(Part.Shorts));
-            _myBuild.PrintNumber(new[] { 0, shortsRecord != null ? shortsRecord.NumberId : 0 }, shortsRecord != null ? shortsRecord.NumberId : 0,Part.Shorts);
+            _myBuild.PrintNumber(new uint[] { 0, shortsRecord != null ? shortsRecord.NumberId : 0 }, shortsRecord != null ? shortsRecord.NumberId : 0,Part.Shorts);
         }
     }
 
@@ -503,7 +503,7 @@ public class EntityGenerator
         MyPlayerChangedEquip(eq.id,0);
     }
 
-    public void MyPlayerPreviewCostume(uint costumeId, bool showAll)
+    public void MyPlayerPreviewCostume(uint costumeId, bool showAll = false)
     {
         Appearance[] appearances = new Appearance[17];
 

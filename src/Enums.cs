@@ -56,6 +56,7 @@ public enum EffectID
     Effect_Lottery_Button,  //点击按钮金色眩光
     Effect_Lottery_ColoBar,  //六彩流光
     Effect_Lottery_Spark, //火花
+    ShowAttrDown,
     EffectMax,
             
 }
@@ -74,6 +75,8 @@ public enum GAME_TYPE
     GAME_PVE_MODE_INTEGRAL,
     GAME_SINGLE_PLAY,
     GAME_GUID,
+    GAME_TEST,
+    GAME_TYPE_NONE,
 }
 
 

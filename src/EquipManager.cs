@@ -1050,7 +1050,7 @@ public class EquipManager : IGameMessageReceiver
     /// <summary>
     /// 保存到本地config文件路径
     /// </summary>
-    private static readonly string configPath = Application.persistentDataPath + "/" + "ec" + ".cf";
+    private static readonly string configPath = UnityEngine.Application.persistentDataPath + "/" + "ec" + ".cf";
     /// <summary>
     /// 保存到本地config文件
     /// </summary>

@@ -45,7 +45,7 @@ public class EquipPartButton : MonoBehaviour
     public void SetAds()
     {
         Init(); 
-        var record = AdsManager.Instance.GetAdsRecord(AdsManager.Ads.EquipUpgradeAds);
+        var record = AdsManager.Instance.GetAdsRecord(AdsManager.EquipAdsId);
 
         bool isMe = false;
 

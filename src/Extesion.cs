@@ -11,7 +11,7 @@ public static class Extesion
     }
 
     public static void TruncateText(this UnityEngine.UI.Text text, int textCount = 10) {
-        var str = text.text.StringAutoNewline(int.MaxValue, text, textCount);
+        var str = StringHelper.StringAutoNewline(text.text, int.MaxValue, text, textCount);
         text.text = str;
     }
 }

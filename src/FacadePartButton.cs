@@ -33,7 +33,7 @@ public class FacadePartButton : MonoBehaviour
 
     void Start()
     {
-        if (part == Part.PA_BODY)
+        if (part == Part.SkinColor)
         {
             UpdateLine();
         }

@@ -300,7 +300,7 @@ public class FrameManager : Singleton<FrameManager>
                 {
                     msg.FrameId = this.FrameId + 1;
                 }
-                NetClient.Instance.Send<SyncShootingCmdMsg>(msg);
+                NetClient.Instance.Send(msg);
             }
         }
         else if (message.OpCode() == OPCODE_GAME.OpSyncShootingCmd)
@@ -396,7 +396,7 @@ public class FrameManager : Singleton<FrameManager>
                     var gameResultMsg = message as ClientInnerMsg;
                     if (gameResultMsg.Has("flyingAndNearGate"))
                     {
-                        Time.timeScale = 0.5f;
+                        UnityEngine.Time.timeScale = 0.5f;
                         Debug.LogError("[FM] Time scale -> 0.5");
 
                         WaitKeeperReulstMsg waitResultMsg = new WaitKeeperReulstMsg();
@@ -543,7 +543,7 @@ public class FrameManager : Singleton<FrameManager>
     public void Reset()
     {
         // Undoes the 0.5 slow motion set while waiting for the keeper's result.
-        Time.timeScale = 1;
+        UnityEngine.Time.timeScale = 1;
         
         BufferRoundMsg.Clear();
         coreMessages.Clear();
@@ -620,7 +620,7 @@ public class FrameManager : Singleton<FrameManager>
                 while (recvC >= length + headLength)
                 {
                     var opCode = (OPCODE_GAME)BitConverter.ToInt16(recvBytes, 2);
-                    IMessage msg = NetClient.DecodeBody(opCode, recvBytes, 2 + headLength, length - headLength);
+                    IMessage msg = NetClient.DecodeBody((short)opCode, recvBytes, 2 + headLength, length - headLength);
                     this.BufferRoundMsg.Add(msg as IGameCoreMessage);
                     recvC -= (length + headLength);
                     Buffer.BlockCopy(recvBytes, length + headLength, recvBytes, 0, recvC);

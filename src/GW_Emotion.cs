@@ -209,7 +209,7 @@ public class GW_Emotion : WidgetBase
                   isMyEmotion = false;
                   haveMyEmotion = false;
               },
-      null, false, false);
+      null, null, false, false);
             }
         }
 
@@ -267,7 +267,7 @@ public class GW_Emotion : WidgetBase
                 }
                 isOppEmotion = false;
                 haveOppEmotion = false;
-            },  null, false, false);
+            },  null, null, false, false);
             }
         }
     }
@@ -317,7 +317,7 @@ public class GW_Emotion : WidgetBase
                 // same message is handled more than once.
                 foreach (var headSculpture in headSculptures)
                 {
-                    if (headSculpture.headSculptureType == VC_HeadSculpture.HeadSculptureType.Me)
+                    if (headSculpture.headSculptureType == VC_HeadSculpture.HeadSculptureTye.MySculpture)
                     {
                         continue;
                     }
@@ -399,7 +399,7 @@ public class GW_Emotion : WidgetBase
                                         Destroy(mySKillEmotion.gameObject);
                                     }
                                     isMySkill = false;
-                                }, null,false,false);
+                                }, null, null, false, false);
                             }
                             else
                             {
@@ -474,7 +474,7 @@ public class GW_Emotion : WidgetBase
                                     }
 
                                     isOppSkill = false;
-                                }, null, false, false);
+                                }, null, null, false, false);
                             }
                             else
                             {

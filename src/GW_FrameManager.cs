@@ -16,7 +16,7 @@ public class GW_FrameManager : WidgetBase
     private Text currentFrame;
     private InputField currentSpeed;
     private Dropdown gameModeDropDown;
-    private GameResultCheatMode cheatMode = GameResultCheatMode.None;
+    private GameResultCheatMode cheatMode = GameResultCheatMode.Normal;
 
     private Button dump;
     public override void Intial(params object[] paras)
@@ -62,7 +62,7 @@ public class GW_FrameManager : WidgetBase
             case OPCODE_GAME.OpShootingResult:
                 ShootingResultMsg shootingResult = msg as ShootingResultMsg;
                 // The None mode leaves the message unchanged.
-                if (cheatMode == GameResultCheatMode.None)
+                if (cheatMode == GameResultCheatMode.Normal)
                 {
                     return;
                 }
@@ -93,7 +93,7 @@ public class GW_FrameManager : WidgetBase
                 break;
             case OPCODE_GAME.OpGkeepingResult:
                 KeepingResultMsg keepingResult = msg as KeepingResultMsg;
-                if (cheatMode == GameResultCheatMode.None)
+                if (cheatMode == GameResultCheatMode.Normal)
                 {
                     return;
                 }

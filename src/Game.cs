@@ -491,7 +491,7 @@ public class Game : Singleton<Game>, IGameMessageReceiver, IFixedUpdate, IRender
         if (HookMsg != null) HookMsg(msg);
 
         var oppPlayer = Player.GetOppPlayer();
-        if (GameType == GAME_TYPE.GAME_ONLINE_MODE)
+        if (GameType == GAME_TYPE.GAME_QUICK_START)
         {
             // Auto-back messages are echoed straight into the local receive path one frame ahead
             // (FrameId + 1), so the local game reacts without waiting for a server round trip.
@@ -682,14 +682,14 @@ public class Game : Singleton<Game>, IGameMessageReceiver, IFixedUpdate, IRender
     public void SwitchAccount()
     {
         IsLoading = true;
-        Test.Connection.Instance.needReconnect = false;
-        Test.Connection.Instance.DisConnect();
+        Connection.Instance.needReconnect = false;
+        Connection.Instance.DisConnect();
         ProfilerManager.Instance.HaveGetMyProfile = false;
 
         var sendChangeMsg = new ClientInnerMsg(OPCODE_GAME.MsgBeforeSwitchAccount);
         MessageDispatcher.Instance.DispatchMessage(sendChangeMsg);
 
-        Test.Connection.Instance.Connect();
+        Connection.Instance.Connect();
         Archive.SetSwitchAccount();
     }
 }

@@ -11,6 +11,7 @@ using UnityEngine.UI;
 /// </summary>
 public class GetAttachmentShow : UIWindowBase
 {
+    private bool inited = false;
     Button getAttachmnetBtn;
     Text attachmentText;
     public GameObject getAttachmentClone;

@@ -10,6 +10,7 @@ using Pk2Proto;
 /// </summary>
 public class GetAttachmentShowAll : UIWindowBase
 {
+    private bool isInit = false;
 
     private List<GameObject> EquipContent = new List<GameObject>();
     private Button getAttachmentBtnAll; 

@@ -67,7 +67,7 @@ public class GetAttacnmentPrefab : MonoBehaviour
  
     }
 
-    public void ShowChest1(uint id,int lv, int count, bool geted)
+    public void ShowChest1(uint id,int lv, int count = 1, bool geted = true)
     {
         if (titleText == null)
         {
@@ -90,7 +90,7 @@ public class GetAttacnmentPrefab : MonoBehaviour
         LvText.text =lv.ToString();
     }
 
-    public void ShowCoin1(int count, bool geted)
+    public void ShowCoin1(int count, bool geted = true)
     {
         if (titleText == null)
         {
@@ -185,7 +185,7 @@ public class GetAttacnmentPrefab : MonoBehaviour
         getAttachmentPrefab.sprite = ResourceManager.Instance.Load<Sprite>(JerseyHelper.GetIconPath(jersey));
     }
 
-    public void ShowDiamond1(int count,bool geted)
+    public void ShowDiamond1(int count,bool geted = true)
     {
         if (titleText == null)
         {

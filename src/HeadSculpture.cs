@@ -85,7 +85,7 @@ public class HeadSculpture : MonoBehaviour
         rtPool.Push(rt);
     }
 
-    public void RequestHeadSculpture(EquipedAppearanceData appearanceData, Action<RenderTexture> callBack)
+    public void RequestHeadSculpture(EquipedAppearanceData appearanceData, Action<RenderTexture> callBack = null)
     {
         RenderTexture rt = null;
         // A cached portrait is passed to the callback right away, during this call; otherwise the

@@ -44,7 +44,7 @@ public class JerseyPartButton : MonoBehaviour
     }
     void Start()
     {
-        if (part == Part.PA_BODY)
+        if (part == Part.Jersey)
         {
             UpdateLine();
         }

@@ -129,7 +129,7 @@ public class LocalShootTest : ViewComponetBase, ICanvasRaycastFilter
         Singleton<DataCenter>.Instance.OppPlayerMsg.BasicData.RobotGrade = (uint)robLevel;
         // This only fills in a default. Switch sets the mode before the view is rebuilt, and auto
         // keep mode sets it above, so an existing mode must survive here.
-        if (Singleton<Game>.Instance.GameMode == E_GAME_MODE.EGM_NONE)
+        if (Singleton<Game>.Instance.GameMode == E_GAME_MODE.NONE)
         {
             Singleton<Game>.Instance.GameMode = E_GAME_MODE.EGM_SHOOTING;
         }

@@ -3,9 +3,9 @@ public enum LogLevel
     /// <summary>
     /// Ordered by verbosity, so a level enables itself and every lower value.
     /// </summary>
-    Off,
-    Fatal,
-    Warn,
+    None,
+    Error,
+    Warning,
     Info,
     Debug,
 }

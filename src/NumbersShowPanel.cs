@@ -18,6 +18,7 @@ using UnityEngine.UI;
 /// </summary>
 public class NumbersShowPanel : UIWindowBase
 {
+    private bool inited = false;
     #region 成员
 
     private Button                   closeButton;

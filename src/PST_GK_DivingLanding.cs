@@ -47,7 +47,7 @@ public class PST_GK_DivingLanding : PlayerState
                 && UnityEngine.Mathf.Abs(speed.y) > Player.GetKeeperConfig<float>("LandingRollSpeed");
             if (cur_ani_name == player.AnimationIdToName(AnimationId.GkFlydown45))
             {
-                player.SetAnimationClip(callrollover ? AnimationId.GkLanding45_Roll : AnimationId.GkLanding45);
+                player.SetAnimationClip(callrollover ? AnimationId.GkLanding45Roll : AnimationId.GkLanding_45);
             }
             else if (cur_ani_name == player.AnimationIdToName((AnimationId.GkFlyup45WB)))
             {
@@ -55,7 +55,7 @@ public class PST_GK_DivingLanding : PlayerState
             }
             else if (cur_ani_name == player.AnimationIdToName(AnimationId.GkFlydown135))
             {
-                player.SetAnimationClip(callrollover ? AnimationId.GkLanding135_Roll : AnimationId.GkLanding135);
+                player.SetAnimationClip(callrollover ? AnimationId.GkLanding135Roll : AnimationId.GkLanding135);
             }
             else if (cur_ani_name == player.AnimationIdToName(AnimationId.GkFlyup135WB))
             {
@@ -75,9 +75,9 @@ public class PST_GK_DivingLanding : PlayerState
         {
             // For sidesteps both callbacks fire at 0.8 of the clip, so operating becomes possible
             // exactly when the state ends.
-            animationCallBack = new AnimationEventInfo((MonoBehaviour)playAnimator, 0.8f, player.CurrentAniName, OnAnimationEnd);
+            animationCallBack = new AnimationEventInfo(playAnimator, 0.8f, player.CurrentAniName, OnAnimationEnd);
             AnimationManager.Instance.AddAnimationEvent(animationCallBack);
-            closeToOver = new AnimationEventInfo((MonoBehaviour)playAnimator, 0.8f, player.CurrentAniName, CloseOver);
+            closeToOver = new AnimationEventInfo(playAnimator, 0.8f, player.CurrentAniName, CloseOver);
             AnimationManager.Instance.AddAnimationEvent(closeToOver);
             Player.Acceleration = Vector3.zero;
         }
@@ -85,9 +85,9 @@ public class PST_GK_DivingLanding : PlayerState
         {
             // Regular landings end at the clip's end, while control returns early at 0.1.
             float remainTime = 1f;
-            animationCallBack = new AnimationEventInfo((MonoBehaviour)playAnimator, remainTime, player.CurrentAniName, OnAnimationEnd);
+            animationCallBack = new AnimationEventInfo(playAnimator, remainTime, player.CurrentAniName, OnAnimationEnd);
             AnimationManager.Instance.AddAnimationEvent(animationCallBack);
-            closeToOver = new AnimationEventInfo((MonoBehaviour)playAnimator, 0.1f, player.CurrentAniName, CloseOver);
+            closeToOver = new AnimationEventInfo(playAnimator, 0.1f, player.CurrentAniName, CloseOver);
             AnimationManager.Instance.AddAnimationEvent(closeToOver);
             player.Speed = Vector3.zero;
             player.Acceleration = Vector3.zero;

@@ -120,13 +120,13 @@ public class PST_GK_DivingTakeoff : PlayerState
                 if (m_DivingParams.Touch[0] > moveThreadHold && m_DivingParams.Touch[0] < jumpTriggerWid)
                 {
                     Player.SetAnimationClip(AnimationId.GkMoveToRight);
-                    endAnimationCallBackInfo = new AnimationEventInfo((MonoBehaviour)playAnimator, moveAniEndNorTime, Player.CurrentAniName, OnAnimationEnded);
+                    endAnimationCallBackInfo = new AnimationEventInfo(playAnimator, moveAniEndNorTime, Player.CurrentAniName, OnAnimationEnded);
                     AnimationManager.Instance.AddAnimationEvent(endAnimationCallBackInfo);
                 }
                 else if (m_DivingParams.Touch[0] < -moveThreadHold && m_DivingParams.Touch[0] > -jumpTriggerWid)
                 {
                     Player.SetAnimationClip(AnimationId.GkMoveToLeft);
-                    endAnimationCallBackInfo = new AnimationEventInfo((MonoBehaviour)playAnimator, moveAniEndNorTime, Player.CurrentAniName, OnAnimationEnded);
+                    endAnimationCallBackInfo = new AnimationEventInfo(playAnimator, moveAniEndNorTime, Player.CurrentAniName, OnAnimationEnded);
                     AnimationManager.Instance.AddAnimationEvent(endAnimationCallBackInfo);
                 }
                 else if (m_DivingParams.Touch[1] < squatThreadHold)
@@ -198,8 +198,8 @@ public class PST_GK_DivingTakeoff : PlayerState
 
                 }
                 // Launch happens at clip time 0 and the state ends at the clip's length.
-                startAnimationCallBackInfo = new AnimationEventInfo((MonoBehaviour)playAnimator, Player.CurrentAniName, 0, OnAnimationEvent);
-                endAnimationCallBackInfo = new AnimationEventInfo((MonoBehaviour)playAnimator, Player.CurrentAniName, CurrentClip.length, OnAnimationEnded);
+                startAnimationCallBackInfo = new AnimationEventInfo(playAnimator, Player.CurrentAniName, 0, OnAnimationEvent);
+                endAnimationCallBackInfo = new AnimationEventInfo(playAnimator, Player.CurrentAniName, CurrentClip.length, OnAnimationEnded);
                 AnimationManager.Instance.AddAnimationEvent(startAnimationCallBackInfo);
                 AnimationManager.Instance.AddAnimationEvent(endAnimationCallBackInfo);
 

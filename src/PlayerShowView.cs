@@ -207,7 +207,7 @@ public class PlayerShowView : ViewComponetBase
             AppearancePartButton button = t.GetComponent<AppearancePartButton>();
             baseAppearancePartButtons.Add(button);
             go.SetActive(false);
-            Part part = (Part)((int)Part.Hair + i);
+            Part part = (Part)((int)Part.SkinColor + i);
             button.SetParams(baseAppearancePartButtons, part, ShowAppearance);
 
             GameObject outFitPartPf = ResourceManager.Instance.Load<GameObject>(SAME_PART_FACADE);
@@ -408,7 +408,7 @@ public class PlayerShowView : ViewComponetBase
             // This relies on the base-look parts following Hair in enum order.
             // sameTypeAppearances[i] must hold the section for Part.Hair + i, which InitAppearance
             // guarantees by building them in that order.
-            index = (int)part - (int)Part.Hair;
+            index = (int)part - (int)Part.SkinColor;
             for (int i = 0; i < index; ++i)
             {
                 // The height includes the children laid out by the grid. Sections that have not
@@ -534,7 +534,7 @@ public class PlayerShowView : ViewComponetBase
             Dictionary<Part, List<BaseAppearance>> ownAppearances = EquipManager.Instance.GetOwnedBaseAppearances();
             for (int i = 0; i != (int)BaseAppearancePartHelper.COUNT; ++i)
             {
-                Part part = (Part)((int)Part.Hair + i);
+                Part part = (Part)((int)Part.SkinColor + i);
                 // This throws if the owned-looks dictionary has no entry for one of the base-look
                 // parts, so every part from Hair onward must have an entry, even an empty list.
                 List<BaseAppearance> ownappearances = ownAppearances[part];
@@ -982,7 +982,7 @@ public class PlayerShowView : ViewComponetBase
     System.Collections.IEnumerator NextFrameIdle(Player player)
     {
         yield return null;
-        player.CrossFaceClip(DataCenter.Instance.male ? AnimationId.SimpleStand : AnimationId.SimpleStand2, 0.2f);
+        player.CrossFaceClip(DataCenter.Instance.male ? AnimationId.IdelMale1 : AnimationId.IdelFemal1, 0.2f);
     }
 
     /// <summary>

@@ -33,7 +33,7 @@ public class PveFightSever : Singleton<PveFightSever>
         Game.Instance.GameMode = baseConfig.gameMode;
         Game.Instance.GameType = baseConfig.gameType;
         Game.Instance.BallPosIndex = baseConfig.BallIndex;
-        Game.Instance.myWindDirection = (E_WIND_DIRECTION)baseConfig.wind;
+        Game.Instance.myWindDirection = baseConfig.wind;
         // A fresh profile marked as a robot stands in for the opponent. It has to be attached to
         // the opponent player before the robot fields are set, and it works only because both
         // references point to the same object.

@@ -22,7 +22,7 @@ public class PveIntegralSever : Singleton<PveIntegralSever>
         Game.Instance.GameMode = baseConfig.gameMode;
         Game.Instance.GameType = baseConfig.gameType;
         Game.Instance.BallPosIndex = baseConfig.BallIndex;
-        Game.Instance.myWindDirection = (E_WIND_DIRECTION)baseConfig.wind;
+        Game.Instance.myWindDirection = baseConfig.wind;
         DataCenter.Instance.OppPlayerMsg = new Pk2Proto.LoadProfileMsg(); //对方
         DataCenter.Instance.OppPlayerMsg.BasicData = new PlayerData();
         Player.GetOppPlayer().Profile = DataCenter.Instance.OppPlayerMsg;

@@ -21,7 +21,7 @@ public class PveKeepingSever : Singleton<PveKeepingSever>
         this.PveBaseConfig = baseConfig;
         Game.Instance.GameMode = baseConfig.gameMode;
         Game.Instance.GameType = baseConfig.gameType;
-        Game.Instance.myWindDirection = (E_WIND_DIRECTION)baseConfig.wind;
+        Game.Instance.myWindDirection = baseConfig.wind;
         DataCenter.Instance.OppPlayerMsg = new Pk2Proto.LoadProfileMsg(); //对方
         DataCenter.Instance.OppPlayerMsg.BasicData = new PlayerData();
         Player.GetOppPlayer().Profile = DataCenter.Instance.OppPlayerMsg;

@@ -107,8 +107,8 @@ public sealed class SingleEquipAttributeShow : UIWindowBase
             // Pick the sound and effect by whether the attributes of the item now in that part go
             // up for equip_id.
             bool mb = ot.AttrUp(equip_id);
-            Singleton<SoundsManger>.Instance.Play(mb ? SoundID.equiped : SoundID.unequip);
-            Effects.Instance.Play(mb ? EffectID.ShowAttrUp : EffectID.ShowAttrDown, Player.GetMyPlayer().GetModel().position + new Vector3(0, 0.03f, 0));
+            Singleton<SoundsManger>.Instance.Play(mb ? SoundID.equip_up : SoundID.equip_down);
+            Effects.Instance.Play(mb ? EffectID.equip_up : EffectID.ShowAttrDown, Player.GetMyPlayer().GetModel().position + new Vector3(0, 0.03f, 0));
             // While the wear-equipment guide step is active, a blocking window goes up.
             // MsgEquipReplace closes it again.
             if (Archive.GetGuidLevel() == GuidLevel.WearEquipment)
@@ -435,7 +435,7 @@ public sealed class SingleEquipAttributeShow : UIWindowBase
             FingerGuid.Show(selectButton.transform as RectTransform);
         }
         bool adsEnable = false;
-        var rec = Singleton<AdsManager>.Instance.GetAdsRecord((uint)AdsIDType.Equipment);
+        var rec = Singleton<AdsManager>.Instance.GetAdsRecord(AdsManager.EquipAdsId);
         // The ad button shows only when the equipment ad record has views left and its reward
         // points at this item.
         var secondIndex = rec != null ? Singleton<ECSIndexHelper>.Instance.GetSecondIndex(rec.RewardGlobalId) : 0;

@@ -8,6 +8,7 @@ using System.Data;
 
 public class SkillLevel
 {
+    public const int Level_1 = 1;
     public int skillID;
     public int skillLevel;
     public float param1;

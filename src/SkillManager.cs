@@ -345,7 +345,7 @@ public class SkillManager : Singleton<SkillManager>, IGameMessageReceiver, IFixe
                 if (useSkillMsg.SkillId == 0) return;//技能为0则不处理，道具技能需要对方发给我这个消息时进来这里
 
                 //发过来对方道具技能，要判断Robot对拿球方发来的技能不应用
-                if (Player.GetOppPlayer().Profile.BasicData.IsRobot && Ball.GetBall().BallState != default(BallStateType))
+                if (Player.GetOppPlayer().Profile.BasicData.IsRobot && Ball.GetBall().BallState != default(BallState))
                     return;
 
                 // My own skill echoes are ignored because UseAbility was already run locally.

@@ -1,5 +1,5 @@
 /// <summary>
-/// The numbers are sparse, from 1 to 32, with no zero, so default(SkillName) names no skill.
+/// The numbers are sparse, from 1 to 35, with no zero, so default(SkillName) names no skill.
 /// </summary>
 public enum SkillName
 {
@@ -15,5 +15,8 @@ public enum SkillName
 	BigMan = 23,
 	IgnoreWindBall = 27,
 	BreakShoe = 29,
-	FastMove = 32
+	FastMove = 32,
+	ToughSkill = 33,
+	PracticedSkill = 34,
+	KarateBoardSkill = 35
 }

@@ -96,7 +96,7 @@ public class SkillPopUpMenu : UIWindowBase
 
                     // The callback only runs on the add path, with No when the slot could not take
                     // the skill; removal does not invoke it.
-                    selectAction?.Invoke(skill,suc?SkillOperate.Add:SkillOperate.No);
+                    selectAction?.Invoke(skill,suc?SkillOperate.AddSkillSuccessed:SkillOperate.AddSkillFailed);
                 }
                 else
                 {

@@ -259,7 +259,7 @@ public class SkillView : ViewComponetBase
                             guiding = true;
                             // guiding is set before the prompt, so SwitchKeep and later add
                             // messages continue the tutorial even before the finger appears.
-                            PromptBox.Show(string.Empty, Singleton<TextManager>.Instance["TXT_00623"].ToArray(), delegate
+                            PromptBox.Show(string.Empty, Singleton<TextManager>.Instance["TXT_00623"], delegate
                             {
                                 FingerGuid.Show(skillItem.rectTransform, null, FingerGuid.MyDirection.up);
                             });
@@ -446,7 +446,7 @@ public class SkillView : ViewComponetBase
         // slot, locked takes priority over a filled slot, and a filled slot over an empty one.
         for (uint i = 0; i < shootGrooves.Length; i++)
         {
-            if (shootGrooves[i].GrooveState == GrooveState.Closed)
+            if (shootGrooves[i].GrooveState == GrooveState.Locked)
             {
                 VC_NotUnlockGroove notUnlockGroove = null;
                 GameObject notUnlockGO = Singleton<PK2.ObjectPool>.Instance.Get(PoolType.NotUnlockGroove);
@@ -608,7 +608,7 @@ public class SkillView : ViewComponetBase
         }
         for (uint i = 0; i < keepGrooves.Length; i++)
         {
-            if (keepGrooves[i].GrooveState == GrooveState.Closed)
+            if (keepGrooves[i].GrooveState == GrooveState.Locked)
             {
                 VC_NotUnlockGroove notUnlockGroove = null;
                 GameObject go = Singleton<PK2.ObjectPool>.Instance.Get(PoolType.NotUnlockGroove);
@@ -753,7 +753,7 @@ public class SkillView : ViewComponetBase
                 if (type == PenalType.SHOOTING)
                 {
                     FingerGuid.CloseBlock();
-                    PromptBox.Show(string.Empty, Singleton<TextManager>.Instance["TXT_00624"].ToArray(), delegate
+                    PromptBox.Show(string.Empty, Singleton<TextManager>.Instance["TXT_00624"], delegate
                     {
                         FingerGuid.Show(keepText.rectTransform, null, FingerGuid.MyDirection.down);
                     });
@@ -761,7 +761,7 @@ public class SkillView : ViewComponetBase
                 else
                 {
                     FingerGuid.CloseBlock();
-                    PromptBox.Show(string.Empty, Singleton<TextManager>.Instance["TXT_00625"].ToArray(), delegate
+                    PromptBox.Show(string.Empty, Singleton<TextManager>.Instance["TXT_00625"], delegate
                     {
                         FingerGuid.Show(backButton.transform as RectTransform, null, FingerGuid.MyDirection.up);
                     });

@@ -160,7 +160,7 @@ public class SpritePool : Singleton<SpritePool>
              AddToCachedPool(spriteId, s);
              // Callbacks are routed through BeginInvoke rather than run inside the Graph API
              // callback.
-             Singleton<PK2.Application>.Instance.BeginInvoke(delegate ()
+             PK2.Application.Instance.BeginInvoke(delegate ()
               {
                   UpdateUiTask(iconName, s);
               });
@@ -246,7 +246,7 @@ public class SpritePool : Singleton<SpritePool>
     {
         // Every write to cachedSprites goes through BeginInvoke, so writes happen where that
         // callback runs. An entry is not visible to lookups until then.
-        Singleton<PK2.Application>.Instance.BeginInvoke(delegate ()
+        PK2.Application.Instance.BeginInvoke(delegate ()
         {
             this.AddToCachePoolInner(id, s);
         });

@@ -33,13 +33,13 @@ public static class TTTT
         // Base looks are rebuilt each call; HairDecorate is filled from hair_num.
         data.BaseAppearanceDatas = new Pk2Proto.UsingBaseAppearance
         {
-            SkinColor = (int)ba.skinColor_num,
-            Beard = (int)ba.beard_num,
-            Eyes = (int)ba.eyes_num,
-            EyesDecorate = (int)ba.eyesDecorate_num,
-            FaceTattoo = (int)ba.face_tattoo_num,
-            HairDecorate = (int)ba.hair_num,
-            Mouth = (int)ba.mouth_num,
+            SkinColor = ba.skinColor_num,
+            Beard = ba.beard_num,
+            Eyes = ba.eyes_num,
+            EyesDecorate = ba.eyesDecorate_num,
+            FaceTattoo = ba.face_tattoo_num,
+            HairDecorate = ba.hair_num,
+            Mouth = ba.mouth_num,
         };
     }
 }

@@ -326,7 +326,7 @@ public class ThrowItem : Entity
                     var hitEvent = new ClientInnerMsg(OPCODE_GAME.MsgThrowItemHit);
                     hitEvent.Put("SkillId", belongedSkillID.SkillID);
                     hitEvent.Put("playerid",
-                        belongedSkillID.SkillUser == Etype.MyPlayer
+                        belongedSkillID.SkillUser == SkillUser.MyPlayer
                             ? DataCenter.Instance.MyId
                             : DataCenter.Instance.OppPlayerMsg.BasicData.Id);
                     MessageDispatcher.Instance.DispatchMessage(hitEvent);

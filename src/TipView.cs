@@ -35,7 +35,7 @@ public class TipView : MonoBehaviour
 	/// </summary>
 	public void SetParams(TipType type,StorePart part,Action<bool> handler,bool isEnd=false){
 		switch (type) {
-		case TipType.Leave:
+		case TipType.GoBuyGem:
 			Title.gameObject.SetActive (false);
 			Tip.text = Singleton<TextManager>.Instance ["TXT_00099"];
 			ButtonText.text = Singleton<TextManager>.Instance ["TXT_00100"];
@@ -62,7 +62,7 @@ public class TipView : MonoBehaviour
 		Sure.onClick.AddListener (delegate {
 			switch(type)
 			{
-			case TipType.Leave:
+			case TipType.GoBuyGem:
 				if (handler != null) {
 					// The handler receives the isEnd value captured when SetParams was called, not
 					// a value read at click time.

@@ -30,7 +30,7 @@ public class TipView1 : MonoBehaviour
     {
         switch (type)
         {
-            case TipType.Buy:
+            case TipType.GoBuyGem:
                 Title.gameObject.SetActive(false);
                 Tip.text = TextManager.Instance["TXT_00286"];
                 ButtonText.text = TextManager.Instance["TXT_00289"];
@@ -49,7 +49,7 @@ public class TipView1 : MonoBehaviour
         {
             switch (type)
             {
-                case TipType.Buy:
+                case TipType.GoBuyGem:
                     // With a null handler the menu is not refreshed, but the dialog still closes.
                     if (handler!=null)
                     { 

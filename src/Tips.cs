@@ -533,7 +533,7 @@ public class Tips
 				continue;
 			}
 			// A single OnlyCardFree skill counts as both kinds and ends the scan.
-			if (skillData.SkillData.TurnType == Pk2Proto.SkillType.OnlyCardFree)
+			if (skillData.SkillData.TurnType == Pk2Proto.SkillType.CommonSkill)
 			{
 				return 3;
 			}

@@ -42,7 +42,7 @@ public class TomatoEffect : MonoBase, IUIEffect, IGameMessageReceiver
 		UIFXDist =  0.1f; 
 		UIFXAni =  "TomatoBomb";                              
         // The opponent's use changes the head; any other user gets the screen splash.
-        if (user == SkillUser.OPP_USES)
+        if (user == SkillUser.OppPlayer)
         {
             ChangeOppHead();
         }

@@ -42,9 +42,9 @@ public class Updater : MonoBehaviour
     {
         // totalTime is the summed frame time since Start, passed on to the spectator manager
         // together with the frame delta.
-        totalTime += Time.deltaTime;
-        SpectatorManager.Instance.Update(Time.deltaTime, totalTime);
-        ChestManager.Instance.Update(Time.deltaTime);
+        totalTime += UnityEngine.Time.deltaTime;
+        SpectatorManager.Instance.Update(UnityEngine.Time.deltaTime, totalTime);
+        ChestManager.Instance.Update(UnityEngine.Time.deltaTime);
         Singleton<AdsManager>.Instance.Update();
     }
 

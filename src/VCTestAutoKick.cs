@@ -53,7 +53,7 @@ public class VC_TestAutoKick : ViewComponetBase
 
 
 		start = transform.Find("Start").GetComponent<Button>();
-		List<Skill> kickSkills = SkillManager.Instance.allSkills.FindAll((Skill s) => s.SkillType == SkillType.KickSkill || s.SkillType == SkillType.ShootSkill);
+		List<Skill> kickSkills = SkillManager.Instance.allSkills.FindAll((Skill s) => s.SkillType == SkillType.CommonSkill || s.SkillType == SkillType.ShootSkill);
 		startKickText = start.GetComponentInChildren<Text>();
 		expander = transform.Find("Expander").GetComponent<Button>();
 		skillNameDropDown = transform.FindChildRecursive("SkillName", false).GetComponent<Dropdown>();
@@ -68,7 +68,7 @@ public class VC_TestAutoKick : ViewComponetBase
 		List<Dropdown.OptionData> skillOpitons = new List<Dropdown.OptionData>();
 		// The option list must be built with the same filter and order as OnStart, because the
 		// dropdown index is used straight as an index into that list.
-		var skills = SkillManager.Instance.allSkills.FindAll((Skill s) => s.SkillType == SkillType.KickSkill || s.SkillType == SkillType.ShootSkill);
+		var skills = SkillManager.Instance.allSkills.FindAll((Skill s) => s.SkillType == SkillType.CommonSkill || s.SkillType == SkillType.ShootSkill);
 		for (int i = 0; i < skills.Count; i++)
 		{
 			skillOpitons.Add(new Dropdown.OptionData(skills[i].CName));
@@ -140,7 +140,7 @@ public class VC_TestAutoKick : ViewComponetBase
 			// The tally restarts for each run, so each report covers only its own kicks.
 			winTime = 0; totalTime = 0;
 			AutoKickConfig config = new AutoKickConfig();
-			var kickSkills = SkillManager.Instance.allSkills.FindAll((Skill s) => s.SkillType == SkillType.KickSkill || s.SkillType == SkillType.ShootSkill);
+			var kickSkills = SkillManager.Instance.allSkills.FindAll((Skill s) => s.SkillType == SkillType.CommonSkill || s.SkillType == SkillType.ShootSkill);
 			config.SkillId = kickSkills[skillDropDwonIndex].SkillID;
 			// The level dropdown is zero-based and skill levels start at 1, so index 0 gives level
 			// 1.

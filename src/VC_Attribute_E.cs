@@ -157,7 +157,7 @@ public class VC_Attribute_E : MonoBehaviour {
 		string content = string.Empty;
 		if(changeValue)
 		{
-			if (attrName == EquipUpAttr.AttrName.Speed)
+			if (attrName == EquipUpAttr.AttrName.POWER)
 			{
 				// Speed is shown converted from power through PowerToSpeed and formatted with the
 				// TXT_00947 text.
@@ -171,7 +171,7 @@ public class VC_Attribute_E : MonoBehaviour {
 		}
 		else
 		{
-			if (attrName == EquipUpAttr.AttrName.Speed)
+			if (attrName == EquipUpAttr.AttrName.POWER)
 			{
 				content = PowerToSpeed(attrValue + increaseValue).ToString("F0");
 				content = string.Format(Singleton<TextManager>.Instance["TXT_00947"].ToString(), content);
@@ -220,7 +220,7 @@ public class VC_Attribute_E : MonoBehaviour {
 		increasedRectTF.gameObject.SetActive (false);
 		decreasedRectTF.gameObject.SetActive (false);
 		bgImage.gameObject.SetActive (false);
-		if (attrName == EquipUpAttr.AttrName.Speed)
+		if (attrName == EquipUpAttr.AttrName.POWER)
 		{
 			valueText.text = string.Format(Singleton<TextManager>.Instance["TXT_00947"].ToString(), PowerToSpeed(attrValue).ToString("F0"));
 		}

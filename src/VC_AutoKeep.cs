@@ -39,9 +39,9 @@ public class VC_AutoKeep : ViewComponetBase
     /// dropdown index built from cds's list, so the two must stay identical or the chosen skill
     /// shifts.
     /// </summary>
-    private static bool cdt(Skill s) { return s.SkillType == SkillType.NormalSkill || s.SkillType == SkillType.KeepSkill; }
+    private static bool cdt(Skill s) { return s.SkillType == SkillType.CommonSkill || s.SkillType == SkillType.KeepSkill; }
     private static System.Predicate<Skill> cdr = cdt;
-    private static System.Predicate<Skill> cds = (Skill s) => { return s.SkillType == SkillType.NormalSkill || s.SkillType == SkillType.KeepSkill; };
+    private static System.Predicate<Skill> cds = (Skill s) => { return s.SkillType == SkillType.CommonSkill || s.SkillType == SkillType.KeepSkill; };
 
     public override void Intial(params object[] paras)
     {

@@ -115,7 +115,7 @@ public class VC_EquipIcon : MonoBehaviour, IScrollRectExCallBack1
         AdsRecord record = Singleton<AdsManager>.Instance.GetAdsRecord(2u);
         if (record != null)
         {
-            int index2 = Singleton<ECSIndexHelper>.Instance.GetSecondIndex((int)record.RewardGlobalId);
+            int index2 = Singleton<ECSIndexHelper>.Instance.GetSecondIndex(record.RewardGlobalId);
             if (record != null && record.RemainCount > 0 && index2 == equipId)
             {
                 adsShow = true;
@@ -329,7 +329,7 @@ public class VC_EquipIcon : MonoBehaviour, IScrollRectExCallBack1
             {
                 EntityGenerator.Instance.MyPlayerShowFlowLight(equip.part);
             }
-            else if (equip.part == Part.Error || equip.part == Part.Shorts || equip.part == Part.JerseyNumber)
+            else if (equip.part == Part.Jersey || equip.part == Part.Shorts || equip.part == Part.JerseyNumber)
             {
                 Player.GetMyPlayer().SetAnimationClip(AnimationId.ShopTurnAround, true);
                 flowLight.Enable();

@@ -148,7 +148,7 @@ public class VC_InviteFight : ViewComponetBase
     public void RefreshState()
     {
         InviteFightPhase state = fightMsg.InviteFightGameState.FightPhase;
-        if (state == InviteFightPhase.None || state == InviteFightPhase.RequestFight
+        if (state == InviteFightPhase.Invite || state == InviteFightPhase.RequestFight
             || state == InviteFightPhase.InviterConfirmed || state == InviteFightPhase.WaitInviterConfirm)
         {
             SwitchToWaitFight();

@@ -421,7 +421,7 @@ public class VC_Keeping: VC_Fight
 		keeper.OnFixedUpdate ();
 		keeper.StateMachine.OnFixedUpdate();
 
-		if (ball.BallState != BallState.Prepare)
+		if (ball.BallState != BallState.Ready)
 		{
 			// The result is reported once, on the tick where BallResult changes after the ball
 			// leaves Prepare. lastResult is updated every tick, which stops the report from
@@ -477,7 +477,7 @@ public class VC_Keeping: VC_Fight
 		countFrame = -1;
 		if (keeper.CurrentAniName != keeper.AnimationIdToName(AnimationId.GkReady))
 		{
-			keeper.SetAnimationClip (AnimationId.GkReady, true, playSame: true);
+			keeper.SetAnimationClip (AnimationId.GkReady, true);
 		}
 	}
 
@@ -732,7 +732,7 @@ public class VC_Keeping: VC_Fight
 				countFrame = (int)(keepOnceStepNeedFrame * moveCmd.StepCount);
 				pressRight = true;
 				pressLeft = false;
-				keeper.SetAnimationClip (AnimationId.GkMoveToRight, true, playSame: true);
+				keeper.SetAnimationClip (AnimationId.GkMoveToRight, true);
 			}
 			else
 			{
@@ -745,7 +745,7 @@ public class VC_Keeping: VC_Fight
 				countFrame = (int)(keepOnceStepNeedFrame * moveCmd.StepCount);
 				pressLeft = true;
 				pressRight = false;
-				keeper.SetAnimationClip (AnimationId.GkMoveToLeft, true, playSame: true);
+				keeper.SetAnimationClip (AnimationId.GkMoveToLeft, true);
 			}
 			break;
 		case OPCODE_GAME.MsgRevertWorld:
@@ -837,42 +837,42 @@ public class VC_Keeping: VC_Fight
 
 	private void StandUpFromShortJumpRNB()
 	{
-		keeper.SetAnimationClip (AnimationId.gkSaveMiddleRNbGetUp, true, overTime : 1f, callback: a => {
+		keeper.SetAnimationClip (AnimationId.gkSaveMiddleRNbGetUp, true, time: 1f, callBack: a => {
 			ReStartKeep (true);
 		});
 	}
 
 	private void StandUpFromShortJumpLNB()
 	{
-		keeper.SetAnimationClip (AnimationId.gkSaveMiddleLNbGetUp, true, overTime : standUpOverTime, callback: a => {
+		keeper.SetAnimationClip (AnimationId.gkSaveMiddleLNbGetUp, true, time: standUpOverTime, callBack: a => {
 			ReStartKeep (true);
 		});
 	}
 
 	private void StandUpFromLanding135Roll()
 	{
-		keeper.SetAnimationClip (AnimationId.gk_landingOver135NBGetUp, true, overTime : standUpOverTime, callback: a => {
+		keeper.SetAnimationClip (AnimationId.gk_landingOver135NBGetUp, true, time: standUpOverTime, callBack: a => {
 			ReStartKeep (true);
 		});
 	}
 
 	private void StandUpFromLanding45Roll()
 	{
-		keeper.SetAnimationClip (AnimationId.gkLandingBelow45NbGetUp, true, overTime : standUpOverTime, callback: a => {
+		keeper.SetAnimationClip (AnimationId.gkLandingBelow45NbGetUp, true, time: standUpOverTime, callBack: a => {
 			ReStartKeep (true);
 		});
 	}
 
 	private void StandUpFromLanding135()
 	{
-		keeper.SetAnimationClip (AnimationId.gkLanding135NBGetUp,true, overTime : standUpOverTime,callback: a => {
+		keeper.SetAnimationClip (AnimationId.gkLanding135NBGetUp,true, time: standUpOverTime,callBack: a => {
 			ReStartKeep (true);
 		});
 	}
 
 	private void StandUpFromLanding45()
 	{
-		keeper.SetAnimationClip (AnimationId.gkLanding45NBGetUp, true, overTime : standUpOverTime, callback: a => {
+		keeper.SetAnimationClip (AnimationId.gkLanding45NBGetUp, true, time: standUpOverTime, callBack: a => {
 			ReStartKeep (true);
 		});
 	}
@@ -902,7 +902,7 @@ public class VC_Keeping: VC_Fight
 		// starts from where the feet are.
 		if (needCalAniOffset)
 		{
-			keeper.SetAnimationClip (keeper.GetAnimationCurrentClipId (),speed : 1);
+			keeper.SetAnimationClip (keeper.GetAnimationCurrentClipId ());
 
 			Vector3 bootPosition = Singleton<Dummys>.Instance.GetDummyCenterPos (Dummys.DummyType.DummyBoot, keeper.transform);
 			Vector3 dummyGKPosition = Singleton<Dummys>.Instance.GetDummyTransform (Dummys.DummyType.DummyGK).position;

@@ -153,7 +153,7 @@ public class VC_Keeping8 : VC_Fight
         keeperMoveStep = Player.GetKeeperConfig<float>("KeeperMoveStep");
         if (keeperMoveSpeed != 0 && keeperMoveStep != 0)
         {
-            keepOnceStepNeedFrame = Mathf.RoundToInt((keeperMoveStep / (keeperMoveSpeed * Application.Instance.FrameLength)));
+            keepOnceStepNeedFrame = Mathf.RoundToInt((keeperMoveStep / (keeperMoveSpeed * PK2.Application.Instance.FrameLength)));
         }
         else
         {
@@ -270,7 +270,7 @@ public class VC_Keeping8 : VC_Fight
 
         // A KeepingResultMsg goes out only when the ball is not stopped and its result differs
         // from the previous fixed update, and only from the keeper's own client.
-        if (ball.BallState != BallManager.BallState.Stop)
+        if (ball.BallState != BallState.Ready)
         {
             if (ball.BallResult != lastResult)
             {
@@ -362,7 +362,7 @@ public class VC_Keeping8 : VC_Fight
         {
             isMoving = true;
             Vector3 keeperPos = keeper.GetPosition();
-            float offset = keeperMoveSpeed * Application.Instance.FrameLength;
+            float offset = keeperMoveSpeed * PK2.Application.Instance.FrameLength;
             // Each frame moves speed * frame length along y, clamped to the allowed range; left
             // lowers y.
             keeperPos = new Vector3(keeperPos.x, Mathf.Clamp(keeperPos.y - offset, minKeeperY, maxKeeperY), keeperPos.z);
@@ -374,7 +374,7 @@ public class VC_Keeping8 : VC_Fight
         {
             isMoving = true;
             Vector3 keeperPos = keeper.GetPosition();
-            float offset = keeperMoveSpeed * Application.Instance.FrameLength;
+            float offset = keeperMoveSpeed * PK2.Application.Instance.FrameLength;
             keeperPos = new Vector3(keeperPos.x, Mathf.Clamp(keeperPos.y + offset, minKeeperY, maxKeeperY), keeperPos.z);
             keeper.SetPosition(keeperPos);
             countFrame--;

@@ -160,7 +160,7 @@ public class VC_Load : ViewComponetBase
             originBallModelGO.name = "Ball";
             ball = originBallModelGO.GetComponent<Ball>();
             EntityManager.Instance.RegisterEntity(ball);
-            ball.ChangeModel(EntityGenerator.Instance.BuildBall(), true);
+            ball.ChangeModel(EntityGenerator.Instance.BuildBall(0), true);
             ball.DummyType = Dummys.DummyType.DummyBall3;
             ball.ResetPosAndState(false);
         }

@@ -1826,7 +1826,7 @@ public class VC_MainMenu : ViewComponetBase {
         // These states mean the player has no club now. They ask for 3 joinable clubs from offset
         // 0. Any other state opens the club view and requests club data newer than the cached
         // version.
-        if (state == ClubState.Never || state == ClubState.Dissolved || state == ClubState.KickedOut || state == ClubState.NeverBefore) {
+        if (state == ClubState.NoClub || state == ClubState.Dissolved || state == ClubState.KickedOut || state == ClubState.NeverBefore) {
             Singleton<DataCenter>.Instance.isNewClub = true;
             NextCanJoinClubsMsg msg1 = new NextCanJoinClubsMsg();
             msg1.Count = 3;

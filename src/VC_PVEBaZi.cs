@@ -55,7 +55,7 @@ public class VC_PVEBaZi : ViewComponetBase
             var heightRatio = totalHeight / adaptiveHeight;
             baziInstance1.transform.localScale *= heightRatio;
             baziInstance1.transform.localScale *= pveTargetConfig.baseBaziScale;
-            if (pveTargetConfig.baziType == BaZiType.MOVABLE)
+            if (pveTargetConfig.baziType == BaZiType.MOVE)
             {
                 // Movable targets use edge-aligned positions so the whole target stays inside the
                 // box at border cells.

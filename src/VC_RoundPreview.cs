@@ -145,7 +145,7 @@ public class VC_RoundPreview : ViewComponetBase
         cacheFlag = true;
 
         // A per-round log file is named from the total kicks taken, e.g. round-7.txt.
-        if (Singleton<SimpleLog>.Instance.LogLevel != SimpleLog.LogLevelType.None)
+        if (Singleton<SimpleLog>.Instance.LogLevel != LogLevel.None)
             Singleton<SimpleLog>.Instance.CreateLog("round-" + (Singleton<Game>.Instance.GetMyRoundResult().Count + Singleton<Game>.Instance.GetOppRoundResult().Count) + ".txt");
         Singleton<JudgmentController>.Instance.Reset();
     }

@@ -108,7 +108,7 @@ public class VC_Shoot3GuideRound3 : ViewComponetGuideBase
         yield return null;
         // Starts the arrow at 10 degrees so it must sweep toward the -5 to -3 window checked in
         // OnRenderUpdate.
-        shoot3.SetCurrentArrowAngle(10f);
+        shoot3.SetCurrentArrowAngle(10f, MoveDirection.Left);
         stopArrow = true;
     }
 

@@ -633,8 +633,8 @@ public class VC_Shooting2 : VC_Shooting
         // shot parameters are reset and no shot is sent.
         if (speedFactor > 1 && !CanOverSpeed)
         {
-            var m = new ClientInnerMsg(OPCODE_GAME.MsgShooterOverSpeed);
-            Singleton<MessageDispatcher>.Instance.DispatchMessage(m);
+            var msg = new ClientInnerMsg(OPCODE_GAME.MsgShooterOverSpeed);
+            Singleton<MessageDispatcher>.Instance.DispatchMessage(msg);
             ResetAllShootPara();
             return;
         }
@@ -696,7 +696,7 @@ public class VC_Shooting2 : VC_Shooting
         ball.OnFixedUpdate();
         // The result is sent only when the ball is not settled, the result has changed since the
         // last tick and the keeper has one.
-        if (ball.BallState != BallState.Settled && ball.BallResult != lastResult && keeper.KeeperHaveGetResult())
+        if (ball.BallState != BallState.Ready && ball.BallResult != lastResult && keeper.KeeperHaveGetResult())
         {
             StartCoroutine(ShooterSendResult());
         }

@@ -749,7 +749,7 @@ public class VC_Shooting3 : VC_Shooting {
         ball.OnFixedUpdate();
         // Reports only when the result changes and the keeper has a result, so one outcome starts
         // one coroutine.
-        if (ball.BallState != BallState.None && ball.BallResult != lastResult && keeper.KeeperHaveGetResult()) {
+        if (ball.BallState != BallState.Ready && ball.BallResult != lastResult && keeper.KeeperHaveGetResult()) {
             StartCoroutine(ShooterSendResult());
         }
         lastResult = ball.BallResult;

@@ -353,7 +353,7 @@ public class VC_Shooting4 : VC_Fight
 		// The result coroutine starts once for each change of BallResult, and only after
 		// prediction ends and the keeper has a result. lastResult is updated below, so one change
 		// never fires twice.
-		if (ball.BallState != BallState.Predicting && ball.BallResult != lastResult && keeper.KeeperHaveGetResult()) {
+		if (ball.BallState != BallState.Ready && ball.BallResult != lastResult && keeper.KeeperHaveGetResult()) {
 			StartCoroutine (ShooterSendResult ());
 		}
 		lastResult = ball.BallResult;

@@ -794,7 +794,7 @@ public class VC_Shooting5 : VC_Shooting {
     shooter.StateMachine.OnFixedUpdate();
     ball.OnFixedUpdate();
     // Sends the result once per change of result, and only after the keeper has one.
-    if (ball.BallState != BallState.Unknow &&
+    if (ball.BallState != BallState.Ready &&
         ball.BallResult != lastResult &&
         keeper.KeeperHaveGetResult()) {
       StartCoroutine(ShooterSendResult());

@@ -1116,7 +1116,7 @@ public class VC_Shooting6 : VC_Shooting
                     uIClickHintPos.Add(pointData.position.y);
                     msg.Put("uIClickHintPos",uIClickHintPos);
                     Singleton<MessageDispatcher>.Instance.DispatchMessage(msg);
-                    Singleton<Effects>.Instance.Stop(EffectID.ContactPoint);
+                    Effects.Instance.Stop(EffectID.ContactPoint);
 
                     if (clickCount == 1)
                     {
@@ -1315,7 +1315,7 @@ public class VC_Shooting6 : VC_Shooting
             ball.OnFixedUpdate();
             // Acts once per change of result while the ball is valid. lastResult is refreshed
             // every tick and reset on MsgRevertWorld.
-            if (ball.BallState != BALL_STATE.BALL_INVALID && ball.BallResult != lastResult)
+            if (ball.BallState != BallState.Ready && ball.BallResult != lastResult)
             {
                 // If the keeper already has a result, the shooter reports it. Otherwise the local
                 // shooter only raises the local result message.
@@ -1336,7 +1336,7 @@ public class VC_Shooting6 : VC_Shooting
            
             CountDown();
             // Hides the aiming arrow as soon as the ball is in play.
-            if (ball.BallState != BALL_STATE.BALL_INVALID && arrows.gameObject.activeSelf)
+            if (ball.BallState != BallState.Ready && arrows.gameObject.activeSelf)
             {
                 arrows.gameObject.SetActive(false);
             }
@@ -1775,8 +1775,8 @@ public class VC_Shooting6 : VC_Shooting
                     {
                     arrows.gameObject.SetActive(false);
                     powerSlider.DOValue(0, 0.2f).SetEase(Ease.InCirc);
-                    Singleton<Effects>.Instance.Stop(EffectID.Effect_IndictBallAcc);
-                    Singleton<Effects>.Instance.Play(EffectID.KickBall, ball.transform.position);
+                    Effects.Instance.Stop(EffectID.Effect_IndictBallAcc);
+                    Effects.Instance.Play(EffectID.KickBall, ball.transform.position);
                     if (lineRender != null)
                     {
                         lineRender.gameObject.SetActive(false);
@@ -1832,14 +1832,14 @@ public class VC_Shooting6 : VC_Shooting
             {
                 case "col_trigger_Left":
                 {
-                    Singleton<Effects>.Instance.Play(EffectID.GoalLeftRegion, effectWorldPoint, effectWorldScale);
+                    Effects.Instance.Play(EffectID.GoalLeftRegion, effectWorldPoint, effectWorldScale);
                     msg.Put("triggerArea", TecArea.Left);
                     Singleton<MessageDispatcher>.Instance.DispatchMessage(msg);
                     break;
                 }
                 case "col_trigger_LeftTop":
                 {
-                    Singleton<Effects>.Instance.Play(EffectID.GoalTopLeftRegion, effectWorldPoint,
+                    Effects.Instance.Play(EffectID.GoalTopLeftRegion, effectWorldPoint,
                         effectWorldScale);
                     msg.Put("triggerArea", TecArea.LeftTop);
                     Singleton<MessageDispatcher>.Instance.DispatchMessage(msg);
@@ -1847,21 +1847,21 @@ public class VC_Shooting6 : VC_Shooting
                 }
                 case "col_trigger_Top":
                 {
-                            Singleton<Effects>.Instance.Play(EffectID.GoalUpRegion, effectWorldPoint, effectWorldScale);
+                            Effects.Instance.Play(EffectID.GoalUpRegion, effectWorldPoint, effectWorldScale);
                             msg.Put("triggerArea", TecArea.Top);
                             Singleton<MessageDispatcher>.Instance.DispatchMessage(msg);
                             break;
                 }
                 case "col_trigger_RightTop":
                 {
-                            Singleton<Effects>.Instance.Play(EffectID.GoalTopRightRegion, effectWorldPoint, effectWorldScale);
+                            Effects.Instance.Play(EffectID.GoalTopRightRegion, effectWorldPoint, effectWorldScale);
                             msg.Put("triggerArea", TecArea.RightTop);
                             Singleton<MessageDispatcher>.Instance.DispatchMessage(msg);
                             break;
                 }
                 case "col_trigger_Right":
                 {
-                            Singleton<Effects>.Instance.Play(EffectID.GoalRightRegion, effectWorldPoint, effectWorldScale);
+                            Effects.Instance.Play(EffectID.GoalRightRegion, effectWorldPoint, effectWorldScale);
                             msg.Put("triggerArea", TecArea.Right);
                             Singleton<MessageDispatcher>.Instance.DispatchMessage(msg);
                             break;

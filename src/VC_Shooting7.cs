@@ -1010,7 +1010,7 @@ public class VC_Shooting7 : VC_Fight
             return;
         }
 
-        if (ball.BallState != BallState.Unknow)
+        if (ball.BallState != BallState.Ready)
         {
             // Acts only on the tick where the result changes. The kicker sends it to the server
             // only when the keeper already has a result and no extra replay is needed. Otherwise
@@ -1033,7 +1033,7 @@ public class VC_Shooting7 : VC_Fight
 
         CountDown();
 
-        if (ball.BallState != BallState.Unknow && arrows.gameObject.activeSelf)
+        if (ball.BallState != BallState.Ready && arrows.gameObject.activeSelf)
             arrows.gameObject.SetActive(false);
     }
 

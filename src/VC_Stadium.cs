@@ -72,6 +72,13 @@ public class VC_Stadium : ViewComponetBase
         enterBtn = transform.FindChildRecursive("StadiumEnterButton").GetComponent<Button>();
     }
 
+    // Text id "TXT_nnnnn" of the first number under Chinese (simplified or traditional), else of the second.
+    string GetTextIdByLan(int zhId, int otherId)
+    {
+        int lang = Singleton<TextManager>.Instance.currentLangType;
+        return "TXT_" + (lang == 1 || lang == 12 ? zhId : otherId).ToString("D5");
+    }
+
     /// <summary>
     /// realMaxStd is the highest stadium id the player can enter; cards with a larger id are drawn
     /// locked, and id realMaxStd + 1 is drawn as the next one to unlock.

@@ -442,7 +442,7 @@ public class VC_StadiumView : ViewComponetBase, IEndDragHandler, IBeginDragHandl
         // is taken as the cell's center.
         if (allRectTransforms == null) {
             allRectTransforms = new List<RectTransform>();
-            GetChilds(transform, (t) => { return t.name.StartsWith("VC_Stadium") && t.parent.name.Equals("Content"); }).ForEach(t => { allRectTransforms.Add(t.GetComponent<RectTransform>()); });
+            CoordinateSysExt.GetChilds(transform, (t) => { return t.name.StartsWith("VC_Stadium") && t.parent.name.Equals("Content"); }).ForEach(t => { allRectTransforms.Add(t.GetComponent<RectTransform>()); });
             allRectTransforms.ForEach((RectTransform r) => { r.pivot = Vector2.one * 0.5f; });
         }
         else {

@@ -571,7 +571,7 @@ public class VirtualClient : IGameMessageReceiver
                             if (useSkill != null)
                             {
                                 UseSkillMsg useSkillMsg = new UseSkillMsg();
-                                useSkillMsg.SkillId = (uint)useSkill.SkillID;
+                                useSkillMsg.SkillId = useSkill.SkillID;
                                 useSkillMsg.SkillLevel = skillInfo[useSkill.SkillID];
                                 uint frameRate = Singleton<FrameManager>.Instance.FrameRate;
                                 // The skill is stamped at a random frame 1–2 s worth of frames in,
@@ -712,7 +712,7 @@ public class VirtualClient : IGameMessageReceiver
                             if (useSkill != null)
                             {
                                 UseSkillMsg useSkillMsg = new UseSkillMsg();
-                                useSkillMsg.SkillId = (uint)useSkill.SkillID;
+                                useSkillMsg.SkillId = useSkill.SkillID;
                                 useSkillMsg.SkillLevel = skillInfo[useSkill.SkillID];
                                 uint frameRate = Singleton<FrameManager>.Instance.FrameRate;
                                 useSkillMsg.FrameId = (uint)Random.Range(frameRate, frameRate * 2f);

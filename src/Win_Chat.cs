@@ -183,7 +183,7 @@ public class Win_Chat : UIWindowBase
                 ClubState cs = Singleton<DataCenter>.Instance.myClubDataMsg.State;
                 // These four states count as having no club. Only then is the list of joinable
                 // clubs requested, three at a time from offset 0.
-                if ((cs == ClubState.Resigned) || (cs == ClubState.Dissolved) || (cs == ClubState.KickedOut) || (cs == ClubState.NeverBefore))
+                if ((cs == ClubState.NoClub) || (cs == ClubState.Dissolved) || (cs == ClubState.KickedOut) || (cs == ClubState.NeverBefore))
                 {
                     Singleton<DataCenter>.Instance.isNewClub = true;
                     NextCanJoinClubsMsg msg = new NextCanJoinClubsMsg();
@@ -400,7 +400,7 @@ public class Win_Chat : UIWindowBase
 
         // Players with no club see the join prompt, and sending and inviting are hidden. This also
         // keeps the club send path from being reached without a club.
-        if ((state == ClubState.Resigned) || (state == ClubState.Dissolved) || (state == ClubState.KickedOut) || (state == ClubState.NeverBefore))
+        if ((state == ClubState.NoClub) || (state == ClubState.Dissolved) || (state == ClubState.KickedOut) || (state == ClubState.NeverBefore))
         {
             NoClubWindow.gameObject.SetActive(true);
             SendBtn.gameObject.SetActive(false);

@@ -305,7 +305,7 @@ public class Win_ClubChat :  UIWindowBase
         SetInputFeildActive(true);
         // Members who were refused, kicked out or never joined, or whose club is dissolved, cannot
         // type, send or invite.
-        if (allianceState == ClubState.Refuse || allianceState == ClubState.Dissolved || allianceState == ClubState.KickedOut || allianceState == ClubState.NeverBefore)
+        if (allianceState == ClubState.NoClub || allianceState == ClubState.Dissolved || allianceState == ClubState.KickedOut || allianceState == ClubState.NeverBefore)
         {
             SendBtn.gameObject.SetActive(false);
     

@@ -275,7 +275,7 @@ public class Win_ClubMemberInfo : UIWindowBase
         {
             if (DataCenter.Instance.myPlayerProperty == ClubJobPos.Cdr)
             {
-                if (otherPlayerProperty == ClubJobPos.Member)
+                if (otherPlayerProperty == ClubJobPos.NormalMember)
                 {
                     // The middle slot is unused for members, so removal goes in the first slot and
                     // promotion in the third.

@@ -146,7 +146,7 @@ public class Win_DailyLogin : UIWindowBase
 
                     var luckyIndexType = Singleton<ECSIndexHelper>.Instance.GetSecondIndexInfo(getRewards.LoginAwardId).IndexType;
                     var luckyNum = getRewards.LoginAwardNum;
-                    List<VC_GiftItem> rewardContent = new List<VC_GiftItem>() {new VC_GiftItem((int)luckyId, (int)luckyNum) };
+                    List<VC_GiftItem> rewardContent = new List<VC_GiftItem>() {new VC_GiftItem((int)luckyId, (int)luckyNum, luckyIndexType) };
 
                     //是宝箱类型
                     if (luckyIndexType == ECSIndexes.Types.IndexType.ChestDrop)

@@ -313,7 +313,7 @@ public void ClubIconFun()
                 // The turntable handles the draw result itself.
                 myTurntableController.ReciveMessage(message);
                 LoteryMsg loteryMsg = message as LoteryMsg;
-                if(loteryMsg.LoteryType == LotteryType.Daimond)
+                if(loteryMsg.LoteryType == LoteryType.GemLotery)
                 {
                 }
                 break;

@@ -117,7 +117,7 @@ public class Win_PlayerInfoView : UIWindowBase
 		}
 		if (DataCenter.Instance.myClubDataMsg != null) {
 			ClubState state = DataCenter.Instance.myClubDataMsg.State;
-			if (state == ClubState.NeverBefore || state == ClubState.Dissolved || state == ClubState.KickedOut || state == ClubState.Quited) {
+			if (state == ClubState.NeverBefore || state == ClubState.Dissolved || state == ClubState.KickedOut || state == ClubState.NoClub) {
 				clubButton.gameObject.SetActive(false);
 			} else {
 				clubButton.gameObject.SetActive(true);

@@ -141,7 +141,7 @@ namespace PK2
 
             // While idle, no time is accumulated, so leaving the idle state does not replay the
             // ticks that were missed.
-            if (ApplicationState == PK2.ApplicationState.Idel)
+            if (ApplicationState == PK2.ApplicationState.Pause)
             {
                 return;
             }

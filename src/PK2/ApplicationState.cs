@@ -8,6 +8,7 @@ namespace PK2
 	public enum ApplicationState
 	{
 		Pause,
-		Running
+		Running,
+		InBackground
 	}
 }

@@ -54,7 +54,7 @@ namespace Pk2Proto {
 					new pbr::GeneratedClrTypeInfo(typeof(global::Pk2Proto.ShooterWaitingMsg), global::Pk2Proto.ShooterWaitingMsg.Parser, null, null, null, null),
 					new pbr::GeneratedClrTypeInfo(typeof(global::Pk2Proto.BallGoalMsg), global::Pk2Proto.BallGoalMsg.Parser, new[]{ "HitPoint" }, null, null, null),
 					new pbr::GeneratedClrTypeInfo(typeof(global::Pk2Proto.RecievePlayerprofile), global::Pk2Proto.RecievePlayerprofile.Parser, null, null, null, null),
-					new pbr::GeneratedClrTypeInfo(typeof(global::Pk2Proto.ClientInnerMsg), global::Pk2Proto.ClientInnerMsg.Parser, new[]{ "Paras", "Opcode" }, null, null, new pbr::GeneratedClrTypeInfo[] { null, })
+					null
 				}));
 		}
 		public static pbr::FileDescriptor Descriptor { get { return descriptor; } }

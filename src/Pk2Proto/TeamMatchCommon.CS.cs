@@ -45,6 +45,10 @@ namespace Pk2Proto {
     /// 非正常退出比赛
     /// </summary>
     [pbr::OriginalName("AbnormalExit")] AbnormalExit = 7,
+    /// <summary>
+    /// 剩余时间为零
+    /// </summary>
+    [pbr::OriginalName("RemainTimeZero")] RemainTimeZero = 8,
   }
 
   #endregion

@@ -1,0 +1,226 @@
+// Stands in for a person at the engine's player: the typed commands do what a touch or a look at the screen would do.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+namespace PlayerHost
+{
+    public static class Commands
+    {
+        /// <summary>Runs simulated time, giving the network threads a moment each frame.</summary>
+        public static void Frames(float seconds)
+        {
+            for (int i = Mathf.Max(1, Mathf.RoundToInt(seconds * 30f)); i > 0; i--)
+            {
+                FrameLoop.Frame();
+                Thread.Sleep(5);
+            }
+        }
+
+        /// <summary>Runs one command line; false for quit.</summary>
+        public static bool Run(string line)
+        {
+            var words = line.Trim().Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0)
+            {
+                return true;
+            }
+            string rest = words.Length > 1 ? words[1] : string.Empty;
+            switch (words[0])
+            {
+                case "show":
+                    Console.Write(Show());
+                    break;
+                case "click":
+                    Click(Find(rest));
+                    break;
+                case "type":
+                    var pt = rest.Split(new[] { ' ' }, 2);
+                    Type(Find(pt[0]), pt.Length > 1 ? pt[1] : string.Empty);
+                    break;
+                case "touch":
+                    var t = Numbers(rest, 2);
+                    Touch(new Vector2(t[0], t[1]));
+                    break;
+                case "drag":
+                    var d = Numbers(rest, 4);
+                    Drag(new Vector2(d[0], d[1]), new Vector2(d[2], d[3]));
+                    break;
+                case "wait":
+                    Frames(Numbers(rest, 1)[0]);
+                    break;
+                case "quit":
+                    return false;
+                default:
+                    Console.WriteLine("unknown command: " + words[0]);
+                    break;
+            }
+            return true;
+        }
+
+        /// <summary>The engine's quit: OnApplicationQuit on every active behaviour.</summary>
+        public static void Quit()
+        {
+            var objects = new HashSet<GameObject>();
+            foreach (var mb in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>())
+            {
+                objects.Add(mb.gameObject);
+            }
+            foreach (var go in objects)
+            {
+                go.SendMessage("OnApplicationQuit", SendMessageOptions.DontRequireReceiver);
+            }
+        }
+
+        static float[] Numbers(string s, int count)
+        {
+            var parts = s.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length != count)
+            {
+                throw new ArgumentException("expected " + count + " numbers");
+            }
+            return Array.ConvertAll(parts, p => float.Parse(p, CultureInfo.InvariantCulture));
+        }
+
+        /// <summary>A path under Canvas as `show` prints it, or any object's name.</summary>
+        static GameObject Find(string path)
+        {
+            var t = GameObject.Find("Canvas").transform.Find(path);
+            var go = t != null ? t.gameObject : GameObject.Find(path);
+            if (go == null || !go.activeInHierarchy)
+            {
+                throw new ArgumentException("no active object " + path);
+            }
+            return go;
+        }
+
+        /// <summary>The active UI under Canvas: names, texts, buttons and input fields.</summary>
+        public static string Show()
+        {
+            var sb = new StringBuilder();
+            Show(GameObject.Find("Canvas").transform, 0, sb);
+            return sb.ToString();
+        }
+
+        static void Show(Transform t, int depth, StringBuilder sb)
+        {
+            if (!t.gameObject.activeSelf)
+            {
+                return;
+            }
+            sb.Append(' ', depth * 2).Append(t.name);
+            var input = t.GetComponent<InputField>();
+            var text = t.GetComponent<Text>();
+            if (input != null)
+            {
+                sb.Append(" [input \"").Append(input.text).Append("\"]");
+            }
+            else if (text != null && !string.IsNullOrEmpty(text.text))
+            {
+                sb.Append(" \"").Append(text.text.Replace("\n", "\\n")).Append('"');
+            }
+            var button = t.GetComponent<Button>();
+            if (button != null)
+            {
+                sb.Append(button.interactable ? " [button]" : " [button, not interactable]");
+            }
+            sb.AppendLine();
+            for (int i = 0; i < t.childCount; i++)
+            {
+                Show(t.GetChild(i), depth + 1, sb);
+            }
+        }
+
+        static PointerEventData Pointer(Vector2 position)
+        {
+            return new PointerEventData(EventSystem.current) { position = position, pressPosition = position };
+        }
+
+        public static void Click(GameObject go)
+        {
+            var data = Pointer(Vector2.zero);
+            ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerDownHandler);
+            ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerUpHandler);
+            ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerClickHandler);
+        }
+
+        public static void Type(GameObject go, string text)
+        {
+            var field = go.GetComponent<InputField>();
+            field.text = text;
+            field.onEndEdit.Invoke(field.text);
+        }
+
+        static GameObject Hit(Vector2 position)
+        {
+            var results = new List<RaycastResult>();
+            EventSystem.current.RaycastAll(Pointer(position), results);
+            return results.Count > 0 ? results[0].gameObject : null;
+        }
+
+        /// <summary>A finger down at one point, then up: Input's touch for the code that polls it, pointer events for the UI under it.</summary>
+        static void Touch(Vector2 at)
+        {
+            var go = Hit(at);
+            var data = Pointer(at);
+            Input.SetTouch(TouchPhase.Began, at);
+            if (go != null)
+            {
+                ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerDownHandler);
+            }
+            FrameLoop.Frame();
+            Input.SetTouch(TouchPhase.Ended, at);
+            if (go != null)
+            {
+                ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerUpHandler);
+                ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerClickHandler);
+            }
+            FrameLoop.Frame();
+            Input.SetTouch(null, at);
+        }
+
+        /// <summary>A finger moved from one point to another over a third of a second, with the drag handlers of the object under its start.</summary>
+        static void Drag(Vector2 from, Vector2 to)
+        {
+            const int steps = 10;
+            var go = Hit(from);
+            var data = Pointer(from);
+            GameObject dragged = null;
+            Input.SetTouch(TouchPhase.Began, from);
+            if (go != null)
+            {
+                ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerDownHandler);
+                dragged = ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.beginDragHandler);
+            }
+            FrameLoop.Frame();
+            for (int i = 1; i <= steps; i++)
+            {
+                var p = Vector2.Lerp(from, to, i / (float)steps);
+                data.delta = p - data.position;
+                data.position = p;
+                Input.SetTouch(TouchPhase.Moved, p);
+                if (dragged != null)
+                {
+                    ExecuteEvents.Execute(dragged, data, ExecuteEvents.dragHandler);
+                }
+                FrameLoop.Frame();
+            }
+            Input.SetTouch(TouchPhase.Ended, to);
+            if (go != null)
+            {
+                ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerUpHandler);
+            }
+            if (dragged != null)
+            {
+                ExecuteEvents.Execute(dragged, data, ExecuteEvents.endDragHandler);
+            }
+            FrameLoop.Frame();
+            Input.SetTouch(null, to);
+        }
+    }
+}
