@@ -2,7 +2,7 @@ using Pk2Proto;
 
 /// <summary>
 /// Local copy of one row of the appearance config (Pk2Proto.Appearance), with the resource paths
-/// of its models, textures and materials. model, texture and material hold names separated by ',';
+/// of its models, textures and materials. model, texture and material hold names separated by ';';
 /// a model name written "male|female" differs by sex.
 /// </summary>
 public class Appearance
@@ -142,7 +142,7 @@ public class Appearance
 
     private static string[] Split(string names)
     {
-        return string.IsNullOrEmpty(names) ? null : names.Split(',');
+        return string.IsNullOrEmpty(names) ? null : names.Split(';');
     }
 
     private static string[] Prefix(string[] names, string folder)

@@ -87,7 +87,12 @@ namespace GameServer
             if (s.Player == null)
                 s.Send(new LoadProfileMsg { State = 1 });
             else
+            {
                 s.Send(new LoadProfileMsg { BasicData = s.Player, DataMask = profileMask });
+                if (!s.StatePushed)
+                    PushState(s);
+                s.StatePushed = true;
+            }
         }
 
         void On(Session s, RequestPlayerDataMsg m)

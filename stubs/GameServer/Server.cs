@@ -135,6 +135,12 @@ namespace GameServer
         /// <summary>The player logged in on this connection, or null.</summary>
         public PlayerData Player;
 
+        /// <summary>Whether the player's state followed the first profile on this connection.</summary>
+        public bool StatePushed;
+
+        /// <summary>Whether the equipment catalogue exchange took place on this connection.</summary>
+        public bool EquipConfigSent;
+
         internal Session(Server server, Socket socket)
         {
             this.server = server;

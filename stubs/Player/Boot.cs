@@ -49,7 +49,9 @@ namespace PlayerHost
             var app = Root("Application");
             app.AddComponent<PK2.Application>();
 
-            foreach (var go in new[] { canvas, eventSystem, camera, boot, app })
+            canvas.SetActive(true);
+            Canvas.ForceUpdateCanvases();
+            foreach (var go in new[] { eventSystem, camera, boot, app })
             {
                 go.SetActive(true);
             }

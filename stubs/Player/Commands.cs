@@ -12,12 +12,19 @@ namespace PlayerHost
 {
     public static class Commands
     {
+        /// <summary>One frame, then the canvas update that the engine does before drawing.</summary>
+        public static void Frame()
+        {
+            FrameLoop.Frame();
+            Canvas.ForceUpdateCanvases();
+        }
+
         /// <summary>Runs simulated time, giving the network threads a moment each frame.</summary>
         public static void Frames(float seconds)
         {
             for (int i = Mathf.Max(1, Mathf.RoundToInt(seconds * 30f)); i > 0; i--)
             {
-                FrameLoop.Frame();
+                Frame();
                 Thread.Sleep(5);
             }
         }
@@ -144,6 +151,7 @@ namespace PlayerHost
         public static void Click(GameObject go)
         {
             var data = Pointer(Vector2.zero);
+            data.pointerCurrentRaycast = new RaycastResult { gameObject = go };
             ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerDownHandler);
             ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerUpHandler);
             ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerClickHandler);
@@ -173,14 +181,14 @@ namespace PlayerHost
             {
                 ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerDownHandler);
             }
-            FrameLoop.Frame();
+            Frame();
             Input.SetTouch(TouchPhase.Ended, at);
             if (go != null)
             {
                 ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerUpHandler);
                 ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerClickHandler);
             }
-            FrameLoop.Frame();
+            Frame();
             Input.SetTouch(null, at);
         }
 
@@ -197,7 +205,7 @@ namespace PlayerHost
                 ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerDownHandler);
                 dragged = ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.beginDragHandler);
             }
-            FrameLoop.Frame();
+            Frame();
             for (int i = 1; i <= steps; i++)
             {
                 var p = Vector2.Lerp(from, to, i / (float)steps);
@@ -208,7 +216,7 @@ namespace PlayerHost
                 {
                     ExecuteEvents.Execute(dragged, data, ExecuteEvents.dragHandler);
                 }
-                FrameLoop.Frame();
+                Frame();
             }
             Input.SetTouch(TouchPhase.Ended, to);
             if (go != null)
@@ -219,7 +227,7 @@ namespace PlayerHost
             {
                 ExecuteEvents.Execute(dragged, data, ExecuteEvents.endDragHandler);
             }
-            FrameLoop.Frame();
+            Frame();
             Input.SetTouch(null, to);
         }
     }

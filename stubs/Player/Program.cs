@@ -30,7 +30,7 @@ namespace PlayerHost
                 string line;
                 if (!lines.TryTake(out line, 33))
                 {
-                    FrameLoop.Frame();
+                    Commands.Frame();
                     continue;
                 }
                 try

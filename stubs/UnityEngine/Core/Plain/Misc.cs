@@ -4,14 +4,25 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    // no Java here: fields keep what the code sets; calls do nothing and answer a blank object or the default value
+    // no Java here: fields keep what the code sets; a call reaches the stand-in class JavaPlugins.<the Java class's simple
+    // name> if one is loaded (a native plugin's side), else does nothing and answers a blank object or the default value
     public class AndroidJavaObject : IDisposable
     {
         static readonly Dictionary<string, Dictionary<string, object>> s_Static = new Dictionary<string, Dictionary<string, object>>();
         readonly Dictionary<string, object> m_Fields = new Dictionary<string, object>();
         readonly string m_Class;
 
-        public AndroidJavaObject(string className, params object[] args) { m_Class = className; }
+        readonly object m_Native;
+
+        public AndroidJavaObject(string className, params object[] args)
+        {
+            m_Class = className;
+            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                var t = asm.GetType("JavaPlugins." + className.Substring(className.LastIndexOf('.') + 1));
+                if (t != null) { m_Native = Activator.CreateInstance(t, args); break; }
+            }
+        }
 
         static T Value<T>(Dictionary<string, object> d, string name)
         {
@@ -25,7 +36,7 @@ namespace UnityEngine
         public void Set<T>(string fieldName, T val) => m_Fields[fieldName] = val;
         public T GetStatic<T>(string fieldName) => Value<T>(Statics, fieldName);
         public void SetStatic<T>(string fieldName, T val) => Statics[fieldName] = val;
-        public void Call(string methodName, params object[] args) { }
+        public void Call(string methodName, params object[] args) => m_Native?.GetType().GetMethod(methodName)?.Invoke(m_Native, args);
         public T Call<T>(string methodName, params object[] args) => Value<T>(new Dictionary<string, object>(), methodName);
         public void CallStatic(string methodName, params object[] args) { }
         public T CallStatic<T>(string methodName, params object[] args) => Value<T>(new Dictionary<string, object>(), methodName);

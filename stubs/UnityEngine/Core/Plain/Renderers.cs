@@ -19,7 +19,8 @@ namespace UnityEngine
 
         public Material sharedMaterial { get => m_Materials.Length > 0 ? m_Materials[0] : null; set => m_Materials = new[] { value }; }
         public Material[] sharedMaterials { get => (Material[])m_Materials.Clone(); set => m_Materials = (Material[])value.Clone(); }
-        public Material material { get => sharedMaterial; set => sharedMaterial = value; }
+        // A renderer whose material art is missing gets a blank one, as missing art does everywhere here.
+        public Material material { get => sharedMaterial ?? (sharedMaterial = new Material(Shader.Find("Standard"))); set => sharedMaterial = value; }
         public Material[] materials { get => sharedMaterials; set => sharedMaterials = value; }
 
         public virtual Bounds bounds => new Bounds(transform.position, transform.lossyScale);
