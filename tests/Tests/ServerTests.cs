@@ -42,6 +42,9 @@ public class ServerTests
             Assert.Equal(E_LOGIN_STATES.LsLoginOk, registered.State);
             Assert.NotEqual("", registered.DeviceToken);
 
+            var taken = Ask<LoginMsg>(new LoginMsg { Type = "guest", Nickname = "Striker", Gender = "male" });
+            Assert.Equal(E_LOGIN_ERROR.LeInvalidName, taken.Error);
+
             var again = Ask<LoginMsg>(new LoginMsg { Type = "guest", DeviceToken = registered.DeviceToken });
             Assert.Equal(E_LOGIN_STATES.LsLoginOk, again.State);
             Assert.Equal(registered.Id, again.Id);

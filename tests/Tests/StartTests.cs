@@ -1,38 +1,25 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 namespace Tests
 {
-    public class StartTests
+    /// <summary>
+    /// The game booted once from the boot scene's objects, as the player program does, against a server stand-in;
+    /// a new player registers and reaches the main menu.
+    /// </summary>
+    public class BootedGame : IDisposable
     {
-        static int FreePort()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return port;
-        }
+        readonly GameServer.Server server = new GameServer.Server(0);
 
-        static Text TextOf(string path)
-        {
-            var t = GameObject.Find("Canvas").transform.Find(path);
-            return t != null ? t.GetComponent<Text>() : null;
-        }
-
-        [Fact]
-        public void BootReachesMainViewWithTheServersProfile()
+        public BootedGame()
         {
             FrameLoop.Reset();
             PlayerHost.Boot.SetPaths(Directory.GetCurrentDirectory(), Path.Combine(Path.GetTempPath(), "start-test-" + Guid.NewGuid()));
-            int port = FreePort();
-            new GameServer.Server(port).Start();
-            GameConfigurations.Instance.SetMyGlobalConfig("Port", port);
+            server.Start();
+            GameConfigurations.Instance.SetMyGlobalConfig("Port", server.Port);
 
             PlayerHost.Boot.CreateBootObjects();
             bool registered = false;
@@ -48,12 +35,43 @@ namespace Tests
                 }
             }
             PlayerHost.Commands.Frames(1f);
+        }
 
+        public void Dispose()
+        {
+            server.Stop();
+        }
+    }
+
+    public class StartTests : IClassFixture<BootedGame>
+    {
+        static Transform Find(string path)
+        {
+            return GameObject.Find("Canvas").transform.Find(path);
+        }
+
+        [Fact]
+        public void BootReachesMainViewWithTheServersProfile()
+        {
             Assert.Equal("Main/MainView", ViewManager.Instance.CurrentViewID);
             var profile = DataCenter.Instance.MyPlayerMsg.BasicData;
-            Assert.False(string.IsNullOrEmpty(profile.Nickname));
-            Assert.Equal(profile.Nickname, TextOf("ViewRoot/MainView/PlayerNameText").text);
-            Assert.Equal(GetValueHelper.Instance.GetValue((int)profile.CoinCount), TextOf("ViewRoot/MainView/CoinCount").text);
+            Assert.Equal("Tester", profile.Nickname);
+            Assert.Equal(profile.Nickname, Find("ViewRoot/MainView/PlayerNameText").GetComponent<Text>().text);
+            Assert.Equal(GetValueHelper.Instance.GetValue((int)profile.CoinCount), Find("ViewRoot/MainView/CoinCount").GetComponent<Text>().text);
+        }
+
+        [Fact]
+        public void LockedClubTipFadesOutThenClosesItself()
+        {
+            PlayerHost.Commands.Click(Find("ViewRoot/MainView/ClubButton").gameObject);
+            PlayerHost.Commands.Frames(1.2f);
+            var tip = GameObject.Find("Win_TipBox(Clone)");
+            float alpha = tip.transform.Find("bgImage").GetComponent<Image>().color.a;
+            Assert.InRange(alpha, 0.01f, 0.99f);
+
+            // The fade's end closes the window, which then plays its zoom before it goes.
+            PlayerHost.Commands.Frames(0.5f + UIWindowBase.ZoomInLength);
+            Assert.Null(GameObject.Find("Win_TipBox(Clone)"));
         }
     }
 }
