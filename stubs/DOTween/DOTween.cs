@@ -10,7 +10,7 @@ namespace DG.Tweening
 
     public enum Ease { Linear, OutQuad, InCirc, OutExpo }
 
-    public enum LoopType { Restart, Yoyo }
+    public enum LoopType { Yoyo = 1 }
 
     public abstract class Tween
     {

@@ -66,7 +66,6 @@ namespace UnityEngine.UI
         [SerializeField] ToggleGroup m_Group;
         [SerializeField] bool m_IsOn;
 
-        public ToggleGroup group { get { return m_Group; } set { SetToggleGroup(value, true); } }
         public bool isOn { get { return m_IsOn; } set { Set(value); } }
 
         protected override void OnEnable()
@@ -140,8 +139,6 @@ namespace UnityEngine.UI
         [SerializeField] float m_Value;
         [SerializeField] SliderEvent m_OnValueChanged = new SliderEvent();
 
-        public float minValue { get { return m_MinValue; } set { m_MinValue = value; Set(m_Value); } }
-        public float maxValue { get { return m_MaxValue; } set { m_MaxValue = value; Set(m_Value); } }
         public virtual float value { get { return m_Value; } set { Set(value); } }
         public SliderEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
 
@@ -174,7 +171,6 @@ namespace UnityEngine.UI
             }
         }
 
-        public ScrollEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
     }
 
     public class InputField : Selectable, IPointerClickHandler, ISelectHandler, IDeselectHandler
@@ -269,7 +265,6 @@ namespace UnityEngine.UI
         [SerializeField] int m_Value;
         [SerializeField] DropdownEvent m_OnValueChanged = new DropdownEvent();
 
-        public List<OptionData> options { get { return m_Options; } set { m_Options = value; } }
         public DropdownEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
 
         // Kept within the options; a change calls onValueChanged.

@@ -166,13 +166,6 @@ namespace UnityEngine.UI
 
     public abstract class BaseMeshEffect : UIBehaviour
     {
-        Graphic m_Graphic;
-
-        protected Graphic graphic
-        {
-            get { if (m_Graphic == null) m_Graphic = GetComponent<Graphic>(); return m_Graphic; }
-        }
-
         public abstract void ModifyMesh(VertexHelper vh);
     }
 

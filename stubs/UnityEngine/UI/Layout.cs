@@ -37,7 +37,7 @@ namespace UnityEngine.UI
 
     public class ContentSizeFitter : UIBehaviour
     {
-        public enum FitMode { Unconstrained, MinSize, PreferredSize }
+        public enum FitMode { Unconstrained }
 
         [SerializeField] FitMode m_HorizontalFit = FitMode.Unconstrained;
 

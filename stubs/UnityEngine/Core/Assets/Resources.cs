@@ -32,18 +32,10 @@ namespace UnityEngine
     {
         internal static readonly List<AsyncOperation> s_Pending = new List<AsyncOperation>();
         internal Action m_Finish;
-        Action<AsyncOperation> m_Completed;
 
         public bool isDone { get; private set; }
         public float progress { get; private set; }
-        public int priority { get; set; }
         public bool allowSceneActivation { get; set; } = true;
-
-        public event Action<AsyncOperation> completed
-        {
-            add { if (isDone) value(this); else m_Completed += value; }
-            remove { m_Completed -= value; }
-        }
 
         internal AsyncOperation Queue() { s_Pending.Add(this); return this; }
 
@@ -57,14 +49,8 @@ namespace UnityEngine
                 op.m_Finish?.Invoke();
                 op.progress = 1f;
                 op.isDone = true;
-                op.m_Completed?.Invoke(op);
             }
         }
-    }
-
-    public class ResourceRequest : AsyncOperation
-    {
-        public Object asset { get; internal set; }
     }
 
     public static class Resources
@@ -115,7 +101,6 @@ namespace UnityEngine
         }
 
         public static T[] LoadAll<T>(string path) where T : Object => LoadAll(path, typeof(T)).Cast<T>().ToArray();
-        public static Object[] LoadAll(string path) => LoadAll(path, typeof(Object));
         public static Object[] LoadAll(string path, Type type)
         {
             string dir = (Root + path).TrimEnd('/');
@@ -139,19 +124,6 @@ namespace UnityEngine
             return result.ToArray();
         }
 
-        public static ResourceRequest LoadAsync(string path) => LoadAsync(path, typeof(Object));
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object => LoadAsync(path, typeof(T));
-        public static ResourceRequest LoadAsync(string path, Type type)
-        {
-            var r = new ResourceRequest();
-            r.m_Finish = () => r.asset = Load(path, type);
-            r.Queue();
-            return r;
-        }
-
-        public static void UnloadAsset(Object assetToUnload) { }
-        public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation().Queue();
-        public static T[] FindObjectsOfTypeAll<T>() where T : Object => Object.FindObjects(typeof(T), true).Cast<T>().ToArray();
 
         internal static void ClearCache() => s_Cache.Clear();
     }

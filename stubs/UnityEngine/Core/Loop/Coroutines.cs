@@ -24,25 +24,11 @@ namespace UnityEngine
         public virtual void Reset() { }
     }
 
-    public sealed class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        readonly float m_Until;
-        public WaitForSecondsRealtime(float time) { m_Until = Time.realtimeSinceStartup + time; }
-        public override bool keepWaiting => Time.realtimeSinceStartup < m_Until;
-    }
-
     public sealed class WaitUntil : CustomYieldInstruction
     {
         readonly Func<bool> m_Predicate;
         public WaitUntil(Func<bool> predicate) { m_Predicate = predicate; }
         public override bool keepWaiting => !m_Predicate();
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public WaitWhile(Func<bool> predicate) { m_Predicate = predicate; }
-        public override bool keepWaiting => m_Predicate();
     }
 
     public sealed class Coroutine : YieldInstruction
@@ -74,7 +60,6 @@ namespace UnityEngine
     internal static class Scheduler
     {
         internal static readonly List<Coroutine> s_Running = new List<Coroutine>();
-        internal static readonly List<MonoBehaviour> s_InvokeOwners = new List<MonoBehaviour>();
 
         internal static void Start(Coroutine co)
         {
@@ -131,29 +116,11 @@ namespace UnityEngine
                 if (!Object.IsAlive(mb) || !mb.gameObject.activeInHierarchy) { co.Stop(); continue; }
                 if (Ready(co, phase)) Step(co);
             }
-            if (phase == 1) RunInvokes();
-        }
-
-        static void RunInvokes()
-        {
-            foreach (var mb in s_InvokeOwners.ToArray())
-            {
-                if (!Object.IsAlive(mb)) { s_InvokeOwners.Remove(mb); continue; }
-                foreach (var inv in mb.m_Invokes.ToArray())
-                {
-                    if (inv.Due > Time.time || !mb.m_Invokes.Contains(inv)) continue;
-                    if (inv.Rate > 0f) inv.Due += inv.Rate;
-                    else mb.m_Invokes.Remove(inv);
-                    if (!Messages.Send(mb, inv.Method))
-                        Debug.LogError($"Trying to Invoke method: {mb.GetType().Name}.{inv.Method} couldn't be called.");
-                }
-            }
         }
 
         internal static void Clear()
         {
             s_Running.Clear();
-            s_InvokeOwners.Clear();
         }
     }
 }

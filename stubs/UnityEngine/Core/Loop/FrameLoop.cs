@@ -33,12 +33,6 @@ namespace UnityEngine
             Input.EndFrame();
         }
 
-        public static void Run(float seconds)
-        {
-            double end = Time.unscaledTimeD + seconds - 1e-6;
-            while (Time.unscaledTimeD < end) Frame();
-        }
-
         public static void Reset()
         {
             Lifecycle.Clear();
@@ -77,24 +71,17 @@ namespace UnityEngine
     public static class Time
     {
         internal static bool s_InFixed;
-        static float s_Time, s_Unscaled, s_Delta, s_UnscaledDelta, s_FixedTime, s_LevelLoad;
+        static float s_Time, s_Unscaled, s_Delta, s_UnscaledDelta, s_FixedTime;
         internal static double unscaledTimeD;
         static int s_Frame;
 
         public static float time => s_InFixed ? s_FixedTime : s_Time;
         public static float deltaTime => s_InFixed ? fixedDeltaTime : s_Delta;
-        public static float unscaledTime => s_Unscaled;
         public static float unscaledDeltaTime => s_UnscaledDelta;
-        public static float smoothDeltaTime => s_Delta;
-        public static float fixedTime => s_FixedTime;
-        public static float fixedUnscaledDeltaTime => fixedDeltaTime;
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float maximumDeltaTime { get; set; } = 0.3333333f;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount => s_Frame;
         public static float realtimeSinceStartup => s_Unscaled;
-        public static float timeSinceLevelLoad => s_Time - s_LevelLoad;
-        public static int captureFramerate { get; set; }
 
         internal static void Advance(float step)
         {
@@ -107,11 +94,9 @@ namespace UnityEngine
             s_FixedTime = s_Time;
         }
 
-        internal static void MarkLevelLoad() => s_LevelLoad = s_Time;
-
         internal static void Reset()
         {
-            s_Time = s_Unscaled = s_Delta = s_UnscaledDelta = s_FixedTime = s_LevelLoad = 0f;
+            s_Time = s_Unscaled = s_Delta = s_UnscaledDelta = s_FixedTime = 0f;
             unscaledTimeD = 0;
             s_Frame = 0;
             timeScale = 1f;

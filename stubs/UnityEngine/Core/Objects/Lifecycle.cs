@@ -169,7 +169,6 @@ namespace UnityEngine
         {
             if (!(c is MonoBehaviour mb) || mb.m_Destroyed) return;
             mb.StopAllCoroutines();
-            mb.CancelInvoke();
             if (mb.m_Awoken) Messages.Send(mb, "OnDestroy");
             s_Behaviours.Remove(mb);
         }

@@ -5,9 +5,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    [Flags]
-    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61 }
-
     public class Object
     {
         static int s_NextId;
@@ -16,9 +13,6 @@ namespace UnityEngine
         [NonSerialized] string m_Name = "";
 
         public virtual string name { get => m_Name; set => m_Name = value ?? ""; }
-        [NonSerialized] public HideFlags hideFlags;
-
-        public int GetInstanceID() => m_Id;
 
         internal static bool IsAlive(Object o) => !ReferenceEquals(o, null) && !o.m_Destroyed;
 
@@ -38,21 +32,12 @@ namespace UnityEngine
         public override string ToString() => $"{name} ({GetType().FullName})";
 
         // Instantiate
-        public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, false, null, null);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, parent, false, null, null);
+        public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, false);
+        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, parent, false);
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object =>
-            (T)Clone(original, parent, worldPositionStays, null, null);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
-            (T)Clone(original, null, false, position, rotation);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object =>
-            (T)Clone(original, parent, false, position, rotation);
-        public static Object Instantiate(Object original) => Clone(original, null, false, null, null);
-        public static Object Instantiate(Object original, Transform parent) => Clone(original, parent, false, null, null);
-        public static Object Instantiate(Object original, Transform parent, bool worldPositionStays) => Clone(original, parent, worldPositionStays, null, null);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, null, false, position, rotation);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Clone(original, parent, false, position, rotation);
+            (T)Clone(original, parent, worldPositionStays);
 
-        static Object Clone(Object original, Transform parent, bool worldStays, Vector3? pos, Quaternion? rot)
+        static Object Clone(Object original, Transform parent, bool worldStays)
         {
             if (!IsAlive(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject srcGo = original as GameObject ?? (original as Component)?.gameObject;
@@ -67,13 +52,7 @@ namespace UnityEngine
             GameObject go = Cloner.CopyHierarchy(srcGo, map);
             go.name = srcGo.name + "(Clone)";
             Transform t = go.transform, st = srcGo.transform;
-            if (pos.HasValue)
-            {
-                t.SetParent(parent, false);
-                t.position = pos.Value;
-                t.rotation = rot.Value;
-            }
-            else if (parent != null && !worldStays)
+            if (parent != null && !worldStays)
                 t.SetParent(parent, false);
             else
             {
@@ -97,7 +76,6 @@ namespace UnityEngine
         {
             if (IsAlive(obj)) Lifecycle.DestroyNow(obj);
         }
-        public static void DestroyObject(Object obj) => Destroy(obj);
 
         internal virtual void OnDestroyNow() { m_Destroyed = true; }
         internal Object ShallowCopy() => (Object)MemberwiseClone();

@@ -1,10 +1,7 @@
 // Stand-in for UnityEngine.Camera: keeps its settings and does the projection maths; nothing is rendered.
-using System;
-using System.Linq;
-
 namespace UnityEngine
 {
-    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
+    public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Nothing = 4 }
 
     public sealed class Camera : Behaviour
     {
@@ -19,9 +16,6 @@ namespace UnityEngine
         public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
         public RenderTexture targetTexture { get; set; }
         public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
-        public bool allowHDR { get; set; }
-        public bool allowMSAA { get; set; }
-        public DepthTextureMode depthTextureMode { get; set; }
 
         public int pixelWidth => (int)(ScreenW * rect.width);
         public int pixelHeight => (int)(ScreenH * rect.height);
@@ -34,18 +28,6 @@ namespace UnityEngine
 
         float ScreenW => targetTexture != null ? targetTexture.width : Screen.width;
         float ScreenH => targetTexture != null ? targetTexture.height : Screen.height;
-
-        public static Camera main =>
-            GameObject.LiveObjects().Where(g => g.tag == "MainCamera" && g.activeInHierarchy)
-                .Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
-        public static Camera[] allCameras => FindObjectsOfType<Camera>().Where(c => c.enabled).ToArray();
-        public static int allCamerasCount => allCameras.Length;
-
-        public Matrix4x4 worldToCameraMatrix => Matrix4x4.Scale(new Vector3(1, 1, -1)) * transform.worldToLocalMatrix;
-        public Matrix4x4 cameraToWorldMatrix => worldToCameraMatrix.inverse;
-        public Matrix4x4 projectionMatrix => orthographic
-            ? Matrix4x4.Ortho(-orthographicSize * aspect, orthographicSize * aspect, -orthographicSize, orthographicSize, nearClipPlane, farClipPlane)
-            : Matrix4x4.Perspective(fieldOfView, aspect, nearClipPlane, farClipPlane);
 
         // half extents of the view at distance 1 (perspective) or in units (orthographic)
         Vector2 HalfView
@@ -109,9 +91,5 @@ namespace UnityEngine
             transform.position = other.transform.position;
             transform.rotation = other.transform.rotation;
         }
-        public void ResetAspect() { }
     }
-
-    [Flags]
-    public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2, MotionVectors = 4 }
 }

@@ -48,7 +48,6 @@ namespace UnityEngine
         static string Get(string key) => Values.TryGetValue(key, out var v) ? v : null;
 
         public static void SetInt(string key, int value) => Set(key, "i" + value.ToString(CultureInfo.InvariantCulture));
-        public static void SetFloat(string key, float value) => Set(key, "f" + value.ToString("R", CultureInfo.InvariantCulture));
         public static void SetString(string key, string value) => Set(key, "s" + value);
 
         public static int GetInt(string key) => GetInt(key, 0);
@@ -57,12 +56,6 @@ namespace UnityEngine
             string v = Get(key);
             return v != null && v[0] == 'i' ? int.Parse(v.Substring(1), CultureInfo.InvariantCulture) : defaultValue;
         }
-        public static float GetFloat(string key) => GetFloat(key, 0f);
-        public static float GetFloat(string key, float defaultValue)
-        {
-            string v = Get(key);
-            return v != null && v[0] == 'f' ? float.Parse(v.Substring(1), CultureInfo.InvariantCulture) : defaultValue;
-        }
         public static string GetString(string key) => GetString(key, "");
         public static string GetString(string key, string defaultValue)
         {
@@ -70,9 +63,6 @@ namespace UnityEngine
             return v != null && v[0] == 's' ? v.Substring(1) : defaultValue;
         }
 
-        public static bool HasKey(string key) => Values.ContainsKey(key);
-        public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-        public static void DeleteAll() { Values.Clear(); Save(); }
 
         public static void Save()
         {

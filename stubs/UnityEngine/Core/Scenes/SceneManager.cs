@@ -17,11 +17,6 @@ namespace UnityEngine.SceneManagement
         internal SceneManager.Record Info => SceneManager.Find(m_Handle);
         public int handle => m_Handle;
         public string name => Info?.Name;
-        public string path => Info?.Path;
-        public int buildIndex => Info?.BuildIndex ?? -1;
-        public bool isLoaded => Info?.Loaded ?? false;
-        public int rootCount => GetRootGameObjects().Length;
-        public bool IsValid() => Info != null;
 
         public GameObject[] GetRootGameObjects()
         {
@@ -41,14 +36,14 @@ namespace UnityEngine.SceneManagement
     {
         internal sealed class Record
         {
-            public int Handle, BuildIndex;
+            public int Handle;
             public string Name, Path;
             public bool Loaded;
         }
 
         const int DontDestroyHandle = -1;
         static readonly List<Record> s_Scenes = new List<Record>();
-        static readonly Record s_DontDestroy = new Record { Handle = DontDestroyHandle, Name = "DontDestroyOnLoad", Loaded = true, BuildIndex = -1 };
+        static readonly Record s_DontDestroy = new Record { Handle = DontDestroyHandle, Name = "DontDestroyOnLoad", Loaded = true };
         static int s_NextHandle, s_Active;
 
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
@@ -67,7 +62,6 @@ namespace UnityEngine.SceneManagement
         }
 
         public static int sceneCount { get { EnsureFirst(); return s_Scenes.Count; } }
-        public static int sceneCountInBuildSettings => 0;
 
         public static Scene GetActiveScene() { EnsureFirst(); return new Scene(s_Active); }
         public static bool SetActiveScene(Scene scene)
@@ -87,19 +81,13 @@ namespace UnityEngine.SceneManagement
             var r = s_Scenes.FirstOrDefault(s => s.Name == name || s.Path == name);
             return new Scene(r?.Handle ?? 0);
         }
-        public static Scene GetSceneByBuildIndex(int buildIndex) => new Scene(s_Scenes.FirstOrDefault(s => s.BuildIndex == buildIndex)?.Handle ?? 0);
 
-        public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
-        public static void LoadScene(string sceneName, LoadSceneMode mode) => LoadSceneAsync(sceneName, mode);
-        public static void LoadScene(int sceneBuildIndex) => LoadScene(sceneBuildIndex.ToString(), LoadSceneMode.Single);
-        public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode = LoadSceneMode.Single) => LoadSceneAsync(sceneBuildIndex.ToString(), mode);
 
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
             EnsureFirst();
             string name = Path.GetFileNameWithoutExtension(sceneName);
-            var r = new Record { Handle = ++s_NextHandle, Name = name, Path = "Assets/Scenes/" + name + ".unity", BuildIndex = -1 };
+            var r = new Record { Handle = ++s_NextHandle, Name = name, Path = "Assets/Scenes/" + name + ".unity" };
             var op = new AsyncOperation();
             op.m_Finish = () => Load(r, mode);
             return op.Queue();
@@ -111,7 +99,7 @@ namespace UnityEngine.SceneManagement
                 foreach (var old in s_Scenes.ToArray()) Unload(old);
             s_Scenes.Add(r);
             r.Loaded = true;
-            if (mode == LoadSceneMode.Single) { s_Active = r.Handle; Time.MarkLevelLoad(); }
+            if (mode == LoadSceneMode.Single) s_Active = r.Handle;
             string file = Application.dataPath + "/Scenes/" + r.Name + ".scene";
             var roots = File.Exists(file) ? PrefabLoader.Parse(file) : new List<GameObject>();
             foreach (var go in roots)
@@ -131,7 +119,6 @@ namespace UnityEngine.SceneManagement
         }
 
         public static AsyncOperation UnloadSceneAsync(string sceneName) => UnloadSceneAsync(GetSceneByName(sceneName));
-        public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex) => UnloadSceneAsync(GetSceneByBuildIndex(sceneBuildIndex));
         public static AsyncOperation UnloadSceneAsync(Scene scene)
         {
             var r = Find(scene.handle);
