@@ -73,15 +73,7 @@ namespace PlayerHost
         /// <summary>The engine's quit: OnApplicationQuit on every active behaviour.</summary>
         public static void Quit()
         {
-            var objects = new HashSet<GameObject>();
-            foreach (var mb in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>())
-            {
-                objects.Add(mb.gameObject);
-            }
-            foreach (var go in objects)
-            {
-                go.SendMessage("OnApplicationQuit", SendMessageOptions.DontRequireReceiver);
-            }
+            Application.Quit();
         }
 
         static float[] Numbers(string s, int count)

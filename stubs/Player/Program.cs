@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Threading;
 using UnityEngine;
 
@@ -47,8 +48,13 @@ namespace PlayerHost
                 Commands.Frames(0.1f);
             }
             Commands.Quit();
-            Environment.Exit(0);
+            Console.Out.Flush();
+            // The engine's quit ends the process at once: the game's network threads are not waited for.
+            _exit(0);
             return 0;
         }
+
+        [DllImport("libc")]
+        static extern void _exit(int status);
     }
 }
