@@ -1017,7 +1017,7 @@ public class ViewManager : Singleton<ViewManager>, IFixedUpdate, IRenderUpdate
         // message.
         if (CurrentVcs != null)
         {
-            CurrentVcs.ForEach(v => { v.ReciveMessage(message); });
+            CurrentVcs.ToList().ForEach(v => { v.ReciveMessage(message); });
         }
 
         foreach (var wg in widgets.Values)
