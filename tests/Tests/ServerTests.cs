@@ -48,6 +48,14 @@ public class ServerTests
             var again = Ask<LoginMsg>(new LoginMsg { Type = "guest", DeviceToken = registered.DeviceToken });
             Assert.Equal(E_LOGIN_STATES.LsLoginOk, again.State);
             Assert.Equal(registered.Id, again.Id);
+
+            // The connection drops and the client connects anew: its token still gets its own player.
+            onGameServer = false;
+            Connection.Instance.connectAllTimes = 0;
+            Connection.Instance.Connect();
+            Pump(() => onGameServer);
+            var reconnected = Ask<LoginMsg>(new LoginMsg { Type = "guest", DeviceToken = registered.DeviceToken });
+            Assert.Equal(registered.Id, reconnected.Id);
             var profile = Ask<LoadProfileMsg>(new LoadProfileMsg());
             Assert.Equal(registered.Id, profile.BasicData.Id);
             Assert.Equal("Striker", profile.BasicData.Nickname);
