@@ -56,6 +56,9 @@ namespace GameServer
                         HeadIcon = m.HeadIcon,
                         GooglegamesId = m.GooglegamesId,
                         Energy = Win_Energy.MaxEnergy,
+                        CoinCount = StartCoins,
+                        Diamond = StartDiamonds,
+                        Fans = StartFans,
                         PingLevel = E_PING_LEVEL.Epl5,
                         DailyAwards = new DailyAward(),
                     };

@@ -1,5 +1,7 @@
-// Stand-in for the game's server: the console program. Usage: GameServer.exe [--port N], run from the repository root.
+// Stand-in for the game's server: the console program. Usage: GameServer.exe [--port N] [--coins N] [--diamonds N] [--fans N],
+// run from the repository root; the last three are a new player's starting balances.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -10,8 +12,14 @@ namespace GameServer
     {
         public static void Main(string[] args)
         {
-            int port = args.Length == 2 && args[0] == "--port" ? int.Parse(args[1]) : ConfiguredPort();
-            var server = new Server(port);
+            var options = new Dictionary<string, string>();
+            for (int i = 0; i + 1 < args.Length; i += 2)
+                options[args[i]] = args[i + 1];
+            string value;
+            var server = new Server(options.TryGetValue("--port", out value) ? int.Parse(value) : ConfiguredPort());
+            server.StartCoins = options.TryGetValue("--coins", out value) ? uint.Parse(value) : 0;
+            server.StartDiamonds = options.TryGetValue("--diamonds", out value) ? uint.Parse(value) : 0;
+            server.StartFans = options.TryGetValue("--fans", out value) ? uint.Parse(value) : 0;
             server.Start();
             Server.Log("login server on 127.0.0.1:" + server.Port + ", game server on 127.0.0.1:" + server.GamePort);
             Thread.Sleep(Timeout.Infinite);

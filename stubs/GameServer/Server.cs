@@ -35,6 +35,7 @@ namespace GameServer
                 if (m.Name == "On")
                     handlers[m.GetParameters()[1].ParameterType] = m;
             }
+            InitAreas();
         }
 
         public void Start()

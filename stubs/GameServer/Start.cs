@@ -13,6 +13,7 @@ namespace GameServer
                 PushEquip(s);
             s.Send(ChestConfig());
             s.Send(ChestsOf(s.Player));
+            LoginAreas(s);
         }
 
         // The start pack is offered from the second stadium on (VC_MainMenu asks again there); as billing never
