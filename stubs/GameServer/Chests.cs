@@ -1,7 +1,9 @@
-// Stand-in for the game's server: the chest catalogue and each player's chest record.
+// Stand-in for the game's server: the chest catalogue, each player's chest record, the chests' ids and their opening.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Pk2Proto;
+using IndexType = Pk2Proto.ECSIndexes.Types.IndexType;
 
 namespace GameServer
 {
@@ -10,7 +12,8 @@ namespace GameServer
         readonly Dictionary<uint, ChestRecordMsg> chestsOf = new Dictionary<uint, ChestRecordMsg>();
 
         // One normal chest of each quality (ChestManager.getNormalChestIdRandom draws among them), then the
-        // guide, free and league chests; a chest unlocks in an hour a quality and drops 5 cards a quality.
+        // guide, free and league chests; a chest unlocks in an hour a quality and drops 5 cards a quality, at each
+        // level (a chest's level is the stadium, as ChestManager.getCardNum takes it).
         static ChestAndConfigMsg ChestConfig()
         {
             var config = new ChestAndConfigMsg
@@ -28,7 +31,8 @@ namespace GameServer
         static Chest Chest(uint id, ChestType type, ChestQuality quality)
         {
             var chest = new Chest { Id = id, Name = type + " " + quality, Type = type, Quality = quality, UnlockTime = 3600 * (uint)quality };
-            chest.Drops.Add(new ChestDrop { Level = 1, CardCount = 5 * (int)quality });
+            for (uint level = 1; level <= stadiumFans.Length; level++)
+                chest.Drops.Add(new ChestDrop { Level = level, CardCount = 5 * (int)quality });
             return chest;
         }
 
@@ -67,6 +71,103 @@ namespace GameServer
             }
             record.NextResetFreeTime = NextMidnight();
             s.Send(new ResetMsg { Type = m.Type, ResetTime = (ulong)record.NextResetFreeTime });
+        }
+    
+        // A chest at a level is the item chest id * 100 + level (ChestManager.getChestIdFromLvId); a chest given as an
+        // item is opened at once.
+        void InitChests()
+        {
+            foreach (var chest in ChestConfig().Chest)
+            {
+                for (uint level = 1; level <= stadiumFans.Length; level++)
+                    Ecs(IndexType.ChestDrop, chest.Id * 100 + level);
+            }
+            gainers[IndexType.ChestDrop] = (s, index, count) =>
+            {
+                for (int i = 0; i < count; i++)
+                    GiveChest(s, index);
+            };
+        }
+
+        /// <summary>
+        /// What a chest at a level holds: the cards of its drop at that level, the rare and epic ones it guarantees
+        /// first, drawn among the equipment of the catalogue, as pieces of each item (with what the player had of it).
+        /// </summary>
+        ChestContent ChestContents(Session s, Chest chest, uint level)
+        {
+            var content = new ChestContent { ChestLvId = (int)(chest.Id * 100 + level) };
+            var drop = chest.Drops.FirstOrDefault(d => d.Level == level) ?? chest.Drops.Last();
+            var equips = Equips().EquipDatas;
+            var cards = new List<uint>();
+            foreach (var guarantee in new[] { Tuple.Create(Rarity.RARE, drop.RareGarentee), Tuple.Create(Rarity.EPIC, drop.EpicGarentee) })
+            {
+                var pool = equips.Where(e => e.Rarity == (int)guarantee.Item1).ToList();
+                for (int i = 0; i < guarantee.Item2 && pool.Count > 0; i++)
+                    cards.Add(pool[random.Next(pool.Count)].EquipId);
+            }
+            while (cards.Count < drop.CardCount && equips.Count > 0)
+                cards.Add(equips[random.Next(equips.Count)].EquipId);
+            foreach (var group in cards.GroupBy(id => id))
+            {
+                var owned = EquipOf(s.Player).OwnedEquips.FirstOrDefault(e => e.EquipId == group.Key);
+                content.Equips.Add(new EquipFrag
+                {
+                    EquipId = group.Key,
+                    FragCount = group.Count(),
+                    LastFragCount = owned == null ? 0 : owned.FragmentCount,
+                    IsNew = owned == null,
+                    Equip = owned == null ? new OwnedEquip { EquipId = group.Key } : owned.Clone(),
+                });
+            }
+            return content;
+        }
+
+        readonly Random random = new Random();
+
+        /// <summary>Opens a chest at a level (chest id * 100 + level) for the player: its contents, each gain applied and pushed.</summary>
+        ChestContent GiveChest(Session s, uint lvId)
+        {
+            var chest = ChestConfig().Chest.First(c => c.Id == lvId / 100);
+            var content = ChestContents(s, chest, lvId % 100);
+            if (content.Coin > 0)
+                Give(s, Ecs(IndexType.Coin, 0), content.Coin);
+            if (content.Diamond > 0)
+                Give(s, Ecs(IndexType.Diamond, 0), content.Diamond);
+            foreach (var frag in content.Equips)
+                Give(s, Ecs(IndexType.Equipment, frag.EquipId), frag.FragCount);
+            return content;
+        }
+
+        /// <summary>Opens a chest at the player's stadium.</summary>
+        ChestContent OpenChest(Session s, Chest chest)
+        {
+            return GiveChest(s, chest.Id * 100 + StadiumsOf(s.Player).MaxStaNum);
+        }
+
+        // The store's file opens the other chests (league, slots): it fills in the reply, which fails unless it does.
+        partial void OpenStoreChest(Session s, OpenChestMsg m, OpenChestMsg reply);
+
+        // A free chest opens while the player owns one (after the ad that VC_FreeChest shows); the others go to the store.
+        void On(Session s, OpenChestMsg m)
+        {
+            if (s.Player == null)
+                return;
+            var reply = new OpenChestMsg { Id = m.Id, Pos = m.Pos };
+            var chest = ChestConfig().Chest.FirstOrDefault(c => c.Id == m.Id);
+            if (m.Pos < 0 && chest != null && chest.Type == ChestType.Free)
+            {
+                var record = ChestsOf(s.Player);
+                if (record.FreeOwnedCount > 0)
+                {
+                    record.FreeOwnedCount--;
+                    record.FreeOpenedCount++;
+                    reply.Succeeded = true;
+                    reply.Content = OpenChest(s, chest);
+                }
+            }
+            else
+                OpenStoreChest(s, m, reply);
+            s.Send(reply);
         }
     }
 }

@@ -46,6 +46,7 @@ namespace GameServer
             gainers[IndexType.Energy] = (s, index, count) => Add(s, PLAYER_DATA.PpEnergy, count);
             gainers[IndexType.Coin] = (s, index, count) => Add(s, PLAYER_DATA.PpCoin, count);
             gainers[IndexType.Diamond] = (s, index, count) => Add(s, PLAYER_DATA.PpDiamond, count);
+            InitChests();
             InitMatch();
             InitChat();
             InitUpkeep();
@@ -70,12 +71,13 @@ namespace GameServer
         }
 
         /// <summary>
-        /// The global id of an item: (kind + 1) * 100000 + its index in its own table. An id met for the first time joins
-        /// the list, which then goes again to every player online.
+        /// The global id of an item: (kind + 1) * 100000 + its index in its own table; a chest's is 30000 + its index
+        /// (chest id * 100 + level), as the client's fixed chest ids (30301, 30501, 31101) are. An id met for the first
+        /// time joins the list, which then goes again to every player online.
         /// </summary>
         public uint Ecs(IndexType type, uint index)
         {
-            uint id = ((uint)type + 1) * 100000 + index;
+            uint id = type == IndexType.ChestDrop ? 30000 + index : ((uint)type + 1) * 100000 + index;
             if (!ecsById.ContainsKey(id))
             {
                 var entry = new ECSIndexes.Types.secondIndex { GlobalId = id, Index = index, IndexType = type };

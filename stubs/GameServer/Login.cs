@@ -23,7 +23,9 @@ namespace GameServer
 
         static readonly uint profileMask = ProfileMask(PLAYER_DATA.PpNickname, PLAYER_DATA.PpHeadicon, PLAYER_DATA.PpGender,
             PLAYER_DATA.PpEnergy, PLAYER_DATA.PpEnergyRemainTime, PLAYER_DATA.PpFans, PLAYER_DATA.PpCoin, PLAYER_DATA.PpDiamond,
-            PLAYER_DATA.PpIsRobot, PLAYER_DATA.PpPingLevel, PLAYER_DATA.PpDailyAward, PLAYER_DATA.PpGooglegamesid);
+            PLAYER_DATA.PpIsRobot, PLAYER_DATA.PpPingLevel, PLAYER_DATA.PpDailyAward, PLAYER_DATA.PpGooglegamesid,
+            PLAYER_DATA.PpNation, PLAYER_DATA.PpFacebookid, PLAYER_DATA.PpInviteFightTimes, PLAYER_DATA.PpCurrentCartasLevelid,
+            PLAYER_DATA.PpLastCartasLevelid);
 
         // The login server names the game server; this server has no newer version, so VersionState is 0.
         void On(Session s, RequestGameserverMsg m)

@@ -1,6 +1,7 @@
 // Stand-in for the game's server: login and game server on 127.0.0.1, speaking the client's frames (int16 length, int16 code, protobuf body).
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -119,6 +120,21 @@ namespace GameServer
                 if (session.Player != null)
                     session.Player.IsOnline = false;
             }
+        }
+
+        /// <summary>A file under the repository's Assets/Resources, found from the working directory or this program's folder upwards.</summary>
+        internal static string ResourcePath(string path)
+        {
+            foreach (var start in new[] { Directory.GetCurrentDirectory(), AppDomain.CurrentDomain.BaseDirectory })
+            {
+                for (var d = new DirectoryInfo(start); d != null; d = d.Parent)
+                {
+                    var file = Path.Combine(d.FullName, "Assets/Resources", path);
+                    if (File.Exists(file))
+                        return file;
+                }
+            }
+            throw new FileNotFoundException("no Assets/Resources/" + path);
         }
 
         internal static void Log(string text)

@@ -1,0 +1,68 @@
+using System;
+using System.Linq;
+using Google.Protobuf;
+using Pk2Proto;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>Where the store's view would be: it opens the chest that the server opened, as NewStoreView does.</summary>
+    public class OpenedChestShower : ViewComponetBase
+    {
+        public bool Done;
+        public ChestContent Content;
+
+        public override void ReciveMessage(IMessage message)
+        {
+            var opened = message as OpenChestMsg;
+            if (opened != null && opened.Succeeded)
+                Content = opened.Content;
+            if (opened != null && opened.Succeeded)
+                ViewManager.Instance.OpenWindow("Chest/OpenChestShow", false, (uint)opened.Content.ChestLvId, opened.Content, new Action(() => Done = true));
+        }
+    }
+
+    public class SharedTests : IClassFixture<BootedGame>
+    {
+        [Fact]
+        public void NewPlayersFreeChestOpensThroughOpenChestShow()
+        {
+            var chests = ChestManager.Instance;
+            int owned = chests.chestRecord.free_owner_count;
+            var shower = new GameObject("Shower").AddComponent<OpenedChestShower>();
+            ViewManager.Instance.CurrentVcs.Add(shower);
+
+            // After the ad, as VC_FreeChest does.
+            chests.OpenChest(chests.getFreeId(), -1);
+            GameObject window = null;
+            for (int i = 0; i < 50 && window == null; i++)
+            {
+                PlayerHost.Commands.Frames(0.1f);
+                window = GameObject.Find("OpenChestShow(Clone)");
+            }
+            Assert.NotNull(window);
+            // The free chest at the first stadium, by its id among the pushed ones.
+            Assert.Equal(30601, ECSIndexHelper.Instance.GetGlobalIdBySecondId(ECSIndexes.Types.IndexType.ChestDrop, 601));
+            // Each tap shows the next item, whose cards fly out of the chest one by one, counted down on it; the tap after
+            // the last closes the window.
+            var counter = window.transform.Find("RollCountBGImage/CountText").GetComponent<Text>();
+            int taps = 0;
+            string left = null;
+            PlayerHost.Commands.Frames(1f);
+            for (; taps < 20 && !shower.Done; taps++)
+            {
+                left = counter.text;
+                PlayerHost.Commands.Click(window);
+                PlayerHost.Commands.Frames(3f);
+            }
+            Assert.True(shower.Done);
+            Assert.Equal(5, shower.Content.Equips.Sum(e => e.FragCount));
+            Assert.Equal(shower.Content.Equips.Count + 1, taps);
+            Assert.Equal("0", left);
+            Assert.Equal(owned - 1, chests.chestRecord.free_owner_count);
+            ViewManager.Instance.CurrentVcs.Remove(shower);
+        }
+    }
+}
