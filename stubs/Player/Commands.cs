@@ -86,11 +86,34 @@ namespace PlayerHost
             return Array.ConvertAll(parts, p => float.Parse(p, CultureInfo.InvariantCulture));
         }
 
-        /// <summary>A path under Canvas as `show` prints it, or any object's name.</summary>
+        /// <summary>The canvases at the root of the scene: Canvas first, then those that the code creates (LotteryCanvas...).</summary>
+        static IEnumerable<Transform> RootCanvases()
+        {
+            var main = GameObject.Find("Canvas").transform;
+            yield return main;
+            foreach (var canvas in UnityEngine.Object.FindObjectsOfType<Canvas>())
+            {
+                if (canvas.transform.parent == null && canvas.transform != main)
+                {
+                    yield return canvas.transform;
+                }
+            }
+        }
+
+        /// <summary>A path under a root canvas as `show` prints it, or any object's name.</summary>
         static GameObject Find(string path)
         {
-            var t = GameObject.Find("Canvas").transform.Find(path);
-            var go = t != null ? t.gameObject : GameObject.Find(path);
+            GameObject go = null;
+            foreach (var canvas in RootCanvases())
+            {
+                var t = canvas.Find(path);
+                if (t != null && t.gameObject.activeInHierarchy)
+                {
+                    go = t.gameObject;
+                    break;
+                }
+            }
+            go = go ?? GameObject.Find(path);
             if (go == null || !go.activeInHierarchy)
             {
                 throw new ArgumentException("no active object " + path);
@@ -98,11 +121,14 @@ namespace PlayerHost
             return go;
         }
 
-        /// <summary>The active UI under Canvas: names, texts, buttons and input fields.</summary>
+        /// <summary>The active UI under each root canvas: names, texts, buttons and input fields.</summary>
         public static string Show()
         {
             var sb = new StringBuilder();
-            Show(GameObject.Find("Canvas").transform, 0, sb);
+            foreach (var canvas in RootCanvases())
+            {
+                Show(canvas, 0, sb);
+            }
             return sb.ToString();
         }
 

@@ -8,11 +8,13 @@ using UnityEngine;
 
 namespace PlayerHost
 {
+    /// <summary>Usage: Player.exe [--data DIR], run from the repository; DIR holds the saved settings (default .player-data).</summary>
     public static class Program
     {
-        static int Main()
+        static int Main(string[] args)
         {
-            Boot.SetPaths(Directory.GetCurrentDirectory());
+            int data = Array.IndexOf(args, "--data");
+            Boot.SetPaths(Directory.GetCurrentDirectory(), data >= 0 && data + 1 < args.Length ? Path.GetFullPath(args[data + 1]) : null);
             Boot.CreateBootObjects();
             var lines = new BlockingCollection<string>();
             new Thread(() =>
