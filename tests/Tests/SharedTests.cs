@@ -11,16 +11,20 @@ namespace Tests
     /// <summary>Where the store's view would be: it opens the chest that the server opened, as NewStoreView does.</summary>
     public class OpenedChestShower : ViewComponetBase
     {
-        public bool Done;
+        public bool Done, Refused;
         public ChestContent Content;
 
         public override void ReciveMessage(IMessage message)
         {
             var opened = message as OpenChestMsg;
-            if (opened != null && opened.Succeeded)
+            if (opened == null)
+                return;
+            Refused |= !opened.Succeeded;
+            if (opened.Succeeded)
+            {
                 Content = opened.Content;
-            if (opened != null && opened.Succeeded)
                 ViewManager.Instance.OpenWindow("Chest/OpenChestShow", false, (uint)opened.Content.ChestLvId, opened.Content, new Action(() => Done = true));
+            }
         }
     }
 
@@ -62,6 +66,15 @@ namespace Tests
             Assert.Equal(shower.Content.Equips.Count + 1, taps);
             Assert.Equal("0", left);
             Assert.Equal(owned - 1, chests.chestRecord.free_owner_count);
+
+            // The free chests that are left open, and then one more is refused.
+            for (int i = 0; i < owned; i++)
+                chests.OpenChest(chests.getFreeId(), -1);
+            for (int i = 0; i < 50 && !shower.Refused; i++)
+                PlayerHost.Commands.Frames(0.1f);
+            Assert.True(shower.Refused);
+            Assert.Equal(0, chests.chestRecord.free_owner_count);
+            ViewManager.Instance.CloseWindow("Chest/OpenChestShow");
             ViewManager.Instance.CurrentVcs.Remove(shower);
         }
     }
