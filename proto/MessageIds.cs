@@ -130,4 +130,6 @@ namespace Pk2Proto
     [MessageId(OPCODE_GAME.OpGetReward)] public sealed partial class GetReward { }
     [MessageId(OPCODE_GAME.OpRefillenergy)] public sealed partial class RefillEnergy { }
     [MessageId(OPCODE_GAME.OpLotteryGetFreetimes)] public sealed partial class LotteryGetFreeTimes { }
+    // Upkeep
+    [MessageId(OPCODE_GAME.OpRelogin)] public sealed partial class ReloginMsg { }
 }

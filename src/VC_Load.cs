@@ -467,9 +467,9 @@ public class VC_Load : ViewComponetBase
                 }
                 else
                 {
-                    // State 0 offers to skip the update: confirming dispatches
+                    // The compatible version state offers to skip the update: confirming dispatches
                     // MsgIgnoreNewVersion, cancelling opens the store link.
-                    if (versionState == 0)
+                    if (versionState == Connection.compatible_version)
                     {
                         Singleton<ViewManager>.Instance.OpenWindow("ConfirmBox", true,
                             Singleton<TextManager>.Instance["TXT_00234"],

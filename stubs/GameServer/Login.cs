@@ -25,10 +25,10 @@ namespace GameServer
             PLAYER_DATA.PpEnergy, PLAYER_DATA.PpEnergyRemainTime, PLAYER_DATA.PpFans, PLAYER_DATA.PpCoin, PLAYER_DATA.PpDiamond,
             PLAYER_DATA.PpIsRobot, PLAYER_DATA.PpPingLevel, PLAYER_DATA.PpDailyAward, PLAYER_DATA.PpGooglegamesid);
 
-        // The login server names the game server; this server has no newer version, so VersionState is 0.
+        // The login server names the game server, with the maintenance and version state (Upkeep.cs).
         void On(Session s, RequestGameserverMsg m)
         {
-            s.Send(new PushGameserverMsg { Server = "127.0.0.1", Port = GamePort.ToString() });
+            s.Send(GameserverFor(m));
         }
 
         /// <summary>
@@ -74,6 +74,7 @@ namespace GameServer
                 s.Send(reply);
                 return;
             }
+            Relogin(s, player);
             player.IsOnline = true;
             s.Player = player;
             reply.Id = player.Id;

@@ -20,6 +20,10 @@ namespace GameServer
             server.StartCoins = options.TryGetValue("--coins", out value) ? uint.Parse(value) : 0;
             server.StartDiamonds = options.TryGetValue("--diamonds", out value) ? uint.Parse(value) : 0;
             server.StartFans = options.TryGetValue("--fans", out value) ? uint.Parse(value) : 0;
+            server.Maintain = options.TryGetValue("--maintain", out value) ? value : "";
+            server.CurVersion = options.TryGetValue("--cur-version", out value) ? value : "";
+            server.MinVersion = options.TryGetValue("--min-version", out value) ? value : "";
+            server.NewVersionUrl = options.TryGetValue("--new-version-url", out value) ? value : "";
             server.Start();
             Server.Log("login server on 127.0.0.1:" + server.Port + ", game server on 127.0.0.1:" + server.GamePort);
             Thread.Sleep(Timeout.Infinite);
