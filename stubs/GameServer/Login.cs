@@ -27,10 +27,10 @@ namespace GameServer
             PLAYER_DATA.PpNation, PLAYER_DATA.PpFacebookid, PLAYER_DATA.PpInviteFightTimes, PLAYER_DATA.PpCurrentCartasLevelid,
             PLAYER_DATA.PpLastCartasLevelid);
 
-        // The login server names the game server; this server has no newer version, so VersionState is 0.
+        // The login server names the game server, with the maintenance and version state (Upkeep.cs).
         void On(Session s, RequestGameserverMsg m)
         {
-            s.Send(new PushGameserverMsg { Server = "127.0.0.1", Port = GamePort.ToString() });
+            s.Send(GameserverFor(m));
         }
 
         /// <summary>
@@ -76,6 +76,7 @@ namespace GameServer
                 s.Send(reply);
                 return;
             }
+            Relogin(s, player);
             player.IsOnline = true;
             s.Player = player;
             reply.Id = player.Id;
