@@ -30,7 +30,9 @@ namespace GameServer
 
         static Chest Chest(uint id, ChestType type, ChestQuality quality)
         {
-            var chest = new Chest { Id = id, Name = type + " " + quality, Type = type, Quality = quality, UnlockTime = 3600 * (uint)quality };
+            // The icon of its quality; the league chest's is the one that the client's prize view names for chest 7.
+            string icon = type == ChestType.League ? "Icon_Chest02_2" : "Icon_Chest0" + (int)quality;
+            var chest = new Chest { Id = id, Name = type + " " + quality, Icon = icon, Type = type, Quality = quality, UnlockTime = 3600 * (uint)quality };
             for (uint level = 1; level <= stadiumFans.Length; level++)
                 chest.Drops.Add(new ChestDrop { Level = level, CardCount = 5 * (int)quality });
             return chest;
