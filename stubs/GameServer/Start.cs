@@ -16,16 +16,6 @@ namespace GameServer
             LoginAreas(s);
         }
 
-        // The start pack is offered from the second stadium on (VC_MainMenu asks again there); as billing never
-        // pays, it is never bought.
-        void On(Session s, OpenStartPack m)
-        {
-            if (s.Player == null)
-                return;
-            bool open = StadiumsOf(s.Player).MaxStaNum >= 2;
-            s.Send(new OpenStartPack { Sucess = open, NewPack = open ? new NewGiftBag { Packid = 1 } : null });
-        }
-
         // A device that had registered before tells so after registering again; no answer is expected.
         void On(Session s, OldPlayerMsg m)
         {

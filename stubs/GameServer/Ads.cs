@@ -1,0 +1,140 @@
+// Stand-in for the game's server: rewarded ads, each with its daily count of views and its reward.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Pk2Proto;
+using IndexType = Pk2Proto.ECSIndexes.Types.IndexType;
+
+namespace GameServer
+{
+    public partial class Server
+    {
+        // Views a day of each ad id (AdsManager's ids 1 to 11: skill, equipment, the match result's coins, fans and
+        // double coins, energy, the main menu's coins and diamonds, the match result's points, the task refresh).
+        static readonly int[] adsADay = { 0, 3, 3, 5, 5, 5, 3, 5, 5, 5, 5, 3 };
+
+        readonly Dictionary<uint, List<AdsRecord>> adsOf = new Dictionary<uint, List<AdsRecord>>();
+
+        /// <summary>What the match result's ads give back: the coins and fans won and lost in the player's last match.</summary>
+        readonly Dictionary<uint, int[]> lastMatchOf = new Dictionary<uint, int[]>();
+
+        /// <summary>The match area tells the coins and fans won and lost in a match, which its result's ads then give.</summary>
+        public void AdsMatchResult(Session s, int coinsWon, int coinsLost, int fansWon, int fansLost)
+        {
+            lastMatchOf[s.Player.Id] = new[] { coinsWon, coinsLost, fansWon, fansLost };
+        }
+
+        List<AdsRecord> AdsOf(PlayerData player)
+        {
+            List<AdsRecord> records;
+            if (!adsOf.TryGetValue(player.Id, out records))
+            {
+                records = new List<AdsRecord>();
+                for (uint id = 1; id < adsADay.Length; id++)
+                    records.Add(new AdsRecord { AdsId = id });
+                adsOf[player.Id] = records;
+            }
+            foreach (var record in records)
+            {
+                if (record.NextResetTime <= TimeHelper.utcNow)
+                {
+                    record.RemainCount = adsADay[record.AdsId];
+                    record.NextResetTime = NextMidnight();
+                    record.RewardGlobalId = AdsRewardId(record.AdsId);
+                }
+            }
+            return records;
+        }
+
+        // The item an ad gives: a skill or an equipment of the catalogue, drawn each day; coins, diamonds or energy.
+        uint AdsRewardId(uint adsId)
+        {
+            switch (adsId)
+            {
+                case 1: return DrawOf(IndexType.Skill);
+                case 2: return DrawOf(IndexType.Equipment);
+                case 3: case 5: case 7: return Ecs(IndexType.Coin, 0);
+                case 6: return Ecs(IndexType.Energy, 0);
+                case 8: return Ecs(IndexType.Diamond, 0);
+                default: return 0;
+            }
+        }
+
+        // One registered item of a kind, by the day; 0 when the catalogue has none.
+        uint DrawOf(IndexType type)
+        {
+            var all = ecs.Indexes.Where(e => e.IndexType == type).ToArray();
+            return all.Length == 0 ? 0 : all[(int)(TimeHelper.utcNow / 86400 % all.Length)].GlobalId;
+        }
+
+        partial void LoginStore(Session s)
+        {
+            var all = new AdsAllRecords();
+            all.Records.Add(AdsOf(s.Player).Select(r => r.Clone()));
+            s.Send(all);
+            LoginShop(s);
+        }
+
+        /// <summary>A watched ad gives its reward while it has views left today, and counts one down.</summary>
+        void On(Session s, AdsReward m)
+        {
+            if (s.Player == null)
+                return;
+            var record = AdsOf(s.Player).FirstOrDefault(r => r.AdsId == m.AdsId);
+            if (record == null)
+                return;
+            var reply = new AdsReward { AdsId = m.AdsId };
+            if (record.RemainCount > 0)
+            {
+                record.RemainCount--;
+                reply.Successed = true;
+                var p = s.Player;
+                int lv = (int)StadiumsOf(p).MaxStaNum;
+                int[] match;
+                if (!lastMatchOf.TryGetValue(p.Id, out match))
+                    match = new int[4];
+                switch (m.AdsId)
+                {
+                    case 1:
+                    case 2:
+                        if (record.RewardGlobalId != 0)
+                            Reward(s, reply, record.RewardGlobalId, 1);
+                        break;
+                    case 3: Reward(s, reply, Ecs(IndexType.Coin, 0), match[1]); break;
+                    case 5: Reward(s, reply, Ecs(IndexType.Coin, 0), match[0]); break;
+                    case 4:
+                    case 10: Add(s, PLAYER_DATA.PpFans, match[3]); break;
+                    case 9: Add(s, PLAYER_DATA.PpFans, match[2]); break;
+                    // The energy window's ad fills the energy, as its gem button does.
+                    case 6: Reward(s, reply, Ecs(IndexType.Energy, 0), Math.Max(0, Win_Energy.MaxEnergy - (int)p.Energy)); break;
+                    case 7: Reward(s, reply, Ecs(IndexType.Coin, 0), 100 * lv); break;
+                    case 8: Reward(s, reply, Ecs(IndexType.Diamond, 0), 5); break;
+                }
+            }
+            reply.RemainCount = record.RemainCount;
+            s.Send(reply);
+        }
+
+        void Reward(Session s, AdsReward reply, uint globalId, int count)
+        {
+            Give(s, globalId, count);
+            reply.RewardGlobalId.Add(globalId);
+            reply.RewardCount.Add(count);
+        }
+
+        /// <summary>An ad's views come back at midnight, UTC; the client asks once the time has passed.</summary>
+        void On(Session s, AdsResetTime m)
+        {
+            if (s.Player == null)
+                return;
+            var record = AdsOf(s.Player).FirstOrDefault(r => r.AdsId == m.AdsId);
+            if (record != null)
+                s.Send(new AdsResetTime { AdsId = record.AdsId, RemainCount = record.RemainCount, NextResetTime = record.NextResetTime, RewardGlobalId = record.RewardGlobalId });
+        }
+
+        // The client tells when a video starts and ends; nothing to answer.
+        void On(Session s, StartWatchVideo m)
+        {
+        }
+    }
+}
