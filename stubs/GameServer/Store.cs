@@ -287,7 +287,8 @@ namespace GameServer
 
         /// <summary>
         /// A chest of the store, for diamonds or coins at its price and the player's stadium, or the guide's chest once;
-        /// each chest bought is opened at once and its contents come in the reply. Too few is refused (Succeeded false).
+        /// each chest bought is opened at once at the player's stadium and its contents come in the reply. Too few is
+        /// refused (Succeeded false).
         /// </summary>
         void On(Session s, ChSShopChestMsg m)
         {
@@ -311,7 +312,10 @@ namespace GameServer
             }
             else
             {
-                var data = ChestStore(s.Player).ChestsData.FirstOrDefault(c => c.ChestLvId == m.ChestLvId && (c.GemPrice != 0 || c.CoinPrice != 0));
+                // A chest of the store by its id, at any level (the store the client holds may be from a lower stadium).
+                var entry = EcsEntry(m.ChestLvId);
+                chest = entry != null && entry.IndexType == IndexType.ChestDrop ? ChestById(entry.Index / 100) : null;
+                var data = chest == null ? null : ChestStore(s.Player).ChestsData.FirstOrDefault(c => EcsEntry(c.ChestLvId).Index / 100 == chest.Id && (c.GemPrice != 0 || c.CoinPrice != 0));
                 bool paid = data != null && (m.Type == BuyType.Gem && data.GemPrice != 0 ? Spend(s, PLAYER_DATA.PpDiamond, (uint)data.GemPrice * count)
                     : m.Type == BuyType.Coin && data.GemPrice == 0 && Spend(s, PLAYER_DATA.PpCoin, ChestCoinPrice(lv) * count));
                 if (!paid)
@@ -319,7 +323,6 @@ namespace GameServer
                     s.Send(reply);
                     return;
                 }
-                chest = ChestById(EcsEntry(m.ChestLvId).Index / 100);
             }
             for (int i = 0; i < count; i++)
                 reply.Contents.Add(OpenStoreChest(s, chest, lv));
