@@ -80,7 +80,7 @@ public class VC_SkillItem : MonoBehaviour
         equipedImage = transform.FindChildRecursive("SelectImage", false).GetComponent<Image>();
         equipedImage.gameObject.SetActive(true);
 
-        upAnimator = canUpTf.GetComponentInChildren<Animator>();
+        upAnimator = canUpTf.GetComponentInChildren<Animator>(true);
 
         tip = transform.FindChildRecursive("TipImage", false).gameObject;
     }

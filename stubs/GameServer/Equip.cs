@@ -1,12 +1,14 @@
 // Stand-in for the game's server: the equipment and appearance catalogue and each player's equipment.
 using System.Collections.Generic;
+using System.Linq;
 using Pk2Proto;
+using IndexType = Pk2Proto.ECSIndexes.Types.IndexType;
 
 namespace GameServer
 {
     public partial class Server
     {
-        const uint equipConfigVersion = 1;
+        const uint equipConfigVersion = 2;
 
         // One basic item of each of the four parts that EquipManager.GetRandomEquips dresses a robot in; a new player
         // wears the boots and the armband, and the jersey and shorts of the jersey catalogue (its numbers need both).
@@ -14,15 +16,41 @@ namespace GameServer
         static readonly Part[] wornParts = { Part.Boots, Part.Armband };
         static readonly Part[] jerseyParts = { Part.Jersey, Part.Shorts };
 
+        // The parts that the equipment view lists, each with a basic item (worn by a new player, one rank), a rare one
+        // (stadium 2) and an epic one (stadium 3) of four ranks; a new player also owns the rare boots, with the
+        // fragments of one upgrade.
+        static readonly Part[] viewParts = { Part.Ball, Part.Gloves, Part.Boots };
+        static readonly Rarity[] viewRarities = { Rarity.BASIC, Rarity.RARE, Rarity.EPIC };
+
         // The base looks of every player: one default per part that EquipManager collects, for both genders.
         static readonly Part[] baseParts = { Part.SkinColor, Part.HairDecorate, Part.Eyes, Part.EyesDecorate, Part.Mouth, Part.Beard, Part.FaceTattoo };
 
         readonly Dictionary<uint, AllEquipDataMsg> equipOf = new Dictionary<uint, AllEquipDataMsg>();
 
-        // Item, look and base look of a part share one id, a jersey is the next; the empty model and texture mean the part's default.
+        // Item, look and base look of a part share one id, a jersey is the next; the empty model and texture mean the part's
+        // default (a ball, which EntityGenerator.BuildBall builds from its model alone, names the default one).
         static uint LookId(Part part)
         {
             return 100 * ((uint)part + 1) + 1;
+        }
+
+        // The item of a view part by its place in viewRarities; the basic one is the part's look.
+        static uint EquipId(Part part, int k)
+        {
+            return LookId(part) + 10 * (uint)k;
+        }
+
+        // Rank r (1..4) of a rare item costs 100 (r - 1)^2 coins and 10 r fragments, an epic one twice that; rank 1's
+        // fragments are those that combine into the item. Each rank adds 5 to the part's attribute.
+        static EquipAttribute Attribute(Part part, uint id, Rarity rarity, int rank)
+        {
+            int factor = rarity == Rarity.EPIC ? 2 : 1;
+            var a = new EquipAttribute { EquipId = id, Rank = rank, CoinCost = 100 * (rank - 1) * (rank - 1) * factor, CardCost = 10 * rank * factor };
+            int value = 5 * rank * factor;
+            if (part == Part.Ball) a.Power = value;
+            else if (part == Part.Gloves) a.Reaction = value;
+            else if (part == Part.Boots) a.Accuracy = value;
+            return a;
         }
 
         static uint JerseyId(Part part)
@@ -33,10 +61,13 @@ namespace GameServer
         static AppearanceConfig Appearances()
         {
             var config = new AppearanceConfig();
-            foreach (var part in equipParts)
+            foreach (var part in equipParts.Except(viewParts))
                 config.Appearancs.Add(new Pk2Proto.Appearance { Id = LookId(part), Part = part });
             foreach (var part in baseParts)
                 config.Appearancs.Add(new Pk2Proto.Appearance { Id = LookId(part), Part = part });
+            foreach (var part in viewParts)
+                for (int k = 0; k < viewRarities.Length; k++)
+                    config.Appearancs.Add(new Pk2Proto.Appearance { Id = EquipId(part, k), Part = part, Model = part == Part.Ball ? global::Appearance.GetDefaultModelName(part, false)[0] : "" });
             foreach (var part in jerseyParts)
                 config.Appearancs.Add(new Pk2Proto.Appearance { Id = JerseyId(part), Part = part });
             return config;
@@ -53,13 +84,26 @@ namespace GameServer
         static EquipConfigsMsg Equips()
         {
             var config = new EquipConfigsMsg();
-            foreach (var part in equipParts)
+            foreach (var part in equipParts.Except(viewParts))
             {
                 uint id = LookId(part);
                 config.EquipDatas.Add(new EquipData { EquipId = id, Name = part.ToString(), Part = (uint)part, Rarity = (int)Rarity.BASIC, AppearancId = id });
                 var attributes = new EquipAtrributeConfig { EquipId = id };
                 attributes.EquipAttribute.Add(new EquipAttribute { EquipId = id, Rank = 1 });
                 config.AttributeConfig.Add(attributes);
+            }
+            foreach (var part in viewParts)
+            {
+                for (int k = 0; k < viewRarities.Length; k++)
+                {
+                    uint id = EquipId(part, k);
+                    var rarity = viewRarities[k];
+                    config.EquipDatas.Add(new EquipData { EquipId = id, Name = rarity + " " + part, Part = (uint)part, Rarity = (int)rarity, AppearancId = id, StadiumLv = k + 1, SortValue = k });
+                    var attributes = new EquipAtrributeConfig { EquipId = id };
+                    for (int rank = 1; rank <= (rarity == Rarity.BASIC ? 1 : Equipment.maxEquipRank); rank++)
+                        attributes.EquipAttribute.Add(Attribute(part, id, rarity, rank));
+                    config.AttributeConfig.Add(attributes);
+                }
             }
             foreach (var part in baseParts)
             {
@@ -95,6 +139,10 @@ namespace GameServer
                 equip = new AllEquipDataMsg { UsingBaseAppearance = new Pk2Proto.UsingBaseAppearance() };
                 foreach (var part in wornParts)
                     equip.OwnedEquips.Add(new OwnedEquip { EquipId = LookId(part), Rank = 1, IsEquiping = true });
+                foreach (var part in viewParts)
+                    if (part != Part.Boots)
+                        equip.OwnedEquips.Add(new OwnedEquip { EquipId = LookId(part), Rank = 1, IsEquiping = true });
+                equip.OwnedEquips.Add(new OwnedEquip { EquipId = EquipId(Part.Boots, 1), Rank = 1, FragmentCount = Attribute(Part.Boots, 0, Rarity.RARE, 2).CardCost });
                 foreach (var part in baseParts)
                     equip.OwnedBaseAppearance.Add(new OwnedBaseAppearance { AppearanceId = LookId(part) });
                 var used = equip.UsingBaseAppearance;
@@ -136,6 +184,143 @@ namespace GameServer
             s.Send(JerseysOf(s.Player));
             s.Send(new JerseyNumberRecordsMsg());
             s.Send(EquipOf(s.Player));
+        }
+    
+
+        static readonly EquipConfigsMsg equipCatalogue = Equips();
+
+        static EquipData EquipDataOf(uint id)
+        {
+            return equipCatalogue.EquipDatas.FirstOrDefault(e => e.EquipId == id);
+        }
+
+        // The attribute row of a rank, 1..the item's last; rank 0 reads rank 1's, as the client does.
+        static EquipAttribute AttributeOf(uint id, int rank)
+        {
+            var rows = equipCatalogue.AttributeConfig.First(c => c.EquipId == id).EquipAttribute;
+            return rows[System.Math.Min(System.Math.Max(rank, 1), rows.Count) - 1];
+        }
+
+        partial void InitEquip()
+        {
+            foreach (var e in equipCatalogue.EquipDatas)
+                Ecs(IndexType.Equipment, e.EquipId);
+            foreach (var b in equipCatalogue.BaseAppearance)
+                Ecs(IndexType.Appearance, b.BaseAppearanceId);
+            foreach (var j in Jerseys().JerseyBaseData)
+                Ecs(IndexType.Jersey, j.Id);
+            gainers[IndexType.Equipment] = GainEquipFrag;
+            gainers[IndexType.Appearance] = GainBaseAppearance;
+            gainers[IndexType.Jersey] = GainJersey;
+            InitSkills();
+        }
+
+        partial void LoginEquip(Session s)
+        {
+            LoginSkills(s);
+        }
+
+        // Fragments of an item; an item not yet owned combines from its rank 1 fragments and shows as new.
+        void GainEquipFrag(Session s, uint equipId, int count)
+        {
+            if (EquipDataOf(equipId) == null)
+                return;
+            var equip = EquipOf(s.Player);
+            var owned = equip.OwnedEquips.FirstOrDefault(o => o.EquipId == equipId);
+            if (owned == null)
+                equip.OwnedEquips.Add(owned = new OwnedEquip { EquipId = equipId });
+            owned.FragmentCount += count;
+            owned.IsNew = false;
+            int mergeCost = AttributeOf(equipId, 1).CardCost;
+            if (owned.Rank == 0 && owned.FragmentCount >= mergeCost)
+            {
+                owned.Rank = 1;
+                owned.FragmentCount -= mergeCost;
+                owned.IsNew = true;
+            }
+            var gain = new GainEquipFragMsg();
+            gain.Equips.Add(owned.Clone());
+            s.Send(gain);
+        }
+
+        void GainBaseAppearance(Session s, uint baseAppearanceId, int count)
+        {
+            var equip = EquipOf(s.Player);
+            if (!equipCatalogue.BaseAppearance.Any(b => b.BaseAppearanceId == baseAppearanceId)
+                || equip.OwnedBaseAppearance.Any(o => o.AppearanceId == baseAppearanceId))
+                return;
+            var owned = new OwnedBaseAppearance { AppearanceId = baseAppearanceId };
+            equip.OwnedBaseAppearance.Add(owned);
+            var gain = new GainBaseAppearanceMsg();
+            gain.Appearances.Add(owned.Clone());
+            s.Send(gain);
+        }
+
+        // A jersey gained whole (FragCount -1, as a new player's are).
+        void GainJersey(Session s, uint jerseyId, int count)
+        {
+            var jerseys = JerseysOf(s.Player);
+            if (!Jerseys().JerseyBaseData.Any(j => j.Id == jerseyId) || jerseys.Jerseys.Any(j => j.JerseyId == jerseyId))
+                return;
+            var record = new JerseyRecord { JerseyId = jerseyId, FragCount = -1, IsNew = true };
+            jerseys.Jerseys.Add(record);
+            var gain = new GainJerseyMsg();
+            gain.Jerseys.Add(record.Clone());
+            s.Send(gain);
+        }
+
+        // The next rank takes its fragments and coins (SingleEquipAttributeShow checks both before it asks); at the last
+        // rank the fragments left go, as the client counts them.
+        void On(Session s, UpgradeEquipMsg m)
+        {
+            var reply = new UpgradeEquipMsg { EquipId = m.EquipId, Failed = true };
+            var data = EquipDataOf(m.EquipId);
+            var owned = s.Player == null || data == null ? null : EquipOf(s.Player).OwnedEquips.FirstOrDefault(o => o.EquipId == m.EquipId && o.Rank >= 1);
+            int maxRank = data != null && data.Rarity == (int)Rarity.BASIC ? 1 : Equipment.maxEquipRank;
+            if (owned != null && owned.Rank < maxRank)
+            {
+                var next = AttributeOf(m.EquipId, owned.Rank + 1);
+                if (owned.FragmentCount >= next.CardCost && Spend(s, PLAYER_DATA.PpCoin, (uint)next.CoinCost))
+                {
+                    owned.Rank++;
+                    owned.FragmentCount = owned.Rank == maxRank ? 0 : owned.FragmentCount - next.CardCost;
+                    reply.Failed = false;
+                    reply.CostFragmentCount = next.CardCost;
+                }
+            }
+            s.Send(reply);
+        }
+
+        // An owned item takes the place of the worn one of its part.
+        void On(Session s, ReplaceEquipMsg m)
+        {
+            var reply = new ReplaceEquipMsg { SourceEquipId = m.SourceEquipId, ReplacedEquipId = m.ReplacedEquipId, Failed = true };
+            if (s.Player != null)
+            {
+                var owned = EquipOf(s.Player).OwnedEquips;
+                var source = owned.FirstOrDefault(o => o.EquipId == m.SourceEquipId && o.Rank >= 1 && !o.IsEquiping);
+                var replaced = owned.FirstOrDefault(o => o.EquipId == m.ReplacedEquipId && o.IsEquiping);
+                if (source != null && replaced != null && EquipDataOf(source.EquipId).Part == EquipDataOf(replaced.EquipId).Part)
+                {
+                    source.IsEquiping = true;
+                    replaced.IsEquiping = false;
+                    reply.Failed = false;
+                }
+            }
+            s.Send(reply);
+        }
+
+        // The dyes the client changed while the view was open; the client keeps them already, so nothing is answered.
+        void On(Session s, SetDyeHueMsg m)
+        {
+            if (s.Player == null)
+                return;
+            foreach (var dye in m.Dyehues)
+            {
+                var owned = EquipOf(s.Player).OwnedEquips.FirstOrDefault(o => o.EquipId == dye.EquipId);
+                if (owned != null)
+                    owned.DyeHue = dye.DyeHue;
+            }
         }
     }
 }
