@@ -63,14 +63,14 @@ public class ScrollRectEx1 : MonoBehaviour
     }
 
     /// <summary>
-    /// The cell bound to this id, or null.
+    /// The cell bound to this id, or null. The ids are the layout's own, as header cells do not tell theirs.
     /// </summary>
     public IScrollRectExCallBack1 GetCell(int id)
     {
         foreach (var desc in groups)
-            foreach (var cell in desc.CallBack1s)
-                if (cell.GetCellIndex() == id)
-                    return cell;
+            for (int i = 0; i < desc.CallBack1s.Count; i++)
+                if (desc.Ids[i] == id)
+                    return desc.CallBack1s[i];
         return null;
     }
 
@@ -80,8 +80,8 @@ public class ScrollRectEx1 : MonoBehaviour
     public void RefreshCells()
     {
         foreach (var desc in groups)
-            foreach (var cell in desc.CallBack1s)
-                cell.ScrollCellIndex(cell.GetCellIndex());
+            for (int i = 0; i < desc.CallBack1s.Count; i++)
+                desc.CallBack1s[i].ScrollCellIndex((int)desc.Ids[i]);
     }
 
     private void Clear()

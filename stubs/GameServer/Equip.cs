@@ -17,10 +17,10 @@ namespace GameServer
         static readonly Part[] jerseyParts = { Part.Jersey, Part.Shorts };
 
         // The parts that the equipment view lists, each with a basic item (worn by a new player, one rank), a rare one
-        // (stadium 2) and an epic one (stadium 3) of four ranks; a new player also owns the rare boots, with the
-        // fragments of one upgrade.
+        // (stadium 2) and an epic one (stadium 3) of four ranks, listed rare first; a new player also owns the rare ball,
+        // with the fragments of one upgrade.
         static readonly Part[] viewParts = { Part.Ball, Part.Gloves, Part.Boots };
-        static readonly Rarity[] viewRarities = { Rarity.BASIC, Rarity.RARE, Rarity.EPIC };
+        static readonly Rarity[] viewRarities = { Rarity.RARE, Rarity.BASIC, Rarity.EPIC };
 
         // The base looks of every player: one default per part that EquipManager collects, for both genders.
         static readonly Part[] baseParts = { Part.SkinColor, Part.HairDecorate, Part.Eyes, Part.EyesDecorate, Part.Mouth, Part.Beard, Part.FaceTattoo };
@@ -34,10 +34,10 @@ namespace GameServer
             return 100 * ((uint)part + 1) + 1;
         }
 
-        // The item of a view part by its place in viewRarities; the basic one is the part's look.
-        static uint EquipId(Part part, int k)
+        // The item of a view part and rarity; the basic one is the part's look.
+        static uint EquipId(Part part, Rarity rarity)
         {
-            return LookId(part) + 10 * (uint)k;
+            return LookId(part) + (rarity == Rarity.BASIC ? 0u : rarity == Rarity.RARE ? 10u : 20u);
         }
 
         // Rank r (1..4) of a rare item costs 100 (r - 1)^2 coins and 10 r fragments, an epic one twice that; rank 1's
@@ -66,8 +66,8 @@ namespace GameServer
             foreach (var part in baseParts)
                 config.Appearancs.Add(new Pk2Proto.Appearance { Id = LookId(part), Part = part });
             foreach (var part in viewParts)
-                for (int k = 0; k < viewRarities.Length; k++)
-                    config.Appearancs.Add(new Pk2Proto.Appearance { Id = EquipId(part, k), Part = part, Model = part == Part.Ball ? global::Appearance.GetDefaultModelName(part, false)[0] : "" });
+                foreach (var rarity in viewRarities)
+                    config.Appearancs.Add(new Pk2Proto.Appearance { Id = EquipId(part, rarity), Part = part, Model = part == Part.Ball ? global::Appearance.GetDefaultModelName(part, false)[0] : "" });
             foreach (var part in jerseyParts)
                 config.Appearancs.Add(new Pk2Proto.Appearance { Id = JerseyId(part), Part = part });
             return config;
@@ -94,11 +94,11 @@ namespace GameServer
             }
             foreach (var part in viewParts)
             {
-                for (int k = 0; k < viewRarities.Length; k++)
+                foreach (var rarity in viewRarities)
                 {
-                    uint id = EquipId(part, k);
-                    var rarity = viewRarities[k];
-                    config.EquipDatas.Add(new EquipData { EquipId = id, Name = rarity + " " + part, Part = (uint)part, Rarity = (int)rarity, AppearancId = id, StadiumLv = k + 1, SortValue = k });
+                    uint id = EquipId(part, rarity);
+                    int stadium = rarity == Rarity.BASIC ? 1 : rarity == Rarity.RARE ? 2 : 3;
+                    config.EquipDatas.Add(new EquipData { EquipId = id, Name = rarity + " " + part, Part = (uint)part, Rarity = (int)rarity, AppearancId = id, StadiumLv = stadium, SortValue = stadium });
                     var attributes = new EquipAtrributeConfig { EquipId = id };
                     for (int rank = 1; rank <= (rarity == Rarity.BASIC ? 1 : Equipment.maxEquipRank); rank++)
                         attributes.EquipAttribute.Add(Attribute(part, id, rarity, rank));
@@ -142,7 +142,7 @@ namespace GameServer
                 foreach (var part in viewParts)
                     if (part != Part.Boots)
                         equip.OwnedEquips.Add(new OwnedEquip { EquipId = LookId(part), Rank = 1, IsEquiping = true });
-                equip.OwnedEquips.Add(new OwnedEquip { EquipId = EquipId(Part.Boots, 1), Rank = 1, FragmentCount = Attribute(Part.Boots, 0, Rarity.RARE, 2).CardCost });
+                equip.OwnedEquips.Add(new OwnedEquip { EquipId = EquipId(Part.Ball, Rarity.RARE), Rank = 1, FragmentCount = Attribute(Part.Ball, 0, Rarity.RARE, 2).CardCost });
                 foreach (var part in baseParts)
                     equip.OwnedBaseAppearance.Add(new OwnedBaseAppearance { AppearanceId = LookId(part) });
                 var used = equip.UsingBaseAppearance;
