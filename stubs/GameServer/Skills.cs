@@ -151,6 +151,35 @@ namespace GameServer
             s.Send(new UpgradeSkillMsg { SkillId = m.SkillId, SkillLevel = info != null ? info.SkillLevel : 0 });
         }
 
+        /// <summary>
+        /// A skill used in a round (the client sends only the groove): the groove's skill of the player's turn spends a use,
+        /// or with none left its coin price buys its bundle of which one is used; the echo that the match sends back names
+        /// the skill, its level and the player, as VC_Skill and SkillManager read it. Null when nothing can be used.
+        /// </summary>
+        public UseSkillMsg SkillUsed(Session s, UseSkillMsg m, bool shooting)
+        {
+            var record = SkillsOf(s.Player);
+            var groove = record.Grooves.FirstOrDefault(g => g.GroovePos == m.GroovePos && g.GrooveState == GrooveState.Opened);
+            uint skillId = groove == null ? 0 : shooting ? groove.ShootSkillId : groove.KeepSkillId;
+            var info = record.Skills.FirstOrDefault(i => i.SkillId == skillId);
+            if (info == null)
+                return null;
+            if (info.OwnedCount == 0)
+            {
+                var data = SkillConfig().Skills.First(k => k.SkillId == skillId).SkillData;
+                if (!Spend(s, PLAYER_DATA.PpCoin, (uint)data.PriceCoin))
+                    return null;
+                info.OwnedCount += System.Math.Max(1, data.Bundle);
+            }
+            info.OwnedCount--;
+            s.Send(new ReviseSkillInfoMsg { SkillInfo = info.Clone() });
+            var echo = m.Clone();
+            echo.SkillId = (int)skillId;
+            echo.SkillLevel = info.SkillLevel;
+            echo.PlayerId = (int)s.Player.Id;
+            return echo;
+        }
+
         // A locked groove opens at its stadium for its coins.
         void On(Session s, UnlockGrooveMsg m)
         {
