@@ -70,6 +70,8 @@ namespace GameServer
                     config.Appearancs.Add(new Pk2Proto.Appearance { Id = EquipId(part, rarity), Part = part, Model = part == Part.Ball ? global::Appearance.GetDefaultModelName(part, false)[0] : "" });
             foreach (var part in jerseyParts)
                 config.Appearancs.Add(new Pk2Proto.Appearance { Id = JerseyId(part), Part = part });
+            foreach (var number in Numbers().JerseyNumbers)
+                config.Appearancs.Add(new Pk2Proto.Appearance { Id = number.AppearanceId, Part = Part.JerseyNumber, Texture = "number" + number.Number });
             return config;
         }
 
@@ -167,7 +169,7 @@ namespace GameServer
             {
                 s.Send(Appearances());
                 s.Send(Jerseys());
-                s.Send(new JerseyNumberConfig());
+                s.Send(Numbers());
                 s.Send(Equips());
             }
             if (!s.EquipConfigSent && s.StatePushed)
@@ -182,7 +184,7 @@ namespace GameServer
             s.Send(new EquipedCostume());
             s.Send(new CostumeRecords());
             s.Send(JerseysOf(s.Player));
-            s.Send(new JerseyNumberRecordsMsg());
+            s.Send(NumbersOf(s.Player));
             s.Send(EquipOf(s.Player));
         }
     
@@ -212,6 +214,9 @@ namespace GameServer
             gainers[IndexType.Equipment] = GainEquipFrag;
             gainers[IndexType.Appearance] = GainBaseAppearance;
             gainers[IndexType.Jersey] = GainJersey;
+            foreach (var n in Numbers().JerseyNumbers)
+                Ecs(IndexType.JerseyNumber, n.NumberId);
+            gainers[IndexType.JerseyNumber] = GainNumber;
             InitSkills();
         }
 
@@ -321,6 +326,149 @@ namespace GameServer
                 if (owned != null)
                     owned.DyeHue = dye.DyeHue;
             }
+        }
+    
+        // The jersey numbers: 7, 9 and 10 at three ranks (id rank * 100 + number); three cards of a rank combine into the
+        // next, each rank adds 2 to a stat and costs 10 diamonds a rank to take down.
+        static readonly uint[] numberValues = { 7, 9, 10 };
+        const int numberRanks = 3;
+
+        static JerseyNumberConfig Numbers()
+        {
+            var config = new JerseyNumberConfig();
+            var stats = new[] { EJerseyNumberStat.Power, EJerseyNumberStat.Accuracy, EJerseyNumberStat.Curl };
+            for (int rank = 1; rank <= numberRanks; rank++)
+                for (int i = 0; i < numberValues.Length; i++)
+                {
+                    uint id = NumberId(rank, numberValues[i]);
+                    config.JerseyNumbers.Add(new JerseyNumberBaseData
+                    {
+                        NumberId = id, AppearanceId = 10000 + id, Rank = rank, CardsCost = 3, StatType1 = (int)stats[i], StatValue = 2 * rank,
+                        RemoveCost = 10 * rank, SucceedRate = 100, Icon = "number" + numberValues[i], Number = (int)numberValues[i],
+                        NextRankNumberId = rank < numberRanks ? NumberId(rank + 1, numberValues[i]) : 0,
+                    });
+                }
+            return config;
+        }
+
+        static uint NumberId(int rank, uint number)
+        {
+            return (uint)rank * 100 + number;
+        }
+
+        static JerseyNumberBaseData NumberData(uint id)
+        {
+            return Numbers().JerseyNumbers.FirstOrDefault(n => n.NumberId == id);
+        }
+
+        readonly Dictionary<uint, JerseyNumberRecordsMsg> numbersOf = new Dictionary<uint, JerseyNumberRecordsMsg>();
+
+        // A new player has one card of number 10 to print.
+        JerseyNumberRecordsMsg NumbersOf(PlayerData player)
+        {
+            JerseyNumberRecordsMsg numbers;
+            if (!numbersOf.TryGetValue(player.Id, out numbers))
+            {
+                numbers = new JerseyNumberRecordsMsg();
+                numbers.JerseyNumbers.Add(new JerseyNumberRecord { NumberId = NumberId(1, 10), Count = 1 });
+                numbersOf[player.Id] = numbers;
+            }
+            return numbers;
+        }
+
+        JerseyNumberRecord NumberRecord(PlayerData player, uint numberId)
+        {
+            var numbers = NumbersOf(player).JerseyNumbers;
+            var record = numbers.FirstOrDefault(n => n.NumberId == numberId);
+            if (record == null)
+                numbers.Add(record = new JerseyNumberRecord { NumberId = numberId });
+            return record;
+        }
+
+        void GainNumber(Session s, uint numberId, int count)
+        {
+            if (NumberData(numberId) == null)
+                return;
+            var record = NumberRecord(s.Player, numberId);
+            record.Count += count;
+            var gain = new GainJerseyNumberMsg();
+            gain.Numbers.Add(record.Clone());
+            s.Send(gain);
+        }
+
+        // An owned jersey is worn instead of the one of its part.
+        void On(Session s, ReplaceJersey m)
+        {
+            var reply = new ReplaceJersey { TargetId = m.TargetId };
+            var target = s.Player == null ? null : JerseysOf(s.Player).Jerseys.FirstOrDefault(j => j.JerseyId == m.TargetId);
+            if (target != null)
+            {
+                var part = Jerseys().JerseyBaseData.First(j => j.Id == target.JerseyId).Part;
+                var source = JerseysOf(s.Player).Jerseys.FirstOrDefault(j => j.Equiped && j != target && Jerseys().JerseyBaseData.First(d => d.Id == j.JerseyId).Part == part);
+                if (source != null)
+                {
+                    source.Equiped = false;
+                    reply.SourceId = source.JerseyId;
+                }
+                target.Equiped = true;
+                reply.Succeeded = true;
+            }
+            s.Send(reply);
+        }
+
+        // A number card of the player's goes onto an owned jersey that has none.
+        void On(Session s, PrintJerseyNumber m)
+        {
+            var reply = new PrintJerseyNumber { JerseyId = m.JerseyId, NumberId = m.NumberId };
+            var jersey = s.Player == null ? null : JerseysOf(s.Player).Jerseys.FirstOrDefault(j => j.JerseyId == m.JerseyId);
+            var record = jersey == null ? null : NumbersOf(s.Player).JerseyNumbers.FirstOrDefault(n => n.NumberId == m.NumberId);
+            if (jersey != null && jersey.NumberId == 0 && record != null && record.Count > 0)
+            {
+                record.Count--;
+                jersey.NumberId = m.NumberId;
+                reply.Succeeded = true;
+                reply.Record = record.Clone();
+            }
+            s.Send(reply);
+        }
+
+        // A jersey's number comes back to the player's cards for its diamonds.
+        void On(Session s, TakeDownJerseyNumber m)
+        {
+            var reply = new TakeDownJerseyNumber { JerseyId = m.JerseyId };
+            var jersey = s.Player == null ? null : JerseysOf(s.Player).Jerseys.FirstOrDefault(j => j.JerseyId == m.JerseyId);
+            var data = jersey == null ? null : NumberData(jersey.NumberId);
+            if (data != null && Spend(s, PLAYER_DATA.PpDiamond, (uint)data.RemoveCost))
+            {
+                var record = NumberRecord(s.Player, jersey.NumberId);
+                record.Count++;
+                reply.NumberId = jersey.NumberId;
+                jersey.NumberId = 0;
+                reply.Succeeded = true;
+                reply.Record = record.Clone();
+            }
+            s.Send(reply);
+        }
+
+        // Cards of a number combine into one of the next rank; the answer carries both records.
+        void On(Session s, CombineJerseyNumber m)
+        {
+            if (s.Player == null || NumberData(m.NumberId) == null)
+                return;
+            var data = NumberData(m.NumberId);
+            var source = NumberRecord(s.Player, m.NumberId);
+            var reply = new CombineJerseyNumber { NumberId = m.NumberId };
+            if (data.NextRankNumberId != 0 && source.Count >= data.CardsCost)
+            {
+                source.Count -= data.CardsCost;
+                var target = NumberRecord(s.Player, data.NextRankNumberId);
+                target.Count++;
+                reply.Succeeded = true;
+                reply.NumberCount = 1;
+                reply.TargetRecord = target.Clone();
+            }
+            reply.SourceRecord = source.Clone();
+            s.Send(reply);
         }
     }
 }
