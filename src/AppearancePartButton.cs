@@ -71,7 +71,7 @@ public class AppearancePartButton : MonoBehaviour
         clicked = ResourceManager.Instance.Load<Sprite>(BaseAppearancePartHelper.GetTexPath(part, true));
         image.sprite = unClicked;
         image.SetNativeSize();
-        button = transform.parent.GetComponentInChildren<Button>();
+        button = transform.parent.GetComponentInChildren<Button>(true);
         // Each call adds another listener, so calling SetParams twice makes one click fire the
         // action and UpdateLine twice.
         button.onClick.AddListener(() =>

@@ -470,5 +470,23 @@ namespace GameServer
             reply.SourceRecord = source.Clone();
             s.Send(reply);
         }
+    
+        // An owned base look of a part is used instead of the one in use.
+        void On(Session s, ReplaceBaseAppearanceMsg m)
+        {
+            var reply = new ReplaceBaseAppearanceMsg { Part = m.Part, ReplacedId = m.ReplacedId, Failed = true };
+            var look = equipCatalogue.BaseAppearance.FirstOrDefault(b => b.BaseAppearanceId == m.ReplacedId && (uint)b.Part == m.Part);
+            if (s.Player != null && look != null && EquipOf(s.Player).OwnedBaseAppearance.Any(o => o.AppearanceId == m.ReplacedId))
+            {
+                var used = EquipOf(s.Player).UsingBaseAppearance;
+                var field = typeof(Pk2Proto.UsingBaseAppearance).GetProperty(look.Part.ToString());
+                if (field != null)
+                {
+                    field.SetValue(used, m.ReplacedId);
+                    reply.Failed = false;
+                }
+            }
+            s.Send(reply);
+        }
     }
 }
