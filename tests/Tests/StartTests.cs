@@ -8,14 +8,20 @@ namespace Tests
 {
     /// <summary>
     /// The game booted once from the boot scene's objects, as the player program does, against a server stand-in;
-    /// a new player registers and reaches the main menu.
+    /// a new player registers and reaches the main menu. The game's singletons live for the process, so every test
+    /// class that takes this fixture shares the one game (and its player), booted by the first.
     /// </summary>
-    public class BootedGame : IDisposable
+    public class BootedGame
     {
-        readonly GameServer.Server server = new GameServer.Server(0);
+        static GameServer.Server server;
 
         public BootedGame()
         {
+            if (server != null)
+            {
+                return;
+            }
+            server = new GameServer.Server(0);
             FrameLoop.Reset();
             PlayerHost.Boot.SetPaths(Directory.GetCurrentDirectory(), Path.Combine(Path.GetTempPath(), "start-test-" + Guid.NewGuid()));
             server.Start();
@@ -35,11 +41,6 @@ namespace Tests
                 }
             }
             PlayerHost.Commands.Frames(1f);
-        }
-
-        public void Dispose()
-        {
-            server.Stop();
         }
     }
 

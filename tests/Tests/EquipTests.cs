@@ -1,0 +1,103 @@
+using System.Linq;
+using System.Reflection;
+using Pk2Proto;
+using UnityEngine;
+using Xunit;
+using IndexType = Pk2Proto.ECSIndexes.Types.IndexType;
+
+namespace Tests
+{
+    /// <summary>
+    /// The equipment view of the booted game at stadium 2, and its skills, against the fixture's server.
+    /// </summary>
+    public class EquipTests : IClassFixture<BootedGame>, System.IDisposable
+    {
+        readonly GameServer.Server server;
+        readonly GameServer.Session session;
+
+        public EquipTests(BootedGame game)
+        {
+            server = (GameServer.Server)typeof(BootedGame).GetField("server", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(game);
+            session = server.SessionOf(DataCenter.Instance.MyId);
+        }
+
+        // Each test leaves the game at the main menu, where the next one starts.
+        public void Dispose()
+        {
+            ViewManager.Instance.CloseAllWindow();
+            ViewManager.Instance.SwitchView("Main/MainView");
+            PlayerHost.Commands.Frames(1f);
+        }
+
+        static Transform Find(string path)
+        {
+            return GameObject.Find("Canvas").transform.Find(path);
+        }
+
+        // The equipment view opens from stadium 2: the server's stadium record is raised (as fans raise it) and the main
+        // menu, shown again, asks for it.
+        void OpenEquipView()
+        {
+            var stadiums = (LoadStadiumsMsg)typeof(GameServer.Server).GetMethod("StadiumsOf", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(server, new object[] { session.Player });
+            stadiums.MaxStaNum = stadiums.PreStaNum = 2;
+            ViewManager.Instance.SwitchView("Main/MainView");
+            PlayerHost.Commands.Frames(1f);
+            PlayerHost.Commands.Click(Find("ViewRoot/MainView/EquipButton").gameObject);
+            PlayerHost.Commands.Frames(1f);
+        }
+
+        // The rare ball that a new player owns, its window opened from its cell in the list.
+        Equipment OpenRareBall()
+        {
+            var ball = EquipManager.Instance.GetEquipIdsWithPart(Part.Ball).Select(EquipManager.Instance.GetEquipment).First(e => e.rarity == Rarity.RARE);
+            var cell = Object.FindObjectsOfType<VC_EquipIcon>().First(c => c.id == ball.id);
+            PlayerHost.Commands.Click(cell.gameObject);
+            PlayerHost.Commands.Frames(0.5f);
+            return ball;
+        }
+
+        void ClickUpgrade()
+        {
+            PlayerHost.Commands.Click(GameObject.Find("EquipShowWindow(Clone)").transform.Find("SelectPanel/UpButton").gameObject);
+            PlayerHost.Commands.Frames(1f);
+        }
+
+        [Fact]
+        public void UpgradingAPartTakesItsCostAndRaisesItsLevel()
+        {
+            OpenEquipView();
+            var ball = OpenRareBall();
+            int rank = ball.rank, coinCost = ball.GetUpCoinCost(), cardCost = ball.GetUpCardCost();
+            server.Give(session, server.Ecs(IndexType.Equipment, ball.id), cardCost);
+            server.Give(session, server.Ecs(IndexType.Coin, 0), coinCost);
+            PlayerHost.Commands.Frames(0.5f);
+            uint coins = DataCenter.Instance.MyPlayerMsg.BasicData.CoinCount;
+
+            ClickUpgrade();
+
+            Assert.Equal(rank + 1, ball.rank);
+            Assert.Equal(coins - coinCost, DataCenter.Instance.MyPlayerMsg.BasicData.CoinCount);
+            Assert.NotNull(GameObject.Find("EquipUpgradeWindow(Clone)"));
+            Assert.Equal((string)TextManager.Instance["TXT_00115"] + (rank + 1), GameObject.Find("EquipShowWindow(Clone)").transform.Find("LvText").GetComponent<UnityEngine.UI.Text>().text);
+        }
+
+        [Fact]
+        public void UpgradingWithTooFewCoinsIsRefused()
+        {
+            OpenEquipView();
+            var ball = OpenRareBall();
+            server.Give(session, server.Ecs(IndexType.Equipment, ball.id), ball.GetUpCardCost());
+            server.Add(session, PLAYER_DATA.PpCoin, ball.GetUpCoinCost() - 1 - (int)session.Player.CoinCount);
+            PlayerHost.Commands.Frames(0.5f);
+            int rank = ball.rank;
+            uint coins = DataCenter.Instance.MyPlayerMsg.BasicData.CoinCount;
+
+            ClickUpgrade();
+
+            Assert.NotNull(GameObject.Find("BuyEquipWindow(Clone)"));
+            Assert.Equal(rank, ball.rank);
+            Assert.Equal(coins, DataCenter.Instance.MyPlayerMsg.BasicData.CoinCount);
+        }
+    }
+}
