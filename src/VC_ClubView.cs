@@ -145,6 +145,12 @@ public class VC_ClubView : ViewComponetBase
         // Requests join applications and match group data; the replies arrive in ReciveMessage and
         // are stored in DataCenter.
         TellSever();
+
+        // The view opens with a flag after a creation (true) or a join (false), which the success window tells.
+        if (paras.Length > 0)
+        {
+            ViewManager.Instance.OpenWindow("Club/Win_CreatClubSuccess", false, paras[0]);
+        }
     }
 
     void TellSever()
