@@ -1,0 +1,211 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Threading;
+using Google.Protobuf;
+using Pk2Proto;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Another player beside the booted game: a plain connection to the server's game port that speaks the client's
+    /// frames (NetClient.Encode and DecodeBody) and keeps what it receives.
+    /// </summary>
+    class OtherPlayer : IDisposable
+    {
+        readonly TcpClient tcp = new TcpClient();
+        readonly List<IMessage> received = new List<IMessage>();
+        public uint Id;
+
+        public OtherPlayer(GameServer.Server server, string name)
+        {
+            tcp.Connect("127.0.0.1", server.GamePort);
+            new Thread(Read) { IsBackground = true }.Start();
+            Id = Ask<LoginMsg>(new LoginMsg { Type = "guest", Nickname = name, Gender = "male" }).Id;
+            Ask<LoadProfileMsg>(new LoadProfileMsg());
+        }
+
+        void Read()
+        {
+            var stream = tcp.GetStream();
+            var head = new byte[4];
+            try
+            {
+                while (true)
+                {
+                    Fill(stream, head, 4);
+                    int length = BitConverter.ToInt16(head, 0) - 2;
+                    var body = new byte[length];
+                    Fill(stream, body, length);
+                    var message = NetClient.DecodeBody(BitConverter.ToInt16(head, 2), body, 0, length);
+                    lock (received)
+                        received.Add(message);
+                }
+            }
+            catch (IOException) { }
+            catch (ObjectDisposedException) { }
+        }
+
+        static void Fill(NetworkStream stream, byte[] buffer, int count)
+        {
+            for (int read = 0; read < count;)
+            {
+                int n = stream.Read(buffer, read, count - read);
+                if (n == 0)
+                    throw new IOException("closed");
+                read += n;
+            }
+        }
+
+        public void Send(IMessage message)
+        {
+            var frame = NetClient.Encode(message);
+            tcp.GetStream().Write(frame, 0, frame.Length);
+        }
+
+        /// <summary>The last message of a type received, waiting for one that matches.</summary>
+        public T Wait<T>(Func<T, bool> match = null) where T : class, IMessage
+        {
+            var clock = Stopwatch.StartNew();
+            while (clock.Elapsed.TotalSeconds < 10)
+            {
+                lock (received)
+                {
+                    var found = received.OfType<T>().LastOrDefault(m => match == null || match(m));
+                    if (found != null)
+                        return found;
+                }
+                Thread.Sleep(5);
+            }
+            throw new TimeoutException("no " + typeof(T).Name);
+        }
+
+        public T Ask<T>(IMessage request) where T : class, IMessage
+        {
+            lock (received)
+                received.RemoveAll(m => m is T);
+            Send(request);
+            return Wait<T>();
+        }
+
+        public void Dispose()
+        {
+            tcp.Close();
+        }
+    }
+
+    /// <summary>The club's rules, with players on plain connections who start with diamonds and fans.</summary>
+    public class ClubTests : IDisposable
+    {
+        readonly GameServer.Server server = new GameServer.Server(0) { StartDiamonds = 150, StartFans = 1500 };
+
+        public ClubTests()
+        {
+            server.Start();
+        }
+
+        public void Dispose()
+        {
+            server.Stop();
+        }
+
+        [Fact]
+        public void CreateApplyAndAcceptMakeTheApplicantAMember()
+        {
+            using (var president = new OtherPlayer(server, "President"))
+            using (var applicant = new OtherPlayer(server, "Applicant"))
+            {
+                president.Send(new CreateClubMsg { ClubName = "Strikers", ClubDesc = "Come and play", Switch = JoinSwitch.JoinNeedApproval, Flag1 = "clubicon_front01", Flag1Color = "FFFFFFFF", Flag2 = "clubicon_back01", Flag2Color = "FFFFFFFF" });
+                var club = president.Wait<MyClubDataMsg>(m => m.Club != null).Club;
+                Assert.Equal(150u - 100u, president.Wait<PushPlayerDataMsg>().Data.Diamond);
+
+                applicant.Send(new JoinClubMsg { ClubId = club.ClubId, ClubName = club.ClubName });
+                Assert.Equal(applicant.Id, president.Wait<JoinClubRequestMsg>().UserId);
+                Assert.True(president.Ask<JoinClubPassMsg>(new JoinClubPassMsg { UserId = applicant.Id, Succeeded = true }).Succeeded);
+
+                var joined = applicant.Wait<MyClubDataMsg>(m => m.Club != null);
+                Assert.Equal(ClubState.FirstJoin, joined.State);
+                Assert.Equal(club.ClubId, joined.Club.ClubId);
+                var members = president.Wait<MyClubDataMsg>(m => m.Members.Count == 2).Members;
+                Assert.Contains(members, m => m.UserId == applicant.Id && m.JobPos == ClubJobPos.NormalMember);
+                Assert.Equal(ClubBroadCastType.CctJoinUs, president.Wait<ClubChatSysMsg>().Type);
+            }
+        }
+
+        [Fact]
+        public void TooFewDiamondsCreateNoClub()
+        {
+            using (var poor = new OtherPlayer(server, "Poor"))
+            {
+                var create = new CreateClubMsg { ClubName = "First", ClubDesc = "x", Switch = JoinSwitch.JoinOn };
+                Assert.True(poor.Ask<CreateClubMsg>(create).Succeeded);
+                poor.Send(new ExitClubMsg());
+                poor.Wait<ExitClubMsg>();
+                create.ClubName = "Second";
+                Assert.False(poor.Ask<CreateClubMsg>(create).Succeeded);
+                Assert.Equal(50u, server.PlayerById(poor.Id).Diamond);
+            }
+        }
+    }
+
+    /// <summary>The league's and the rankings' rules, with players on plain connections.</summary>
+    public class LeagueTests : IDisposable
+    {
+        readonly GameServer.Server server = new GameServer.Server(0);
+        readonly List<OtherPlayer> players = new List<OtherPlayer>();
+
+        public LeagueTests()
+        {
+            server.Start();
+        }
+
+        public void Dispose()
+        {
+            players.ForEach(p => p.Dispose());
+            server.Stop();
+        }
+
+        OtherPlayer Join(string name, uint fans, uint lv)
+        {
+            var p = new OtherPlayer(server, name);
+            players.Add(p);
+            var data = server.PlayerById(p.Id);
+            data.Fans = fans;
+            server.LeagueOf(data).Lv = lv;
+            return p;
+        }
+
+        [Fact]
+        public void SettlementMovesTheFirstPlacesUpAndTheLastDownByTheTablesRatios()
+        {
+            // League 2 (up and down 0.2) has five players: one goes up, one down; league 1 (up 0.2, down 0) has five: one goes up.
+            var second = new[] { Join("A", 900, 2), Join("B", 800, 2), Join("C", 700, 2), Join("D", 600, 2), Join("E", 500, 2) };
+            var first = new[] { Join("F", 400, 1), Join("G", 300, 1), Join("H", 200, 1), Join("I", 100, 1), Join("J", 0, 1) };
+            server.SettleLeague();
+
+            var levels = players.ToDictionary(p => p, p => p.Wait<LeagueSettledMsg>().Group);
+            Assert.Equal(new uint[] { 3, 2, 2, 2, 1 }, second.Select(p => levels[p].LeagueLv));
+            Assert.Equal(new uint[] { 2, 1, 1, 1, 1 }, first.Select(p => levels[p].LeagueLv));
+            Assert.Equal(new[] { 1, 2, 3, 4, 5 }, second.Select(p => levels[p].LastPlace));
+            Assert.All(second, p => Assert.Equal(2u, levels[p].LastLeagueLv));
+        }
+
+        [Fact]
+        public void GlobalRankingIsOrderedByFans()
+        {
+            var low = Join("Low", 10, 1);
+            var high = Join("High", 3000, 1);
+            var middle = Join("Middle", 700, 1);
+            var board = low.Ask<LeaderBoardMsg>(new LeaderBoardMsg());
+
+            Assert.Equal(new[] { "High", "Middle", "Low" }, board.LeaderboardInfo.Select(c => c.Name));
+            Assert.Equal(new uint[] { 1, 2, 3 }, board.LeaderboardInfo.Select(c => c.Rank));
+            Assert.Equal(3u, board.MyLeaderboardInfo.Rank);
+        }
+    }
+}
