@@ -299,9 +299,10 @@ namespace GameServer
                 return;
             bool ok = Member(club, s.Player.Id).JobPos == ClubJobPos.Cdr && !string.IsNullOrWhiteSpace(m.Name) && m.Name.Length <= clubConfig.ClubNameLength
                 && !clubs.Values.Any(c => c != club && c.Record.ClubName == m.Name);
-            if (!ok)
+            if (!ok || m.Name == club.Record.ClubName)
             {
-                s.Send(new ClubChangeNameMsg { Succeeded = false, Name = club.Record.ClubName });
+                // The settings window sends the name again each time it closes; the same name changes nothing.
+                s.Send(new ClubChangeNameMsg { Succeeded = ok, Name = club.Record.ClubName });
                 return;
             }
             club.Record.ClubName = m.Name;
@@ -322,6 +323,7 @@ namespace GameServer
                 return;
             }
             var r = club.Record;
+            var before = r.Clone();
             if (m.JoinSwitch != null)
             {
                 r.JoinSwitch = m.JoinSwitch.JoinSwitch;
@@ -340,6 +342,12 @@ namespace GameServer
             }
             var reply = m.Clone();
             reply.Succeeded = true;
+            // The settings window sends every setting each time it closes; when none changed, only the sender hears.
+            if (r.Equals(before))
+            {
+                s.Send(reply);
+                return;
+            }
             reply.SysMsg = SysChat(club, ClubBroadCastType.CctBaseSet, s.Player.Nickname);
             ToMembers(club, reply);
             PushClub(club);
