@@ -72,7 +72,7 @@ namespace GameServer
             store.ChestsData.Add(new ChSChestData { ChestLvId = ChestLvId(ChestOf(ChestType.Normal, ChestQuality.Blue), lv), CoinPrice = ChestCoinPrice(lv) });
             foreach (var price in chestGemPrices)
                 store.ChestsData.Add(new ChSChestData { ChestLvId = ChestLvId(ChestOf(ChestType.Normal, price.Key), lv), GemPrice = price.Value });
-            for (uint level = 1; level <= lv; level++)
+            for (uint level = 1; level <= stadiumFans.Length; level++)
                 store.ChestCoinPriceData.Add(new StoreChestPrice { Lv = level, Price = ChestCoinPrice(level) });
             return store;
         }
@@ -262,7 +262,7 @@ namespace GameServer
             {
                 case 1:
                     var reply = new ChSShopChestMsg { ChestLvId = m.Id, Count = 1, Type = BuyType.Gem, Succeeded = true };
-                    reply.Contents.Add(OpenStoreChest(s, ChestById(entry.Index / 100), entry.Index % 100));
+                    reply.Contents.Add(GiveChest(s, entry.Index));
                     s.Send(reply);
                     break;
                 case 2: case 3: case 4:
@@ -325,9 +325,35 @@ namespace GameServer
                 }
             }
             for (int i = 0; i < count; i++)
-                reply.Contents.Add(OpenStoreChest(s, chest, lv));
+                reply.Contents.Add(GiveChest(s, chest.Id * 100 + lv));
             reply.Succeeded = true;
             s.Send(reply);
+        }
+
+        /// <summary>
+        /// A skill of the item tab (the skill catalogue's, up to the player's stadium) for its diamond price, else its coin
+        /// price, gives its bundle (one at the least); too few is refused with FaildInfoMsg.
+        /// </summary>
+        void On(Session s, ISShopItemMsg m)
+        {
+            if (s.Player == null)
+                return;
+            var skill = SkillConfig().Skills.FirstOrDefault(k => k.SkillId == m.ItemId);
+            if (skill == null || skill.SkillData.StadiumLv > StadiumsOf(s.Player).MaxStaNum)
+            {
+                s.Send(new ISShopItemMsg { ItemId = m.ItemId, Type = m.Type });
+                return;
+            }
+            var data = skill.SkillData;
+            bool gem = data.PriceDiamond != 0;
+            if (!(gem ? Spend(s, PLAYER_DATA.PpDiamond, (uint)data.PriceDiamond) : Spend(s, PLAYER_DATA.PpCoin, (uint)data.PriceCoin)))
+            {
+                s.Send(new FaildInfoMsg { Faildinfo = gem ? FaildInfo.LackDiamond : FaildInfo.LackCoin });
+                return;
+            }
+            int count = Math.Max(1, data.Bundle);
+            Give(s, Ecs(IndexType.Skill, m.ItemId), count);
+            s.Send(new ISShopItemMsg { ItemId = m.ItemId, Count = count, Type = gem ? BuyType.Gem : BuyType.Coin, Succeeded = true });
         }
 
         /// <summary>
@@ -415,6 +441,19 @@ namespace GameServer
             s.Send(GoalDiff(s.Player, goalDiff));
         }
 
+        // The league chest opens while the player owns one; the slots hold no chest, so opening one fails.
+        partial void OpenStoreChest(Session s, OpenChestMsg m, OpenChestMsg reply)
+        {
+            var chest = ChestById(m.Id);
+            var record = ChestsOf(s.Player);
+            if (m.Pos < 0 && chest != null && chest.Type == ChestType.League && record.LeagueOwnedCount > 0)
+            {
+                record.LeagueOwnedCount--;
+                reply.Succeeded = true;
+                reply.Content = OpenChest(s, chest);
+            }
+        }
+
         /// <summary>Removing ads is a first purchase's reward (30 diamonds); a player who never paid is told no.</summary>
         void On(Session s, RemoveAdsReward m)
         {
@@ -469,7 +508,7 @@ namespace GameServer
                     var content = new GiftPackageContent { Id = gift.ItemId, Count = (uint)gift.Count };
                     var entry = EcsEntry(gift.ItemId);
                     if (entry != null && entry.IndexType == IndexType.ChestDrop)
-                        content.Content = OpenStoreChest(s, ChestById(entry.Index / 100), entry.Index % 100);
+                        content.Content = GiveChest(s, entry.Index);
                     else
                         Give(s, gift.ItemId, gift.Count);
                     reply.PackageContent.Add(content);
@@ -481,16 +520,6 @@ namespace GameServer
                 shop.Recharged = true;
                 s.Send(new FirstRechargeMsg { Sucess = true });
             }
-        }
-
-        /// <summary>Draws a chest's contents for a stadium and gives them to the player.</summary>
-        ChestContent OpenStoreChest(Session s, Chest chest, uint lv)
-        {
-            var drop = chest.Drops.FirstOrDefault(d => d.Level == lv) ?? chest.Drops.FirstOrDefault();
-            int cards = drop == null ? 0 : drop.CardCount;
-            var content = new ChestContent { ChestLvId = (int)(chest.Id * 100 + lv), Coin = 20 * cards * (int)Math.Max(1, lv) };
-            Add(s, PLAYER_DATA.PpCoin, content.Coin);
-            return content;
         }
     }
 }

@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using Google.Protobuf;
+using System.Linq;
+using System.Threading;
+using Pk2Proto;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+    public class StoreTests : IClassFixture<BootedGame>
+    {
+        static PlayerData Me { get { return DataCenter.Instance.MyPlayerMsg.BasicData; } }
+
+        static Transform Find(string path)
+        {
+            return GameObject.Find("Canvas").transform.Find(path);
+        }
+
+        // Runs frames until the condition holds, for at most the given real seconds (replies come over the network).
+        static void Until(Func<bool> done, float seconds = 5)
+        {
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (!done() && DateTime.Now < end)
+            {
+                PlayerHost.Commands.Frames(0.1f);
+                Thread.Sleep(10);
+            }
+        }
+
+        static void OpenStore()
+        {
+            if (ViewManager.Instance.CurrentViewID != "Store/NewStoreView")
+                ViewManager.Instance.SwitchView("Store/NewStoreView");
+            PlayerHost.Commands.Frames(0.5f);
+        }
+
+        // The chest of the store's chest tab that costs this many diamonds.
+        static Transform ChestForDiamonds(int price)
+        {
+            PlayerHost.Commands.Click(Find("ViewRoot/NewStoreView/Tabs/ChestBtn").gameObject);
+            PlayerHost.Commands.Frames(0.5f);
+            var content = Find("ViewRoot/NewStoreView/Stores/ChestStore/Viewport/Content");
+            return content.Cast<Transform>().First(c => c.GetComponent<VC_StoreChestPrefab>() != null
+                && c.Find("GemIcon").gameObject.activeSelf && c.Find("PriceText").GetComponent<Text>().text == price.ToString());
+        }
+
+        [Fact]
+        public void BuyingAChestTakesItsPriceAndGivesItsContents()
+        {
+            // Diamonds for it, paid through billing by the test's own call.
+            uint before = Me.Diamond;
+            JavaPlugins.Pk2Pay.Paid("gempack_1");
+            Until(() => Me.Diamond != before);
+
+            var received = new List<IMessage>();
+            Action<IMessage> collect = received.Add;
+            NetClient.Instance.GetMessage += collect;
+            try
+            {
+                OpenStore();
+                uint diamonds = Me.Diamond;
+                PlayerHost.Commands.Click(ChestForDiamonds(60).gameObject);
+                PlayerHost.Commands.Frames(0.5f);
+                PlayerHost.Commands.Click(GameObject.Find("ChestBuyView(Clone)").transform.Find("BuyChestBtn").gameObject);
+                Until(() => received.OfType<ChSShopChestMsg>().Any() && Me.Diamond != diamonds);
+
+                Assert.Equal(diamonds - 60, Me.Diamond);
+                // The green chest's cards, each equipment's pieces given to the player and pushed.
+                var content = received.OfType<ChSShopChestMsg>().Single().Contents.Single();
+                Assert.Equal(10, content.Equips.Sum(e => e.FragCount));
+                var gained = received.OfType<GainEquipFragMsg>().SelectMany(g => g.Equips).Select(e => e.EquipId).ToList();
+                Assert.All(content.Equips, e => Assert.Contains(e.EquipId, gained));
+                Assert.NotNull(GameObject.Find("OpenChestShow(Clone)"));
+            }
+            finally
+            {
+                NetClient.Instance.GetMessage -= collect;
+            }
+        }
+
+        [Fact]
+        public void TooFewDiamondsIsRefusedWithTheStoresTip()
+        {
+            OpenStore();
+            var tip = Find("ViewRoot/NewStoreView/TipView").gameObject;
+            tip.SetActive(false);
+            uint diamonds = Me.Diamond;
+            // More purple chests than the diamonds pay for, as a client whose balance is behind would ask.
+            var purple = StoreManager.Instance.chestStoreData.ChestsData.First(c => c.GemPrice == 180);
+            Game.Instance.SendExternalMsg(new ChSShopChestMsg { ChestLvId = purple.ChestLvId, Count = diamonds / 180 + 1, Type = BuyType.Gem });
+            Until(() => tip.activeSelf);
+
+            Assert.True(tip.activeSelf);
+            Assert.Equal(diamonds, Me.Diamond);
+        }
+
+        [Fact]
+        public void AMainMenuAdRewardCountsDownItsRemainingTimes()
+        {
+            // The main menu offers its video 4 s after it shows.
+            ViewManager.Instance.SwitchView("Main/MainView");
+            PlayerHost.Commands.Frames(5f);
+            int coinsLeft = AdsManager.Instance.GetAdsRemainCount(AdsManager.MainCoinAdsId);
+            int diamondsLeft = AdsManager.Instance.GetAdsRemainCount(AdsManager.MainDiamondAdsId);
+            uint coins = Me.CoinCount, diamonds = Me.Diamond;
+
+            PlayerHost.Commands.Click(Find("ViewRoot/MainView/WatchvideoButton").gameObject);
+            Until(() => Me.CoinCount != coins || Me.Diamond != diamonds, 10);
+
+            // Either ad may be offered: the one watched has one view less and has given its reward.
+            if (Me.CoinCount != coins)
+            {
+                Assert.Equal(coinsLeft - 1, AdsManager.Instance.GetAdsRemainCount(AdsManager.MainCoinAdsId));
+                Assert.Equal(coins + 100, Me.CoinCount);
+            }
+            else
+            {
+                Assert.Equal(diamondsLeft - 1, AdsManager.Instance.GetAdsRemainCount(AdsManager.MainDiamondAdsId));
+                Assert.Equal(diamonds + 5, Me.Diamond);
+            }
+        }
+
+        [Fact]
+        public void APurchaseThroughBillingStaysUnpaid()
+        {
+            ViewManager.Instance.SwitchView("Main/MainView");
+            PlayerHost.Commands.Frames(0.5f);
+            PlayerHost.Commands.Click(Find("ViewRoot/MainView/PlusDiamond").gameObject);
+            PlayerHost.Commands.Frames(0.5f);
+            uint diamonds = Me.Diamond;
+            var pack = Find("ViewRoot/NewStoreView/Stores/GemAndCoinStore/Viewport/Content").Cast<Transform>()
+                .First(c => c.GetComponent<GemOrCoinPack>() != null);
+            PlayerHost.Commands.Click(pack.gameObject);
+            PlayerHost.Commands.Frames(0.5f);
+            PlayerHost.Commands.Click(GameObject.Find("GemAndCoinBuyView(Clone)").transform.Find("BuyBtn").gameObject);
+            Until(() => false, 1);
+            Assert.Equal(diamonds, Me.Diamond);
+
+            // Only a test's own call pays: then the server gives the pack, and the player has paid once.
+            JavaPlugins.Pk2Pay.Paid("gempack_2");
+            Until(() => Me.Diamond != diamonds && StoreManager.Instance.HaveRecharge);
+            Assert.Equal(diamonds + 280, Me.Diamond);
+            Assert.True(StoreManager.Instance.HaveRecharge);
+        }
+    }
+}
