@@ -102,7 +102,10 @@ namespace GameServer
             uint equip = DrawOf(IndexType.Equipment);
             if (equip != 0)
             {
-                d.Type3 = 2;
+                // The card's kind follows the item's rarity: 2 common, 3 rare, 4 epic.
+                var data = EquipDataOf(EcsEntry(equip).Index);
+                var rarity = data == null ? Rarity.COMMON : (Rarity)data.Rarity;
+                d.Type3 = rarity == Rarity.EPIC ? 4 : rarity == Rarity.RARE ? 3 : 2;
                 d.Type3Id = equip;
                 d.Type3Count = 5;
                 d.Type3OriginalPrice = 5 * 400;
