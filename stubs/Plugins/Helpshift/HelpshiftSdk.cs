@@ -1,4 +1,7 @@
-// Stand-in for the Helpshift support SDK for Unity (Helpshift.HelpshiftSdk): calls are taken and do nothing more.
+// Stand-in for the Helpshift support SDK for Unity (Helpshift.HelpshiftSdk): calls are taken; the support screens that
+// the game asks for (FAQs, conversation) are recorded in Shown and told on the console, as nothing is drawn.
+using System.Collections.Generic;
+
 namespace Helpshift
 {
     public class HelpshiftInboxMessage
@@ -8,6 +11,15 @@ namespace Helpshift
     public class HelpshiftSdk
     {
         static HelpshiftSdk instance;
+
+        /// <summary>The support screens asked for, in order: "FAQs" or "Conversation".</summary>
+        public static readonly List<string> Shown = new List<string>();
+
+        static void Show(string screen)
+        {
+            Shown.Add(screen);
+            UnityEngine.Debug.Log("[Helpshift] shows " + screen);
+        }
 
         public static HelpshiftSdk getInstance()
         {
@@ -32,10 +44,12 @@ namespace Helpshift
 
         public void showFAQs()
         {
+            Show("FAQs");
         }
 
         public void showConversation()
         {
+            Show("Conversation");
         }
     }
 }
