@@ -457,12 +457,12 @@ public class Win_Settings : UIWindowBase
 
     public void LanuageFun()
     {
-        Singleton<ViewManager>.Instance.OpenWindow("Settings/Win_Lanuage");
+        Singleton<ViewManager>.Instance.OpenWindow("Settings/Win_Lanuage", false);
     }
 
     public void NationFun()
     {
-        Singleton<ViewManager>.Instance.OpenWindow("Settings/Win_Nation");
+        Singleton<ViewManager>.Instance.OpenWindow("Settings/Win_Nation", false);
     }
 
     /// <summary>

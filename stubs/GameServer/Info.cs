@@ -190,7 +190,8 @@ namespace GameServer
             return true;
         }
 
-        // The Facebook name becomes the player's name; a first binding brings 10 diamonds, as the binding window shows.
+        // The player keeps its name, which the answer carries (the info window shows it); a first binding brings 10
+        // diamonds, as the binding window shows.
         void On(Session s, BindFacebookMsg m)
         {
             var p = s.Player;
@@ -204,9 +205,7 @@ namespace GameServer
             }
             bool first = p.FacebookId == 0;
             p.FacebookId = id;
-            if (m.Name != "")
-                p.Nickname = m.Name;
-            Push(s, PLAYER_DATA.PpFacebookid, PLAYER_DATA.PpNickname);
+            Push(s, PLAYER_DATA.PpFacebookid);
             if (first)
                 Add(s, PLAYER_DATA.PpDiamond, 10);
             s.Send(new BindFacebookMsg { Id = m.Id, Name = p.Nickname, Success = true });
