@@ -179,13 +179,15 @@ namespace GameServer
             return players.First(kv => kv.Value == p).Key;
         }
 
-        /// <summary>Binds an account id to the player unless another player has it; false then.</summary>
+        /// <summary>Binds an account id to the player, in place of its account of that kind, unless another player has it; false then.</summary>
         bool Bind(PlayerData p, AccontType type, string id)
         {
             PlayerData owner;
             string key = AccountKey(type, id);
             if (string.IsNullOrEmpty(id) || boundAccounts.TryGetValue(key, out owner) && owner != p)
                 return false;
+            foreach (var old in boundAccounts.Where(kv => kv.Value == p && kv.Key.StartsWith(type + ":")).Select(kv => kv.Key).ToList())
+                boundAccounts.Remove(old);
             boundAccounts[key] = p;
             return true;
         }
