@@ -130,4 +130,6 @@ namespace Pk2Proto
     [MessageId(OPCODE_GAME.OpGetReward)] public sealed partial class GetReward { }
     [MessageId(OPCODE_GAME.OpRefillenergy)] public sealed partial class RefillEnergy { }
     [MessageId(OPCODE_GAME.OpLotteryGetFreetimes)] public sealed partial class LotteryGetFreeTimes { }
+    // Mail, daily login, tasks, lottery, energy
+    [MessageId(OPCODE_GAME.OpShowLoginReward)] public sealed partial class ShowLoginReward { }
 }
