@@ -1,0 +1,258 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Google.Protobuf;
+using Pk2Proto;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Mail, the daily login reward, the prize wheel, tasks and energy: the client's Connection and NetClient, as a new
+/// player with diamonds, against a GameServer on a free loopback port (as ServerTests; the booted game is StartTests').
+/// </summary>
+public class MailTests : IDisposable
+{
+    readonly List<IMessage> received = new List<IMessage>();
+    readonly GameServer.Server server = new GameServer.Server(0) { StartDiamonds = 100 };
+    readonly Action<IMessage> collect;
+    // The player's profile as the client keeps it: the profile, then each push by its mask.
+    readonly LoadProfileMsg profile = new LoadProfileMsg { BasicData = new PlayerData() };
+    bool onGameServer;
+
+    public MailTests()
+    {
+        FrameLoop.Reset();
+        PlayerHost.Boot.SetPaths(Directory.GetCurrentDirectory(), Path.Combine(Path.GetTempPath(), "mail-test-" + Guid.NewGuid()));
+        server.Start();
+        GameConfigurations.Instance.SetMyGlobalConfig("Port", server.Port);
+        collect = Collect;
+        NetClient.Instance.GetMessage += collect;
+        Connection.Instance.Connect();
+        Pump(() => onGameServer);
+        Ask<LoginMsg>(new LoginMsg { Type = "guest", Nickname = "Mailer", Gender = "male" });
+        Ask<LoadProfileMsg>(new LoadProfileMsg());
+        Pump(() => received.OfType<LoteryAllInfoMsg>().Any());
+    }
+
+    public void Dispose()
+    {
+        NetClient.Instance.GetMessage -= collect;
+        NetClient.Instance.Close();
+        server.Stop();
+        Connection.Instance.connectAllTimes = 0;
+        lock (MessageDispatcher.Instance.messsages)
+            MessageDispatcher.Instance.messsages.Clear();
+        FrameLoop.Reset();
+    }
+
+    PlayerData me
+    {
+        get { return profile.BasicData; }
+    }
+
+    GameServer.Session Session
+    {
+        get { return server.SessionOf(me.Id); }
+    }
+
+    uint Coin
+    {
+        get { return server.Ecs(ECSIndexes.Types.IndexType.Coin, 0); }
+    }
+
+    [Fact]
+    public void MailAttachmentIsGivenOnce()
+    {
+        var mail = server.SendMail(me.Id, "match_reward", "match_reward", "match_reward", new[] { new Attachment { GlobalId = Coin, Count = 70 } });
+        Pump(() => received.OfType<NewEmailMsg>().Any(m => m.Email.Id == mail.Id));
+        uint coins = me.CoinCount;
+
+        var taken = Ask<GetAttachmentMsg>(new GetAttachmentMsg { Id = { mail.Id } });
+        Assert.True(taken.Succeeded);
+        Assert.Equal(70, taken.Attachments.Single().CoinCount);
+        Assert.Equal(coins + 70, me.CoinCount);
+
+        var again = Ask<GetAttachmentMsg>(new GetAttachmentMsg { Id = { mail.Id } });
+        Assert.False(again.Succeeded);
+        Assert.Equal(coins + 70, me.CoinCount);
+        Assert.True(Ask<DeleteEmailMsg>(new DeleteEmailMsg { Id = { mail.Id } }).Succeeded);
+    }
+
+    [Fact]
+    public void MailWithItsAttachmentStaysWhenDeleted()
+    {
+        var mail = server.SendMail(me.Id, "league_reward", "league_reward", "league_reward", new[] { new Attachment { GlobalId = Coin, Count = 5 } });
+        Assert.False(Ask<DeleteEmailMsg>(new DeleteEmailMsg { Id = { mail.Id } }).Succeeded);
+        Assert.True(Ask<ReadEmailMsg>(new ReadEmailMsg { Id = mail.Id }).Succeeded);
+    }
+
+    [Fact]
+    public void DailyRewardAdvancesADay()
+    {
+        Assert.Contains(received, m => m is ShowLoginReward);
+        Assert.Equal(1u, me.DailyAwards.Loginlastawardindex);
+        var day = me.DailyAwards.LoginAwardDatas[0];
+        uint coins = me.CoinCount;
+
+        var reward = Ask<GetReward>(new GetReward { VideoPlayed = true });
+        Assert.Equal(day.LoginAwardNum * day.AdsMultiplier, reward.LoginAwardNum);
+        Assert.Equal(coins + reward.LoginAwardNum, me.CoinCount);
+        Assert.Equal(2u, server.PlayerById(me.Id).DailyAwards.Loginlastawardindex);
+
+        // Once a day.
+        int before = received.Count;
+        NetClient.Instance.Send(new GetReward());
+        Pump(() => me.CoinCount != coins + reward.LoginAwardNum, 1);
+        Assert.DoesNotContain(received.Skip(before), m => m is GetReward);
+        Assert.Equal(coins + reward.LoginAwardNum, me.CoinCount);
+    }
+
+    [Fact]
+    public void SpinTakesItsCostAndGivesOneOfTheWheelsPrizes()
+    {
+        var wheel = received.OfType<LoteryAllInfoMsg>().Last().GemLotery.Items;
+        uint coins = me.CoinCount, diamonds = me.Diamond;
+
+        var spin = Ask<LoteryMsg>(new LoteryMsg { LoteryType = LoteryType.GemLotery });
+        Assert.True(spin.Success);
+        var prize = wheel.Single(p => p.Id == spin.ShowID);
+        Assert.Equal(prize.GlobalId, spin.Id);
+        bool coin = (uint)prize.GlobalId == Coin;
+        Assert.Equal(coins + (coin ? (uint)prize.Count : 0), me.CoinCount);
+        Assert.Equal(diamonds - GameServer.Server.GemSpinDiamonds + (coin ? 0 : (uint)prize.Count), me.Diamond);
+    }
+
+    [Fact]
+    public void OrdinarySpinWithoutChipsIsRefused()
+    {
+        // The day's free spin goes first; then there are no chips.
+        Assert.True(Ask<LoteryMsg>(new LoteryMsg { LoteryType = LoteryType.OridinaryLotery }).Success);
+        uint coins = me.CoinCount, diamonds = me.Diamond;
+        Assert.False(Ask<LoteryMsg>(new LoteryMsg { LoteryType = LoteryType.OridinaryLotery }).Success);
+        Assert.Equal(coins, me.CoinCount);
+        Assert.Equal(diamonds, me.Diamond);
+    }
+
+    [Fact]
+    public void TaskCompletesFromAMatchAndGivesItsReward()
+    {
+        var catalogue = received.OfType<AllTaskInfo>().Single();
+        var task = received.OfType<UserTaskInfo>().Last().AllTask[0];
+        var info = catalogue.TaskInfo[task.TaskId - 1];
+        var step = info.Tasks[task.TaskIndex - 1];
+        var kind = (TaskType)Enum.Parse(typeof(TaskType), info.TextTitle);
+
+        // As the match's result reports each goal of the kind.
+        UserTaskInfo tasks = null;
+        for (int i = 0; i < step.Value; i++)
+            tasks = Ask<UserTaskInfo>(new TaskOnCompleting { OnCompletingTask = kind, Count = 1 });
+        Assert.Equal(step.Value, tasks.AllTask[0].CompleteTask);
+
+        var reward = Ask<GetTaskReward>(new GetTaskReward { TaskIndex = 1, TaskId = task.TaskId });
+        Assert.Equal(step.GoldBall, reward.GoldCount);
+        Pump(() => received.OfType<UserTaskInfo>().Last().CompleteTotalCount == 1);
+        tasks = received.OfType<UserTaskInfo>().Last();
+        Assert.Equal(100u, tasks.TotalEXP);
+        Assert.True(tasks.AllTask[0].RemainTime > 0);
+
+        // Its gold balls open reward cubes: a kick gives what its cube holds.
+        uint before = me.CoinCount + me.Diamond + me.Energy;
+        var kick = Ask<GetGameReward>(new GetGameReward());
+        Assert.Equal(step.GoldBall - 1, kick.RemianGdCount);
+        Assert.Equal((uint)kick.RewardCount, me.CoinCount + me.Diamond + me.Energy - before);
+    }
+
+    [Fact]
+    public void ChangeTaskIsFreeOnceADayThenCostsDiamonds()
+    {
+        uint diamonds = me.Diamond;
+        Assert.True(Ask<ChangeTask>(new ChangeTask { ChangedIndex = 2 }).Success);
+        Assert.Equal(diamonds, me.Diamond);
+        var changed = Ask<ChangeTask>(new ChangeTask { ChangedIndex = 2 });
+        Assert.True(changed.Success);
+        Assert.Equal(diamonds - 10, me.Diamond);
+        Assert.Equal(3, changed.AllTask.Select(t => t.TaskId).Distinct().Count());
+    }
+
+    [Fact]
+    public void EnergyIsSpentAndRefilledAtItsPrice()
+    {
+        server.EnergySeconds = 3600;
+        // A match entry's cost, as the match takes it; the time to the next point is then pushed.
+        server.Add(Session, PLAYER_DATA.PpEnergy, -3);
+        Pump(() => me.EnergyRemainTime > 0);
+        Assert.Equal((uint)Win_Energy.MaxEnergy - 3, me.Energy);
+
+        uint diamonds = me.Diamond;
+        NetClient.Instance.Send(new RefillEnergy());
+        Pump(() => me.Energy == Win_Energy.MaxEnergy);
+        Assert.Equal(diamonds - 3 * GameServer.Server.RefillDiamondsPerPoint, me.Diamond);
+
+        // Too few diamonds: nothing is filled.
+        server.Add(Session, PLAYER_DATA.PpDiamond, -(int)me.Diamond);
+        server.Add(Session, PLAYER_DATA.PpEnergy, -1);
+        Pump(() => me.Diamond == 0 && me.Energy == Win_Energy.MaxEnergy - 1);
+        NetClient.Instance.Send(new RefillEnergy());
+        Pump(() => me.Energy == Win_Energy.MaxEnergy, 1);
+        Assert.Equal((uint)Win_Energy.MaxEnergy - 1, me.Energy);
+    }
+
+    [Fact]
+    public void EnergyComesBackOverTime()
+    {
+        server.EnergySeconds = 1;
+        server.Add(Session, PLAYER_DATA.PpEnergy, -2);
+        Pump(() => me.Energy == Win_Energy.MaxEnergy, 10);
+        Assert.Equal(0u, me.EnergyRemainTime);
+    }
+
+    void Collect(IMessage message)
+    {
+        received.Add(message);
+        if (message is PushGameserverMsg)
+            Connection.Instance.ReciveMessage(message);
+        var push = message as PushPlayerDataMsg;
+        if (push != null)
+            profile.SetPlayerData(push.Data, push.PushMask);
+        var loaded = message as LoadProfileMsg;
+        if (loaded != null && loaded.BasicData != null)
+            profile.SetPlayerData(loaded.BasicData, loaded.DataMask);
+    }
+
+    T Ask<T>(IMessage request) where T : class, IMessage
+    {
+        int before = received.Count;
+        NetClient.Instance.Send(request);
+        Pump(() => received.Skip(before).OfType<T>().Any());
+        return received.Skip(before).OfType<T>().First();
+    }
+
+    // Frames, with what the game's update would do for Connection (as ServerTests); false when done never came.
+    bool Pump(Func<bool> done, double seconds = 30)
+    {
+        var clock = Stopwatch.StartNew();
+        while (!done() && clock.Elapsed.TotalSeconds < seconds)
+        {
+            NetClient.Instance.OnFixedUpdate();
+            IMessage[] events;
+            lock (MessageDispatcher.Instance.messsages)
+            {
+                events = MessageDispatcher.Instance.messsages.ToArray();
+                MessageDispatcher.Instance.messsages.Clear();
+            }
+            foreach (ClientInnerMsg e in events)
+            {
+                if (e.OpCode() == OPCODE_GAME.MsgConnected && e.Get<int>("serverPort") != server.Port)
+                    onGameServer = true;
+                else
+                    Connection.Instance.ReciveMessage(e);
+            }
+            FrameLoop.Frame();
+            Thread.Sleep(5);
+        }
+        return done();
+    }
+}
