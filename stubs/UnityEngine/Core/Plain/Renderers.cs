@@ -14,10 +14,10 @@ namespace UnityEngine
         public string sortingLayerName { get; set; } = "Default";
         public bool receiveShadows { get; set; } = true;
 
-        public Material sharedMaterial { get => m_Materials.Length > 0 ? m_Materials[0] : null; set => m_Materials = new[] { value }; }
-        public Material[] sharedMaterials { get => (Material[])m_Materials.Clone(); set => m_Materials = (Material[])value.Clone(); }
         // A renderer whose material art is missing gets a blank one, as missing art does everywhere here.
-        public Material material { get => sharedMaterial ?? (sharedMaterial = new Material(Shader.Find("Standard"))); set => sharedMaterial = value; }
+        public Material sharedMaterial { get => m_Materials.Length > 0 ? m_Materials[0] : (sharedMaterial = new Material(Shader.Find("Standard"))); set => m_Materials = new[] { value }; }
+        public Material[] sharedMaterials { get => (Material[])m_Materials.Clone(); set => m_Materials = (Material[])value.Clone(); }
+        public Material material { get => sharedMaterial; set => sharedMaterial = value; }
         public Material[] materials { get => sharedMaterials; set => sharedMaterials = value; }
 
         public virtual Bounds bounds => new Bounds(transform.position, transform.lossyScale);
