@@ -1,5 +1,5 @@
 // Stand-in for the game's server: each player's three tasks, their progress from the matches, their rewards (gold balls
-// and task points) and the reward cubes that the gold balls open (GameRewardView), with the match reward mail.
+// and task points) and the reward cubes that the gold balls open (GameRewardView), won by the match reward mail.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -144,7 +144,7 @@ namespace GameServer
             public int Balls;
             public int Extra;
             public bool Doubled;
-            public readonly List<Attachment> Given = new List<Attachment>();
+            public readonly List<Attachment> Won = new List<Attachment>();
         }
 
         GameRewardRound RoundOf(PlayerData player)
@@ -218,8 +218,8 @@ namespace GameServer
             return new Attachment { GlobalId = Ecs(IndexType.Energy, 0), Count = 1 };
         }
 
-        // A kick takes a gold ball, or the next extra price in diamonds, and gives what the cube holds (twice when the
-        // round was doubled). ShowReward only shows what an unkicked cube held, as the view leaves.
+        // A kick takes a gold ball, or the next extra price in diamonds, and wins what the cube holds. ShowReward only
+        // shows what an unkicked cube held, as the view leaves.
         void On(Session s, GetGameReward m)
         {
             if (s.Player == null)
@@ -236,8 +236,7 @@ namespace GameServer
                 else
                     return;
                 reply.IsDouble = round.Doubled;
-                round.Given.Add(cube);
-                Give(s, cube.GlobalId, cube.Count * (round.Doubled ? 2 : 1));
+                round.Won.Add(cube);
                 if (round.Balls == 0 && round.Extra < gameRewardConfig.ExtraCostDiamond.Count)
                     reply.ExtraGdCount = round.Extra;
             }
@@ -245,7 +244,7 @@ namespace GameServer
             s.Send(reply);
         }
 
-        // Doubling gives again what the round gave, and doubles what it gives from now on.
+        // Doubling, once a round, doubles what the round wins.
         void On(Session s, DoubleGameRewardMsg m)
         {
             if (s.Player == null)
@@ -253,34 +252,32 @@ namespace GameServer
             var round = RoundOf(s.Player);
             bool ok = !round.Doubled && Spend(s, PLAYER_DATA.PpDiamond, gameRewardConfig.NeedDiamond[0]);
             if (ok)
-            {
                 round.Doubled = true;
-                foreach (var cube in round.Given)
-                    Give(s, cube.GlobalId, cube.Count);
-            }
             s.Send(new DoubleGameRewardMsg { Succeeded = ok });
         }
 
-        // Leaving the cubes: gold balls not kicked are kicked for the player, and what they give comes as a match reward mail.
+        // Leaving the cubes: gold balls not kicked are kicked for the player, and what the round won comes as a match
+        // reward mail (its title and content are the text keys of the kind).
         void On(Session s, SendGameRewardMail m)
         {
             if (s.Player == null)
                 return;
             var round = RoundOf(s.Player);
-            var cubes = new List<Attachment>();
             for (; round.Balls > 0; round.Balls--)
+                round.Won.Add(DrawCube());
+            var won = new List<Attachment>();
+            foreach (var cube in round.Won)
             {
-                var cube = DrawCube();
-                cube.Count *= round.Doubled ? 2 : 1;
-                var same = cubes.FirstOrDefault(c => c.GlobalId == cube.GlobalId);
+                int count = cube.Count * (round.Doubled ? 2 : 1);
+                var same = won.FirstOrDefault(c => c.GlobalId == cube.GlobalId);
                 if (same != null)
-                    same.Count += cube.Count;
+                    same.Count += count;
                 else
-                    cubes.Add(cube);
+                    won.Add(new Attachment { GlobalId = cube.GlobalId, Count = count });
             }
             rewardRoundOf.Remove(s.Player.Id);
-            if (cubes.Count > 0)
-                SendMail(s.Player.Id, "match_reward", "match_reward", "match_reward", cubes);
+            if (won.Count > 0)
+                SendMail(s.Player.Id, "match_reward", "match_reward", "match_reward", won);
         }
     }
 }

@@ -158,11 +158,12 @@ public class MailTests : IDisposable
         Assert.Equal(100u, tasks.TotalEXP);
         Assert.True(tasks.AllTask[0].RemainTime > 0);
 
-        // Its gold balls open reward cubes: a kick gives what its cube holds.
-        uint before = me.CoinCount + me.Diamond + me.Energy;
+        // Its gold balls open reward cubes: what a kick wins comes by mail as the view leaves.
         var kick = Ask<GetGameReward>(new GetGameReward());
         Assert.Equal(step.GoldBall - 1, kick.RemianGdCount);
-        Assert.Equal((uint)kick.RewardCount, me.CoinCount + me.Diamond + me.Energy - before);
+        var mail = Ask<NewEmailMsg>(new SendGameRewardMail()).Email;
+        Assert.Equal("match_reward", mail.Extra);
+        Assert.Contains(mail.Attachment.Attach, a => a.GlobalId == kick.RewardId && a.Count >= kick.RewardCount);
     }
 
     [Fact]
