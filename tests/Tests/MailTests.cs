@@ -123,6 +123,14 @@ public class MailTests : IDisposable
         bool coin = (uint)prize.GlobalId == Coin;
         Assert.Equal(coins + (coin ? (uint)prize.Count : 0), me.CoinCount);
         Assert.Equal(diamonds - GameServer.Server.GemSpinDiamonds + (coin ? 0 : (uint)prize.Count), me.Diamond);
+
+        // Too few diamonds: the spin is refused and nothing changes.
+        server.Add(Session, PLAYER_DATA.PpDiamond, 9 - (int)me.Diamond);
+        Pump(() => me.Diamond == 9);
+        coins = me.CoinCount;
+        Assert.False(Ask<LoteryMsg>(new LoteryMsg { LoteryType = LoteryType.GemLotery }).Success);
+        Assert.Equal(9u, me.Diamond);
+        Assert.Equal(coins, me.CoinCount);
     }
 
     [Fact]
