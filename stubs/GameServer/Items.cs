@@ -151,6 +151,12 @@ namespace GameServer
             return Online().LastOrDefault(x => x.Player.Id == playerId);
         }
 
+        /// <summary>Seconds since 1970, UTC, as TimeHelper.utcNow counts.</summary>
+        public static long Now()
+        {
+            return (long)(System.DateTime.UtcNow - new System.DateTime(1970, 1, 1)).TotalSeconds;
+        }
+
         /// <summary>A player by id, or null.</summary>
         public PlayerData PlayerById(uint playerId)
         {
