@@ -36,7 +36,7 @@ namespace GameServer
             }
             foreach (var record in records)
             {
-                if (record.NextResetTime <= TimeHelper.utcNow)
+                if (record.NextResetTime <= Now())
                 {
                     record.RemainCount = adsADay[record.AdsId];
                     record.NextResetTime = NextMidnight();
@@ -64,7 +64,7 @@ namespace GameServer
         uint DrawOf(IndexType type)
         {
             var all = ecs.Indexes.Where(e => e.IndexType == type).ToArray();
-            return all.Length == 0 ? 0 : all[(int)(TimeHelper.utcNow / 86400 % all.Length)].GlobalId;
+            return all.Length == 0 ? 0 : all[(int)(Now() / 86400 % all.Length)].GlobalId;
         }
 
         partial void LoginStore(Session s)

@@ -82,11 +82,11 @@ namespace GameServer
         DiscountStoreMsg DiscountOf(PlayerData player)
         {
             var shop = ShopOf(player);
-            if (shop.Discount != null && shop.Discount.LastRefreshTime > TimeHelper.utcNow)
+            if (shop.Discount != null && shop.Discount.LastRefreshTime > Now())
                 return shop.Discount;
             uint lv = StadiumsOf(player).MaxStaNum;
             var chest = ChestOf(ChestType.Normal, ChestQuality.Purple);
-            var d = new DiscountStoreMsg { LastRefreshTime = NextMidnight(), Id = (uint)(TimeHelper.utcNow / 86400) };
+            var d = new DiscountStoreMsg { LastRefreshTime = NextMidnight(), Id = (uint)(Now() / 86400) };
             d.Type1 = 1;
             d.Type1Id = ChestLvId(chest, lv);
             d.Type1Count = 1;
@@ -145,7 +145,7 @@ namespace GameServer
             var shop = ShopOf(player);
             if (shop.StartPack == null)
             {
-                long now = TimeHelper.utcNow;
+                long now = Now();
                 var bag = new NewGiftBag { Packid = 10001, PackPrice = 6.99f, StartTime = now, EndTime = now + 3 * 86400 };
                 bag.Gifts.Add(new Pk2Proto.GiftItem { ItemId = Ecs(IndexType.Diamond, 0), Count = 500, Price = 9.99f });
                 bag.Gifts.Add(new Pk2Proto.GiftItem { ItemId = Ecs(IndexType.Coin, 0), Count = 20000, Price = 4.99f });
@@ -158,7 +158,7 @@ namespace GameServer
         RefreshDailyPack DailyOf(PlayerData player)
         {
             var shop = ShopOf(player);
-            if (shop.Daily == null || shop.Daily.DailyPack[0].EndTime <= TimeHelper.utcNow)
+            if (shop.Daily == null || shop.Daily.DailyPack[0].EndTime <= Now())
             {
                 uint lv = StadiumsOf(player).MaxStaNum;
                 var daily = new RefreshDailyPack { Sucess = true };
@@ -210,7 +210,7 @@ namespace GameServer
                 return;
             bool open = StadiumsOf(s.Player).MaxStaNum >= 2;
             var pack = open ? StartPackOf(s.Player) : null;
-            open = open && pack.EndTime > TimeHelper.utcNow;
+            open = open && pack.EndTime > Now();
             s.Send(new OpenStartPack { Sucess = open, NewPack = open ? pack : null });
         }
 
@@ -369,7 +369,7 @@ namespace GameServer
                 return;
             var record = ChestsOf(s.Player);
             var chest = ChestById(m.Id);
-            long now = TimeHelper.utcNow;
+            long now = Now();
             var reply = new GainChestMsg { Id = m.Id, Pos = -1 };
             if (chest != null && chest.Type == ChestType.Free && record.FreeOwnedCount < ChestConfig().Config.OwnedFreeMaxCount
                 && record.FreeOpenedCount + record.FreeOwnedCount < 3 && now - record.FreeLastTime >= chest.UnlockTime)
@@ -405,7 +405,7 @@ namespace GameServer
         void LeagueDay(PlayerData player)
         {
             var record = ChestsOf(player);
-            if (record.LeagueNextTime <= TimeHelper.utcNow)
+            if (record.LeagueNextTime <= Now())
             {
                 record.LeagueTodayCanGainedCount = leagueChestsADay;
                 record.LeagueNextTime = NextMidnight();
