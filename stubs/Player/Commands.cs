@@ -147,6 +147,8 @@ namespace PlayerHost
             ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerDownHandler);
             ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerUpHandler);
             ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerClickHandler);
+            // the end of the frame that took the click, where the engine lays out the canvases
+            Canvas.ForceUpdateCanvases();
         }
 
         public static void Type(GameObject go, string text)
@@ -179,6 +181,7 @@ namespace PlayerHost
             {
                 ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerUpHandler);
                 ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerClickHandler);
+                Canvas.ForceUpdateCanvases();
             }
             Frame();
             Input.SetTouch(null, at);

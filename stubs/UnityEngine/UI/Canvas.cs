@@ -28,6 +28,13 @@ namespace UnityEngine
         public static void ForceUpdateCanvases()
         {
             if (willRenderCanvases != null) willRenderCanvases();
+            foreach (var group in FindObjectsOfType<UI.HorizontalLayoutGroup>())
+            {
+                float width = group.Place();
+                var fitter = group.GetComponent<UI.ContentSizeFitter>();
+                if (fitter != null && fitter.horizontalFit == UI.ContentSizeFitter.FitMode.PreferredSize)
+                    ((RectTransform)group.transform).SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, width);
+            }
             foreach (var canvas in FindObjectsOfType<Canvas>())
             {
                 var rt = canvas.transform as RectTransform;

@@ -1,4 +1,6 @@
-// Stand-in for UnityEngine.UI layout: layout groups, ContentSizeFitter and LayoutRebuilder. Layout is not rebuilt; settings are kept.
+// Stand-in for UnityEngine.UI layout: layout groups, ContentSizeFitter and LayoutRebuilder. A horizontal group places its
+// active children left to right (as with no child size control), and a ContentSizeFitter set to PreferredSize widens it
+// to fit them, at each canvas update; other layouts keep the positions the code set.
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -20,7 +22,27 @@ namespace UnityEngine.UI
         public float spacing { get { return m_Spacing; } set { m_Spacing = value; } }
     }
 
-    public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
+    public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup
+    {
+        // Each active child from the left edge on, its top at the top padding, spacing between; the width they take.
+        internal float Place()
+        {
+            var rt = (RectTransform)transform;
+            float x = 0f;
+            int placed = 0;
+            foreach (Transform t in transform)
+            {
+                var c = t as RectTransform;
+                if (c == null || !c.gameObject.activeSelf) continue;
+                if (placed++ > 0) x += spacing;
+                c.anchorMin = c.anchorMax = new Vector2(0f, 1f);
+                Rect r = c.rect;
+                c.anchoredPosition = new Vector2(x + r.width * c.pivot.x, -padding.top - r.height * (1f - c.pivot.y));
+                x += r.width;
+            }
+            return x;
+        }
+    }
 
     public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup { }
 
@@ -37,7 +59,7 @@ namespace UnityEngine.UI
 
     public class ContentSizeFitter : UIBehaviour
     {
-        public enum FitMode { Unconstrained }
+        public enum FitMode { Unconstrained, PreferredSize = 2 }
 
         [SerializeField] FitMode m_HorizontalFit = FitMode.Unconstrained;
 

@@ -72,8 +72,19 @@ namespace UnityEngine
             return o;
         }
 
+        // The file of a path as the engine finds it: path case does not matter, and the asset keeps its own file's name.
+        static string Actual(string full, string ext)
+        {
+            if (File.Exists(full + ext)) return full;
+            string dir = Path.GetDirectoryName(full);
+            if (!Directory.Exists(dir)) return full;
+            string found = Directory.GetFiles(dir, "*" + ext).FirstOrDefault(f => string.Equals(Path.GetFileName(f), Path.GetFileName(full) + ext, StringComparison.OrdinalIgnoreCase));
+            return found == null ? full : found.Substring(0, found.Length - ext.Length);
+        }
+
         static Object LoadFile(string full, Type type)
         {
+            full = Actual(full, ".prefab");
             string name = Path.GetFileName(full);
             bool wantsComponent = typeof(Component).IsAssignableFrom(type);
             if ((type.IsAssignableFrom(typeof(GameObject)) || wantsComponent) && File.Exists(full + ".prefab"))
