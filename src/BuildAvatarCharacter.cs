@@ -364,7 +364,7 @@ public class BuildAvatarCharacter
             string dummyName = getDummyName(part);
             Transform numberFX = skeleton.transform.FindNextLayerChild(dummyName);
             propertyBlock.Clear();
-            var r = numberFX.GetComponentInChildren<Renderer>();
+            var r = numberFX.GetComponentInChildren<Renderer>(true);
             r.GetPropertyBlock(propertyBlock);
             // The renderer's current main texture is the base that the number is composited onto.
             var t = propertyBlock.GetTexture("_MainTex");
@@ -417,7 +417,7 @@ public class BuildAvatarCharacter
         string dummyName = getDummyName(part);
         Transform numberFX = skeleton.transform.FindNextLayerChild(dummyName);
         propertyBlock.Clear();
-        var r = numberFX.GetComponentInChildren<Renderer>();
+        var r = numberFX.GetComponentInChildren<Renderer>(true);
         r.GetPropertyBlock(propertyBlock);
         var t = propertyBlock.GetTexture("_MainTex");
         var tex = ResourceManager.Instance.Load<Texture>(EquipManager.Instance.GetAppearance(numberBaseData.AppearanceId).GetTextureResPath()[0]);
@@ -453,9 +453,9 @@ public class BuildAvatarCharacter
         }
 
         Transform numberFX1 = skeleton.transform.FindNextLayerChild("Dummy_clothup");
-        var r1 = numberFX1.GetComponentInChildren<Renderer>();
+        var r1 = numberFX1.GetComponentInChildren<Renderer>(true);
         Transform numberFX2 = skeleton.transform.FindNextLayerChild("Dummy_clothdown");
-        var r2 = numberFX2.GetComponentInChildren<Renderer>();
+        var r2 = numberFX2.GetComponentInChildren<Renderer>(true);
         if (rank > 0 && rank <= 6)
         {
             GameObject go = GameObject.Instantiate(ResourceManager.Instance.Load<GameObject>("Effects/NumberEffects/Effect_Lvel" + rank));

@@ -113,28 +113,36 @@ namespace GameServer
             }, null, (int)(MatchMakingSeconds * 1000), System.Threading.Timeout.Infinite);
         }
 
+        // The robot: the stadium's robot level, fans around the player's, the reaction and endurance that the stadium asks for
+        // (the other attributes as SinglePlayerSever gives them), dressed as the player is, in the player's own gender.
         void StartMatch(Session s, Match match)
         {
             var stadium = match.Stadium;
-            bool male = matchRandom.Next(2) == 0;
-            match.RobotFans = Math.Max(stadium.FansRequirement, s.Player.Fans + (uint)matchRandom.Next(0, 2 * (int)stadium.FansWinNum + 1));
+            var player = s.Player;
+            bool male = player.Gender != "female";
+            match.RobotFans = Math.Max(stadium.FansRequirement, player.Fans + (uint)matchRandom.Next(0, 2 * (int)stadium.FansWinNum + 1));
+            var equip = EquipOf(player);
             var robot = new PlayerData
             {
                 Id = RobotId, IsRobot = true, Nickname = "Robot" + matchRandom.Next(1000, 10000), Gender = male ? "male" : "female",
-                HeadIcon = male ? "Icon_AvatarMale1" : "Icon_AvatarFemale2", Fans = match.RobotFans, Nation = s.Player.Nation,
+                HeadIcon = male ? "Icon_AvatarMale1" : "Icon_AvatarFemale2", Fans = match.RobotFans, Nation = player.Nation,
                 RobotGrade = (uint)matchRandom.Next((int)stadium.MinRobotLv, (int)stadium.MaxRobotLv + 1),
-                BaseAppearance = new Pk2Proto.UsingBaseAppearance(),
+                BaseAppearance = equip.UsingBaseAppearance.Clone(),
                 Attributes = new FinalAttr
                 {
                     Power = 10, Reaction = (int)stadium.ReactionNeeded, Accuracy = 80, LeftCurl = 50, RightCurl = 50, Elevation = 20,
                     SideStep = 0, Diving = 30, BallHolding = 50, Endurance = (int)stadium.EnduranceNeeded, PassionIncrease = 5,
                 },
             };
+            foreach (var worn in equip.OwnedEquips.Where(e => e.IsEquiping))
+                robot.EquipDatas.Add(new IsEquipingData { Id = worn.EquipId, Rank = (uint)worn.Rank });
+            foreach (var jersey in JerseysOf(player).Jerseys.Where(j => j.Equiped))
+                robot.EquipedJersey.Add(jersey.Clone());
             s.Send(new PushPlayerDataMsg
             {
                 Data = robot,
                 PushMask = ProfileMask(PLAYER_DATA.PpIsRobot, PLAYER_DATA.PpNickname, PLAYER_DATA.PpHeadicon, PLAYER_DATA.PpGender,
-                    PLAYER_DATA.PpFans, PLAYER_DATA.PpNation, PLAYER_DATA.PpAttributes, PLAYER_DATA.PpEquipments),
+                    PLAYER_DATA.PpFans, PLAYER_DATA.PpNation, PLAYER_DATA.PpAttributes, PLAYER_DATA.PpEquipments, PLAYER_DATA.PpJerseys),
             });
             s.Send(new StartGameMsg { HomeType = matchRandom.Next(2) == 0 ? HomeType.Home : HomeType.Visit });
         }

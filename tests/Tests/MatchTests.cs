@@ -1,40 +1,37 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
+using System.Net;
+using System.Net.Sockets;
 using Google.Protobuf;
 using Pk2Proto;
-using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// A match against the robot on the server stand-in, through the client's Connection and NetClient.
+/// A match against the robot on the server stand-in.
 /// </summary>
 public class MatchTests
 {
     readonly List<IMessage> received = new List<IMessage>();
-    int loginPort;
-    bool onGameServer;
+    Socket socket;
+    byte[] buffer = new byte[1 << 16];
+    int count;
 
     // The first stadium plays 5 rounds a side. A side that can no longer be caught ends the match at once (3 goals to
     // none, after the robot's third shot); a tie after the 5 rounds goes on a round at a time until one side misses.
+    // The client's frames, on a socket of the test's own (the booted game's client may be connected meanwhile).
     [Fact]
     public void RoundCountThenSuddenDeath()
     {
-        FrameLoop.Reset();
+        // The server reads the stadiums from the repository's tables, where the engine stand-in's dataPath points.
         PlayerHost.Boot.SetPaths(Directory.GetCurrentDirectory(), Path.Combine(Path.GetTempPath(), "match-test-" + Guid.NewGuid()));
         var server = new GameServer.Server(0) { MatchMakingSeconds = 0 };
         server.Start();
-        loginPort = server.Port;
-        GameConfigurations.Instance.SetMyGlobalConfig("Port", server.Port);
-        Action<IMessage> collect = Collect;
-        NetClient.Instance.GetMessage += collect;
+        socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
         try
         {
-            Connection.Instance.Connect();
-            Pump(() => onGameServer);
+            socket.Connect(IPAddress.Loopback, server.GamePort);
             Ask<LoginMsg>(new LoginMsg { Type = "guest", Nickname = "Keeper", Gender = "male" });
             var fans = Ask<LoadProfileMsg>(new LoadProfileMsg()).BasicData.Fans;
 
@@ -46,8 +43,7 @@ public class MatchTests
             Assert.True(win.WinerFans > fans);
 
             // Both sides score every shot: 5-5 after the set rounds, then the sixth round's miss by the robot decides it.
-            var goals = Enumerable.Repeat(true, 10).Concat(new[] { true, false, true, true });
-            end = Play(goals.ToArray());
+            end = Play(Enumerable.Repeat(true, 10).Concat(new[] { true, false, true, true }).ToArray());
             Assert.Equal(12, end.Key);
             Assert.IsType<YouWinMsg>(end.Value);
 
@@ -58,13 +54,8 @@ public class MatchTests
         }
         finally
         {
-            NetClient.Instance.GetMessage -= collect;
-            NetClient.Instance.Close();
+            socket.Close();
             server.Stop();
-            Connection.Instance.connectAllTimes = 0;
-            lock (MessageDispatcher.Instance.messsages)
-                MessageDispatcher.Instance.messsages.Clear();
-            FrameLoop.Reset();
         }
     }
 
@@ -72,7 +63,7 @@ public class MatchTests
     // the result comes; the number of turns played and the result.
     KeyValuePair<int, IMessage> Play(bool[] goals)
     {
-        NetClient.Instance.Send(new HandleStadiumsMsg { StadiumId = 1 });
+        Send(new HandleStadiumsMsg { StadiumId = 1 });
         Ask<StartGameMsg>(new ChallengeMsg());
         Func<IMessage, bool> next = m => m is StartShootingMsg || m is StartKeepingMsg || m is YouWinMsg || m is YouLoseMsg;
         var turn = Ask<IMessage>(new PlayerIntroFinishedMsg(), next);
@@ -89,45 +80,31 @@ public class MatchTests
         }
     }
 
-    void Collect(IMessage message)
+    void Send(IMessage message)
     {
-        received.Add(message);
-        if (message is PushGameserverMsg)
-            Connection.Instance.ReciveMessage(message);
+        socket.Send(NetClient.Encode(message));
     }
 
+    // Sends the request and reads frames (int16 length, int16 code, body) until the answer comes.
     T Ask<T>(IMessage request, Func<IMessage, bool> which = null) where T : class, IMessage
     {
         which = which ?? (m => m is T && !(m is PushPlayerDataMsg));
         int before = received.Count;
-        NetClient.Instance.Send(request);
-        Pump(() => received.Skip(before).Any(which));
-        return (T)received.Skip(before).First(which);
-    }
-
-    // Frames, with what the game's update would do for Connection, as ServerTests does.
-    void Pump(Func<bool> done)
-    {
-        var clock = Stopwatch.StartNew();
-        while (!done() && clock.Elapsed.TotalSeconds < 30)
+        Send(request);
+        socket.ReceiveTimeout = 10000;
+        while (!received.Skip(before).Any(which))
         {
-            NetClient.Instance.OnFixedUpdate();
-            IMessage[] events;
-            lock (MessageDispatcher.Instance.messsages)
+            count += socket.Receive(buffer, count, buffer.Length - count, SocketFlags.None);
+            int pos = 0;
+            while (count - pos >= 4 && count - pos >= BitConverter.ToInt16(buffer, pos) + 2)
             {
-                events = MessageDispatcher.Instance.messsages.ToArray();
-                MessageDispatcher.Instance.messsages.Clear();
+                short length = BitConverter.ToInt16(buffer, pos);
+                received.Add(NetClient.DecodeBody(BitConverter.ToInt16(buffer, pos + 2), buffer, pos + 4, length - 2));
+                pos += length + 2;
             }
-            foreach (ClientInnerMsg e in events)
-            {
-                if (e.OpCode() == OPCODE_GAME.MsgConnected && e.Get<int>("serverPort") != loginPort)
-                    onGameServer = true;
-                else
-                    Connection.Instance.ReciveMessage(e);
-            }
-            FrameLoop.Frame();
-            Thread.Sleep(5);
+            count -= pos;
+            Buffer.BlockCopy(buffer, pos, buffer, 0, count);
         }
-        Assert.True(done());
+        return (T)received.Skip(before).First(which);
     }
 }

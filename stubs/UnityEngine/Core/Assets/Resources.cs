@@ -93,6 +93,8 @@ namespace UnityEngine
                 if (go != null) go.name = name;
                 return wantsComponent ? go?.GetComponent(type) : go;
             }
+            if (type == typeof(RuntimeAnimatorController) && File.Exists(full + ".controller"))
+                return RuntimeAnimatorController.Parse(File.ReadAllLines(full + ".controller"), name);
             if (type.IsAssignableFrom(typeof(TextAsset)))
                 foreach (var ext in s_TextExt)
                     if (File.Exists(full + ext)) return new TextAsset(File.ReadAllBytes(full + ext), name);

@@ -9,6 +9,21 @@ namespace UnityEngine
     public class RuntimeAnimatorController : Object
     {
         public AnimationClip[] animationClips { get; set; } = new AnimationClip[0];
+
+        // An animator controller asset (Resources/<path>.controller): one clip a line, its name and length in seconds
+        // ("stopping 1"); '#' starts a comment.
+        internal static RuntimeAnimatorController Parse(string[] lines, string name)
+        {
+            var clips = new List<AnimationClip>();
+            foreach (var line in lines)
+            {
+                string l = line.Trim();
+                if (l.Length == 0 || l[0] == '#') continue;
+                int space = l.LastIndexOf(' ');
+                clips.Add(new AnimationClip { name = l.Substring(0, space).Trim(), length = float.Parse(l.Substring(space + 1), System.Globalization.CultureInfo.InvariantCulture) });
+            }
+            return new RuntimeAnimatorController { name = name, animationClips = clips.ToArray() };
+        }
     }
 
     public sealed class AnimationClip : Object
