@@ -1,4 +1,5 @@
-// Stand-in for the engine's animation and particle components: they keep the state they were told to play.
+// Stand-in for the engine's animation and particle components: they keep the state they were told to play; an animator
+// updated by the code sends its clips' events.
 using System;
 using System.Collections.Generic;
 
@@ -72,6 +73,11 @@ namespace UnityEngine
         {
             float len = 1f;
             m_States[Math.Max(0, layer)] = new AnimatorStateInfo { m_Length = len, m_Speed = speed, m_Start = Time.time - Math.Max(0f, normalizedTime) * len };
+            AnimationClip clip = null;
+            foreach (var c in runtimeAnimatorController?.animationClips ?? new AnimationClip[0])
+                if (StringToHash(c.name) == stateNameHash) clip = c;
+            m_Clips[Math.Max(0, layer)] = clip;
+            m_Played[Math.Max(0, layer)] = Math.Max(0f, normalizedTime) * (clip != null ? clip.length : len);
         }
         public void CrossFade(string stateName, float duration, int layer) => Play(stateName, layer);
         public void CrossFade(string stateName, float duration, int layer, float normalizedTime) => Play(stateName, layer, normalizedTime);
@@ -79,14 +85,29 @@ namespace UnityEngine
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) =>
             m_States.TryGetValue(layerIndex, out var s) ? s : default;
 
+        // The clip of each layer's state and how far Update has played it, for the clip's events.
+        readonly Dictionary<int, AnimationClip> m_Clips = new Dictionary<int, AnimationClip>();
+        readonly Dictionary<int, float> m_Played = new Dictionary<int, float>();
+
+        // Advances the states; as the engine does, the events of a state's clip that the time passes are sent to the
+        // animator's object (functionName with intParameter), once, as the clip plays through.
         public void Update(float deltaTime)
         {
+            var fire = new List<AnimationEvent>();
             foreach (var k in new List<int>(m_States.Keys))
             {
                 var s = m_States[k];
                 s.m_Start -= deltaTime;
                 m_States[k] = s;
+                if (!m_Clips.TryGetValue(k, out var clip) || clip == null || deltaTime <= 0f) continue;
+                float t0 = m_Played[k], t1 = t0 + deltaTime * speed;
+                m_Played[k] = t1;
+                if (fireEvents)
+                    foreach (var e in clip.events)
+                        if (e.time > t0 && e.time <= t1) fire.Add(e);
             }
+            foreach (var e in fire)
+                gameObject.SendMessage(e.functionName, e.intParameter, SendMessageOptions.DontRequireReceiver);
         }
     }
 }
