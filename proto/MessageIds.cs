@@ -132,4 +132,6 @@ namespace Pk2Proto
     [MessageId(OPCODE_GAME.OpLotteryGetFreetimes)] public sealed partial class LotteryGetFreeTimes { }
     // Upkeep
     [MessageId(OPCODE_GAME.OpRelogin)] public sealed partial class ReloginMsg { }
+    // Mail, daily login, tasks, lottery, energy
+    [MessageId(OPCODE_GAME.OpShowLoginReward)] public sealed partial class ShowLoginReward { }
 }
