@@ -22,8 +22,10 @@ namespace UnityEngine
 
         public virtual Bounds bounds => new Bounds(transform.position, transform.lossyScale);
 
-        public void SetPropertyBlock(MaterialPropertyBlock block) { }
-        public void GetPropertyBlock(MaterialPropertyBlock dest) { }
+        // The renderer keeps the last property block set and gives its values back.
+        readonly MaterialPropertyBlock m_Block = new MaterialPropertyBlock();
+        public void SetPropertyBlock(MaterialPropertyBlock block) { m_Block.Clear(); block?.CopyTo(m_Block); }
+        public void GetPropertyBlock(MaterialPropertyBlock dest) { dest.Clear(); m_Block.CopyTo(dest); }
     }
 
     public class MeshRenderer : Renderer { }

@@ -172,6 +172,7 @@ namespace UnityEngine
         public void SetTexture(int id, Texture v) => m_Props[Shader.NameOf(id)] = v;
         public Texture GetTexture(string n) => m_Props.TryGetValue(n, out var v) ? v as Texture : null;
         public void Clear() => m_Props.Clear();
+        internal void CopyTo(MaterialPropertyBlock dest) { foreach (var p in m_Props) dest.m_Props[p.Key] = p.Value; }
     }
 
     public sealed class Mesh : Object
