@@ -134,4 +134,7 @@ namespace Pk2Proto
     [MessageId(OPCODE_GAME.OpRelogin)] public sealed partial class ReloginMsg { }
     // Mail, daily login, tasks, lottery, energy
     [MessageId(OPCODE_GAME.OpShowLoginReward)] public sealed partial class ShowLoginReward { }
+    // Chat, invite match
+    [MessageId(OPCODE_GAME.OpOppcancelgame)] public sealed partial class OppCancelGameMsg { }
+    [MessageId(OPCODE_GAME.OpOppDisconnected)] public sealed partial class OppDisconnectedMsg { }
 }

@@ -24,6 +24,7 @@ namespace GameServer
 
         partial void InitChat()
         {
+            InitDuel();
         }
 
         // The day's invites, then the world chat's history with the world invites.
