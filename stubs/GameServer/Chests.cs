@@ -11,6 +11,7 @@ namespace GameServer
     {
         readonly Dictionary<uint, ChestRecordMsg> chestsOf = new Dictionary<uint, ChestRecordMsg>();
 
+        // A player holds at most 2 free chests and gets 3 a day (VC_FreeChest counts opened and owned against 3).
         // One normal chest of each quality (ChestManager.getNormalChestIdRandom draws among them), then the
         // guide, free and league chests; a chest unlocks in an hour a quality and drops 5 cards a quality, at each
         // level (a chest's level is the stadium, as ChestManager.getCardNum takes it).
@@ -18,7 +19,7 @@ namespace GameServer
         {
             var config = new ChestAndConfigMsg
             {
-                Config = new chest_config { OwnedFreeMaxCount = 2, FreeMaxCount = 2, LeagueGoalDiffCost = 10, RightawayCostCoefficient = 1f },
+                Config = new chest_config { OwnedFreeMaxCount = 2, FreeMaxCount = 3, LeagueGoalDiffCost = 10, RightawayCostCoefficient = 1f },
             };
             foreach (ChestQuality quality in new[] { ChestQuality.Blue, ChestQuality.Green, ChestQuality.Purple, ChestQuality.Gold })
                 config.Chest.Add(Chest((uint)quality, ChestType.Normal, quality));
@@ -49,7 +50,8 @@ namespace GameServer
             ChestRecordMsg record;
             if (!chestsOf.TryGetValue(player.Id, out record))
             {
-                record = new ChestRecordMsg { FreeOwnedCount = 2, NextResetFreeTime = NextMidnight() };
+                // A new player's two free chests came as it registered.
+                record = new ChestRecordMsg { FreeOwnedCount = 2, FreeLastTime = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds, NextResetFreeTime = NextMidnight() };
                 chestsOf[player.Id] = record;
             }
             return record;
@@ -169,6 +171,38 @@ namespace GameServer
             }
             else
                 OpenStoreChest(s, m, reply);
+            s.Send(reply);
+        }
+    
+        // The store's file gains the other chests: it fills in the reply, which fails unless it does.
+        partial void GainStoreChest(Session s, GainChestMsg m, GainChestMsg reply);
+
+        // A free chest comes an unlock time after the last one came, while the player holds fewer than the most and has
+        // had fewer than the day's; the reply is not a slot's (Pos -1).
+        void On(Session s, GainChestMsg m)
+        {
+            if (s.Player == null)
+                return;
+            var reply = new GainChestMsg { Id = m.Id, Pos = -1 };
+            var config = ChestConfig();
+            var chest = config.Chest.FirstOrDefault(c => c.Id == m.Id);
+            if (chest != null && chest.Type == ChestType.Free)
+            {
+                var record = ChestsOf(s.Player);
+                long now = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
+                if (record.FreeOwnedCount < config.Config.OwnedFreeMaxCount && record.FreeOpenedCount + record.FreeOwnedCount < config.Config.FreeMaxCount
+                    && now - record.FreeLastTime >= chest.UnlockTime)
+                {
+                    record.FreeOwnedCount++;
+                    record.FreeLastTime = now;
+                    reply.Succeeded = true;
+                }
+                reply.FreeOpenedCount = record.FreeOpenedCount;
+                reply.FreeOwnedCount = record.FreeOwnedCount;
+                reply.FreeLastTime = record.FreeLastTime;
+            }
+            else
+                GainStoreChest(s, m, reply);
             s.Send(reply);
         }
     }

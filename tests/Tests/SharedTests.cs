@@ -13,9 +13,11 @@ namespace Tests
     {
         public bool Done, Refused;
         public ChestContent Content;
+        public GainChestMsg Gained;
 
         public override void ReciveMessage(IMessage message)
         {
+            Gained = message as GainChestMsg ?? Gained;
             var opened = message as OpenChestMsg;
             if (opened == null)
                 return;
@@ -37,6 +39,13 @@ namespace Tests
             int owned = chests.chestRecord.free_owner_count;
             var shower = new GameObject("Shower").AddComponent<OpenedChestShower>();
             ViewManager.Instance.CurrentVcs.Add(shower);
+
+            // No free chest comes before its unlock time has passed since the last came (the new player's two).
+            chests.GainChest(chests.getFreeId());
+            for (int i = 0; i < 50 && shower.Gained == null; i++)
+                PlayerHost.Commands.Frames(0.1f);
+            Assert.False(shower.Gained.Succeeded);
+            Assert.Equal(owned, shower.Gained.FreeOwnedCount);
 
             // After the ad, as VC_FreeChest does.
             chests.OpenChest(chests.getFreeId(), -1);
