@@ -51,7 +51,7 @@ namespace GameServer
             if (!chestsOf.TryGetValue(player.Id, out record))
             {
                 // A new player's two free chests came as it registered.
-                record = new ChestRecordMsg { FreeOwnedCount = 2, FreeLastTime = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds, NextResetFreeTime = NextMidnight() };
+                record = new ChestRecordMsg { FreeOwnedCount = 2, FreeLastTime = TimeHelper.utcNow, NextResetFreeTime = NextMidnight() };
                 chestsOf[player.Id] = record;
             }
             return record;
@@ -149,7 +149,7 @@ namespace GameServer
         }
 
         // The store's file opens the other chests (league, slots): it fills in the reply, which fails unless it does.
-        partial void OpenStoreChest(Session s, OpenChestMsg m, OpenChestMsg reply);
+        partial void OpenOtherChest(Session s, OpenChestMsg m, OpenChestMsg reply);
 
         // A free chest opens while the player owns one (after the ad that VC_FreeChest shows); the others go to the store.
         void On(Session s, OpenChestMsg m)
@@ -170,39 +170,7 @@ namespace GameServer
                 }
             }
             else
-                OpenStoreChest(s, m, reply);
-            s.Send(reply);
-        }
-    
-        // The store's file gains the other chests: it fills in the reply, which fails unless it does.
-        partial void GainStoreChest(Session s, GainChestMsg m, GainChestMsg reply);
-
-        // A free chest comes an unlock time after the last one came, while the player holds fewer than the most and has
-        // had fewer than the day's; the reply is not a slot's (Pos -1).
-        void On(Session s, GainChestMsg m)
-        {
-            if (s.Player == null)
-                return;
-            var reply = new GainChestMsg { Id = m.Id, Pos = -1 };
-            var config = ChestConfig();
-            var chest = config.Chest.FirstOrDefault(c => c.Id == m.Id);
-            if (chest != null && chest.Type == ChestType.Free)
-            {
-                var record = ChestsOf(s.Player);
-                long now = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
-                if (record.FreeOwnedCount < config.Config.OwnedFreeMaxCount && record.FreeOpenedCount + record.FreeOwnedCount < config.Config.FreeMaxCount
-                    && now - record.FreeLastTime >= chest.UnlockTime)
-                {
-                    record.FreeOwnedCount++;
-                    record.FreeLastTime = now;
-                    reply.Succeeded = true;
-                }
-                reply.FreeOpenedCount = record.FreeOpenedCount;
-                reply.FreeOwnedCount = record.FreeOwnedCount;
-                reply.FreeLastTime = record.FreeLastTime;
-            }
-            else
-                GainStoreChest(s, m, reply);
+                OpenOtherChest(s, m, reply);
             s.Send(reply);
         }
     }

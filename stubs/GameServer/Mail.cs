@@ -53,12 +53,6 @@ namespace GameServer
             LoginEnergy(s);
         }
 
-        /// <summary>Seconds since 1970, UTC, as TimeHelper.utcNow counts.</summary>
-        static long Now()
-        {
-            return (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
-        }
-
         List<Email> MailOf(PlayerData player)
         {
             List<Email> mails;
