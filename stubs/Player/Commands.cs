@@ -89,7 +89,7 @@ namespace PlayerHost
         /// <summary>The canvases at the root of the scene: Canvas first, then those that the code creates (LotteryCanvas...).</summary>
         static IEnumerable<Transform> RootCanvases()
         {
-            var main = GameObject.Find("Canvas").transform;
+            var main = GameObject.Find("/Canvas").transform;
             yield return main;
             foreach (var canvas in UnityEngine.Object.FindObjectsOfType<Canvas>())
             {
