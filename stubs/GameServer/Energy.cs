@@ -39,7 +39,7 @@ namespace GameServer
         void EnergyOf(Session s)
         {
             var p = s.Player;
-            long now = Now();
+            long now = UtcSeconds();
             long next;
             bool counting = nextEnergyOf.TryGetValue(p.Id, out next);
             if (p.Energy >= Win_Energy.MaxEnergy)

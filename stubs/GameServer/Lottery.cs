@@ -55,7 +55,7 @@ namespace GameServer
             PlayerChipInfo chips;
             if (!chipsOf.TryGetValue(player.Id, out chips))
                 chipsOf[player.Id] = chips = new PlayerChipInfo { Id = (int)Ecs(IndexType.LotteryChip, 0) };
-            long now = Now();
+            long now = UtcSeconds();
             long today = now - now % (24 * 3600);
             long day;
             if (!freeSpinDayOf.TryGetValue(player.Id, out day) || day < today)

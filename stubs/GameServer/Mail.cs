@@ -42,7 +42,7 @@ namespace GameServer
 
         partial void LoginMail(Session s)
         {
-            var now = Now();
+            var now = UtcSeconds();
             MailOf(s.Player).RemoveAll(m => m.DelTime <= now);
             var all = new AllEmailDataMsg();
             all.Emails.Add(MailOf(s.Player).Select(m => m.Clone()));
@@ -54,7 +54,7 @@ namespace GameServer
         }
 
         /// <summary>Seconds since 1970, UTC, as TimeHelper.utcNow counts.</summary>
-        static long Now()
+        static long UtcSeconds()
         {
             return (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
         }
@@ -79,7 +79,7 @@ namespace GameServer
             var mails = MailOf(player);
             if (mails.Count >= MailMax)
                 mails.RemoveAt(0);
-            var now = Now();
+            var now = UtcSeconds();
             var email = new Email { Id = nextMailId++, Title = title, Content = content, Extra = extra, RecTime = now, DelTime = now + MailDays * 24 * 3600 };
             var list = attachments.ToList();
             if (list.Count > 0)
@@ -144,7 +144,7 @@ namespace GameServer
         {
             if (s.Player == null)
                 return;
-            var now = Now();
+            var now = UtcSeconds();
             var reply = new DeleteEmailMsg();
             var mails = MailOf(s.Player);
             foreach (var id in m.Id)
@@ -166,7 +166,7 @@ namespace GameServer
         void LoginDaily(Session s)
         {
             var award = s.Player.DailyAwards;
-            long now = Now();
+            long now = UtcSeconds();
             long today = now - now % (24 * 3600);
             if (award.Loginlastawardtime >= today)
                 return;
@@ -187,7 +187,7 @@ namespace GameServer
             if (s.Player == null)
                 return;
             var award = s.Player.DailyAwards;
-            long now = Now();
+            long now = UtcSeconds();
             int index = (int)award.Loginlastawardindex;
             if (award.Loginlastawardtime >= now - now % (24 * 3600) || index < 1 || index > award.LoginAwardDatas.Count)
                 return;

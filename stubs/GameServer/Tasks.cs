@@ -56,7 +56,7 @@ namespace GameServer
                 taskWaitOf[player.Id] = new long[3];
             }
             // The day's free change comes back each day, UTC.
-            long now = Now();
+            long now = UtcSeconds();
             if (info.LastChangeTaskTime < now - now % (24 * 3600))
                 info.DailyFirst = true;
             var wait = taskWaitOf[player.Id];
@@ -107,7 +107,7 @@ namespace GameServer
                 if (task.RemainTime <= 0)
                 {
                     info.DailyFirst = false;
-                    info.LastChangeTaskTime = (uint)Now();
+                    info.LastChangeTaskTime = (uint)UtcSeconds();
                 }
                 taskWaitOf[s.Player.Id][slot] = 0;
                 NewTask(info, slot);
@@ -171,7 +171,7 @@ namespace GameServer
             info.CompleteTotalCount++;
             rewardRoundOf[s.Player.Id] = new GameRewardRound { Balls = step.GoldBall };
             NewTask(info, slot);
-            taskWaitOf[s.Player.Id][slot] = Now() + TaskWaitSeconds;
+            taskWaitOf[s.Player.Id][slot] = UtcSeconds() + TaskWaitSeconds;
             s.Send(new GetTaskReward { GoldCount = step.GoldBall, MaxStadium = m.MaxStadium, TaskId = task.TaskId, TaskIndex = m.TaskIndex });
             s.Send(TasksOf(s.Player));
         }
