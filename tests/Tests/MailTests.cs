@@ -175,6 +175,29 @@ public class MailTests : IDisposable
     }
 
     [Fact]
+    public void TaskWheelTurnsThreeTasksPointsIntoAFreeSpin()
+    {
+        var catalogue = received.OfType<AllTaskInfo>().Single();
+        var tasks = received.OfType<UserTaskInfo>().Last();
+        for (int slot = 1; slot <= 3; slot++)
+        {
+            var info = catalogue.TaskInfo[tasks.AllTask[slot - 1].TaskId - 1];
+            Ask<UserTaskInfo>(new TaskOnCompleting { OnCompletingTask = (TaskType)Enum.Parse(typeof(TaskType), info.TextTitle), Count = 1 });
+            Ask<GetTaskReward>(new GetTaskReward { TaskIndex = slot, TaskId = info.TaskId });
+        }
+        Pump(() => received.OfType<UserTaskInfo>().Last().TotalEXP == 300);
+
+        // What the task window's wheel button sends: the points become a spin of the ordinary wheel.
+        NetClient.Instance.Send(new ZhuanPanReward());
+        var chips = Ask<PlayerChipInfo>(new LotteryGetFreeTimes());
+        Assert.Equal(1, chips.OtherFreeTimes);
+        Assert.Equal(0u, Ask<UserTaskInfo>(new ReloadTaskMsg()).TotalEXP);
+        Assert.True(Ask<LoteryMsg>(new LoteryMsg { LoteryType = LoteryType.OridinaryLotery }).Success);
+        Assert.True(Ask<LoteryMsg>(new LoteryMsg { LoteryType = LoteryType.OridinaryLotery }).Success);
+        Assert.False(Ask<LoteryMsg>(new LoteryMsg { LoteryType = LoteryType.OridinaryLotery }).Success);
+    }
+
+    [Fact]
     public void ChangeTaskIsFreeOnceADayThenCostsDiamonds()
     {
         uint diamonds = me.Diamond;
