@@ -42,7 +42,7 @@ namespace GameServer
 
         partial void LoginMail(Session s)
         {
-            var now = UtcSeconds();
+            var now = Now();
             MailOf(s.Player).RemoveAll(m => m.DelTime <= now);
             var all = new AllEmailDataMsg();
             all.Emails.Add(MailOf(s.Player).Select(m => m.Clone()));
@@ -51,12 +51,6 @@ namespace GameServer
             LoginTasks(s);
             LoginLottery(s);
             LoginEnergy(s);
-        }
-
-        /// <summary>Seconds since 1970, UTC, as TimeHelper.utcNow counts.</summary>
-        static long UtcSeconds()
-        {
-            return (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
         }
 
         List<Email> MailOf(PlayerData player)
@@ -79,7 +73,7 @@ namespace GameServer
             var mails = MailOf(player);
             if (mails.Count >= MailMax)
                 mails.RemoveAt(0);
-            var now = UtcSeconds();
+            var now = Now();
             var email = new Email { Id = nextMailId++, Title = title, Content = content, Extra = extra, RecTime = now, DelTime = now + MailDays * 24 * 3600 };
             var list = attachments.ToList();
             if (list.Count > 0)
@@ -144,7 +138,7 @@ namespace GameServer
         {
             if (s.Player == null)
                 return;
-            var now = UtcSeconds();
+            var now = Now();
             var reply = new DeleteEmailMsg();
             var mails = MailOf(s.Player);
             foreach (var id in m.Id)
@@ -166,7 +160,7 @@ namespace GameServer
         void LoginDaily(Session s)
         {
             var award = s.Player.DailyAwards;
-            long now = UtcSeconds();
+            long now = Now();
             long today = now - now % (24 * 3600);
             if (award.Loginlastawardtime >= today)
                 return;
@@ -187,7 +181,7 @@ namespace GameServer
             if (s.Player == null)
                 return;
             var award = s.Player.DailyAwards;
-            long now = UtcSeconds();
+            long now = Now();
             int index = (int)award.Loginlastawardindex;
             if (award.Loginlastawardtime >= now - now % (24 * 3600) || index < 1 || index > award.LoginAwardDatas.Count)
                 return;
