@@ -149,7 +149,7 @@ namespace GameServer
         }
 
         // The store's file opens the other chests (league, slots): it fills in the reply, which fails unless it does.
-        partial void OpenOtherChest(Session s, OpenChestMsg m, OpenChestMsg reply);
+        partial void OpenStoreChest(Session s, OpenChestMsg m, OpenChestMsg reply);
 
         // A free chest opens while the player owns one (after the ad that VC_FreeChest shows); the others go to the store.
         void On(Session s, OpenChestMsg m)
@@ -170,7 +170,7 @@ namespace GameServer
                 }
             }
             else
-                OpenOtherChest(s, m, reply);
+                OpenStoreChest(s, m, reply);
             s.Send(reply);
         }
     }
