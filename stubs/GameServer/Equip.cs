@@ -70,6 +70,8 @@ namespace GameServer
                     config.Appearancs.Add(new Pk2Proto.Appearance { Id = EquipId(part, rarity), Part = part, Model = part == Part.Ball ? global::Appearance.GetDefaultModelName(part, false)[0] : "" });
             foreach (var part in jerseyParts)
                 config.Appearancs.Add(new Pk2Proto.Appearance { Id = JerseyId(part), Part = part });
+            foreach (var part in Costume().Parts)
+                config.Appearancs.Add(new Pk2Proto.Appearance { Id = part.AppearanceId, Part = part.Part });
             foreach (var number in Numbers().JerseyNumbers)
                 config.Appearancs.Add(new Pk2Proto.Appearance { Id = number.AppearanceId, Part = Part.JerseyNumber, Texture = "number" + number.Number });
             return config;
@@ -107,6 +109,7 @@ namespace GameServer
                     config.AttributeConfig.Add(attributes);
                 }
             }
+            config.Costumes.Add(Costume());
             foreach (var part in baseParts)
             {
                 config.BaseAppearance.Add(new BaseAppearance
@@ -181,8 +184,8 @@ namespace GameServer
         // A new player has no costume or number; a combined jersey (FragCount -1) is owned.
         void PushEquip(Session s)
         {
-            s.Send(new EquipedCostume());
-            s.Send(new CostumeRecords());
+            s.Send(CostumeOf(s.Player).Equiped);
+            s.Send(CostumeOf(s.Player).Records);
             s.Send(JerseysOf(s.Player));
             s.Send(NumbersOf(s.Player));
             s.Send(EquipOf(s.Player));
@@ -217,6 +220,9 @@ namespace GameServer
             foreach (var n in Numbers().JerseyNumbers)
                 Ecs(IndexType.JerseyNumber, n.NumberId);
             gainers[IndexType.JerseyNumber] = GainNumber;
+            foreach (var part in Costume().Parts)
+                Ecs(IndexType.CostumePart, part.PartId);
+            gainers[IndexType.CostumePart] = GainCostumePart;
             InitSkills();
         }
 
@@ -485,6 +491,138 @@ namespace GameServer
                     field.SetValue(used, m.ReplacedId);
                     reply.Failed = false;
                 }
+            }
+            s.Send(reply);
+        }
+    
+        // One costume of a jersey and shorts part (a part's costume is its id / 100 + 60000, as EquipManager.PartToCostumeId
+        // finds it): ten fragments make a part, which lasts a week and renews for 20 diamonds.
+        const int costumeWeek = 7 * 24 * 3600;
+
+        static Costume Costume()
+        {
+            var costume = new Costume { CostumeId = 60001, CostumeName = "Costume 1", CostumeIcon = "costume1", CostumeActive = true };
+            foreach (var part in jerseyParts)
+            {
+                uint id = 100 + (uint)part + 1;
+                costume.Parts.Add(new CostumePart
+                {
+                    Part = part, PartId = id, AppearanceId = 20000 + id, PartName = "Costume 1 " + part, PartIcon = "costume1_" + part,
+                    Rarity = (int)Rarity.EPIC, CardsCost = 10, StatType = (int)EJerseyNumberStat.Power, StatValue = 5,
+                    ValidTime = costumeWeek, RenewalFee = 20,
+                });
+            }
+            return costume;
+        }
+
+        class CostumeState
+        {
+            public readonly EquipedCostume Equiped = new EquipedCostume();
+            public readonly CostumeRecords Records = new CostumeRecords();
+        }
+
+        readonly Dictionary<uint, CostumeState> costumesOf = new Dictionary<uint, CostumeState>();
+
+        CostumeState CostumeOf(PlayerData player)
+        {
+            CostumeState state;
+            if (!costumesOf.TryGetValue(player.Id, out state))
+                costumesOf[player.Id] = state = new CostumeState();
+            return state;
+        }
+
+        static long UtcNow()
+        {
+            return (long)(System.DateTime.UtcNow - new System.DateTime(1970, 1, 1)).TotalSeconds;
+        }
+
+        // A part's fragments; those of a part not yet made make it, from now for its time.
+        void GainCostumePart(Session s, uint partId, int count)
+        {
+            var part = Costume().Parts.FirstOrDefault(p => p.PartId == partId);
+            if (part == null)
+                return;
+            var records = CostumeOf(s.Player).Records.Costumes;
+            var data = records.FirstOrDefault(d => d.PartId == partId);
+            if (data == null)
+                records.Add(data = new CostumePartData { PartId = partId });
+            var frag = new CostumePartFrag { PartId = partId, Part = part.Part, LastFragCount = data.FragCount };
+            data.FragCount += count;
+            if (!data.Combined && data.FragCount >= part.CardsCost)
+            {
+                data.FragCount -= part.CardsCost;
+                data.Combined = true;
+                data.EndTime = UtcNow() + part.ValidTime;
+                frag.IsNew = true;
+            }
+            frag.FragCount = data.FragCount;
+            frag.CostumeData = data.Clone();
+            var gain = new GainCostumeFragMsg();
+            gain.PartFrag.Add(frag);
+            s.Send(gain);
+        }
+
+        // A made part still in its time is worn instead of the costume part of its part, or taken off.
+        void On(Session s, ReplaceCostume m)
+        {
+            var reply = new ReplaceCostume { ToId = m.ToId, Unequip = m.Unequip };
+            var part = s.Player == null ? null : Costume().Parts.FirstOrDefault(p => p.PartId == m.ToId);
+            if (part != null)
+            {
+                var state = CostumeOf(s.Player);
+                var worn = state.Equiped.PartIds;
+                var data = state.Records.Costumes.FirstOrDefault(d => d.PartId == m.ToId);
+                int same = worn.ToList().FindIndex(id => Costume().Parts.First(p => p.PartId == id).Part == part.Part);
+                if (m.Unequip && same != -1 && worn[same] == m.ToId)
+                {
+                    worn.RemoveAt(same);
+                    reply.Succeeded = true;
+                }
+                else if (!m.Unequip && data != null && data.Combined && data.EndTime > UtcNow())
+                {
+                    if (same == -1) worn.Add(m.ToId); else worn[same] = m.ToId;
+                    reply.Succeeded = true;
+                }
+            }
+            s.Send(reply);
+        }
+
+        // A made part's time is renewed for its diamonds, from its end or from now when it has passed.
+        bool Renew(Session s, CostumePartData data)
+        {
+            var part = Costume().Parts.First(p => p.PartId == data.PartId);
+            if (!data.Combined || !Spend(s, PLAYER_DATA.PpDiamond, (uint)part.RenewalFee))
+                return false;
+            data.EndTime = System.Math.Max(data.EndTime, UtcNow()) + part.ValidTime;
+            return true;
+        }
+
+        void On(Session s, ShopCostumeValidTime m)
+        {
+            var data = s.Player == null ? null : CostumeOf(s.Player).Records.Costumes.FirstOrDefault(d => d.PartId == m.PartId);
+            if (data == null)
+                return;
+            var reply = new ShopCostumeValidTime { PartId = m.PartId, Succeeded = Renew(s, data) };
+            reply.EndTime = data.EndTime;
+            s.Send(reply);
+        }
+
+        // Every made part of a costume whose time has passed is renewed, for all their diamonds or none.
+        void On(Session s, CostumeRenewalFeeAllMsg m)
+        {
+            if (s.Player == null || m.CostumeId != Costume().CostumeId)
+                return;
+            var due = CostumeOf(s.Player).Records.Costumes.Where(d => d.Combined && d.EndTime <= UtcNow()).ToList();
+            int fee = due.Sum(d => Costume().Parts.First(p => p.PartId == d.PartId).RenewalFee);
+            var reply = new CostumeRenewalFeeAllMsg { CostumeId = m.CostumeId };
+            if (due.Count > 0 && Spend(s, PLAYER_DATA.PpDiamond, (uint)fee))
+            {
+                foreach (var data in due)
+                {
+                    data.EndTime = UtcNow() + Costume().Parts.First(p => p.PartId == data.PartId).ValidTime;
+                    reply.Parts.Add(data.Clone());
+                }
+                reply.Succeeded = true;
             }
             s.Send(reply);
         }
