@@ -99,5 +99,25 @@ namespace Tests
             Assert.Equal(rank, ball.rank);
             Assert.Equal(coins, DataCenter.Instance.MyPlayerMsg.BasicData.CoinCount);
         }
+    
+        [Fact]
+        public void ASkillPutInAGrooveFillsIt()
+        {
+            ViewManager.Instance.SwitchView("Main/MainView");
+            PlayerHost.Commands.Frames(1f);
+            PlayerHost.Commands.Click(Find("ViewRoot/MainView/PowerButton").gameObject);
+            PlayerHost.Commands.Frames(1f);
+            PlayerHost.Commands.Click(Find("ViewRoot/SkillView/KeepButton").gameObject);
+            PlayerHost.Commands.Frames(0.5f);
+            uint speedUp = (uint)SkillFuncy.SpeedUpSkill;
+            var item = Object.FindObjectsOfType<VC_SkillItem>().First(i => i.isActiveAndEnabled && i.GetSkillId() == speedUp);
+            PlayerHost.Commands.Click(item.transform.Find("SkillIcon").gameObject);
+            PlayerHost.Commands.Frames(0.5f);
+            PlayerHost.Commands.Click(GameObject.Find("PopUpMenu(Clone)").transform.Find("SelectButton").gameObject);
+            PlayerHost.Commands.Frames(1f);
+
+            Assert.Equal(0u, SkillManager.Instance.OnGroove(speedUp, GrooveType.KeepGroove));
+            Assert.NotNull(Find("ViewRoot/SkillView/SkillGrooveBG/GroovePos1").GetComponentInChildren<VC_SkillGroove>());
+        }
     }
 }
