@@ -8,7 +8,7 @@ namespace GameServer
 {
     public partial class Server
     {
-        const uint equipConfigVersion = 2;
+        const uint equipConfigVersion = 3;
 
         // One basic item of each of the four parts that EquipManager.GetRandomEquips dresses a robot in; a new player
         // wears the boots and the armband, and the jersey and shorts of the jersey catalogue (its numbers need both).
@@ -69,7 +69,8 @@ namespace GameServer
                 foreach (var rarity in viewRarities)
                     config.Appearancs.Add(new Pk2Proto.Appearance { Id = EquipId(part, rarity), Part = part, Model = part == Part.Ball ? global::Appearance.GetDefaultModelName(part, false)[0] : "" });
             foreach (var part in jerseyParts)
-                config.Appearancs.Add(new Pk2Proto.Appearance { Id = JerseyId(part), Part = part });
+                for (uint k = 0; k < 2; k++)
+                    config.Appearancs.Add(new Pk2Proto.Appearance { Id = JerseyId(part) + k, Part = part });
             foreach (var part in Costume().Parts)
                 config.Appearancs.Add(new Pk2Proto.Appearance { Id = part.AppearanceId, Part = part.Part });
             foreach (var number in Numbers().JerseyNumbers)
@@ -81,7 +82,8 @@ namespace GameServer
         {
             var config = new JerseyBaseDataConfig();
             foreach (var part in jerseyParts)
-                config.JerseyBaseData.Add(new JerseyBaseData { Id = JerseyId(part), Name = part.ToString(), AppearanceId = JerseyId(part), Part = part, PairId = 1 });
+                for (uint k = 0; k < 2; k++)
+                    config.JerseyBaseData.Add(new JerseyBaseData { Id = JerseyId(part) + k, Name = part.ToString(), AppearanceId = JerseyId(part) + k, Part = part, PairId = 1 + k, CardsCost = 10 * (int)k, Sort = (int)k });
             return config;
         }
 
@@ -223,6 +225,12 @@ namespace GameServer
             foreach (var part in Costume().Parts)
                 Ecs(IndexType.CostumePart, part.PartId);
             gainers[IndexType.CostumePart] = GainCostumePart;
+            Ecs(IndexType.Costume, Costume().CostumeId);
+            gainers[IndexType.Costume] = (s, costumeId, count) =>
+            {
+                foreach (var part in Costume().Parts.Where(p => costumeId == Costume().CostumeId))
+                    GainCostumePart(s, part.PartId, part.CardsCost * count);
+            };
             InitSkills();
         }
 
@@ -267,14 +275,20 @@ namespace GameServer
             s.Send(gain);
         }
 
-        // A jersey gained whole (FragCount -1, as a new player's are).
+        // Fragments of a jersey, which it is made of once they reach its cost (FragCount -1, as a new player's are).
         void GainJersey(Session s, uint jerseyId, int count)
         {
+            var data = Jerseys().JerseyBaseData.FirstOrDefault(j => j.Id == jerseyId);
             var jerseys = JerseysOf(s.Player);
-            if (!Jerseys().JerseyBaseData.Any(j => j.Id == jerseyId) || jerseys.Jerseys.Any(j => j.JerseyId == jerseyId))
+            var record = jerseys.Jerseys.FirstOrDefault(j => j.JerseyId == jerseyId);
+            if (data == null || record != null && record.FragCount == -1)
                 return;
-            var record = new JerseyRecord { JerseyId = jerseyId, FragCount = -1, IsNew = true };
-            jerseys.Jerseys.Add(record);
+            if (record == null)
+                jerseys.Jerseys.Add(record = new JerseyRecord { JerseyId = jerseyId });
+            record.FragCount += count;
+            record.IsNew = record.FragCount >= data.CardsCost;
+            if (record.IsNew)
+                record.FragCount = -1;
             var gain = new GainJerseyMsg();
             gain.Jerseys.Add(record.Clone());
             s.Send(gain);
