@@ -545,11 +545,6 @@ namespace GameServer
             return state;
         }
 
-        static long UtcNow()
-        {
-            return (long)(System.DateTime.UtcNow - new System.DateTime(1970, 1, 1)).TotalSeconds;
-        }
-
         // A part's fragments; those of a part not yet made make it, from now for its time.
         void GainCostumePart(Session s, uint partId, int count)
         {
@@ -566,7 +561,7 @@ namespace GameServer
             {
                 data.FragCount -= part.CardsCost;
                 data.Combined = true;
-                data.EndTime = UtcNow() + part.ValidTime;
+                data.EndTime = Now() + part.ValidTime;
                 frag.IsNew = true;
             }
             frag.FragCount = data.FragCount;
@@ -592,7 +587,7 @@ namespace GameServer
                     worn.RemoveAt(same);
                     reply.Succeeded = true;
                 }
-                else if (!m.Unequip && data != null && data.Combined && data.EndTime > UtcNow())
+                else if (!m.Unequip && data != null && data.Combined && data.EndTime > Now())
                 {
                     if (same == -1) worn.Add(m.ToId); else worn[same] = m.ToId;
                     reply.Succeeded = true;
@@ -607,7 +602,7 @@ namespace GameServer
             var part = Costume().Parts.First(p => p.PartId == data.PartId);
             if (!data.Combined || !Spend(s, PLAYER_DATA.PpDiamond, (uint)part.RenewalFee))
                 return false;
-            data.EndTime = System.Math.Max(data.EndTime, UtcNow()) + part.ValidTime;
+            data.EndTime = System.Math.Max(data.EndTime, Now()) + part.ValidTime;
             return true;
         }
 
@@ -626,14 +621,14 @@ namespace GameServer
         {
             if (s.Player == null || m.CostumeId != Costume().CostumeId)
                 return;
-            var due = CostumeOf(s.Player).Records.Costumes.Where(d => d.Combined && d.EndTime <= UtcNow()).ToList();
+            var due = CostumeOf(s.Player).Records.Costumes.Where(d => d.Combined && d.EndTime <= Now()).ToList();
             int fee = due.Sum(d => Costume().Parts.First(p => p.PartId == d.PartId).RenewalFee);
             var reply = new CostumeRenewalFeeAllMsg { CostumeId = m.CostumeId };
             if (due.Count > 0 && Spend(s, PLAYER_DATA.PpDiamond, (uint)fee))
             {
                 foreach (var data in due)
                 {
-                    data.EndTime = UtcNow() + Costume().Parts.First(p => p.PartId == data.PartId).ValidTime;
+                    data.EndTime = Now() + Costume().Parts.First(p => p.PartId == data.PartId).ValidTime;
                     reply.Parts.Add(data.Clone());
                 }
                 reply.Succeeded = true;

@@ -34,13 +34,13 @@ namespace Tests
             return GameObject.Find("Canvas").transform.Find(path);
         }
 
-        // The equipment view opens from stadium 2: the server's stadium record is raised (as fans raise it) and the main
-        // menu, shown again, asks for it.
+        // The equipment view opens from stadium 2: the player gains the fans that it asks for, and the main menu, shown
+        // again, asks for the stadium.
         void OpenEquipView()
         {
-            var stadiums = (LoadStadiumsMsg)typeof(GameServer.Server).GetMethod("StadiumsOf", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(server, new object[] { session.Player });
-            stadiums.MaxStaNum = stadiums.PreStaNum = 2;
+            int need = (int)DataCenter.Instance.AllStadiumsData.Stadiums[1].FansRequirement - (int)session.Player.Fans;
+            if (need > 0)
+                server.Add(session, PLAYER_DATA.PpFans, need);
             ViewManager.Instance.SwitchView("Main/MainView");
             PlayerHost.Commands.Frames(1f);
             PlayerHost.Commands.Click(Find("ViewRoot/MainView/EquipButton").gameObject);
