@@ -8,7 +8,7 @@ namespace GameServer
 {
     public partial class Server
     {
-        const uint equipConfigVersion = 3;
+        const uint equipConfigVersion = 4;
 
         // One basic item of each of the four parts that EquipManager.GetRandomEquips dresses a robot in; a new player
         // wears the boots and the armband, and the jersey and shorts of the jersey catalogue (its numbers need both).
@@ -22,7 +22,8 @@ namespace GameServer
         static readonly Part[] viewParts = { Part.Ball, Part.Gloves, Part.Boots };
         static readonly Rarity[] viewRarities = { Rarity.RARE, Rarity.BASIC, Rarity.EPIC };
 
-        // The base looks of every player: one default per part that EquipManager collects, for both genders.
+        // The base looks of every player: one default per part that EquipManager collects, for both genders; the skin names
+        // its default texture, which the body wears and EntityGenerator.SetDefaultHander reads back for the hands.
         static readonly Part[] baseParts = { Part.SkinColor, Part.HairDecorate, Part.Eyes, Part.EyesDecorate, Part.Mouth, Part.Beard, Part.FaceTattoo };
 
         readonly Dictionary<uint, AllEquipDataMsg> equipOf = new Dictionary<uint, AllEquipDataMsg>();
@@ -64,7 +65,7 @@ namespace GameServer
             foreach (var part in equipParts.Except(viewParts))
                 config.Appearancs.Add(new Pk2Proto.Appearance { Id = LookId(part), Part = part });
             foreach (var part in baseParts)
-                config.Appearancs.Add(new Pk2Proto.Appearance { Id = LookId(part), Part = part });
+                config.Appearancs.Add(new Pk2Proto.Appearance { Id = LookId(part), Part = part, Texture = part == Part.SkinColor ? global::Appearance.GetDefaultTexName(part, true)[0] : "" });
             foreach (var part in viewParts)
                 foreach (var rarity in viewRarities)
                     config.Appearancs.Add(new Pk2Proto.Appearance { Id = EquipId(part, rarity), Part = part, Model = part == Part.Ball ? global::Appearance.GetDefaultModelName(part, false)[0] : "" });

@@ -34,15 +34,19 @@ namespace Tests
             return GameObject.Find("Canvas").transform.Find(path);
         }
 
-        // The equipment view opens from stadium 2: the player gains the fans that it asks for, and the main menu, shown
-        // again, asks for the stadium.
+        // The equipment view opens from stadium 2: the player gains the fans that it asks for, the main menu, shown again,
+        // asks for the stadium, and once more sets its buttons by it.
         void OpenEquipView()
         {
             int need = (int)DataCenter.Instance.AllStadiumsData.Stadiums[1].FansRequirement - (int)session.Player.Fans;
             if (need > 0)
                 server.Add(session, PLAYER_DATA.PpFans, need);
-            ViewManager.Instance.SwitchView("Main/MainView");
-            PlayerHost.Commands.Frames(1f);
+            for (int i = 0; i < 2; i++)
+            {
+                ViewManager.Instance.CloseAllWindow();
+                ViewManager.Instance.SwitchView("Main/MainView");
+                PlayerHost.Commands.Frames(1f);
+            }
             PlayerHost.Commands.Click(Find("ViewRoot/MainView/EquipButton").gameObject);
             PlayerHost.Commands.Frames(1f);
         }
