@@ -154,10 +154,13 @@ namespace GameServer
         /// <summary>
         /// A skill used in a round (the client sends only the groove): the groove's skill of the player's turn spends a use,
         /// or with none left its coin price buys its bundle of which one is used; the echo that the match sends back names
-        /// the skill, its level and the player, as VC_Skill and SkillManager read it. Null when nothing can be used.
+        /// the skill, its level and the player, as VC_Skill and SkillManager read it. Null when nothing can be used; a message
+        /// that already names its skill goes back as it is.
         /// </summary>
         public UseSkillMsg SkillUsed(Session s, UseSkillMsg m, bool shooting)
         {
+            if (m.SkillId != 0)
+                return m;
             var record = SkillsOf(s.Player);
             var groove = record.Grooves.FirstOrDefault(g => g.GroovePos == m.GroovePos && g.GrooveState == GrooveState.Opened);
             uint skillId = groove == null ? 0 : shooting ? groove.ShootSkillId : groove.KeepSkillId;
