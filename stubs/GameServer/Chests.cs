@@ -11,6 +11,7 @@ namespace GameServer
     {
         readonly Dictionary<uint, ChestRecordMsg> chestsOf = new Dictionary<uint, ChestRecordMsg>();
 
+        // A player holds at most 2 free chests and gets 3 a day (VC_FreeChest counts opened and owned against 3).
         // One normal chest of each quality (ChestManager.getNormalChestIdRandom draws among them), then the
         // guide, free and league chests; a chest unlocks in an hour a quality and drops 5 cards a quality, at each
         // level (a chest's level is the stadium, as ChestManager.getCardNum takes it).
@@ -18,7 +19,7 @@ namespace GameServer
         {
             var config = new ChestAndConfigMsg
             {
-                Config = new chest_config { OwnedFreeMaxCount = 2, FreeMaxCount = 2, LeagueGoalDiffCost = 10, RightawayCostCoefficient = 1f },
+                Config = new chest_config { OwnedFreeMaxCount = 2, FreeMaxCount = 3, LeagueGoalDiffCost = 10, RightawayCostCoefficient = 1f },
             };
             foreach (ChestQuality quality in new[] { ChestQuality.Blue, ChestQuality.Green, ChestQuality.Purple, ChestQuality.Gold })
                 config.Chest.Add(Chest((uint)quality, ChestType.Normal, quality));
@@ -49,7 +50,8 @@ namespace GameServer
             ChestRecordMsg record;
             if (!chestsOf.TryGetValue(player.Id, out record))
             {
-                record = new ChestRecordMsg { FreeOwnedCount = 2, NextResetFreeTime = NextMidnight() };
+                // A new player's two free chests came as it registered.
+                record = new ChestRecordMsg { FreeOwnedCount = 2, FreeLastTime = TimeHelper.utcNow, NextResetFreeTime = NextMidnight() };
                 chestsOf[player.Id] = record;
             }
             return record;
