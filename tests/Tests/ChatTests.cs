@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Reflection;
 using Pk2Proto;
@@ -8,8 +9,19 @@ using Xunit;
 namespace Tests
 {
     /// <summary>World chat and the invite to a match between the booted game and another player on the same server.</summary>
-    public class ChatTests : IClassFixture<BootedGame>
+    public class ChatTests : IClassFixture<BootedGame>, IDisposable
     {
+        // The chat window closes after each test, so that the main menu is as the other tests find it.
+        public void Dispose()
+        {
+            var chat = GameObject.Find("Win_Chat(Clone)");
+            if (chat != null)
+            {
+                PlayerHost.Commands.Click(chat.transform.Find("EixtButton").gameObject);
+                PlayerHost.Commands.Frames(1f);
+            }
+        }
+
         static GameServer.Server Server
         {
             get { return (GameServer.Server)typeof(BootedGame).GetField("server", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null); }
@@ -52,5 +64,108 @@ namespace Tests
                 Assert.Contains("Hello back", content.GetComponentsInChildren<OtherChatItem>().SelectMany(i => Lines(i.transform)));
             }
         }
-    }
+    
+        static Transform Card(Transform chat, string id)
+        {
+            return chat.GetComponentsInChildren<VC_InviteFight>().Single(c => c.MessageId == id).transform;
+        }
+
+        // The booted game invites from the chat's VS button, the other player takes the card, the inviter starts it from
+        // its toast: both are sent to the match. The other side then leaves before the match, and the booted game is
+        // sent back to the main menu.
+        [Fact]
+        public void AcceptedInviteStartsTheMatchForBoth()
+        {
+            using (var other = new OtherPlayer(Server, "Responder"))
+            {
+                var chat = OpenChat();
+                uint times = DataCenter.Instance.MyPlayerMsg.BasicData.InviteFightRemainTimes;
+                PlayerHost.Commands.Click(chat.Find("Bottom/Vs").gameObject);
+                var invite = other.Wait<InviteFightMsg>(m => m.InviterId == DataCenter.Instance.MyId && m.InviteFightGameState.FightPhase == InviteFightPhase.Invite);
+                PlayerHost.Commands.Frames(1f);
+                Assert.Equal((times - 1).ToString(), chat.Find("Bottom/Vs/Image/RemainTime").GetComponent<Text>().text);
+
+                var request = invite.Clone();
+                request.InviteFightGameState.FightPhase = InviteFightPhase.RequestFight;
+                request.ResponseUserId = other.Id;
+                other.Send(request);
+                GameObject toast = null;
+                for (int i = 0; i < 50 && toast == null; i++)
+                {
+                    PlayerHost.Commands.Frames(0.1f);
+                    toast = GameObject.Find("FightToast(Clone)");
+                }
+                Assert.Contains("Responder", toast.transform.Find("toastText").GetComponent<Text>().text);
+                PlayerHost.Commands.Click(toast.transform.Find("StartMatch").gameObject);
+
+                Assert.Equal(1u, other.Wait<StartInviteMatch>().StadiumId);
+                Assert.Equal(InviteFightPhase.Fighting, other.Wait<InviteFightMsg>(m => m.MessageId == invite.MessageId && m.InviteFightGameState.FightPhase == InviteFightPhase.Fighting).InviteFightGameState.FightPhase);
+                PlayerHost.Commands.Frames(0.5f);
+                Assert.Equal("GameCore/MatchView", ViewManager.Instance.CurrentViewID);
+                Assert.True(Game.Instance.IsInviteFight);
+
+                other.Send(new CancelChallengeMsg());
+                other.Wait<ChallengeCanceledMsg>();
+                other.Wait<InviteFightMsg>(m => m.MessageId == invite.MessageId && m.InviteFightGameState.FightPhase == InviteFightPhase.AbnormalExit);
+                PlayerHost.Commands.Frames(0.5f);
+                Assert.Equal("Main/MainView", ViewManager.Instance.CurrentViewID);
+            }
+        }
+
+        // An invite that nobody takes runs out: its card shows the time-out.
+        [Fact]
+        public void UnansweredInviteTimesOut()
+        {
+            Server.InviteSeconds = 1;
+            try
+            {
+                var chat = OpenChat();
+                PlayerHost.Commands.Click(chat.Find("Bottom/Vs").gameObject);
+                PlayerHost.Commands.Frames(1f);
+                var id = chat.GetComponentsInChildren<VC_InviteFight>().Last().MessageId;
+                Transform card = null;
+                var clock = System.Diagnostics.Stopwatch.StartNew();
+                while (clock.Elapsed.TotalSeconds < 10 && (card == null || !card.Find("Fight/Fighting").gameObject.activeSelf))
+                {
+                    PlayerHost.Commands.Frames(0.1f);
+                    card = Card(chat, id);
+                }
+                Assert.Equal(InviteFightError.TimeOut, card.GetComponent<VC_InviteFight>().fightMsg.Error);
+                Assert.Equal((string)TextManager.Instance["TXT_00520"], card.Find("Fight/Fighting/FightingStateText").GetComponent<Text>().text);
+            }
+            finally
+            {
+                Server.InviteSeconds = 60;
+            }
+        }
+
+        // The booted game takes another player's invite and waits; the inviter gives up: the wait ends with its alert.
+        [Fact]
+        public void InviterGivingUpEndsTheRespondersWait()
+        {
+            using (var other = new OtherPlayer(Server, "Inviter"))
+            {
+                var chat = OpenChat();
+                other.Send(new InviteFightMsg { InviteFightGameState = new IniviteFightGameState { FightPhase = InviteFightPhase.Invite } });
+                var invite = other.Wait<InviteFightMsg>(m => m.InviterId == other.Id);
+                PlayerHost.Commands.Frames(1f);
+                PlayerHost.Commands.Click(Card(chat, invite.MessageId).Find("Fight/TapPanel").gameObject);
+                var wait = other.Wait<InviteFightMsg>(m => m.MessageId == invite.MessageId && m.InviteFightGameState.FightPhase == InviteFightPhase.WaitInviterConfirm);
+                Assert.Equal(DataCenter.Instance.MyId, wait.ResponseUserId);
+                PlayerHost.Commands.Frames(0.5f);
+                Assert.NotNull(BlockWindow.Instacne);
+
+                var giveUp = wait.Clone();
+                giveUp.InviteFightGameState.FightPhase = InviteFightPhase.InviterGiveUp;
+                other.Send(giveUp);
+                PlayerHost.Commands.Frames(1f);
+                Assert.True(BlockWindow.Instacne == null);
+                Assert.Equal(InviteFightError.GiveUp, Card(chat, invite.MessageId).GetComponent<VC_InviteFight>().fightMsg.Error);
+                var alert = GameObject.Find("ConfirmBox(Clone)");
+                Assert.Equal(string.Format((string)TextManager.Instance["TXT_00522"], "Inviter"), alert.transform.Find("BG/conmessage").GetComponent<Text>().text);
+                PlayerHost.Commands.Click(alert.transform.Find("confirmBtn").gameObject);
+                PlayerHost.Commands.Frames(1f);
+            }
+        }
+}
 }
