@@ -740,9 +740,9 @@ class VC_Result : ViewComponetBase {
 		// The flow labels are reset to transparent so that the next AnimateText fades them in from
 		// zero.
 		myFansFlowText.color = new Color (1, 1, 1, 0);
-		myFansFlowText.GetComponentInChildren<Image> ().color = new Color (1, 1, 1, 0);
+		myFansFlowText.GetComponentInChildren<Image> (true).color = new Color (1, 1, 1, 0);
 		oppFansFlowText.color = new Color (1, 1, 1, 0);
-		oppFansFlowText.GetComponentInChildren<Image> ().color = new Color (1, 1, 1, 0);
+		oppFansFlowText.GetComponentInChildren<Image> (true).color = new Color (1, 1, 1, 0);
 
 		myFansText.transform.localScale = new Vector3 (1, 1, 1);
 		oppFansText.transform.localScale = new Vector3 (1, 1, 1);
