@@ -6,13 +6,69 @@ using System.Net;
 using System.Net.Sockets;
 using Google.Protobuf;
 using Pk2Proto;
+using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// A match against the robot on the server stand-in.
+/// A match against the robot: through the booted game and its server, and the server's rounds on a socket of their own.
 /// </summary>
-public class MatchTests
+public class MatchTests : IClassFixture<Tests.BootedGame>
 {
+    // Frames as the player runs them, without its pause: the server's answers come between them.
+    static void Frames(float seconds, Func<bool> until = null)
+    {
+        for (int i = Mathf.RoundToInt(seconds * 30f); i > 0 && (until == null || !until()); i--)
+        {
+            PlayerHost.Commands.Frame();
+            if (i % 5 == 0)
+                System.Threading.Thread.Sleep(1);
+        }
+    }
+
+    // Match, the first stadium (the card in the middle of the screen), the robot found, the rounds played out as they
+    // come (no touch: each shot is the late one that the time-out takes, and the keeper stays) to the result, then back
+    // to the main menu. The fans and coins are the stadium's: its award for a win, and the fans that the game's rule
+    // gives for the result against the robot's fans; a player with fans to lose, given by the server's own Add.
+    [Fact]
+    public void RobotMatchToItsResultChangesFansAndCoinsByTheStadiumTable()
+    {
+        var server = (GameServer.Server)typeof(Tests.BootedGame).GetField("server", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+        server.MatchMakingSeconds = 0;
+        var profile = DataCenter.Instance.MyPlayerMsg.BasicData;
+        server.Add(server.SessionOf(profile.Id), PLAYER_DATA.PpFans, 100);
+        Frames(2f, () => profile.Fans >= 100);
+        uint fans = profile.Fans, coins = profile.CoinCount;
+        var stadium = DataCenter.Instance.AllStadiumsData.Stadiums[0];
+
+        PlayerHost.Commands.Click(GameObject.Find("Canvas").transform.Find("ViewRoot/MainView/MatchButton").gameObject);
+        Frames(3f);
+        PlayerHost.Commands.Run("touch 960 540");
+        Frames(30f, () => ViewManager.Instance.CurrentViewID == "GameCore/CourtPreview");
+        Assert.Equal("GameCore/CourtPreview", ViewManager.Instance.CurrentViewID);
+        Assert.True(DataCenter.Instance.OppPlayerMsg.BasicData.IsRobot);
+        int robotFans = (int)DataCenter.Instance.OppPlayerMsg.BasicData.Fans;
+
+        Frames(1200f, () => ViewManager.Instance.CurrentViewID == "GameCore/ResultView");
+        var board = ScoreBoard.Instance;
+        int myScore = int.Parse(board.myCenterScore.text), oppScore = int.Parse(board.oppCenterScore.text);
+        Assert.True(myScore >= 3 || oppScore >= 3, myScore + "-" + oppScore);
+        bool won = myScore > oppScore;
+        Assert.Equal(won, Game.Instance.WinGame);
+        Frames(10f, () => GameObject.Find("Win_Lose(Clone)") != null);
+        var window = GameObject.Find("Win_Lose(Clone)").transform;
+        Assert.Equal(won, window.Find("Win").gameObject.activeSelf);
+        int fansChange = GameServer.Server.FansByMatchResult(stadium, won, (int)fans, robotFans);
+        Assert.Equal((uint)Math.Max(0, fans + fansChange), profile.Fans);
+        Assert.Equal(coins + (won ? stadium.Awards : 0), profile.CoinCount);
+
+        var back = window.Find("Buttons/BackButton2").gameObject.activeSelf ? "Buttons/BackButton2" : "Buttons/BackButton";
+        PlayerHost.Commands.Click(window.Find(back).gameObject);
+        Frames(5f, () => ViewManager.Instance.CurrentViewID == "Main/MainView");
+        Assert.Equal("Main/MainView", ViewManager.Instance.CurrentViewID);
+        Assert.Equal(GetValueHelper.Instance.GetValue((int)profile.Fans), GameObject.Find("Canvas").transform.Find("ViewRoot/MainView/FansCount").GetComponent<Text>().text);
+    }
+
     readonly List<IMessage> received = new List<IMessage>();
     Socket socket;
     byte[] buffer = new byte[1 << 16];
