@@ -63,8 +63,9 @@ namespace GameServer
             var config = new AppearanceConfig();
             foreach (var part in equipParts.Except(viewParts))
                 config.Appearancs.Add(new Pk2Proto.Appearance { Id = LookId(part), Part = part });
+            // The skin's look names its default texture: the body models take it, and the gloves follow it (SetDefaultHander).
             foreach (var part in baseParts)
-                config.Appearancs.Add(new Pk2Proto.Appearance { Id = LookId(part), Part = part });
+                config.Appearancs.Add(new Pk2Proto.Appearance { Id = LookId(part), Part = part, Texture = part == Part.SkinColor ? global::Appearance.GetDefaultTexName(part, true)[0] : "" });
             foreach (var part in viewParts)
                 foreach (var rarity in viewRarities)
                     config.Appearancs.Add(new Pk2Proto.Appearance { Id = EquipId(part, rarity), Part = part, Model = part == Part.Ball ? global::Appearance.GetDefaultModelName(part, false)[0] : "" });
