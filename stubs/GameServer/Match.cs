@@ -258,6 +258,11 @@ namespace GameServer
             s.Send(new TwoPlayerPong());
         }
 
+        // The player's shot goes to the robot through the client's own RobotServerAgent; no other player is to be told.
+        void On(Session s, SyncShootingCmdMsg m)
+        {
+        }
+
         // The shot version in use and the player's tiredness are the client's to keep; nothing answers them.
         void On(Session s, ShootInfo m)
         {
