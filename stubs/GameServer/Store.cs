@@ -72,7 +72,7 @@ namespace GameServer
             store.ChestsData.Add(new ChSChestData { ChestLvId = ChestLvId(ChestOf(ChestType.Normal, ChestQuality.Blue), lv), CoinPrice = ChestCoinPrice(lv) });
             foreach (var price in chestGemPrices)
                 store.ChestsData.Add(new ChSChestData { ChestLvId = ChestLvId(ChestOf(ChestType.Normal, price.Key), lv), GemPrice = price.Value });
-            for (uint level = 1; level <= lv; level++)
+            for (uint level = 1; level <= stadiumFans.Length; level++)
                 store.ChestCoinPriceData.Add(new StoreChestPrice { Lv = level, Price = ChestCoinPrice(level) });
             return store;
         }
@@ -82,11 +82,11 @@ namespace GameServer
         DiscountStoreMsg DiscountOf(PlayerData player)
         {
             var shop = ShopOf(player);
-            if (shop.Discount != null && shop.Discount.LastRefreshTime > TimeHelper.utcNow)
+            if (shop.Discount != null && shop.Discount.LastRefreshTime > Now())
                 return shop.Discount;
             uint lv = StadiumsOf(player).MaxStaNum;
             var chest = ChestOf(ChestType.Normal, ChestQuality.Purple);
-            var d = new DiscountStoreMsg { LastRefreshTime = NextMidnight(), Id = (uint)(TimeHelper.utcNow / 86400) };
+            var d = new DiscountStoreMsg { LastRefreshTime = NextMidnight(), Id = (uint)(Now() / 86400) };
             d.Type1 = 1;
             d.Type1Id = ChestLvId(chest, lv);
             d.Type1Count = 1;
@@ -102,7 +102,10 @@ namespace GameServer
             uint equip = DrawOf(IndexType.Equipment);
             if (equip != 0)
             {
-                d.Type3 = 2;
+                // The card's kind follows the item's rarity: 2 common, 3 rare, 4 epic.
+                var data = EquipDataOf(EcsEntry(equip).Index);
+                var rarity = data == null ? Rarity.COMMON : (Rarity)data.Rarity;
+                d.Type3 = rarity == Rarity.EPIC ? 4 : rarity == Rarity.RARE ? 3 : 2;
                 d.Type3Id = equip;
                 d.Type3Count = 5;
                 d.Type3OriginalPrice = 5 * 400;
@@ -142,7 +145,7 @@ namespace GameServer
             var shop = ShopOf(player);
             if (shop.StartPack == null)
             {
-                long now = TimeHelper.utcNow;
+                long now = Now();
                 var bag = new NewGiftBag { Packid = 10001, PackPrice = 6.99f, StartTime = now, EndTime = now + 3 * 86400 };
                 bag.Gifts.Add(new Pk2Proto.GiftItem { ItemId = Ecs(IndexType.Diamond, 0), Count = 500, Price = 9.99f });
                 bag.Gifts.Add(new Pk2Proto.GiftItem { ItemId = Ecs(IndexType.Coin, 0), Count = 20000, Price = 4.99f });
@@ -155,7 +158,7 @@ namespace GameServer
         RefreshDailyPack DailyOf(PlayerData player)
         {
             var shop = ShopOf(player);
-            if (shop.Daily == null || shop.Daily.DailyPack[0].EndTime <= TimeHelper.utcNow)
+            if (shop.Daily == null || shop.Daily.DailyPack[0].EndTime <= Now())
             {
                 uint lv = StadiumsOf(player).MaxStaNum;
                 var daily = new RefreshDailyPack { Sucess = true };
@@ -207,7 +210,7 @@ namespace GameServer
                 return;
             bool open = StadiumsOf(s.Player).MaxStaNum >= 2;
             var pack = open ? StartPackOf(s.Player) : null;
-            open = open && pack.EndTime > TimeHelper.utcNow;
+            open = open && pack.EndTime > Now();
             s.Send(new OpenStartPack { Sucess = open, NewPack = open ? pack : null });
         }
 
@@ -262,7 +265,7 @@ namespace GameServer
             {
                 case 1:
                     var reply = new ChSShopChestMsg { ChestLvId = m.Id, Count = 1, Type = BuyType.Gem, Succeeded = true };
-                    reply.Contents.Add(OpenStoreChest(s, ChestById(entry.Index / 100), entry.Index % 100));
+                    reply.Contents.Add(GiveChest(s, entry.Index));
                     s.Send(reply);
                     break;
                 case 2: case 3: case 4:
@@ -325,9 +328,35 @@ namespace GameServer
                 }
             }
             for (int i = 0; i < count; i++)
-                reply.Contents.Add(OpenStoreChest(s, chest, lv));
+                reply.Contents.Add(GiveChest(s, chest.Id * 100 + lv));
             reply.Succeeded = true;
             s.Send(reply);
+        }
+
+        /// <summary>
+        /// A skill of the item tab (the skill catalogue's, up to the player's stadium) for its diamond price, else its coin
+        /// price, gives its bundle (one at the least); too few is refused with FaildInfoMsg.
+        /// </summary>
+        void On(Session s, ISShopItemMsg m)
+        {
+            if (s.Player == null)
+                return;
+            var skill = SkillConfig().Skills.FirstOrDefault(k => k.SkillId == m.ItemId);
+            if (skill == null || skill.SkillData.StadiumLv > StadiumsOf(s.Player).MaxStaNum)
+            {
+                s.Send(new ISShopItemMsg { ItemId = m.ItemId, Type = m.Type });
+                return;
+            }
+            var data = skill.SkillData;
+            bool gem = data.PriceDiamond != 0;
+            if (!(gem ? Spend(s, PLAYER_DATA.PpDiamond, (uint)data.PriceDiamond) : Spend(s, PLAYER_DATA.PpCoin, (uint)data.PriceCoin)))
+            {
+                s.Send(new FaildInfoMsg { Faildinfo = gem ? FaildInfo.LackDiamond : FaildInfo.LackCoin });
+                return;
+            }
+            int count = Math.Max(1, data.Bundle);
+            Give(s, Ecs(IndexType.Skill, m.ItemId), count);
+            s.Send(new ISShopItemMsg { ItemId = m.ItemId, Count = count, Type = gem ? BuyType.Gem : BuyType.Coin, Succeeded = true });
         }
 
         /// <summary>
@@ -340,7 +369,7 @@ namespace GameServer
                 return;
             var record = ChestsOf(s.Player);
             var chest = ChestById(m.Id);
-            long now = TimeHelper.utcNow;
+            long now = Now();
             var reply = new GainChestMsg { Id = m.Id, Pos = -1 };
             if (chest != null && chest.Type == ChestType.Free && record.FreeOwnedCount < ChestConfig().Config.OwnedFreeMaxCount
                 && record.FreeOpenedCount + record.FreeOwnedCount < 3 && now - record.FreeLastTime >= chest.UnlockTime)
@@ -376,7 +405,7 @@ namespace GameServer
         void LeagueDay(PlayerData player)
         {
             var record = ChestsOf(player);
-            if (record.LeagueNextTime <= TimeHelper.utcNow)
+            if (record.LeagueNextTime <= Now())
             {
                 record.LeagueTodayCanGainedCount = leagueChestsADay;
                 record.LeagueNextTime = NextMidnight();
@@ -413,6 +442,19 @@ namespace GameServer
             if (record.LeagueTodayCanGainedCount == 0)
                 record.LeagueGoalDiffCount = 0;
             s.Send(GoalDiff(s.Player, goalDiff));
+        }
+
+        // The league chest opens while the player owns one; the slots hold no chest, so opening one fails.
+        partial void OpenStoreChest(Session s, OpenChestMsg m, OpenChestMsg reply)
+        {
+            var chest = ChestById(m.Id);
+            var record = ChestsOf(s.Player);
+            if (m.Pos < 0 && chest != null && chest.Type == ChestType.League && record.LeagueOwnedCount > 0)
+            {
+                record.LeagueOwnedCount--;
+                reply.Succeeded = true;
+                reply.Content = OpenChest(s, chest);
+            }
         }
 
         /// <summary>Removing ads is a first purchase's reward (30 diamonds); a player who never paid is told no.</summary>
@@ -469,7 +511,7 @@ namespace GameServer
                     var content = new GiftPackageContent { Id = gift.ItemId, Count = (uint)gift.Count };
                     var entry = EcsEntry(gift.ItemId);
                     if (entry != null && entry.IndexType == IndexType.ChestDrop)
-                        content.Content = OpenStoreChest(s, ChestById(entry.Index / 100), entry.Index % 100);
+                        content.Content = GiveChest(s, entry.Index);
                     else
                         Give(s, gift.ItemId, gift.Count);
                     reply.PackageContent.Add(content);
@@ -481,16 +523,6 @@ namespace GameServer
                 shop.Recharged = true;
                 s.Send(new FirstRechargeMsg { Sucess = true });
             }
-        }
-
-        /// <summary>Draws a chest's contents for a stadium and gives them to the player.</summary>
-        ChestContent OpenStoreChest(Session s, Chest chest, uint lv)
-        {
-            var drop = chest.Drops.FirstOrDefault(d => d.Level == lv) ?? chest.Drops.FirstOrDefault();
-            int cards = drop == null ? 0 : drop.CardCount;
-            var content = new ChestContent { ChestLvId = (int)(chest.Id * 100 + lv), Coin = 20 * cards * (int)Math.Max(1, lv) };
-            Add(s, PLAYER_DATA.PpCoin, content.Coin);
-            return content;
         }
     }
 }
