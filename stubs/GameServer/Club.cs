@@ -235,19 +235,15 @@ namespace GameServer
         }
 
         // An open club takes the player at once; one that needs approval passes the request to its president and vice
-        // presidents; a closed club, a full one or too few fans is refused.
+        // presidents; a closed club, a full one or too few fans is refused without an answer, as the client takes any
+        // JoinClubMsg about itself for a join.
         void On(Session s, JoinClubMsg m)
         {
             var p = s.Player;
             Club club;
-            if (p == null)
-                return;
-            if (clubOf.ContainsKey(p.Id) || !clubs.TryGetValue(m.ClubId, out club) || club.Record.JoinSwitch == JoinSwitch.JoinOff
+            if (p == null || clubOf.ContainsKey(p.Id) || !clubs.TryGetValue(m.ClubId, out club) || club.Record.JoinSwitch == JoinSwitch.JoinOff
                 || club.Members.Count >= clubConfig.MaxClubMemberCount || p.Fans < club.Record.JoinCondition)
-            {
-                s.Send(new JoinClubMsg { Succeeded = false, ClubId = m.ClubId, ClubName = m.ClubName });
                 return;
-            }
             if (club.Record.JoinSwitch == JoinSwitch.JoinOn)
             {
                 Join(club, p);
