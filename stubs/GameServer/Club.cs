@@ -32,11 +32,6 @@ namespace GameServer
             MaxClubGroupMemberCount = 10, ClubMatchMinMemberCount = 5, FirstJoinClubCoinAward = 100,
         };
 
-        static long Now()
-        {
-            return (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
-        }
-
         partial void InitClub()
         {
             InitLeague();

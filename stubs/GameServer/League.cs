@@ -53,16 +53,7 @@ namespace GameServer
 
         static DataTable LeagueTable()
         {
-            foreach (var start in new[] { Directory.GetCurrentDirectory(), AppDomain.CurrentDomain.BaseDirectory })
-            {
-                for (var d = new DirectoryInfo(start); d != null; d = d.Parent)
-                {
-                    var file = Path.Combine(d.FullName, "Assets/Resources/DataDesign/League.bytes");
-                    if (File.Exists(file))
-                        return ExcelUtils.ConvertDataSet(ExcelDataSet.Parser.ParseFrom(File.ReadAllBytes(file))).Tables[0];
-                }
-            }
-            throw new FileNotFoundException("no Assets/Resources/DataDesign/League.bytes");
+            return ExcelUtils.ConvertDataSet(ExcelDataSet.Parser.ParseFrom(File.ReadAllBytes(ResourcePath("DataDesign/League.bytes")))).Tables[0];
         }
 
         /// <summary>The league of a player; a new one starts in the first level with the coin award counting from now.</summary>

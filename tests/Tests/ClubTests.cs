@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using Google.Protobuf;
 using Pk2Proto;
@@ -99,12 +100,92 @@ namespace Tests
         }
     }
 
+    /// <summary>
+    /// The club of the booted game's player, against the fixture's server: given the diamonds and the fans (stadium 3)
+    /// that a club asks for, and put back as they were afterwards.
+    /// </summary>
+    public class ClubTests : IClassFixture<BootedGame>, IDisposable
+    {
+        readonly GameServer.Server server;
+        readonly GameServer.Session session;
+        readonly LoadStadiumsMsg stadiums, stadiumsBefore;
+
+        public ClubTests(BootedGame game)
+        {
+            server = (GameServer.Server)typeof(BootedGame).GetField("server", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            session = server.SessionOf(DataCenter.Instance.MyId);
+            stadiums = (LoadStadiumsMsg)typeof(GameServer.Server).GetMethod("StadiumsOf", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(server, new object[] { session.Player });
+            stadiumsBefore = stadiums.Clone();
+            server.Add(session, PLAYER_DATA.PpDiamond, 500);
+            server.Add(session, PLAYER_DATA.PpFans, 1500);
+            ViewManager.Instance.SwitchView("Main/MainView");
+            PlayerHost.Commands.Frames(1f);
+        }
+
+        public void Dispose()
+        {
+            Game.Instance.SendExternalMsg(new DissolveClubMsg());
+            server.Add(session, PLAYER_DATA.PpDiamond, -500);
+            server.Add(session, PLAYER_DATA.PpFans, -1500);
+            stadiums.MaxStaNum = stadiumsBefore.MaxStaNum;
+            stadiums.PreStaNum = stadiumsBefore.PreStaNum;
+            ViewManager.Instance.CloseAllWindow();
+            ViewManager.Instance.SwitchView("Main/MainView");
+            PlayerHost.Commands.Frames(1f);
+        }
+
+        static GameObject Find(string path)
+        {
+            return GameObject.Find("Canvas").transform.Find(path).gameObject;
+        }
+
+        [Fact]
+        public void CreateApplyAndAcceptMakeTheApplicantAMember()
+        {
+            // No club yet: the club button opens the join view, and its create button the creation view.
+            PlayerHost.Commands.Click(Find("ViewRoot/MainView/ClubButton"));
+            PlayerHost.Commands.Frames(1f);
+            PlayerHost.Commands.Click(Find("ViewRoot/JoinClubView/CreateClubButton"));
+            PlayerHost.Commands.Frames(0.5f);
+            PlayerHost.Commands.Type(Find("ViewRoot/CreatClubView/ClubNameInputField"), "Strikers");
+            PlayerHost.Commands.Type(Find("ViewRoot/CreatClubView/ClubDescribeInputField"), "Come and play");
+            PlayerHost.Commands.Click(Find("ViewRoot/CreatClubView/ConfirmButton"));
+            int diamonds = (int)DataCenter.Instance.MyPlayerMsg.BasicData.Diamond;
+            PlayerHost.Commands.Click(Find("ViewRoot/CreatClubView/CreateClubButton"));
+            PlayerHost.Commands.Frames(1f);
+            Assert.Equal("Club/ClubView", ViewManager.Instance.CurrentViewID);
+            var club = DataCenter.Instance.myClubDataMsg.Club;
+            Assert.Equal("Strikers", club.ClubName);
+            Assert.Equal(diamonds - DataCenter.Instance.clubConfigMsg.CreateClubCost, (int)DataCenter.Instance.MyPlayerMsg.BasicData.Diamond);
+
+            // The club needs approval: the other player's request reaches the president, who accepts it in the apply part.
+            using (var applicant = new OtherPlayer(server, "Applicant"))
+            {
+                applicant.Send(new JoinClubMsg { ClubId = club.ClubId, ClubName = club.ClubName });
+                for (int i = 0; i < 100 && DataCenter.Instance.allJoinClubRequestsMsg.Requests.Count == 0; i++)
+                    PlayerHost.Commands.Frames(0.1f);
+                PlayerHost.Commands.Click(Find("ViewRoot/ClubView/ClubNotMemberBg/ClubApplyButton2"));
+                PlayerHost.Commands.Frames(0.5f);
+                PlayerHost.Commands.Click(Find("WinRoot/ClubView/Win_ApplyPart(Clone)/ApplyScrollView/ApplyContent/VC_ApplyPlayer(Clone)/AgreeButton"));
+
+                var joined = applicant.Wait<MyClubDataMsg>(m => m.Club != null);
+                Assert.Equal(ClubState.FirstJoin, joined.State);
+                Assert.Equal(club.ClubId, joined.Club.ClubId);
+                for (int i = 0; i < 100 && DataCenter.Instance.myClubDataMsg.Members.Count < 2; i++)
+                    PlayerHost.Commands.Frames(0.1f);
+                Assert.Contains(DataCenter.Instance.myClubDataMsg.Members, m => m.UserId == applicant.Id && m.JobPos == ClubJobPos.NormalMember);
+                Assert.Equal(ClubBroadCastType.CctJoinUs, applicant.Wait<ClubChatSysMsg>().Type);
+            }
+        }
+    }
+
     /// <summary>The club's rules, with players on plain connections who start with diamonds and fans.</summary>
-    public class ClubTests : IDisposable
+    public class ClubRuleTests : IDisposable
     {
         readonly GameServer.Server server = new GameServer.Server(0) { StartDiamonds = 150, StartFans = 1500 };
 
-        public ClubTests()
+        public ClubRuleTests()
         {
             server.Start();
         }
@@ -112,29 +193,6 @@ namespace Tests
         public void Dispose()
         {
             server.Stop();
-        }
-
-        [Fact]
-        public void CreateApplyAndAcceptMakeTheApplicantAMember()
-        {
-            using (var president = new OtherPlayer(server, "President"))
-            using (var applicant = new OtherPlayer(server, "Applicant"))
-            {
-                president.Send(new CreateClubMsg { ClubName = "Strikers", ClubDesc = "Come and play", Switch = JoinSwitch.JoinNeedApproval, Flag1 = "clubicon_front01", Flag1Color = "FFFFFFFF", Flag2 = "clubicon_back01", Flag2Color = "FFFFFFFF" });
-                var club = president.Wait<MyClubDataMsg>(m => m.Club != null).Club;
-                Assert.Equal(150u - 100u, president.Wait<PushPlayerDataMsg>().Data.Diamond);
-
-                applicant.Send(new JoinClubMsg { ClubId = club.ClubId, ClubName = club.ClubName });
-                Assert.Equal(applicant.Id, president.Wait<JoinClubRequestMsg>().UserId);
-                Assert.True(president.Ask<JoinClubPassMsg>(new JoinClubPassMsg { UserId = applicant.Id, Succeeded = true }).Succeeded);
-
-                var joined = applicant.Wait<MyClubDataMsg>(m => m.Club != null);
-                Assert.Equal(ClubState.FirstJoin, joined.State);
-                Assert.Equal(club.ClubId, joined.Club.ClubId);
-                var members = president.Wait<MyClubDataMsg>(m => m.Members.Count == 2).Members;
-                Assert.Contains(members, m => m.UserId == applicant.Id && m.JobPos == ClubJobPos.NormalMember);
-                Assert.Equal(ClubBroadCastType.CctJoinUs, president.Wait<ClubChatSysMsg>().Type);
-            }
         }
 
         [Fact]
