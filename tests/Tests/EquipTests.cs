@@ -34,15 +34,19 @@ namespace Tests
             return GameObject.Find("Canvas").transform.Find(path);
         }
 
-        // The equipment view opens from stadium 2: the server's stadium record is raised (as fans raise it) and the main
-        // menu, shown again, asks for it.
+        // The equipment view opens from stadium 2: the player gains the fans that it asks for, the main menu, shown again,
+        // asks for the stadium, and once more sets its buttons by it.
         void OpenEquipView()
         {
-            var stadiums = (LoadStadiumsMsg)typeof(GameServer.Server).GetMethod("StadiumsOf", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(server, new object[] { session.Player });
-            stadiums.MaxStaNum = stadiums.PreStaNum = 2;
-            ViewManager.Instance.SwitchView("Main/MainView");
-            PlayerHost.Commands.Frames(1f);
+            int need = (int)DataCenter.Instance.AllStadiumsData.Stadiums[1].FansRequirement - (int)session.Player.Fans;
+            if (need > 0)
+                server.Add(session, PLAYER_DATA.PpFans, need);
+            for (int i = 0; i < 2; i++)
+            {
+                ViewManager.Instance.CloseAllWindow();
+                ViewManager.Instance.SwitchView("Main/MainView");
+                PlayerHost.Commands.Frames(1f);
+            }
             PlayerHost.Commands.Click(Find("ViewRoot/MainView/EquipButton").gameObject);
             PlayerHost.Commands.Frames(1f);
         }
@@ -98,6 +102,26 @@ namespace Tests
             Assert.NotNull(GameObject.Find("BuyEquipWindow(Clone)"));
             Assert.Equal(rank, ball.rank);
             Assert.Equal(coins, DataCenter.Instance.MyPlayerMsg.BasicData.CoinCount);
+        }
+    
+        [Fact]
+        public void ASkillPutInAGrooveFillsIt()
+        {
+            ViewManager.Instance.SwitchView("Main/MainView");
+            PlayerHost.Commands.Frames(1f);
+            PlayerHost.Commands.Click(Find("ViewRoot/MainView/PowerButton").gameObject);
+            PlayerHost.Commands.Frames(1f);
+            PlayerHost.Commands.Click(Find("ViewRoot/SkillView/KeepButton").gameObject);
+            PlayerHost.Commands.Frames(0.5f);
+            uint speedUp = (uint)SkillFuncy.SpeedUpSkill;
+            var item = Object.FindObjectsOfType<VC_SkillItem>().First(i => i.isActiveAndEnabled && i.GetSkillId() == speedUp);
+            PlayerHost.Commands.Click(item.transform.Find("SkillIcon").gameObject);
+            PlayerHost.Commands.Frames(0.5f);
+            PlayerHost.Commands.Click(GameObject.Find("PopUpMenu(Clone)").transform.Find("SelectButton").gameObject);
+            PlayerHost.Commands.Frames(1f);
+
+            Assert.Equal(0u, SkillManager.Instance.OnGroove(speedUp, GrooveType.KeepGroove));
+            Assert.NotNull(Find("ViewRoot/SkillView/SkillGrooveBG/GroovePos1").GetComponentInChildren<VC_SkillGroove>());
         }
     }
 }
