@@ -101,14 +101,15 @@ namespace Tests
     }
 
     /// <summary>
-    /// The club of the booted game's player, against the fixture's server: given the diamonds and the fans (stadium 3)
-    /// that a club asks for, and put back as they were afterwards.
+    /// The club of the booted game's player, against the fixture's server: given the diamonds and the fans (stadium 3, that
+    /// of 1000 fans) that a club asks for, and put back as they were afterwards.
     /// </summary>
     public class ClubTests : IClassFixture<BootedGame>, IDisposable
     {
         readonly GameServer.Server server;
         readonly GameServer.Session session;
         readonly LoadStadiumsMsg stadiums, stadiumsBefore;
+        readonly int fans;
 
         public ClubTests(BootedGame game)
         {
@@ -117,8 +118,11 @@ namespace Tests
             stadiums = (LoadStadiumsMsg)typeof(GameServer.Server).GetMethod("StadiumsOf", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(server, new object[] { session.Player });
             stadiumsBefore = stadiums.Clone();
+            // Stadium 3, reached already (no rise to show) when the main menu asks for it again.
+            stadiums.MaxStaNum = stadiums.PreStaNum = 3;
             server.Add(session, PLAYER_DATA.PpDiamond, 500);
-            server.Add(session, PLAYER_DATA.PpFans, 1500);
+            fans = Math.Max(0, 1000 - (int)session.Player.Fans);
+            server.Add(session, PLAYER_DATA.PpFans, fans);
             ViewManager.Instance.SwitchView("Main/MainView");
             PlayerHost.Commands.Frames(1f);
         }
@@ -127,7 +131,7 @@ namespace Tests
         {
             Game.Instance.SendExternalMsg(new DissolveClubMsg());
             server.Add(session, PLAYER_DATA.PpDiamond, -500);
-            server.Add(session, PLAYER_DATA.PpFans, -1500);
+            server.Add(session, PLAYER_DATA.PpFans, -fans);
             stadiums.MaxStaNum = stadiumsBefore.MaxStaNum;
             stadiums.PreStaNum = stadiumsBefore.PreStaNum;
             ViewManager.Instance.CloseAllWindow();
