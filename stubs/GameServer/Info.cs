@@ -18,7 +18,7 @@ namespace GameServer
         /// <summary>The letter levels, in order: the fans each needs and its gifts.</summary>
         readonly LetterFromFans letters = new LetterFromFans();
 
-        readonly Dictionary<uint, DateTime> renamedAt = new Dictionary<uint, DateTime>();
+        readonly Dictionary<uint, long> renamedAt = new Dictionary<uint, long>();
         readonly Dictionary<uint, string> languageOf = new Dictionary<uint, string>();
 
         /// <summary>The player that each sign-in account is bound to, by account kind and account id.</summary>
@@ -45,28 +45,20 @@ namespace GameServer
             }
         }
 
-        // The letters, the letter ready (if any), the fields the profile leaves out and the rename wait.
+        // The letters, the letter ready by the player's fans now (the profile went before) and the rename wait.
         partial void LoginInfo(Session s)
         {
             s.Send(letters);
             UpdateLetter(s.Player);
-            Push(s, PLAYER_DATA.PpNation, PLAYER_DATA.PpFacebookid, PLAYER_DATA.PpGamecenterid,
-                PLAYER_DATA.PpLastCartasLevelid, PLAYER_DATA.PpCurrentCartasLevelid);
+            Push(s, PLAYER_DATA.PpLastCartasLevelid, PLAYER_DATA.PpCurrentCartasLevelid);
             s.Send(new ChangeNameRemainTime { RemainTime = RenameRemain(s.Player) });
         }
 
         /// <summary>The rows of a design table (Assets/Resources/DataDesign/NAME.bytes), header first.</summary>
         static List<string[]> Table(string name)
         {
-            string file = Path.Combine("Assets", "Resources", "DataDesign", name + ".bytes");
-            for (var dir = new DirectoryInfo(Directory.GetCurrentDirectory()); dir != null; dir = dir.Parent)
-            {
-                string path = Path.Combine(dir.FullName, file);
-                if (File.Exists(path))
-                    return ExcelDataSet.Parser.ParseFrom(File.ReadAllBytes(path)).Tables[0].Rows.Select(r => r.Cells.ToArray()).ToList();
-            }
-            Log("no table " + name);
-            return new List<string[]>();
+            return ExcelDataSet.Parser.ParseFrom(File.ReadAllBytes(ResourcePath("DataDesign/" + name + ".bytes")))
+                .Tables[0].Rows.Select(r => r.Cells.ToArray()).ToList();
         }
 
         /// <summary>The letter ready to open is the one after the last taken, once the player's fans reach it; else 0.</summary>
@@ -79,31 +71,41 @@ namespace GameServer
 
         long RenameRemain(PlayerData p)
         {
-            DateTime at;
+            long at;
             if (!renamedAt.TryGetValue(p.Id, out at))
                 return 0;
-            return Math.Max(0, RenameCooldown - (long)(DateTime.UtcNow - at).TotalSeconds);
+            return Math.Max(0, RenameCooldown - (Now() - at));
         }
 
-        // The league level is the one the league group gives (every player is in the first); the best ranking is the
-        // place by fans among all players.
+        // The player's league level and club (League.cs, Club.cs); the best ranking is the place by fans among all players.
         void On(Session s, MyDetailedInfo m)
         {
             if (s.Player == null)
                 return;
             var p = PlayerById(m.UserId) ?? s.Player;
             int place = players.Values.OrderByDescending(x => x.Fans).ThenBy(x => x.Id).ToList().IndexOf(p) + 1;
-            s.Send(new MyDetailedInfo
+            var info = new MyDetailedInfo
             {
                 UserId = p.Id,
                 Nickname = p.Nickname,
                 CurrentFans = (int)p.Fans,
                 CoinCount = (int)p.CoinCount,
-                LeagueLv = 1,
+                LeagueLv = LeagueOf(p).Lv,
                 Nation = p.Nation,
                 HeadIcon = p.HeadIcon,
                 KickData = new PlayerKickData { MaxGlobalRanking = place },
-            });
+            };
+            Club club;
+            if (clubOf.TryGetValue(p.Id, out club))
+            {
+                var member = Member(club, p.Id);
+                info.ClubData = new PlayerClubData
+                {
+                    ClubId = club.Record.ClubId, ClubName = club.Record.ClubName, ClubFlag1 = club.Record.Flag1, ClubFlag1Color = club.Record.Flag1Color,
+                    ClubFlag2 = club.Record.Flag2, ClubFlag2Color = club.Record.Flag2Color, ClubJobPos = member.JobPos, ClubFans = p.Fans, JoinTime = member.JoinTime,
+                };
+            }
+            s.Send(info);
         }
 
         /// <summary>
@@ -121,7 +123,7 @@ namespace GameServer
                 && !players.Values.Any(x => x.Nickname == m.Nickname))
             {
                 p.Nickname = m.Nickname;
-                renamedAt[p.Id] = DateTime.UtcNow;
+                renamedAt[p.Id] = Now();
             }
             s.Send(new ChangePlayerDataMSg { Gender = p.Gender, Nickname = p.Nickname, HeadIcon = p.HeadIcon, RemainTime = RenameRemain(p) });
             Push(s, PLAYER_DATA.PpNickname, PLAYER_DATA.PpGender);
