@@ -22,8 +22,10 @@ namespace UnityEngine
 
         public virtual Bounds bounds => new Bounds(transform.position, transform.lossyScale);
 
-        public void SetPropertyBlock(MaterialPropertyBlock block) { }
-        public void GetPropertyBlock(MaterialPropertyBlock dest) { }
+        // The renderer keeps a copy of the last block set, which GetPropertyBlock copies back (empty before any).
+        MaterialPropertyBlock m_Block = new MaterialPropertyBlock();
+        public void SetPropertyBlock(MaterialPropertyBlock block) { m_Block = new MaterialPropertyBlock(); m_Block.CopyFrom(block); }
+        public void GetPropertyBlock(MaterialPropertyBlock dest) { dest.CopyFrom(m_Block); }
     }
 
     public class MeshRenderer : Renderer { }

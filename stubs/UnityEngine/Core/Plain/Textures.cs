@@ -172,6 +172,7 @@ namespace UnityEngine
         public void SetTexture(int id, Texture v) => m_Props[Shader.NameOf(id)] = v;
         public Texture GetTexture(string n) => m_Props.TryGetValue(n, out var v) ? v as Texture : null;
         public void Clear() => m_Props.Clear();
+        internal void CopyFrom(MaterialPropertyBlock other) { if (other == this) return; m_Props.Clear(); foreach (var kv in other.m_Props) m_Props[kv.Key] = kv.Value; }
     }
 
     public sealed class Mesh : Object
