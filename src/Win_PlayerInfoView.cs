@@ -126,7 +126,7 @@ public class Win_PlayerInfoView : UIWindowBase
 
 		// A listener is added on every Show, so after several opens one click sends one
 		// OtherClubDataMsg per open.
-		clubButton.GetComponentInChildren<Button>().onClick.AddListener(() => {
+		clubButton.GetComponentInChildren<Button>(true).onClick.AddListener(() => {
 			OtherClubDataMsg  msg = new OtherClubDataMsg();
 			// Reads myClubDataMsg.Club at click time, not at open time; the button is only
 			// activated when myClubDataMsg is non-null and the club state is not one of the

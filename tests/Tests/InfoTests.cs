@@ -157,6 +157,7 @@ namespace Tests
             SwitchTo("7003", OtherDevicePlayer("BeforeRename", "7003"));
 
             OpenInfo();
+            Assert.Equal("ID:" + DataCenter.Instance.MyId, Find(Windows + "Win_PlayerInfoView(Clone)/PlayerIDText").GetComponent<Text>().text);
             Click(Windows + "Win_PlayerInfoView(Clone)/UpdateInfoBtn");
             string update = Windows + "Win_UpdateInfo(Clone)/";
             Click(update + "BeforeUpdateName/RedigerBtn");
