@@ -25,6 +25,7 @@ namespace UnityEngine
             CallStarts();
             Each("Update");
             Scheduler.Run(1);
+            Animator.AdvanceEnabled(Time.deltaTime);
             Each("LateUpdate");
             Scheduler.Run(2);
             Tweens?.Invoke(Time.deltaTime, Time.unscaledDeltaTime);

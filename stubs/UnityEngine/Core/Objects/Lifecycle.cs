@@ -85,6 +85,7 @@ namespace UnityEngine
             if (!b.m_Awoken)
             {
                 b.m_Awoken = true;
+                if (b is Animator an) Animator.s_Live.Add(an);
                 if (mb != null)
                 {
                     s_Behaviours.Add(mb);
@@ -181,6 +182,7 @@ namespace UnityEngine
                 if (!go.m_Destroyed && go.transform.m_Parent == null) DestroyNow(go);
             GameObject.s_All.Clear();
             s_Behaviours.Clear();
+            Animator.s_Live.Clear();
         }
     }
 }

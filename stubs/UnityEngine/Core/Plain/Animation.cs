@@ -1,5 +1,5 @@
 // Stand-in for the engine's animation and particle components: they keep the state they were told to play; an animator
-// updated by the code sends its clips' events.
+// sends its clips' events as it advances (each frame while enabled, or as the code updates it).
 using System;
 using System.Collections.Generic;
 
@@ -88,6 +88,16 @@ namespace UnityEngine
         // The clip of each layer's state and how far Update has played it, for the clip's events.
         readonly Dictionary<int, AnimationClip> m_Clips = new Dictionary<int, AnimationClip>();
         readonly Dictionary<int, float> m_Played = new Dictionary<int, float>();
+
+        // The engine's animation pass after Update: every enabled animator of an active object advances by the frame's
+        // time (an animator that the code disables is left to the code's own Update calls).
+        internal static readonly List<Animator> s_Live = new List<Animator>();
+        internal static void AdvanceEnabled(float deltaTime)
+        {
+            s_Live.RemoveAll(a => a.m_Destroyed);
+            foreach (var a in s_Live.ToArray())
+                if (a.m_Running && !a.m_Destroyed) a.Update(deltaTime);
+        }
 
         // Advances the states; as the engine does, the events of a state's clip that the time passes are sent to the
         // animator's object (functionName with intParameter), once, as the clip plays through.
