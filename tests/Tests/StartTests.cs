@@ -26,6 +26,8 @@ namespace Tests
             PlayerHost.Boot.SetPaths(Directory.GetCurrentDirectory(), Path.Combine(Path.GetTempPath(), "start-test-" + Guid.NewGuid()));
             server.Start();
             GameConfigurations.Instance.SetMyGlobalConfig("Port", server.Port);
+            // the new player skips the beginner tutorial, as the settings let a player do
+            GameConfigurations.Instance.SetMyGlobalConfig("SkipBeginerTutorial", true);
 
             PlayerHost.Boot.CreateBootObjects();
             bool registered = false;

@@ -138,14 +138,15 @@ namespace UnityEngine
         public T[] GetComponents<T>() => m_Components.Where(IsAlive).OfType<T>().ToArray();
 
         public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-        public T GetComponentInChildren<T>(bool includeInactive) => GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
+        public T GetComponentInChildren<T>(bool includeInactive) =>
+            !includeInactive && !activeInHierarchy ? default : GetComponentsInChildren<T>(includeInactive).FirstOrDefault();
         public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
         public T[] GetComponentsInChildren<T>(bool includeInactive) =>
             InChildren(includeInactive).SelectMany(g => g.GetComponents<T>()).ToArray();
 
+        // as the engine documents: the object called on is always searched; its children only when active themselves
         IEnumerable<GameObject> InChildren(bool includeInactive)
         {
-            if (!includeInactive && !activeInHierarchy) yield break;
             yield return this;
             foreach (var ch in m_Transform.m_Children.ToArray())
             {

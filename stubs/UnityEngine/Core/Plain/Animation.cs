@@ -100,7 +100,7 @@ namespace UnityEngine
         }
 
         // Advances the states; as the engine does, the events of a state's clip that the time passes are sent to the
-        // animator's object (functionName with intParameter), once, as the clip plays through.
+        // animator's object (functionName with intParameter), once, as the clip plays through (an event at 0 as it starts).
         public void Update(float deltaTime)
         {
             var fire = new List<AnimationEvent>();
@@ -114,7 +114,7 @@ namespace UnityEngine
                 m_Played[k] = t1;
                 if (fireEvents)
                     foreach (var e in clip.events)
-                        if (e.time > t0 && e.time <= t1) fire.Add(e);
+                        if (e.time > t0 && e.time <= t1 || e.time == 0f && t0 == 0f) fire.Add(e);
             }
             foreach (var e in fire)
                 gameObject.SendMessage(e.functionName, e.intParameter, SendMessageOptions.DontRequireReceiver);
