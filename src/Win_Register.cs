@@ -368,6 +368,12 @@ public class Win_Register : UIWindowBase
 		}
 		case OPCODE_GAME.OpLoadProfile:
 		{
+			// The tutorial's own profile request, answered at once by the local server while this
+			// window is still open, is not this login's profile.
+			if (Singleton<Game>.Instance.IsIingTutorial)
+			{
+				break;
+			}
 			LoadProfileMsg loadProfileMsg = message as LoadProfileMsg;
 			Player.GetMyPlayer().Profile.SetPlayerData( loadProfileMsg.BasicData, loadProfileMsg.DataMask);
 			Singleton<DataCenter>.Instance.MyPlayerMsg = Player.GetMyPlayer().Profile;
