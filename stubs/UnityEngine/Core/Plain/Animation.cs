@@ -1,5 +1,5 @@
 // Stand-in for the engine's animation and particle components: they keep the state they were told to play; an animator
-// updated by the code sends its clips' events.
+// sends its clips' events as it advances (each frame while enabled, or as the code updates it).
 using System;
 using System.Collections.Generic;
 
@@ -89,8 +89,18 @@ namespace UnityEngine
         readonly Dictionary<int, AnimationClip> m_Clips = new Dictionary<int, AnimationClip>();
         readonly Dictionary<int, float> m_Played = new Dictionary<int, float>();
 
+        // The engine's animation pass after Update: every enabled animator of an active object advances by the frame's
+        // time (an animator that the code disables is left to the code's own Update calls).
+        internal static readonly List<Animator> s_Live = new List<Animator>();
+        internal static void AdvanceEnabled(float deltaTime)
+        {
+            s_Live.RemoveAll(a => a.m_Destroyed);
+            foreach (var a in s_Live.ToArray())
+                if (a.m_Running && !a.m_Destroyed) a.Update(deltaTime);
+        }
+
         // Advances the states; as the engine does, the events of a state's clip that the time passes are sent to the
-        // animator's object (functionName with intParameter), once, as the clip plays through.
+        // animator's object (functionName with intParameter), once, as the clip plays through (an event at 0 as it starts).
         public void Update(float deltaTime)
         {
             var fire = new List<AnimationEvent>();
@@ -104,7 +114,7 @@ namespace UnityEngine
                 m_Played[k] = t1;
                 if (fireEvents)
                     foreach (var e in clip.events)
-                        if (e.time > t0 && e.time <= t1) fire.Add(e);
+                        if (e.time > t0 && e.time <= t1 || e.time == 0f && t0 == 0f) fire.Add(e);
             }
             foreach (var e in fire)
                 gameObject.SendMessage(e.functionName, e.intParameter, SendMessageOptions.DontRequireReceiver);
