@@ -168,4 +168,157 @@ namespace Tests
             }
         }
 }
+
+    /// <summary>A player on a plain connection that takes the messages it receives in order, each once.</summary>
+    class Side : IDisposable
+    {
+        readonly System.Net.Sockets.TcpClient tcp = new System.Net.Sockets.TcpClient();
+        readonly System.Collections.Generic.List<Google.Protobuf.IMessage> received = new System.Collections.Generic.List<Google.Protobuf.IMessage>();
+        public uint Id;
+
+        public Side(GameServer.Server server, string name)
+        {
+            tcp.Connect("127.0.0.1", server.GamePort);
+            new System.Threading.Thread(Read) { IsBackground = true }.Start();
+            Send(new LoginMsg { Type = "guest", Nickname = name, Gender = "male" });
+            Id = Next<LoginMsg>().Id;
+            Send(new LoadProfileMsg());
+            Next<LoadProfileMsg>();
+        }
+
+        void Read()
+        {
+            var stream = tcp.GetStream();
+            var head = new byte[4];
+            try
+            {
+                while (true)
+                {
+                    Fill(stream, head);
+                    var body = new byte[BitConverter.ToInt16(head, 0) - 2];
+                    Fill(stream, body);
+                    var message = NetClient.DecodeBody(BitConverter.ToInt16(head, 2), body, 0, body.Length);
+                    lock (received)
+                        received.Add(message);
+                }
+            }
+            catch (System.IO.IOException) { }
+            catch (ObjectDisposedException) { }
+        }
+
+        static void Fill(System.Net.Sockets.NetworkStream stream, byte[] buffer)
+        {
+            for (int read = 0; read < buffer.Length;)
+            {
+                int n = stream.Read(buffer, read, buffer.Length - read);
+                if (n == 0)
+                    throw new System.IO.IOException("closed");
+                read += n;
+            }
+        }
+
+        public void Send(Google.Protobuf.IMessage message)
+        {
+            var frame = NetClient.Encode(message);
+            tcp.GetStream().Write(frame, 0, frame.Length);
+        }
+
+        /// <summary>The first message of a type (that matches) not taken yet, which is then taken.</summary>
+        public T Next<T>(Func<T, bool> match = null) where T : class, Google.Protobuf.IMessage
+        {
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            while (clock.Elapsed.TotalSeconds < 10)
+            {
+                lock (received)
+                {
+                    for (int i = 0; i < received.Count; i++)
+                    {
+                        var m = received[i] as T;
+                        if (m != null && (match == null || match(m)))
+                        {
+                            received.RemoveAt(i);
+                            return m;
+                        }
+                    }
+                }
+                System.Threading.Thread.Sleep(5);
+            }
+            throw new TimeoutException("no " + typeof(T).Name);
+        }
+
+        public void Dispose()
+        {
+            tcp.Close();
+        }
+    }
+
+    /// <summary>The match between two players that an invite starts, on the server's side.</summary>
+    public class DuelTests : IDisposable
+    {
+        readonly GameServer.Server server;
+
+        public DuelTests()
+        {
+            // The server reads the stadiums from the repository's tables, where the engine stand-in's dataPath points.
+            PlayerHost.Boot.SetPaths(System.IO.Directory.GetCurrentDirectory(), System.IO.Path.Combine(System.IO.Path.GetTempPath(), "duel-test-" + Guid.NewGuid()));
+            server = new GameServer.Server(0) { MatchMakingSeconds = 0 };
+            server.Start();
+        }
+
+        public void Dispose()
+        {
+            server.Stop();
+        }
+
+        // The inviter (home) scores each shot and the responder misses each: 3 to none is decided after the third pair of
+        // shots. Each side gets the rounds with its own scores, its result, and the invite ends with both scores.
+        [Fact]
+        public void InviteMatchIsPlayedToItsResult()
+        {
+            using (var home = new Side(server, "Home"))
+            using (var away = new Side(server, "Away"))
+            {
+                home.Send(new InviteFightMsg { InviteFightGameState = new IniviteFightGameState { FightPhase = InviteFightPhase.Invite } });
+                var invite = away.Next<InviteFightMsg>();
+                var request = invite.Clone();
+                request.InviteFightGameState.FightPhase = InviteFightPhase.RequestFight;
+                request.ResponseUserId = away.Id;
+                away.Send(request);
+                var confirm = home.Next<InviteFightMsg>(m => m.InviteFightGameState.FightPhase == InviteFightPhase.WaitInviterConfirm);
+                confirm.InviteFightGameState.FightPhase = InviteFightPhase.InviterConfirmed;
+                home.Send(confirm);
+
+                Assert.Equal(away.Id, home.Next<PushPlayerDataMsg>(m => m.Data.Id == away.Id).Data.Id);
+                Assert.Equal(HomeType.Home, home.Next<StartGameMsg>().HomeType);
+                Assert.Equal(HomeType.Visit, away.Next<StartGameMsg>().HomeType);
+                home.Send(new PlayerIntroFinishedMsg());
+                away.Send(new PlayerIntroFinishedMsg());
+
+                // A frame-stamped move goes to the other side as it is.
+                away.Send(new SyncMovingCmdMsg { FrameId = 7 });
+                Assert.Equal(7u, home.Next<SyncMovingCmdMsg>().FrameId);
+
+                for (int turn = 0; turn < 6; turn++)
+                {
+                    bool homeShoots = turn % 2 == 0;
+                    var shooter = homeShoots ? home : away;
+                    var keeper = homeShoots ? away : home;
+                    Assert.Equal(shooter.Next<StartShootingMsg>().ShooterPos, keeper.Next<StartKeepingMsg>().ShooterPos);
+                    keeper.Send(new KeepingResultMsg { IsGoal = homeShoots });
+                    var homeRound = home.Next<RoundFinishedMsg>().RoundRet;
+                    var awayRound = away.Next<RoundFinishedMsg>().RoundRet;
+                    Assert.Equal((uint)(turn / 2 + 1), homeRound.MyScore);
+                    Assert.Equal(0u, homeRound.OppScore);
+                    Assert.Equal(homeRound.MyScore, awayRound.OppScore);
+                    home.Send(new ReadyForNextTurnMsg());
+                    away.Send(new ReadyForNextTurnMsg());
+                }
+                Assert.Equal(3, home.Next<YouWinMsg>().GdCount);
+                away.Next<YouLoseMsg>();
+                var end = away.Next<InviteFightMsg>(m => m.InviteFightGameState.FightPhase == InviteFightPhase.NormalExit);
+                Assert.Equal(3u, end.InviteFightGameState.InviterScore);
+                Assert.Equal(0u, end.InviteFightGameState.ResponserScore);
+            }
+        }
+    }
 }
