@@ -42,9 +42,12 @@ namespace Tests
             PlayerHost.Commands.Frames(wait);
         }
 
+        // Runs frames until the condition holds, for at most 30 real seconds: the answers (and an account switch's new
+        // connections) come over the network, slower on a loaded machine than any fixed count of frames.
         static void FramesUntil(Func<bool> done)
         {
-            for (int i = 0; i < 300 && !done(); i++)
+            var end = DateTime.Now.AddSeconds(30);
+            while (!done() && DateTime.Now < end)
                 PlayerHost.Commands.Frames(0.1f);
             Assert.True(done());
         }
@@ -142,10 +145,25 @@ namespace Tests
             uint own = BindOwnAccount();
             uint first = OtherDevicePlayer("FirstDevice", "7002");
 
-            SwitchTo("7002", first);
-            Assert.Equal("FirstDevice", DataCenter.Instance.MyPlayerMsg.BasicData.Nickname);
-            Assert.Equal(7002u, DataCenter.Instance.MyPlayerMsg.BasicData.FacebookId);
+            try
+            {
+                SwitchTo("7002", first);
+                Assert.Equal("FirstDevice", DataCenter.Instance.MyPlayerMsg.BasicData.Nickname);
+                Assert.Equal(7002u, DataCenter.Instance.MyPlayerMsg.BasicData.FacebookId);
+            }
+            finally
+            {
+                SwitchBack(own);
+            }
+        }
 
+        /// <summary>Back to the game's own player, that the tests after this one share, whatever this one left.</summary>
+        static void SwitchBack(uint own)
+        {
+            if (DataCenter.Instance.MyId == own)
+                return;
+            ViewManager.Instance.CloseAllWindow();
+            PlayerHost.Commands.Frames(1f);
             SwitchTo(OwnAccount, own);
         }
 
@@ -154,35 +172,41 @@ namespace Tests
         {
             // The rename waits a week after it, so it is done by another player, switched to and back.
             uint own = BindOwnAccount();
-            SwitchTo("7003", OtherDevicePlayer("BeforeRename", "7003"));
-
-            OpenInfo();
-            Assert.Equal("ID:" + DataCenter.Instance.MyId, Find(Windows + "Win_PlayerInfoView(Clone)/PlayerIDText").GetComponent<Text>().text);
-            Click(Windows + "Win_PlayerInfoView(Clone)/UpdateInfoBtn");
-            string update = Windows + "Win_UpdateInfo(Clone)/";
-            Click(update + "BeforeUpdateName/RedigerBtn");
-
-            PlayerHost.Commands.Type(Find(update + "LaterUpdateName/InputNameField"), "");
-            Click(update + "LaterUpdateName/CheckBtn");
-            Assert.False(Find(update + "ConfirmNameView").activeSelf);
-            Assert.NotNull(Lookup(Windows + "Win_ChangeHint(Clone)"));
-
-            PlayerHost.Commands.Type(Find(update + "LaterUpdateName/InputNameField"), "Renamed");
-            Click(update + "LaterUpdateName/CheckBtn");
-            Click(update + "ConfirmNameView/EnsureButton");
-            Click(update + "ConfirmBtn", 1f);
-            FramesUntil(() => DataCenter.Instance.changeNameRemainTime > 0);
-            Assert.Equal("Renamed", Find(Windows + "Win_PlayerInfoView(Clone)/NickNameText").GetComponent<Text>().text);
-            Click(Windows + "Win_PlayerInfoView(Clone)/BackBtn", 1f);
-            Assert.Equal("Renamed", Find("ViewRoot/MainView/PlayerNameText").GetComponent<Text>().text);
-
-            // The server took the name: another device cannot register it.
-            using (var other = new TcpClient("127.0.0.1", GameConfigurations.Instance.GetMyConfig<int>("Port")))
+            try
             {
-                var taken = Ask<LoginMsg>(other.GetStream(), new LoginMsg { Type = "guest", Nickname = "Renamed" });
-                Assert.Equal(E_LOGIN_ERROR.LeInvalidName, taken.Error);
+                SwitchTo("7003", OtherDevicePlayer("BeforeRename", "7003"));
+
+                OpenInfo();
+                Assert.Equal("ID:" + DataCenter.Instance.MyId, Find(Windows + "Win_PlayerInfoView(Clone)/PlayerIDText").GetComponent<Text>().text);
+                Click(Windows + "Win_PlayerInfoView(Clone)/UpdateInfoBtn");
+                string update = Windows + "Win_UpdateInfo(Clone)/";
+                Click(update + "BeforeUpdateName/RedigerBtn");
+
+                PlayerHost.Commands.Type(Find(update + "LaterUpdateName/InputNameField"), "");
+                Click(update + "LaterUpdateName/CheckBtn");
+                Assert.False(Find(update + "ConfirmNameView").activeSelf);
+                Assert.NotNull(Lookup(Windows + "Win_ChangeHint(Clone)"));
+
+                PlayerHost.Commands.Type(Find(update + "LaterUpdateName/InputNameField"), "Renamed");
+                Click(update + "LaterUpdateName/CheckBtn");
+                Click(update + "ConfirmNameView/EnsureButton");
+                Click(update + "ConfirmBtn", 1f);
+                FramesUntil(() => DataCenter.Instance.changeNameRemainTime > 0);
+                Assert.Equal("Renamed", Find(Windows + "Win_PlayerInfoView(Clone)/NickNameText").GetComponent<Text>().text);
+                Click(Windows + "Win_PlayerInfoView(Clone)/BackBtn", 1f);
+                Assert.Equal("Renamed", Find("ViewRoot/MainView/PlayerNameText").GetComponent<Text>().text);
+
+                // The server took the name: another device cannot register it.
+                using (var other = new TcpClient("127.0.0.1", GameConfigurations.Instance.GetMyConfig<int>("Port")))
+                {
+                    var taken = Ask<LoginMsg>(other.GetStream(), new LoginMsg { Type = "guest", Nickname = "Renamed" });
+                    Assert.Equal(E_LOGIN_ERROR.LeInvalidName, taken.Error);
+                }
             }
-            SwitchTo(OwnAccount, own);
+            finally
+            {
+                SwitchBack(own);
+            }
         }
 
         [Fact]
@@ -190,6 +214,14 @@ namespace Tests
         {
             var me = DataCenter.Instance.MyPlayerMsg.BasicData;
             FramesUntil(() => me.CurrentCartaslevelId != 0);
+            // Fans that earlier tests gave may have made the letters after the first ready too: those before the last
+            // ready are taken first, so that the one taken here is the last ready and asking again has none to bring.
+            var letters = DataCenter.Instance.letterFromFans.CartasDatas;
+            for (uint taken = me.LastCartasLevelId; taken + 1 < letters.Count && me.Fans >= letters[(int)taken + 1].NeedFans; taken++)
+            {
+                Game.Instance.SendExternalMsg(new GetAttachedGift());
+                FramesUntil(() => me.LastCartasLevelId == taken + 1 && me.CurrentCartaslevelId != 0);
+            }
             uint level = me.LastCartasLevelId, coins = me.CoinCount;
             var gifts = DataCenter.Instance.letterFromFans.CartasDatas[(int)level].AttachAwardDatas;
 

@@ -114,7 +114,8 @@ namespace Tests
             if (Me.CoinCount != coins)
             {
                 Assert.Equal(coinsLeft - 1, AdsManager.Instance.GetAdsRemainCount(AdsManager.MainCoinAdsId));
-                Assert.Equal(coins + 100, Me.CoinCount);
+                // 100 coins a stadium: the stadium that the player has reached by the tests before this one.
+                Assert.Equal(coins + 100 * (uint)DataCenter.Instance.MaxStaNum, Me.CoinCount);
             }
             else
             {
