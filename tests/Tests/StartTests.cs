@@ -15,6 +15,9 @@ namespace Tests
     {
         static GameServer.Server server;
 
+        /// <summary>The booted game's server.</summary>
+        public static GameServer.Server Server => server;
+
         public BootedGame()
         {
             if (server != null)

@@ -1,0 +1,137 @@
+using Google.Protobuf;
+using Pk2Proto;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The beginner tutorial's guided rounds on the client's local server (GuidSever), and the local practice view, in
+    /// the booted game (whose new player skipped the tutorial at registration).
+    /// </summary>
+    public class TutorialTests : IClassFixture<BootedGame>
+    {
+        static Transform Find(string path)
+        {
+            return GameObject.Find("Canvas").transform.Find(path);
+        }
+
+        static void FramesUntil(System.Func<bool> done, float seconds)
+        {
+            for (float t = 0; t < seconds && !done(); t += 0.1f)
+            {
+                PlayerHost.Commands.Frames(0.1f);
+            }
+        }
+
+        static Transform Star(int round, int child)
+        {
+            return GameObject.Find("GW_GuidStart(Clone)").transform.Find("StartBack" + round).GetChild(child);
+        }
+
+        // The tutorial as the main menu starts it for a player at the match guide level: the fans' letter prompt, the
+        // stadium's preview, then the first guided shooting round. A shot that misses shows the round's failed star and
+        // plays the round again behind the blank screen; a goal lights its star and (round 1 passing) moves on to
+        // round 3. Leaving the tutorial tells the server that it is over.
+        [Fact]
+        public void FirstGuidedRoundRepeatsOnAMissAndPassesOnAGoal()
+        {
+            var level = Archive.GetGuidLevel();
+            GameConfigurations.Instance.SetMyGlobalConfig("SkipBeginerTutorial", false);
+            try
+            {
+                Assert.True(DataCenter.Instance.isHaveLetterFromFans);
+                Archive.SetGuidLevel(GuidLevel.MatchGuide);
+                Game.Instance.StartBeginerTutorial();
+                ViewManager.Instance.SwitchView("Main/MainView");
+                PlayerHost.Commands.Frames(0.5f);
+                PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+                FramesUntil(() => ViewManager.Instance.CurrentViewID == "GameCore/GameView7", 15f);
+                Assert.Equal("GameCore/GameView7", ViewManager.Instance.CurrentViewID);
+                Assert.Equal(GAME_TYPE.GAME_GUID, Game.Instance.GameType);
+                Assert.Equal(1, ViewOperateGuidBase.Round);
+                // the round's guide shows once the shoot camera's fade-in is over
+                PlayerHost.Commands.Frames(2f);
+                Assert.True(Find("ViewRoot/GameView7/VC_OperateGuide1").gameObject.activeSelf);
+
+                // The shooter's result of a miss, as VC_Shooting7 sends it when the ball has ended.
+                Game.Instance.SendExternalMsg(new ShootingResultMsg { IsGoal = false });
+                PlayerHost.Commands.Frames(1.5f);
+                Assert.True(Star(1, 1).gameObject.activeSelf);
+                Assert.False(Star(1, 0).gameObject.activeSelf);
+                Assert.NotNull(GameObject.Find("Win_BlankScreen(Clone)"));
+                FramesUntil(() => ViewManager.Instance.CurrentViewID == "GameCore/GameView7", 10f);
+                Assert.Equal("GameCore/GameView7", ViewManager.Instance.CurrentViewID);
+                Assert.Equal(1, ViewOperateGuidBase.Round);
+                PlayerHost.Commands.Frames(2f);
+                Assert.True(Find("ViewRoot/GameView7/VC_OperateGuide1").gameObject.activeSelf);
+
+                Game.Instance.SendExternalMsg(new ShootingResultMsg { IsGoal = true });
+                PlayerHost.Commands.Frames(1.5f);
+                Assert.True(Star(1, 0).gameObject.activeSelf);
+                Assert.Equal(3, ViewOperateGuidBase.Round);
+                // round 3's view, with its guide (a dropping ball) once the fade-in is over
+                System.Func<Transform> guide3 = () => Find("ViewRoot/GameView7/VC_OperateGuide3");
+                FramesUntil(() => guide3() != null && guide3().gameObject.activeSelf, 10f);
+                Assert.True(guide3().gameObject.activeSelf);
+            }
+            finally
+            {
+                GuidSever.Instance.timeList.ForEach(t => t.Cancel());
+                GuidSever.Instance.timeList.Clear();
+                LogicTickTaskManager.Instance.ClearAllTask();
+                ViewOperateGuidBase.Round = 1;
+                PK2.Time.TimeScale = 1;
+                Game.Instance.StopBeginerTutorial();
+                Archive.SetGuidLevel(level);
+                GameConfigurations.Instance.SetMyGlobalConfig("SkipBeginerTutorial", true);
+                ViewManager.Instance.CloseWidget("GW_GuidStart");
+                ViewManager.Instance.CloseWidget("ScoreBoard");
+                ViewManager.Instance.SwitchView("Main/MainView");
+                PlayerHost.Commands.Frames(1f);
+            }
+            Assert.True(BootedGame.Server.TutorialOver(DataCenter.Instance.MyPlayerMsg.BasicData.Id));
+        }
+
+        // The practice view (LocalTest): its auto-kick, started with a loop count, rebuilds the view with the kick's
+        // settings and shoots by itself: the shot command goes out to the local server without a touch.
+        [Fact]
+        public void PracticeAutoKickShootsARound()
+        {
+            IMessage shot = null;
+            System.Action<IMessage> hook = m => { if (m is SyncShootingCmdMsg) shot = m; };
+            Constants.LocalTest = true;
+            Game.Instance.HookMsg += hook;
+            try
+            {
+                // as the practice view opens at login (LocalTest): no opponent yet, the shooter's side
+                DataCenter.Instance.OppPlayerMsg = null;
+                Game.Instance.GameMode = E_GAME_MODE.EGM_SHOOTING;
+                Game.Instance.SwitchLocalShootView();
+                PlayerHost.Commands.Frames(0.5f);
+                Assert.Equal("GameCore/LocalLoopGameView7", ViewManager.Instance.CurrentViewID);
+                var autoKick = Find("ViewRoot/LocalLoopGameView7/VC_TestAutoKick");
+                PlayerHost.Commands.Type(autoKick.Find("Config/LoopTime").gameObject, "3");
+                PlayerHost.Commands.Click(autoKick.Find("Start").gameObject);
+                Assert.Equal("StopAutoKick", Find("ViewRoot/LocalLoopGameView7/VC_TestAutoKick/Start").GetComponentInChildren<Text>().text);
+                FramesUntil(() => shot != null, 6f);
+                Assert.NotNull(shot);
+                Assert.Equal(1f, ((SyncShootingCmdMsg)shot).BallParams.Speed);
+                Assert.Equal(GAME_TYPE.GAME_SINGLE_PLAY, Game.Instance.GameType);
+            }
+            finally
+            {
+                Game.Instance.HookMsg -= hook;
+                LogicTickTaskManager.Instance.ClearAllTask();
+                ViewManager.Instance.CloseAllWindow();
+                PlayerHost.Commands.Frames(0.5f);
+                Constants.LocalTest = false;
+                Game.Instance.GameType = GAME_TYPE.GAME_QUICK_START;
+                ViewManager.Instance.CloseWidget("ScoreBoard");
+                ViewManager.Instance.SwitchView("Main/MainView");
+                PlayerHost.Commands.Frames(1f);
+            }
+        }
+    }
+}
