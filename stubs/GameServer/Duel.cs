@@ -20,7 +20,7 @@ namespace GameServer
             public Session[] Sides = new Session[2];
             public bool[] Introduced = new bool[2];
             public bool[] Ready = new bool[2];
-            public bool Started, RoundDecided, Over;
+            public bool RoundDecided, Over;
             public int Shooter;
             public int[] Score = new int[2];
             public int[] Shots = new int[2];
@@ -101,7 +101,6 @@ namespace GameServer
                         });
                         duel.Sides[i].Send(new StartGameMsg { HomeType = i == 0 ? HomeType.Home : HomeType.Visit });
                     }
-                    duel.Started = true;
                 }
             }, null, (int)(MatchMakingSeconds * 1000), System.Threading.Timeout.Infinite);
         }
