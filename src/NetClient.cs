@@ -70,17 +70,14 @@ public class NetClient : ConnectionDelegate ,IFixedUpdate
 
     /// <summary>
     /// Runs after CloseAsync has joined the old threads. close must be false before the threads
-    /// start, or their loops exit at once. IsClosing is cleared last, so Send stays blocked until
-    /// then.
+    /// start, or their loops exit at once. IsClosing is cleared before the connect thread starts,
+    /// so a message sent on its connect event is not dropped by Send.
     /// </summary>
     private void OnCloseOver(IAsyncResult ar)
     {
         var uiTask = ar.AsyncState as Action;
         uiTask.EndInvoke(ar);
         close = false;
-        connectThread = new Thread(ConnectToServer);
-        connectThread.Name = "connect";
-        connectThread.Start();
         analysisDataThread = new Thread(ReceiveData);
         analysisDataThread.Name = "analysisData";
         analysisDataThread.Start();
@@ -88,6 +85,9 @@ public class NetClient : ConnectionDelegate ,IFixedUpdate
         daemonThread.Name = "daemon";
         daemonThread.Start();
         IsClosing = false;
+        connectThread = new Thread(ConnectToServer);
+        connectThread.Name = "connect";
+        connectThread.Start();
     }
 
     private void BoradCastShutdownMsg()

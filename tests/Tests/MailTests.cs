@@ -30,11 +30,20 @@ public class MailTests : IDisposable
         GameConfigurations.Instance.SetMyGlobalConfig("Port", server.Port);
         collect = Collect;
         NetClient.Instance.GetMessage += collect;
-        Connection.Instance.Connect();
-        Pump(() => onGameServer);
-        Ask<LoginMsg>(new LoginMsg { Type = "guest", Nickname = "Mailer", Gender = "male" });
-        Ask<LoadProfileMsg>(new LoadProfileMsg());
-        Pump(() => received.OfType<LoteryAllInfoMsg>().Any());
+        try
+        {
+            Connection.Instance.Connect();
+            Pump(() => onGameServer);
+            Ask<LoginMsg>(new LoginMsg { Type = "guest", Nickname = "Mailer", Gender = "male" });
+            Ask<LoadProfileMsg>(new LoadProfileMsg());
+            Pump(() => received.OfType<LoteryAllInfoMsg>().Any());
+        }
+        catch
+        {
+            // xunit calls no Dispose for a constructor that throws: the shared client must not stay connected for the next test.
+            Dispose();
+            throw;
+        }
     }
 
     public void Dispose()
