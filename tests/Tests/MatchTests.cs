@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using Google.Protobuf;
+using Pk2Proto;
+using Xunit;
+
+/// <summary>
+/// A match against the robot on the server stand-in.
+/// </summary>
+public class MatchTests
+{
+    readonly List<IMessage> received = new List<IMessage>();
+    Socket socket;
+    byte[] buffer = new byte[1 << 16];
+    int count;
+
+    // The first stadium plays 5 rounds a side. A side that can no longer be caught ends the match at once (3 goals to
+    // none, after the robot's third shot); a tie after the 5 rounds goes on a round at a time until one side misses.
+    // The client's frames, on a socket of the test's own (the booted game's client may be connected meanwhile).
+    [Fact]
+    public void RoundCountThenSuddenDeath()
+    {
+        // The server reads the stadiums from the repository's tables, where the engine stand-in's dataPath points.
+        PlayerHost.Boot.SetPaths(Directory.GetCurrentDirectory(), Path.Combine(Path.GetTempPath(), "match-test-" + Guid.NewGuid()));
+        var server = new GameServer.Server(0) { MatchMakingSeconds = 0 };
+        server.Start();
+        socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+        try
+        {
+            socket.Connect(IPAddress.Loopback, server.GamePort);
+            Ask<LoginMsg>(new LoginMsg { Type = "guest", Nickname = "Keeper", Gender = "male" });
+            var fans = Ask<LoadProfileMsg>(new LoadProfileMsg()).BasicData.Fans;
+
+            // 3 goals to none: the player's goals and the robot's misses, turn by turn, end it after 6 turns.
+            var end = Play(new[] { true, false, true, false, true, false, true, false, true, false, true, false });
+            Assert.Equal(6, end.Key);
+            var win = Assert.IsType<YouWinMsg>(end.Value);
+            Assert.Equal(3, win.GdCount);
+            Assert.True(win.WinerFans > fans);
+
+            // Both sides score every shot: 5-5 after the set rounds, then the sixth round's miss by the robot decides it.
+            end = Play(Enumerable.Repeat(true, 10).Concat(new[] { true, false, true, true }).ToArray());
+            Assert.Equal(12, end.Key);
+            Assert.IsType<YouWinMsg>(end.Value);
+
+            // The player's miss in sudden death, then the robot's goal: a loss.
+            end = Play(Enumerable.Repeat(true, 10).Concat(new[] { false, true, true, true }).ToArray());
+            Assert.Equal(12, end.Key);
+            Assert.IsType<YouLoseMsg>(end.Value);
+        }
+        finally
+        {
+            socket.Close();
+            server.Stop();
+        }
+    }
+
+    // Enters the first stadium, finds the robot and plays turns with the given results (the player shoots first) until
+    // the result comes; the number of turns played and the result.
+    KeyValuePair<int, IMessage> Play(bool[] goals)
+    {
+        Send(new HandleStadiumsMsg { StadiumId = 1 });
+        Ask<StartGameMsg>(new ChallengeMsg());
+        Func<IMessage, bool> next = m => m is StartShootingMsg || m is StartKeepingMsg || m is YouWinMsg || m is YouLoseMsg;
+        var turn = Ask<IMessage>(new PlayerIntroFinishedMsg(), next);
+        for (int i = 0; ; i++)
+        {
+            if (turn is YouWinMsg || turn is YouLoseMsg)
+                return new KeyValuePair<int, IMessage>(i, turn);
+            Assert.IsType(i % 2 == 0 ? typeof(StartShootingMsg) : typeof(StartKeepingMsg), turn);
+            if (i % 2 == 0)
+                Ask<RoundFinishedMsg>(new ShootingResultMsg { IsGoal = goals[i] });
+            else
+                Ask<RoundFinishedMsg>(new KeepingResultMsg { IsGoal = goals[i] });
+            turn = Ask<IMessage>(new ReadyForNextTurnMsg(), next);
+        }
+    }
+
+    void Send(IMessage message)
+    {
+        socket.Send(NetClient.Encode(message));
+    }
+
+    // Sends the request and reads frames (int16 length, int16 code, body) until the answer comes.
+    T Ask<T>(IMessage request, Func<IMessage, bool> which = null) where T : class, IMessage
+    {
+        which = which ?? (m => m is T && !(m is PushPlayerDataMsg));
+        int before = received.Count;
+        Send(request);
+        socket.ReceiveTimeout = 10000;
+        while (!received.Skip(before).Any(which))
+        {
+            count += socket.Receive(buffer, count, buffer.Length - count, SocketFlags.None);
+            int pos = 0;
+            while (count - pos >= 4 && count - pos >= BitConverter.ToInt16(buffer, pos) + 2)
+            {
+                short length = BitConverter.ToInt16(buffer, pos);
+                received.Add(NetClient.DecodeBody(BitConverter.ToInt16(buffer, pos + 2), buffer, pos + 4, length - 2));
+                pos += length + 2;
+            }
+            count -= pos;
+            Buffer.BlockCopy(buffer, pos, buffer, 0, count);
+        }
+        return (T)received.Skip(before).First(which);
+    }
+}
