@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.Net.Sockets;
+using System.Threading;
 using Google.Protobuf;
 using Pk2Proto;
 using UnityEngine;
@@ -42,13 +44,16 @@ namespace Tests
             PlayerHost.Commands.Frames(wait);
         }
 
-        // Runs frames until the condition holds, for at most 30 real seconds: the answers (and an account switch's new
-        // connections) come over the network, slower on a loaded machine than any fixed count of frames.
+        // Frames until done (up to 30 s), as fast as real time, so that the client's connection timers do not run out
+        // before the server's answers can come.
         static void FramesUntil(Func<bool> done)
         {
-            var end = DateTime.Now.AddSeconds(30);
-            while (!done() && DateTime.Now < end)
-                PlayerHost.Commands.Frames(0.1f);
+            var clock = Stopwatch.StartNew();
+            while (!done() && clock.Elapsed.TotalSeconds < 30)
+            {
+                PlayerHost.Commands.Frames(0.05f);
+                Thread.Sleep(50);
+            }
             Assert.True(done());
         }
 
@@ -142,29 +147,20 @@ namespace Tests
         [Fact]
         public void ABoundAccountSwitchedToFromAnotherDeviceGetsTheSamePlayer()
         {
-            uint own = BindOwnAccount();
-            uint first = OtherDevicePlayer("FirstDevice", "7002");
+            BindOwnAccount();
 
-            try
+            // Another device, a new player there, switches to the account that the game's player bound: it gets the token
+            // by which the game's player logs in (logging in with it would take the player from the game).
+            using (var other = new TcpClient("127.0.0.1", GameConfigurations.Instance.GetMyConfig<int>("Port")))
             {
-                SwitchTo("7002", first);
-                Assert.Equal("FirstDevice", DataCenter.Instance.MyPlayerMsg.BasicData.Nickname);
-                Assert.Equal(7002u, DataCenter.Instance.MyPlayerMsg.BasicData.FacebookId);
+                var stream = other.GetStream();
+                Ask<LoginMsg>(stream, new LoginMsg { Type = "guest", Nickname = "SecondDevice", Gender = "male" });
+                var unknown = Ask<SwitchAccount>(stream, new SwitchAccount { AccountType = AccontType.FaceBook, AccountId = "7999" });
+                Assert.False(unknown.Sucess);
+                var switched = Ask<SwitchAccount>(stream, new SwitchAccount { AccountType = AccontType.FaceBook, AccountId = OwnAccount });
+                Assert.True(switched.Sucess);
+                Assert.Equal(Tool.GetDeviceID(), switched.DeviceToken);
             }
-            finally
-            {
-                SwitchBack(own);
-            }
-        }
-
-        /// <summary>Back to the game's own player, that the tests after this one share, whatever this one left.</summary>
-        static void SwitchBack(uint own)
-        {
-            if (DataCenter.Instance.MyId == own)
-                return;
-            ViewManager.Instance.CloseAllWindow();
-            PlayerHost.Commands.Frames(1f);
-            SwitchTo(OwnAccount, own);
         }
 
         [Fact]
@@ -207,6 +203,16 @@ namespace Tests
             {
                 SwitchBack(own);
             }
+        }
+
+        /// <summary>Back to the game's own player, that the tests after this one share, whatever this one left.</summary>
+        static void SwitchBack(uint own)
+        {
+            if (DataCenter.Instance.MyId == own)
+                return;
+            ViewManager.Instance.CloseAllWindow();
+            PlayerHost.Commands.Frames(1f);
+            SwitchTo(OwnAccount, own);
         }
 
         [Fact]

@@ -80,8 +80,9 @@ public class MatchTests : IClassFixture<Tests.BootedGame>
     [Fact]
     public void RoundCountThenSuddenDeath()
     {
-        // The server reads the stadiums from the repository's tables, where the engine stand-in's dataPath points.
-        PlayerHost.Boot.SetPaths(Directory.GetCurrentDirectory(), Path.Combine(Path.GetTempPath(), "match-test-" + Guid.NewGuid()));
+        // The server reads the stadiums from the repository's tables, where the engine stand-in's dataPath points; the
+        // booted game's saved settings stay where they are.
+        PlayerHost.Boot.SetPaths(Directory.GetCurrentDirectory(), Application.persistentDataPath);
         var server = new GameServer.Server(0) { MatchMakingSeconds = 0 };
         server.Start();
         socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
