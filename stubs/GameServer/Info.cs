@@ -61,6 +61,15 @@ namespace GameServer
                 .Tables[0].Rows.Select(r => r.Cells.ToArray()).ToList();
         }
 
+        // A letter comes ready as soon as the fans reach it, and is pushed.
+        partial void FansChanged(Session s)
+        {
+            uint before = s.Player.CurrentCartaslevelId;
+            UpdateLetter(s.Player);
+            if (s.Player.CurrentCartaslevelId != before)
+                Push(s, PLAYER_DATA.PpLastCartasLevelid, PLAYER_DATA.PpCurrentCartasLevelid);
+        }
+
         /// <summary>The letter ready to open is the one after the last taken, once the player's fans reach it; else 0.</summary>
         void UpdateLetter(PlayerData p)
         {

@@ -19,7 +19,8 @@ namespace GameServer
         /// <summary>A new player's coins, diamonds and fans (GameServer options --coins, --diamonds, --fans).</summary>
         public uint StartCoins, StartDiamonds, StartFans;
 
-        // Each job area's file implements its hooks: Init* once at the start, Login* after a player's first profile on a connection.
+        // Each job area's file implements its hooks: Init* once at the start, Login* after a player's first profile on a connection,
+        // FansChanged after the player's fans change.
         partial void InitMatch();
         partial void InitChat();
         partial void InitUpkeep();
@@ -36,6 +37,7 @@ namespace GameServer
         partial void LoginClub(Session s);
         partial void LoginInfo(Session s);
         partial void LoginMail(Session s);
+        partial void FansChanged(Session s);
 
         void InitAreas()
         {
@@ -130,6 +132,8 @@ namespace GameServer
                 case PLAYER_DATA.PpFans: p.Fans = (uint)System.Math.Max(0, p.Fans + count); break;
             }
             Push(s, field);
+            if (field == PLAYER_DATA.PpFans)
+                FansChanged(s);
         }
 
         /// <summary>Pushes the named fields of the session's player to its client, as PushPlayerDataMsg with their mask bits.</summary>
