@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -29,17 +28,21 @@ public class MatchTests : IClassFixture<Tests.BootedGame>
     // Match, the first stadium (the card in the middle of the screen), the robot found, the rounds played out as they
     // come (no touch: each shot is the late one that the time-out takes, and the keeper stays) to the result, then back
     // to the main menu. The fans and coins are the stadium's: its award for a win, and the fans that the game's rule
-    // gives for the result against the robot's fans; a player with fans to lose, given by the server's own Add.
+    // gives for the result against the robot's fans (a player with none keeps none).
     [Fact]
     public void RobotMatchToItsResultChangesFansAndCoinsByTheStadiumTable()
     {
         var server = (GameServer.Server)typeof(Tests.BootedGame).GetField("server", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
         server.MatchMakingSeconds = 0;
+        // The shared game comes from the other classes' tests: their guides are over (a guide prompt of the main
+        // menu would make this a guided match) and the match starts from the main menu.
+        Archive.SetGuidLevel(GuidLevel.None);
+        Game.Instance.GameType = GAME_TYPE.GAME_QUICK_START;
+        ViewManager.Instance.CloseAllWindow();
+        ViewManager.Instance.SwitchView("Main/MainView");
+        Frames(1f);
         var profile = DataCenter.Instance.MyPlayerMsg.BasicData;
-        server.Add(server.SessionOf(profile.Id), PLAYER_DATA.PpFans, 100);
-        Frames(2f, () => profile.Fans >= 100);
         uint fans = profile.Fans, coins = profile.CoinCount;
-        var stadium = DataCenter.Instance.AllStadiumsData.Stadiums[0];
 
         PlayerHost.Commands.Click(GameObject.Find("Canvas").transform.Find("ViewRoot/MainView/MatchButton").gameObject);
         Frames(3f);
@@ -48,11 +51,22 @@ public class MatchTests : IClassFixture<Tests.BootedGame>
         Assert.Equal("GameCore/CourtPreview", ViewManager.Instance.CurrentViewID);
         Assert.True(DataCenter.Instance.OppPlayerMsg.BasicData.IsRobot);
         int robotFans = (int)DataCenter.Instance.OppPlayerMsg.BasicData.Fans;
+        // The card in the middle is the highest stadium open; its fee is paid on entering.
+        var stadium = DataCenter.Instance.AllStadiumsData.Stadiums[DataCenter.Instance.enterStadiumId - 1];
+        Assert.Equal(coins - stadium.EntryFees, profile.CoinCount);
+        coins = profile.CoinCount;
 
-        Frames(1200f, () => ViewManager.Instance.CurrentViewID == "GameCore/ResultView");
+        // The player's shots go wide (a swipe far to the side, each second of the turn), so the robot wins on its goals
+        // and no award or fans move the shared game's player to another stadium.
+        for (int i = 0; i < 600 && ViewManager.Instance.CurrentViewID != "GameCore/ResultView"; i++)
+        {
+            Frames(1f, () => ViewManager.Instance.CurrentViewID == "GameCore/ResultView");
+            if (ViewManager.Instance.CurrentViewID == "GameCore/GameView7" && Player.GetMyPlayer().IsShooter)
+                PlayerHost.Commands.Run("drag 960 100 1900 400");
+        }
         var board = ScoreBoard.Instance;
         int myScore = int.Parse(board.myCenterScore.text), oppScore = int.Parse(board.oppCenterScore.text);
-        Assert.True(myScore >= 3 || oppScore >= 3, myScore + "-" + oppScore);
+        Assert.True(myScore >= 3 || oppScore >= 3, myScore + "-" + oppScore + " " + ViewManager.Instance.CurrentViewID + " " + ViewManager.Instance.CurrentViewID);
         bool won = myScore > oppScore;
         Assert.Equal(won, Game.Instance.WinGame);
         Frames(10f, () => GameObject.Find("Win_Lose(Clone)") != null);
@@ -67,6 +81,14 @@ public class MatchTests : IClassFixture<Tests.BootedGame>
         Frames(5f, () => ViewManager.Instance.CurrentViewID == "Main/MainView");
         Assert.Equal("Main/MainView", ViewManager.Instance.CurrentViewID);
         Assert.Equal(GetValueHelper.Instance.GetValue((int)profile.Fans), GameObject.Find("Canvas").transform.Find("ViewRoot/MainView/FansCount").GetComponent<Text>().text);
+
+        // The video that the result may play (VC_Result.WatchVideoAds) runs 4 s of real time; the shared game is left
+        // once it has ended.
+        for (int i = 0; i < 60; i++)
+        {
+            PlayerHost.Commands.Frame();
+            System.Threading.Thread.Sleep(100);
+        }
     }
 
     readonly List<IMessage> received = new List<IMessage>();
@@ -80,8 +102,7 @@ public class MatchTests : IClassFixture<Tests.BootedGame>
     [Fact]
     public void RoundCountThenSuddenDeath()
     {
-        // The server reads the stadiums from the repository's tables, where the engine stand-in's dataPath points.
-        PlayerHost.Boot.SetPaths(Directory.GetCurrentDirectory(), Path.Combine(Path.GetTempPath(), "match-test-" + Guid.NewGuid()));
+        // The server reads the stadiums from the repository's tables, where the booted game set the engine's dataPath.
         var server = new GameServer.Server(0) { MatchMakingSeconds = 0 };
         server.Start();
         socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
