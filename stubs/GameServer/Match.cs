@@ -232,9 +232,13 @@ namespace GameServer
             uint robotAfter = (uint)Math.Max(0, robotFans + FansByMatchResult(stadium, !won, robotFans, myFans));
             if (match.Paid)
             {
-                Add(s, PLAYER_DATA.PpFans, FansByMatchResult(stadium, won, myFans, robotFans));
+                int fans = FansByMatchResult(stadium, won, myFans, robotFans);
+                Add(s, PLAYER_DATA.PpFans, fans);
                 if (won)
                     Add(s, PLAYER_DATA.PpCoin, (int)stadium.Awards);
+                AdsMatchResult(s, won ? (int)stadium.Awards : 0, won ? 0 : (int)stadium.EntryFees, Math.Max(0, fans), Math.Max(0, -fans));
+                if (won)
+                    GainGoalDiff(s, match.Score[0] - match.Score[1]);
             }
             if (won)
                 s.Send(new YouWinMsg { WinerFans = s.Player.Fans, LoserFans = robotAfter, GdCount = match.Score[0] - match.Score[1], WinnerLeaguePoints = (int)stadium.LeaguePoints });
@@ -242,7 +246,8 @@ namespace GameServer
                 s.Send(new YouLoseMsg { WinerFans = robotAfter, LoserFans = s.Player.Fans, LoserLeaguePoints = -(int)stadium.LeaguePoints });
         }
 
-        // A keeper's second dive and a skill are seen by the other side; the robot plays in the client, so they come back.
+        // A keeper's second dive and a skill are seen by the other side; the robot plays in the client, so they come back, the skill
+        // naming what the groove held (Skills.SkillUsed).
         void On(Session s, RediveMsg m)
         {
             s.Send(m);
@@ -250,7 +255,9 @@ namespace GameServer
 
         void On(Session s, UseSkillMsg m)
         {
-            s.Send(m);
+            Match match;
+            bool shooting = s.Player != null && matchOf.TryGetValue(s.Player.Id, out match) && match.Shooter == 0;
+            s.Send(SkillUsed(s, m, shooting) ?? m);
         }
 
         void On(Session s, TwoPlayerPing m)
