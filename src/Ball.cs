@@ -194,6 +194,11 @@ public class Ball : Entity
         m_initSpeed = p;
         holdingByKeeper = false;
         holdDummy = null;
+        // the listeners (the guides) may set the shot before it flies
+        if (shooted != null)
+        {
+            shooted(p);
+        }
         Speed = new Vector3(p.Direction[0], p.Direction[1], p.Direction[2]) * p.Speed;
         ballAccrSpeed = -p.RotSpeed / 1000f / 1000f;
         Acceleration = new Vector3(0, ballAccrSpeed, -Gravity);
@@ -206,10 +211,6 @@ public class Ball : Entity
         var msg = new ClientInnerMsg(OPCODE_GAME.MsgBallShooted);
         msg.Put("para", p);
         Singleton<MessageDispatcher>.Instance.DispatchMessage(msg);
-        if (shooted != null)
-        {
-            shooted(p);
-        }
     }
 
     public void SetHoldingDummy(Player player)

@@ -55,8 +55,13 @@ namespace PlayerHost
                     Touch(new Vector2(t[0], t[1]));
                     break;
                 case "drag":
-                    var d = Numbers(rest, 4);
-                    Drag(new Vector2(d[0], d[1]), new Vector2(d[2], d[3]));
+                    var d = Numbers(rest, -1);
+                    var points = new Vector2[d.Length / 2];
+                    for (int i = 0; i < points.Length; i++)
+                    {
+                        points[i] = new Vector2(d[2 * i], d[2 * i + 1]);
+                    }
+                    Drag(points);
                     break;
                 case "wait":
                     Frames(Numbers(rest, 1)[0]);
@@ -79,9 +84,9 @@ namespace PlayerHost
         static float[] Numbers(string s, int count)
         {
             var parts = s.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            if (parts.Length != count)
+            if (count < 0 ? parts.Length < 4 || parts.Length % 2 != 0 : parts.Length != count)
             {
-                throw new ArgumentException("expected " + count + " numbers");
+                throw new ArgumentException(count < 0 ? "expected two or more X Y points" : "expected " + count + " numbers");
             }
             return Array.ConvertAll(parts, p => float.Parse(p, CultureInfo.InvariantCulture));
         }
@@ -213,10 +218,11 @@ namespace PlayerHost
             Input.SetTouch(null, at);
         }
 
-        /// <summary>A finger moved from one point to another over a third of a second, with the drag handlers of the object under its start.</summary>
-        static void Drag(Vector2 from, Vector2 to)
+        /// <summary>A finger moved from one point through the next ones (a swipe that turns) over a third of a second, with the drag handlers of the object under its start.</summary>
+        static void Drag(Vector2[] points)
         {
             const int steps = 10;
+            Vector2 from = points[0], to = points[points.Length - 1];
             var go = Hit(from);
             var data = Pointer(from);
             GameObject dragged = null;
@@ -229,7 +235,10 @@ namespace PlayerHost
             Frame();
             for (int i = 1; i <= steps; i++)
             {
-                var p = Vector2.Lerp(from, to, i / (float)steps);
+                // each leg of the path takes an equal share of the steps
+                float leg = i * (points.Length - 1) / (float)steps;
+                int k = Mathf.Min((int)leg, points.Length - 2);
+                var p = Vector2.Lerp(points[k], points[k + 1], leg - k);
                 data.delta = p - data.position;
                 data.position = p;
                 Input.SetTouch(TouchPhase.Moved, p);
