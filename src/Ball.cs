@@ -199,6 +199,11 @@ public class Ball : Entity
         {
             shooted(p);
         }
+        if (p.Speed == 0)
+        {
+            // held back by a guide (the keeper's first lesson): the ball stays on its spot
+            return;
+        }
         Speed = new Vector3(p.Direction[0], p.Direction[1], p.Direction[2]) * p.Speed;
         ballAccrSpeed = -p.RotSpeed / 1000f / 1000f;
         Acceleration = new Vector3(0, ballAccrSpeed, -Gravity);
