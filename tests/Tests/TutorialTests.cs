@@ -33,7 +33,8 @@ namespace Tests
         // The tutorial as the main menu starts it for a player at the match guide level: the fans' letter prompt, the
         // stadium's preview, then the first guided shooting round. A shot that misses shows the round's failed star and
         // plays the round again behind the blank screen; a goal lights its star and (round 1 passing) moves on to
-        // round 3. Leaving the tutorial tells the server that it is over.
+        // round 3, which a turning swipe passes (its guide's dropping shot). Leaving the tutorial tells the server that
+        // it is over.
         [Fact]
         public void FirstGuidedRoundRepeatsOnAMissAndPassesOnAGoal()
         {
@@ -75,6 +76,15 @@ namespace Tests
                 System.Func<Transform> guide3 = () => Find("ViewRoot/GameView7/VC_OperateGuide3");
                 FramesUntil(() => guide3() != null && guide3().gameObject.activeSelf, 10f);
                 Assert.True(guide3().gameObject.activeSelf);
+
+                // round 3 takes a swipe that turns (down, then up), and passes on the dropping ball that its guide sets
+                FramesUntil(() => GameObject.Find("GW_PromptBox(Clone)") != null, 5f);
+                PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+                PlayerHost.Commands.Frames(2f);
+                PlayerHost.Commands.Run("drag 960 700 960 200 960 500");
+                FramesUntil(() => ViewOperateGuidBase.Round == 4, 10f);
+                Assert.Equal(4, ViewOperateGuidBase.Round);
+                Assert.True(Star(3, 0).gameObject.activeSelf);
             }
             finally
             {
