@@ -104,6 +104,57 @@ namespace Tests
             Assert.True(BootedGame.Server.TutorialOver(DataCenter.Instance.MyPlayerMsg.BasicData.Id));
         }
 
+        // Round 5, the first keeping round (the guide set up as GuidSever sets up each round): the keeper takes a touch
+        // at each marker in turn (its guide's prompt first), and standing ready at the second one passes the round.
+        [Fact]
+        public void KeepingRoundFivePassesAtTheSecondMarker()
+        {
+            var level = Archive.GetGuidLevel();
+            GameConfigurations.Instance.SetMyGlobalConfig("SkipBeginerTutorial", false);
+            try
+            {
+                Archive.SetGuidLevel(GuidLevel.MatchGuide);
+                Game.Instance.StartBeginerTutorial();
+                ViewManager.Instance.SwitchView("Main/MainView");
+                PlayerHost.Commands.Frames(0.5f);
+                PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+                FramesUntil(() => ViewManager.Instance.CurrentViewID == "GameCore/GameView7", 15f);
+                PlayerHost.Commands.Frames(1f);
+                ViewOperateGuidBase.Round = 5;
+                GuidSever.Instance.SetConfig();
+                PlayerHost.Commands.Frames(4f);
+                Assert.True(Find("ViewRoot/GameView7/VC_OperateGuide5").gameObject.activeSelf);
+                var cam = CameraManager.Instance.GetCamera(CameraManager.CameraType.KeeperCamera);
+                // the guide's left marker is the scene's DummyRightIcon, its right one DummyLeftIcon
+                foreach (var icon in new[] { Dummys.DummyType.DummyRightIcon, Dummys.DummyType.DummyLeftIcon })
+                {
+                    PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+                    PlayerHost.Commands.Frames(1f);
+                    var at = cam.WorldToScreenPoint(Dummys.Instance.GetDummyTransform(icon).position);
+                    PlayerHost.Commands.Run("touch " + (int)at.x + " " + (int)at.y);
+                    PlayerHost.Commands.Frames(4f);
+                }
+                FramesUntil(() => ViewOperateGuidBase.Round == 6, 5f);
+                Assert.Equal(6, ViewOperateGuidBase.Round);
+                Assert.True(Star(5, 0).gameObject.activeSelf);
+            }
+            finally
+            {
+                GuidSever.Instance.timeList.ForEach(t => t.Cancel());
+                GuidSever.Instance.timeList.Clear();
+                LogicTickTaskManager.Instance.ClearAllTask();
+                ViewOperateGuidBase.Round = 1;
+                PK2.Time.TimeScale = 1;
+                Game.Instance.StopBeginerTutorial();
+                Archive.SetGuidLevel(level);
+                GameConfigurations.Instance.SetMyGlobalConfig("SkipBeginerTutorial", true);
+                ViewManager.Instance.CloseWidget("GW_GuidStart");
+                ViewManager.Instance.CloseWidget("ScoreBoard");
+                ViewManager.Instance.SwitchView("Main/MainView");
+                PlayerHost.Commands.Frames(1f);
+            }
+        }
+
         // The practice view (LocalTest): its auto-kick, started with a loop count, rebuilds the view with the kick's
         // settings and shoots by itself: the shot command goes out to the local server without a touch.
         [Fact]
