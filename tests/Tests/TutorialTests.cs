@@ -104,8 +104,9 @@ namespace Tests
             Assert.True(BootedGame.Server.TutorialOver(DataCenter.Instance.MyPlayerMsg.BasicData.Id));
         }
 
-        // Round 5, the first keeping round (the guide set up as GuidSever sets up each round): the keeper takes a touch
-        // at each marker in turn (its guide's prompt first), and standing ready at the second one passes the round.
+        // Round 5, the first keeping round (set up as GuidSever sets up each next round, once round 1's prompt is taken):
+        // the keeper takes a touch at each marker in turn (its guide's prompt first), and standing ready at the second
+        // one passes the round.
         [Fact]
         public void KeepingRoundFivePassesAtTheSecondMarker()
         {
@@ -119,7 +120,9 @@ namespace Tests
                 PlayerHost.Commands.Frames(0.5f);
                 PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
                 FramesUntil(() => ViewManager.Instance.CurrentViewID == "GameCore/GameView7", 15f);
-                PlayerHost.Commands.Frames(1f);
+                FramesUntil(() => GameObject.Find("GW_PromptBox(Clone)") != null, 5f);
+                PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+                PlayerHost.Commands.Frames(0.5f);
                 ViewOperateGuidBase.Round = 5;
                 GuidSever.Instance.SetConfig();
                 PlayerHost.Commands.Frames(4f);
