@@ -56,8 +56,9 @@ public class MatchTests : IClassFixture<Tests.BootedGame>
         Assert.Equal(coins - stadium.EntryFees, profile.CoinCount);
         coins = profile.CoinCount;
 
-        // The player's shots go wide (a swipe far to the side, each second of the turn), so the robot wins on its goals
-        // and no award or fans move the shared game's player to another stadium.
+        // The player's shots go wide (a swipe far to the side, each second of the turn), so the robot wins on the goals
+        // that the keeper standing still does not save, and no award or fans move the shared game's player to another
+        // stadium.
         for (int i = 0; i < 600 && ViewManager.Instance.CurrentViewID != "GameCore/ResultView"; i++)
         {
             Frames(1f, () => ViewManager.Instance.CurrentViewID == "GameCore/ResultView");
@@ -66,7 +67,7 @@ public class MatchTests : IClassFixture<Tests.BootedGame>
         }
         var board = ScoreBoard.Instance;
         int myScore = int.Parse(board.myCenterScore.text), oppScore = int.Parse(board.oppCenterScore.text);
-        Assert.True(myScore >= 3 || oppScore >= 3, myScore + "-" + oppScore + " " + ViewManager.Instance.CurrentViewID + " " + ViewManager.Instance.CurrentViewID);
+        Assert.True(myScore != oppScore, myScore + "-" + oppScore + " " + ViewManager.Instance.CurrentViewID);
         bool won = myScore > oppScore;
         Assert.Equal(won, Game.Instance.WinGame);
         Frames(10f, () => GameObject.Find("Win_Lose(Clone)") != null);

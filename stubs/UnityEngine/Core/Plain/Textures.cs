@@ -180,6 +180,11 @@ namespace UnityEngine
         public Mesh() { }
         public Vector3[] vertices { get; set; } = new Vector3[0];
         public Bounds bounds { get; set; }
+
+        // The engine's built-in Quad mesh: one unit square in the local x-y plane, centred on the origin.
+        internal static Mesh Builtin(string name) => name == "Quad"
+            ? new Mesh { name = name, vertices = new[] { new Vector3(-0.5f, -0.5f, 0), new Vector3(0.5f, 0.5f, 0), new Vector3(0.5f, -0.5f, 0), new Vector3(-0.5f, 0.5f, 0) } }
+            : null;
     }
 
     [Serializable]
