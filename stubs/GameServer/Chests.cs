@@ -34,7 +34,7 @@ namespace GameServer
             // The icon of its quality; the league chest's is the one that the client's prize view names for chest 7.
             string icon = type == ChestType.League ? "Icon_Chest02_2" : "Icon_Chest0" + (int)quality;
             var chest = new Chest { Id = id, Name = type + " " + quality, Icon = icon, Type = type, Quality = quality, UnlockTime = 3600 * (uint)quality };
-            for (uint level = 1; level <= stadiumFans.Length; level++)
+            for (uint level = 1; level <= Stadiums().Count; level++)
                 chest.Drops.Add(new ChestDrop { Level = level, CardCount = 5 * (int)quality });
             return chest;
         }
@@ -83,7 +83,7 @@ namespace GameServer
         {
             foreach (var chest in ChestConfig().Chest)
             {
-                for (uint level = 1; level <= stadiumFans.Length; level++)
+                for (uint level = 1; level <= Stadiums().Count; level++)
                     Ecs(IndexType.ChestDrop, chest.Id * 100 + level);
             }
             gainers[IndexType.ChestDrop] = (s, index, count) =>

@@ -30,17 +30,17 @@ namespace GameServer
         /// </summary>
         partial void InitInfo()
         {
-            var stadiums = Table("Stadiums").Skip(1).ToDictionary(r => r[0]);
+            var stadiums = Stadiums().ToDictionary(r => r.Id);
             var levels = Table("Content_LetterFromFans").Skip(1).Where(r => r.Length > 2 && r[2] != "")
                 .Select(r => uint.Parse(r[2])).Distinct().OrderBy(l => l);
             uint coin = Ecs(IndexType.Coin, 0);
             foreach (uint level in levels)
             {
-                string[] stadium;
-                if (!stadiums.TryGetValue(level.ToString(), out stadium))
+                StadiumItem stadium;
+                if (!stadiums.TryGetValue(level, out stadium))
                     continue;
-                var data = new CartasDatas { LevelId = level, NeedFans = uint.Parse(stadium[2]) };
-                data.AttachAwardDatas.Add(new AttachAwardData { AttachAwardid = coin, AttachAwardNum = uint.Parse(stadium[6]) });
+                var data = new CartasDatas { LevelId = level, NeedFans = stadium.FansRequirement };
+                data.AttachAwardDatas.Add(new AttachAwardData { AttachAwardid = coin, AttachAwardNum = stadium.Awards });
                 letters.CartasDatas.Add(data);
             }
         }

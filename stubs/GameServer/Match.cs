@@ -32,15 +32,14 @@ namespace GameServer
 
         readonly Dictionary<uint, Match> matchOf = new Dictionary<uint, Match>();
         readonly Random matchRandom = new Random();
-        List<StadiumItem> stadiumTable;
+        static List<StadiumItem> stadiumTable;
 
         /// <summary>The rows of DataDesign/Stadiums, read as the client's VC_Load.LoadDefaultStadiums reads them.</summary>
-        List<StadiumItem> Stadiums()
+        static List<StadiumItem> Stadiums()
         {
             if (stadiumTable != null)
                 return stadiumTable;
-            var file = Path.Combine(UnityEngine.Application.dataPath, "Resources/DataDesign/Stadiums.bytes");
-            var rows = ExcelDataSet.Parser.ParseFrom(File.ReadAllBytes(file)).Tables[0].Rows;
+            var rows = ExcelDataSet.Parser.ParseFrom(File.ReadAllBytes(ResourcePath("DataDesign/Stadiums.bytes"))).Tables[0].Rows;
             stadiumTable = new List<StadiumItem>();
             for (int i = 1; i < rows.Count; i++)
             {

@@ -1,7 +1,6 @@
 // Stand-in for the game's server: what the main menu asks for, the player's stadiums.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Pk2Proto;
 
@@ -13,23 +12,10 @@ namespace GameServer
         // AllStadiumData is left out.
         readonly Dictionary<uint, LoadStadiumsMsg> stadiumsOf = new Dictionary<uint, LoadStadiumsMsg>();
 
-        // The fans that each stadium asks for: the FansRequirement column of the client's table, read as VC_Load reads it
-        // (row 0 is the header).
-        static readonly uint[] stadiumFans = ReadStadiumFans();
-
-        static uint[] ReadStadiumFans()
-        {
-            var table = ExcelUtils.ConvertDataSet(ExcelDataSet.Parser.ParseFrom(File.ReadAllBytes(ResourcePath("DataDesign/Stadiums.bytes")))).Tables[0];
-            var fans = new List<uint>();
-            for (int i = 1; i < table.Rows.Count; i++)
-                fans.Add(uint.Parse(table.Rows[i][2].ToString()));
-            return fans.ToArray();
-        }
-
         /// <summary>The stadium that fans reach: the last one whose FansRequirement they meet (the first asks for none).</summary>
         static uint StadiumOfFans(uint fans)
         {
-            return (uint)Math.Max(1, stadiumFans.Count(need => need <= fans));
+            return (uint)Math.Max(1, Stadiums().Count(s => s.FansRequirement <= fans));
         }
 
         /// <summary>A player's stadiums, the highest reached following the player's fans; a new player has seen the one it starts in.</summary>

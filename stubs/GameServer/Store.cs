@@ -72,7 +72,7 @@ namespace GameServer
             store.ChestsData.Add(new ChSChestData { ChestLvId = ChestLvId(ChestOf(ChestType.Normal, ChestQuality.Blue), lv), CoinPrice = ChestCoinPrice(lv) });
             foreach (var price in chestGemPrices)
                 store.ChestsData.Add(new ChSChestData { ChestLvId = ChestLvId(ChestOf(ChestType.Normal, price.Key), lv), GemPrice = price.Value });
-            for (uint level = 1; level <= stadiumFans.Length; level++)
+            for (uint level = 1; level <= Stadiums().Count; level++)
                 store.ChestCoinPriceData.Add(new StoreChestPrice { Lv = level, Price = ChestCoinPrice(level) });
             return store;
         }

@@ -88,20 +88,26 @@ namespace Tests
             }
             finally
             {
-                GuidSever.Instance.timeList.ForEach(t => t.Cancel());
-                GuidSever.Instance.timeList.Clear();
-                LogicTickTaskManager.Instance.ClearAllTask();
-                ViewOperateGuidBase.Round = 1;
-                PK2.Time.TimeScale = 1;
-                Game.Instance.StopBeginerTutorial();
-                Archive.SetGuidLevel(level);
-                GameConfigurations.Instance.SetMyGlobalConfig("SkipBeginerTutorial", true);
-                ViewManager.Instance.CloseWidget("GW_GuidStart");
-                ViewManager.Instance.CloseWidget("ScoreBoard");
-                ViewManager.Instance.SwitchView("Main/MainView");
-                PlayerHost.Commands.Frames(1f);
+                EndTutorial(level);
             }
             Assert.True(BootedGame.Server.TutorialOver(DataCenter.Instance.MyPlayerMsg.BasicData.Id));
+        }
+
+        // Back to the main menu as the shared game had it: the tutorial's timers, tasks and widgets gone, its level restored.
+        static void EndTutorial(GuidLevel level)
+        {
+            GuidSever.Instance.timeList.ForEach(t => t.Cancel());
+            GuidSever.Instance.timeList.Clear();
+            LogicTickTaskManager.Instance.ClearAllTask();
+            ViewOperateGuidBase.Round = 1;
+            PK2.Time.TimeScale = 1;
+            Game.Instance.StopBeginerTutorial();
+            Archive.SetGuidLevel(level);
+            GameConfigurations.Instance.SetMyGlobalConfig("SkipBeginerTutorial", true);
+            ViewManager.Instance.CloseWidget("GW_GuidStart");
+            ViewManager.Instance.CloseWidget("ScoreBoard");
+            ViewManager.Instance.SwitchView("Main/MainView");
+            PlayerHost.Commands.Frames(1f);
         }
 
         // Round 5, the first keeping round (set up as GuidSever sets up each next round, once round 1's prompt is taken):
@@ -143,18 +149,7 @@ namespace Tests
             }
             finally
             {
-                GuidSever.Instance.timeList.ForEach(t => t.Cancel());
-                GuidSever.Instance.timeList.Clear();
-                LogicTickTaskManager.Instance.ClearAllTask();
-                ViewOperateGuidBase.Round = 1;
-                PK2.Time.TimeScale = 1;
-                Game.Instance.StopBeginerTutorial();
-                Archive.SetGuidLevel(level);
-                GameConfigurations.Instance.SetMyGlobalConfig("SkipBeginerTutorial", true);
-                ViewManager.Instance.CloseWidget("GW_GuidStart");
-                ViewManager.Instance.CloseWidget("ScoreBoard");
-                ViewManager.Instance.SwitchView("Main/MainView");
-                PlayerHost.Commands.Frames(1f);
+                EndTutorial(level);
             }
         }
 
