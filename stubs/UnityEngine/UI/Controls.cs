@@ -249,8 +249,18 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Dropdown : Selectable
+    public class Dropdown : Selectable, IPointerClickHandler
     {
+        // The item of the list's template (a Toggle and its label) that Show copies for each option.
+        public class DropdownItem : MonoBehaviour
+        {
+            [SerializeField] Text m_Text;
+            [SerializeField] Toggle m_Toggle;
+
+            public Text text { get { return m_Text; } set { m_Text = value; } }
+            public Toggle toggle { get { return m_Toggle; } set { m_Toggle = value; } }
+        }
+
         [Serializable]
         public class OptionData
         {
@@ -261,13 +271,16 @@ namespace UnityEngine.UI
         [Serializable]
         public class DropdownEvent : UnityEvent<int> { }
 
+        [SerializeField] RectTransform m_Template;
+        [SerializeField] Text m_CaptionText;
         [SerializeField] List<OptionData> m_Options = new List<OptionData>();
         [SerializeField] int m_Value;
         [SerializeField] DropdownEvent m_OnValueChanged = new DropdownEvent();
+        GameObject m_Dropdown;
 
         public DropdownEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
 
-        // Kept within the options; a change calls onValueChanged.
+        // Kept within the options; a change shows the option in the caption and calls onValueChanged.
         public int value
         {
             get { return m_Value; }
@@ -275,10 +288,47 @@ namespace UnityEngine.UI
             {
                 if (value == m_Value || m_Options.Count == 0) return;
                 m_Value = Mathf.Clamp(value, 0, m_Options.Count - 1);
+                RefreshShownValue();
                 m_OnValueChanged.Invoke(m_Value);
             }
         }
 
-        public void AddOptions(List<OptionData> options) { m_Options.AddRange(options); }
+        public void RefreshShownValue()
+        {
+            if (m_CaptionText != null) m_CaptionText.text = m_Options.Count > 0 ? m_Options[Mathf.Clamp(m_Value, 0, m_Options.Count - 1)].text : string.Empty;
+        }
+
+        public void AddOptions(List<OptionData> options) { m_Options.AddRange(options); RefreshShownValue(); }
+
+        public virtual void OnPointerClick(PointerEventData eventData) { Show(); }
+
+        // As the engine does: a copy of the template, "Dropdown List" beside it, holds an "Item i: text" toggle for each
+        // option, the chosen one on; taking an item sets the value and closes the list.
+        public void Show()
+        {
+            if (!IsActive() || !IsInteractable() || m_Dropdown != null) return;
+            if (m_Template == null) { Debug.LogError("The dropdown template is not assigned."); return; }
+            m_Dropdown = Instantiate(m_Template.gameObject, m_Template.parent);
+            m_Dropdown.name = "Dropdown List";
+            m_Dropdown.SetActive(true);
+            var itemTemplate = m_Dropdown.GetComponentInChildren<DropdownItem>(true);
+            for (int i = 0; i < m_Options.Count; i++)
+            {
+                var item = Instantiate(itemTemplate.gameObject, itemTemplate.transform.parent).GetComponent<DropdownItem>();
+                item.gameObject.SetActive(true);
+                item.name = "Item " + i + ": " + m_Options[i].text;
+                if (item.text != null) item.text.text = m_Options[i].text;
+                item.toggle.isOn = i == m_Value;
+                int index = i;
+                item.toggle.onValueChanged.AddListener(on => { if (!item.toggle.isOn) item.toggle.isOn = true; value = index; Hide(); });
+            }
+            itemTemplate.gameObject.SetActive(false);
+        }
+
+        public void Hide()
+        {
+            if (m_Dropdown != null) Destroy(m_Dropdown);
+            m_Dropdown = null;
+        }
     }
 }
