@@ -192,5 +192,49 @@ namespace Tests
                 PlayerHost.Commands.Frames(1f);
             }
         }
+
+        // The practice view's Switch turns it to keeping, where the auto-keep panel, given a skill level picked from its
+        // dropdown's list and one round, has the robot shoot and ends its run by itself on the round's result.
+        [Fact]
+        public void PracticeSwitchesToKeepingAndAutoKeepsARound()
+        {
+            var mode = Game.Instance.GameMode;
+            var operateTime = GameConfigurations.Instance.GetMyBaseConfig<int>("ShooterOperateAllTime");
+            Constants.LocalTest = true;
+            try
+            {
+                DataCenter.Instance.OppPlayerMsg = null;
+                Game.Instance.GameMode = E_GAME_MODE.EGM_SHOOTING;
+                Game.Instance.SwitchLocalShootView();
+                PlayerHost.Commands.Frames(0.5f);
+                PlayerHost.Commands.Click(Find("ViewRoot/LocalLoopGameView7/LocalShootTest/Switch").gameObject);
+                PlayerHost.Commands.Frames(0.5f);
+                Assert.Equal(E_GAME_MODE.EGM_GOALKEEPING, Game.Instance.GameMode);
+                Assert.False(Find("ViewRoot/LocalLoopGameView7/VC_TestAutoKick").gameObject.activeSelf);
+                var autoKeep = Find("ViewRoot/LocalLoopGameView7/VC_AutoKeep");
+                PlayerHost.Commands.Click(autoKeep.Find("Config/SkillLevel").gameObject);
+                PlayerHost.Commands.Click(autoKeep.Find("Config/SkillLevel/Dropdown List/Item 1: 2").gameObject);
+                Assert.Equal("2", autoKeep.Find("Config/SkillLevel/Label").GetComponent<Text>().text);
+                PlayerHost.Commands.Type(autoKeep.Find("Config/LoopTime").gameObject, "1");
+                PlayerHost.Commands.Click(autoKeep.Find("Start").gameObject);
+                System.Func<string> start = () => Find("ViewRoot/LocalLoopGameView7/VC_AutoKeep/Start").GetComponentInChildren<Text>().text;
+                Assert.Equal("StopAiKick", start());
+                FramesUntil(() => start() == "StartAIAutoKick", 30f);
+                Assert.Equal("StartAIAutoKick", start());
+            }
+            finally
+            {
+                LogicTickTaskManager.Instance.ClearAllTask();
+                ViewManager.Instance.CloseAllWindow();
+                PlayerHost.Commands.Frames(0.5f);
+                Constants.LocalTest = false;
+                Game.Instance.GameMode = mode;
+                GameConfigurations.Instance.SetMyBaseConfig("ShooterOperateAllTime", operateTime);
+                Game.Instance.GameType = GAME_TYPE.GAME_QUICK_START;
+                ViewManager.Instance.CloseWidget("ScoreBoard");
+                ViewManager.Instance.SwitchView("Main/MainView");
+                PlayerHost.Commands.Frames(1f);
+            }
+        }
     }
 }
