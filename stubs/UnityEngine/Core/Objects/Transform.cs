@@ -65,7 +65,13 @@ namespace UnityEngine
 
         public Vector3 TransformPoint(Vector3 p) => localToWorldMatrix.MultiplyPoint3x4(p);
         public Vector3 TransformPoint(float x, float y, float z) => TransformPoint(new Vector3(x, y, z));
-        public Vector3 InverseTransformPoint(Vector3 p) => worldToLocalMatrix.MultiplyPoint3x4(p);
+        // As the engine does: parent by parent, an axis scaled to zero giving 0 (the matrix has no inverse then).
+        public Vector3 InverseTransformPoint(Vector3 p)
+        {
+            p = Quaternion.Inverse(m_LocalRotation) * ((m_Parent == null ? p : m_Parent.InverseTransformPoint(p)) - LocalPos);
+            return new Vector3(InverseSafe(m_LocalScale.x) * p.x, InverseSafe(m_LocalScale.y) * p.y, InverseSafe(m_LocalScale.z) * p.z);
+        }
+        static float InverseSafe(float f) => Mathf.Abs(f) > 1e-5f ? 1f / f : 0f;
         public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 
         public void Rotate(Vector3 axis, float angle) => Rotate(axis, angle, Space.Self);
