@@ -192,5 +192,67 @@ namespace Tests
                 PlayerHost.Commands.Frames(1f);
             }
         }
+
+        // Round 7, the last keeping round: after its hint the robot takes the guide's fixed shot, low at the keeper's
+        // left. A touch on the other side lets it in and the round repeats; a touch where it goes saves it, which ends
+        // the tutorial: the server is told, and the main menu shows the ranking prompt, then the finger guide on the
+        // ranking button, whose click opens the ranking view.
+        [Fact]
+        public void KeepingRoundSevenSavedEndsTheTutorialAtTheRankingButton()
+        {
+            var level = Archive.GetGuidLevel();
+            bool over = false;
+            System.Action<IMessage> hook = m => { if (m is BeginnerTutorialOver) over = true; };
+            Game.Instance.HookMsg += hook;
+            GameConfigurations.Instance.SetMyGlobalConfig("SkipBeginerTutorial", false);
+            try
+            {
+                Archive.SetGuidLevel(GuidLevel.MatchGuide);
+                Game.Instance.StartBeginerTutorial();
+                ViewManager.Instance.SwitchView("Main/MainView");
+                PlayerHost.Commands.Frames(0.5f);
+                PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+                FramesUntil(() => ViewManager.Instance.CurrentViewID == "GameCore/GameView7", 15f);
+                FramesUntil(() => GameObject.Find("GW_PromptBox(Clone)") != null, 5f);
+                PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+                PlayerHost.Commands.Frames(0.5f);
+                ViewOperateGuidBase.Round = 7;
+                GuidSever.Instance.SetConfig();
+                // where the shot crosses the goal line, seen by the keeper's camera
+                var at = CameraManager.Instance.GetCamera(CameraManager.CameraType.KeeperCamera).WorldToScreenPoint(new Vector3(1.6f, 0.3f, 11f));
+                System.Action<int> keep = x =>
+                {
+                    FramesUntil(() => GameObject.Find("GW_PromptBox(Clone)") != null, 8f);
+                    Assert.True(Find("ViewRoot/GameView7/VC_OperateGuide7").gameObject.activeSelf);
+                    PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+                    FramesUntil(() => Ball.GetBall().BallState == BallState.Flying, 5f);
+                    PlayerHost.Commands.Run("touch " + x + " " + (int)at.y);
+                    PlayerHost.Commands.Frames(3f);
+                };
+                keep(Screen.width - (int)at.x);
+                Assert.Equal(7, ViewOperateGuidBase.Round);
+                Assert.True(Star(7, 1).gameObject.activeSelf);
+                keep((int)at.x);
+                FramesUntil(() => ViewManager.Instance.CurrentViewID == "Main/MainView", 5f);
+                Assert.Equal(GuidLevel.FirstEnterLeague, Archive.GetGuidLevel());
+                Assert.True(over);
+                Assert.True(BootedGame.Server.TutorialOver(DataCenter.Instance.MyPlayerMsg.BasicData.Id));
+                var prompt = GameObject.Find("GW_PromptBox(Clone)").transform;
+                Assert.Equal("TXT_00672", prompt.Find("Bg/TipText").GetComponent<Text>().text);
+                PlayerHost.Commands.Click(prompt.Find("GuideButton").gameObject);
+                PlayerHost.Commands.Frames(0.5f);
+                var ranking = Find("ViewRoot/MainView/RankingButton");
+                Assert.Equal(ranking.position.x, GameObject.Find("FingerGuid(Clone)").transform.Find("Finger").position.x);
+                PlayerHost.Commands.Click(ranking.gameObject);
+                PlayerHost.Commands.Frames(1f);
+                Assert.Equal("League/RankingView1", ViewManager.Instance.CurrentViewID);
+            }
+            finally
+            {
+                Game.Instance.HookMsg -= hook;
+                ViewManager.Instance.CloseAllWindow();
+                EndTutorial(level);
+            }
+        }
     }
 }
