@@ -192,5 +192,50 @@ namespace Tests
                 PlayerHost.Commands.Frames(1f);
             }
         }
+
+        // Round 4, the SpeedUp skill round (set up as GuidSever sets up each next round): the finger guide's skill button
+        // and its prompt, then a swipe that holds at its turn for under 150 ms is refused; one that pauses longer at its
+        // turn to the left and moves on passes (the guide's fixed curling shot, sped up) and round 5 starts.
+        [Fact]
+        public void SkillRoundFourPassesOnASwipeThatPausesAtItsTurn()
+        {
+            var level = Archive.GetGuidLevel();
+            GameConfigurations.Instance.SetMyGlobalConfig("SkipBeginerTutorial", false);
+            System.Action prompt = () => PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+            try
+            {
+                Archive.SetGuidLevel(GuidLevel.MatchGuide);
+                Game.Instance.StartBeginerTutorial();
+                ViewManager.Instance.SwitchView("Main/MainView");
+                PlayerHost.Commands.Frames(0.5f);
+                prompt();
+                FramesUntil(() => ViewManager.Instance.CurrentViewID == "GameCore/GameView7", 15f);
+                FramesUntil(() => GameObject.Find("GW_PromptBox(Clone)") != null, 5f);
+                prompt();
+                PlayerHost.Commands.Frames(0.5f);
+                ViewOperateGuidBase.Round = 4;
+                ViewOperateGuidBase.guidRound = 0;
+                GuidSever.Instance.SetConfig();
+                PlayerHost.Commands.Frames(4f);
+                var guide = Find("ViewRoot/GameView7/VC_OperateGuide4");
+                Assert.True(guide.gameObject.activeSelf);
+                prompt();
+                PlayerHost.Commands.Frames(0.5f);
+                PlayerHost.Commands.Click(guide.Find("SkillButton").gameObject);
+                prompt();
+                PlayerHost.Commands.Frames(1.5f);
+                PlayerHost.Commands.Run("drag 960 200 800 600 800 600 820 700");
+                PlayerHost.Commands.Frames(1f);
+                Assert.Equal(4, ViewOperateGuidBase.Round);
+                PlayerHost.Commands.Run("drag 960 200 800 600 800 600 800 600 820 700");
+                FramesUntil(() => ViewOperateGuidBase.Round == 5, 10f);
+                Assert.Equal(5, ViewOperateGuidBase.Round);
+                Assert.True(Star(4, 0).gameObject.activeSelf);
+            }
+            finally
+            {
+                EndTutorial(level);
+            }
+        }
     }
 }
