@@ -193,6 +193,113 @@ namespace Tests
             }
         }
 
+        // Round 7, the last keeping round: after its hint the robot takes the guide's fixed shot, low at the keeper's
+        // left. A touch on the other side lets it in and the round repeats; a touch where it goes saves it, which ends
+        // the tutorial: the server is told, and the main menu shows the ranking prompt, then the finger guide on the
+        // ranking button, whose click opens the ranking view.
+        [Fact]
+        public void KeepingRoundSevenSavedEndsTheTutorialAtTheRankingButton()
+        {
+            var level = Archive.GetGuidLevel();
+            bool over = false;
+            System.Action<IMessage> hook = m => { if (m is BeginnerTutorialOver) over = true; };
+            Game.Instance.HookMsg += hook;
+            GameConfigurations.Instance.SetMyGlobalConfig("SkipBeginerTutorial", false);
+            try
+            {
+                Archive.SetGuidLevel(GuidLevel.MatchGuide);
+                Game.Instance.StartBeginerTutorial();
+                ViewManager.Instance.SwitchView("Main/MainView");
+                PlayerHost.Commands.Frames(0.5f);
+                PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+                FramesUntil(() => ViewManager.Instance.CurrentViewID == "GameCore/GameView7", 15f);
+                FramesUntil(() => GameObject.Find("GW_PromptBox(Clone)") != null, 5f);
+                PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+                PlayerHost.Commands.Frames(0.5f);
+                ViewOperateGuidBase.Round = 7;
+                GuidSever.Instance.SetConfig();
+                // where the shot crosses the goal line, seen by the keeper's camera
+                var at = CameraManager.Instance.GetCamera(CameraManager.CameraType.KeeperCamera).WorldToScreenPoint(new Vector3(1.6f, 0.3f, 11f));
+                System.Action<int> keep = x =>
+                {
+                    FramesUntil(() => GameObject.Find("GW_PromptBox(Clone)") != null, 8f);
+                    Assert.True(Find("ViewRoot/GameView7/VC_OperateGuide7").gameObject.activeSelf);
+                    PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+                    FramesUntil(() => Ball.GetBall().BallState == BallState.Flying, 5f);
+                    PlayerHost.Commands.Run("touch " + x + " " + (int)at.y);
+                    PlayerHost.Commands.Frames(3f);
+                };
+                keep(Screen.width - (int)at.x);
+                Assert.Equal(7, ViewOperateGuidBase.Round);
+                Assert.True(Star(7, 1).gameObject.activeSelf);
+                keep((int)at.x);
+                FramesUntil(() => ViewManager.Instance.CurrentViewID == "Main/MainView", 5f);
+                Assert.Equal(GuidLevel.FirstEnterLeague, Archive.GetGuidLevel());
+                Assert.True(over);
+                Assert.True(BootedGame.Server.TutorialOver(DataCenter.Instance.MyPlayerMsg.BasicData.Id));
+                var prompt = GameObject.Find("GW_PromptBox(Clone)").transform;
+                Assert.Equal("TXT_00672", prompt.Find("Bg/TipText").GetComponent<Text>().text);
+                PlayerHost.Commands.Click(prompt.Find("GuideButton").gameObject);
+                PlayerHost.Commands.Frames(0.5f);
+                var ranking = Find("ViewRoot/MainView/RankingButton");
+                Assert.Equal(ranking.position.x, GameObject.Find("FingerGuid(Clone)").transform.Find("Finger").position.x);
+                PlayerHost.Commands.Click(ranking.gameObject);
+                PlayerHost.Commands.Frames(1f);
+                Assert.Equal("League/RankingView1", ViewManager.Instance.CurrentViewID);
+            }
+            finally
+            {
+                Game.Instance.HookMsg -= hook;
+                ViewManager.Instance.CloseAllWindow();
+                EndTutorial(level);
+            }
+        }
+
+        // Round 4, the SpeedUp skill round (set up as GuidSever sets up each next round): the finger guide's skill button
+        // and its prompt, then a swipe that holds at its turn for under 150 ms is refused; one that pauses longer at its
+        // turn to the left and moves on passes (the guide's fixed curling shot, sped up) and round 5 starts.
+        [Fact]
+        public void SkillRoundFourPassesOnASwipeThatPausesAtItsTurn()
+        {
+            var level = Archive.GetGuidLevel();
+            GameConfigurations.Instance.SetMyGlobalConfig("SkipBeginerTutorial", false);
+            System.Action prompt = () => PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+            try
+            {
+                Archive.SetGuidLevel(GuidLevel.MatchGuide);
+                Game.Instance.StartBeginerTutorial();
+                ViewManager.Instance.SwitchView("Main/MainView");
+                PlayerHost.Commands.Frames(0.5f);
+                prompt();
+                FramesUntil(() => ViewManager.Instance.CurrentViewID == "GameCore/GameView7", 15f);
+                FramesUntil(() => GameObject.Find("GW_PromptBox(Clone)") != null, 5f);
+                prompt();
+                PlayerHost.Commands.Frames(0.5f);
+                ViewOperateGuidBase.Round = 4;
+                ViewOperateGuidBase.guidRound = 0;
+                GuidSever.Instance.SetConfig();
+                PlayerHost.Commands.Frames(4f);
+                var guide = Find("ViewRoot/GameView7/VC_OperateGuide4");
+                Assert.True(guide.gameObject.activeSelf);
+                prompt();
+                PlayerHost.Commands.Frames(0.5f);
+                PlayerHost.Commands.Click(guide.Find("SkillButton").gameObject);
+                prompt();
+                PlayerHost.Commands.Frames(1.5f);
+                PlayerHost.Commands.Run("drag 960 200 800 600 800 600 820 700");
+                PlayerHost.Commands.Frames(1f);
+                Assert.Equal(4, ViewOperateGuidBase.Round);
+                PlayerHost.Commands.Run("drag 960 200 800 600 800 600 800 600 820 700");
+                FramesUntil(() => ViewOperateGuidBase.Round == 5, 10f);
+                Assert.Equal(5, ViewOperateGuidBase.Round);
+                Assert.True(Star(4, 0).gameObject.activeSelf);
+            }
+            finally
+            {
+                EndTutorial(level);
+            }
+        }
+
         // The practice view's Switch turns it to keeping, where the auto-keep panel, given a skill level picked from its
         // dropdown's list and one round, has the robot shoot and ends its run by itself on the round's result.
         [Fact]
