@@ -328,6 +328,8 @@ namespace Tests
                 Assert.Equal("StopAiKick", start());
                 FramesUntil(() => start() == "StartAIAutoKick", 30f);
                 Assert.Equal("StartAIAutoKick", start());
+                // the panel keeps its count in a static: back to none, so later rounds end no run
+                PlayerHost.Commands.Type(Find("ViewRoot/LocalLoopGameView7/VC_AutoKeep/Config/LoopTime").gameObject, "0");
             }
             finally
             {

@@ -300,6 +300,8 @@ namespace UnityEngine.UI
 
         public void AddOptions(List<OptionData> options) { m_Options.AddRange(options); RefreshShownValue(); }
 
+        void Start() { RefreshShownValue(); }
+
         public virtual void OnPointerClick(PointerEventData eventData) { Show(); }
 
         // As the engine does: a copy of the template, "Dropdown List" beside it, holds an "Item i: text" toggle for each
