@@ -115,11 +115,12 @@ namespace UnityEngine
             if (type.IsClass && !type.IsAbstract && type.Assembly != typeof(object).Assembly && !typeof(Delegate).IsAssignableFrom(type)
                 && type.IsDefined(typeof(SerializableAttribute), false))
             {
-                if (v == null || v.GetType() != type) return v == null;
+                // a null one comes out as a new default object, as the engine's serializer gives it
+                if (v != null && v.GetType() != type) return false;
                 object n;
                 try { n = Activator.CreateInstance(type, true); }
                 catch (MissingMethodException) { n = FormatterServices.GetUninitializedObject(type); }
-                CopyFields(v, n, map, depth + 1);
+                if (v != null) CopyFields(v, n, map, depth + 1);
                 result = n;
                 return true;
             }
