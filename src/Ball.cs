@@ -165,11 +165,14 @@ public class Ball : Entity
     }
 
     /// <summary>
-    /// The shot waits until Shoot; delayFrames holds it back that many ticks after Shoot.
+    /// The shot waits until Shoot; delayFrames holds it back that many ticks after Shoot. The shot's
+    /// time (LastShootTime) is taken here, when the shooter's command sets it (VC_Shooting7 marks the
+    /// ball shot there), before the kick animation meets the ball.
     /// </summary>
     public void SetShootingParams(SShootingParams paras, int delayFrames = 0)
     {
         pendingParams = paras;
+        LastShootTime = Tool.GetFrameTime();
         shootDelayFrames = delayFrames;
         m_initSpeed = paras;
     }
@@ -209,7 +212,6 @@ public class Ball : Entity
         Acceleration = new Vector3(0, ballAccrSpeed, -Gravity);
         BallState = BallState.Flying;
         BallResult = BallResult.Unknow;
-        LastShootTime = Tool.GetFrameTime();
         flyTime = 0;
         onFloor = false;
         flightLog.Clear();

@@ -12,6 +12,7 @@ public class PS_GKeeping : PlayerState
     
     bool m_receivedGKCmd=false;
     SGKeepingParams m_DivingParams=new SGKeepingParams();
+    uint? m_DiveTime;
 
     private List<PlayerStateEnum> subStates = new List<PlayerStateEnum>()
     {
@@ -36,6 +37,7 @@ public class PS_GKeeping : PlayerState
         // visible to PS_GK_Ready.OnEnter.
         RequestSubstate(PlayerStateEnum.PST_GK_Ready);
         m_receivedGKCmd = false;
+        m_DiveTime = null;
         // The velocity list is filled only once, with three zeros, so the indexing below never
         // goes out of range.
         if (m_DivingParams.Velocity.Count==0)
@@ -66,7 +68,23 @@ public class PS_GKeeping : PlayerState
         // The parameters object is replaced by the one from the message, so the three zeros set in
         // OnEnter are lost from then on.
         m_DivingParams = paras;
+        // A dive with a Delay (ms, the guides' fixed dives) takes off that long after its command.
+        if (paras.Delay > 0)
+        {
+            m_DiveTime = Tool.GetFrameTime() + paras.Delay;
+            return;
+        }
         Dive_Impl();
+    }
+
+    public override void OnFixedUpdate()
+    {
+        base.OnFixedUpdate();
+        if (m_DiveTime.HasValue && Tool.GetFrameTime() >= m_DiveTime.Value)
+        {
+            m_DiveTime = null;
+            Dive_Impl();
+        }
     }
 
     public Ball GetBall()

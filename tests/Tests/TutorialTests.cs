@@ -192,5 +192,45 @@ namespace Tests
                 PlayerHost.Commands.Frames(1f);
             }
         }
+
+        // Round 6, the second keeping round: the game stops 0.8 s after the robot's shot command (before its kick) with the
+        // swipe prompt; a swipe ending on the point where the fixed shot will pass the keeper makes him take off after the
+        // guide's dive Delay, in time to save, and the round passes.
+        [Fact]
+        public void KeepingRoundSixSavesOnASwipeToTheTarget()
+        {
+            var level = Archive.GetGuidLevel();
+            GameConfigurations.Instance.SetMyGlobalConfig("SkipBeginerTutorial", false);
+            try
+            {
+                Archive.SetGuidLevel(GuidLevel.MatchGuide);
+                Game.Instance.StartBeginerTutorial();
+                ViewManager.Instance.SwitchView("Main/MainView");
+                PlayerHost.Commands.Frames(0.5f);
+                PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+                FramesUntil(() => ViewManager.Instance.CurrentViewID == "GameCore/GameView7", 15f);
+                FramesUntil(() => GameObject.Find("GW_PromptBox(Clone)") != null, 5f);
+                PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+                PlayerHost.Commands.Frames(0.5f);
+                ViewOperateGuidBase.Round = 6;
+                GuidSever.Instance.SetConfig();
+                FramesUntil(() => GameObject.Find("GW_PromptBox(Clone)") != null, 5f);
+                PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+                FramesUntil(() => PK2.Application.Instance.ApplicationState == PK2.ApplicationState.Pause, 8f);
+                PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+                PlayerHost.Commands.Frames(0.2f);
+                var shot = new SyncShootingCmdMsg { BallParams = new SShootingParams { Speed = 1.2385057f } };
+                shot.BallParams.Direction.Add(new[] { 0.9439862f, 0.12170888f, 0.30671975f });
+                var target = CameraManager.Instance.KeeperCamera.WorldToScreenPoint(AITool.GetBallHitPos(shot).ToUnityVector3());
+                PlayerHost.Commands.Run("drag 960 300 " + (int)target.x + " " + (int)target.y);
+                FramesUntil(() => ViewOperateGuidBase.Round == 7, 8f);
+                Assert.Equal(7, ViewOperateGuidBase.Round);
+                Assert.True(Star(6, 0).gameObject.activeSelf);
+            }
+            finally
+            {
+                EndTutorial(level);
+            }
+        }
     }
 }
