@@ -47,7 +47,7 @@ namespace Tests
                 Game.Instance.StartBeginerTutorial();
                 ViewManager.Instance.SwitchView("Main/MainView");
                 PlayerHost.Commands.Frames(0.5f);
-                PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+                Prompt();
                 FramesUntil(() => ViewManager.Instance.CurrentViewID == "GameCore/GameView7", 15f);
                 Assert.Equal("GameCore/GameView7", ViewManager.Instance.CurrentViewID);
                 Assert.Equal(GAME_TYPE.GAME_GUID, Game.Instance.GameType);
@@ -79,7 +79,7 @@ namespace Tests
 
                 // round 3 takes a swipe that turns (down, then up), and passes on the dropping ball that its guide sets
                 FramesUntil(() => GameObject.Find("GW_PromptBox(Clone)") != null, 5f);
-                PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+                Prompt();
                 PlayerHost.Commands.Frames(2f);
                 PlayerHost.Commands.Run("drag 960 700 960 200 960 500");
                 FramesUntil(() => ViewOperateGuidBase.Round == 4, 10f);
@@ -91,6 +91,29 @@ namespace Tests
                 EndTutorial(level);
             }
             Assert.True(BootedGame.Server.TutorialOver(DataCenter.Instance.MyPlayerMsg.BasicData.Id));
+        }
+
+        static void Prompt()
+        {
+            PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+        }
+
+        // The tutorial as the main menu starts it for a player at the match guide level, with its first round's prompt
+        // taken, then the given round set up as GuidSever sets up each next round.
+        static void StartAtRound(int round)
+        {
+            Archive.SetGuidLevel(GuidLevel.MatchGuide);
+            Game.Instance.StartBeginerTutorial();
+            ViewManager.Instance.SwitchView("Main/MainView");
+            PlayerHost.Commands.Frames(0.5f);
+            Prompt();
+            FramesUntil(() => ViewManager.Instance.CurrentViewID == "GameCore/GameView7", 15f);
+            FramesUntil(() => GameObject.Find("GW_PromptBox(Clone)") != null, 5f);
+            Prompt();
+            PlayerHost.Commands.Frames(0.5f);
+            ViewOperateGuidBase.Round = round;
+            ViewOperateGuidBase.guidRound = 0;
+            GuidSever.Instance.SetConfig();
         }
 
         // Back to the main menu as the shared game had it: the tutorial's timers, tasks and widgets gone, its level restored.
@@ -120,24 +143,14 @@ namespace Tests
             GameConfigurations.Instance.SetMyGlobalConfig("SkipBeginerTutorial", false);
             try
             {
-                Archive.SetGuidLevel(GuidLevel.MatchGuide);
-                Game.Instance.StartBeginerTutorial();
-                ViewManager.Instance.SwitchView("Main/MainView");
-                PlayerHost.Commands.Frames(0.5f);
-                PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
-                FramesUntil(() => ViewManager.Instance.CurrentViewID == "GameCore/GameView7", 15f);
-                FramesUntil(() => GameObject.Find("GW_PromptBox(Clone)") != null, 5f);
-                PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
-                PlayerHost.Commands.Frames(0.5f);
-                ViewOperateGuidBase.Round = 5;
-                GuidSever.Instance.SetConfig();
+                StartAtRound(5);
                 PlayerHost.Commands.Frames(4f);
                 Assert.True(Find("ViewRoot/GameView7/VC_OperateGuide5").gameObject.activeSelf);
                 var cam = CameraManager.Instance.GetCamera(CameraManager.CameraType.KeeperCamera);
                 // the guide's left marker is the scene's DummyRightIcon, its right one DummyLeftIcon
                 foreach (var icon in new[] { Dummys.DummyType.DummyRightIcon, Dummys.DummyType.DummyLeftIcon })
                 {
-                    PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+                    Prompt();
                     PlayerHost.Commands.Frames(1f);
                     var at = cam.WorldToScreenPoint(Dummys.Instance.GetDummyTransform(icon).position);
                     PlayerHost.Commands.Run("touch " + (int)at.x + " " + (int)at.y);
@@ -207,24 +220,14 @@ namespace Tests
             GameConfigurations.Instance.SetMyGlobalConfig("SkipBeginerTutorial", false);
             try
             {
-                Archive.SetGuidLevel(GuidLevel.MatchGuide);
-                Game.Instance.StartBeginerTutorial();
-                ViewManager.Instance.SwitchView("Main/MainView");
-                PlayerHost.Commands.Frames(0.5f);
-                PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
-                FramesUntil(() => ViewManager.Instance.CurrentViewID == "GameCore/GameView7", 15f);
-                FramesUntil(() => GameObject.Find("GW_PromptBox(Clone)") != null, 5f);
-                PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
-                PlayerHost.Commands.Frames(0.5f);
-                ViewOperateGuidBase.Round = 7;
-                GuidSever.Instance.SetConfig();
+                StartAtRound(7);
                 // where the shot crosses the goal line, seen by the keeper's camera
                 var at = CameraManager.Instance.GetCamera(CameraManager.CameraType.KeeperCamera).WorldToScreenPoint(new Vector3(1.6f, 0.3f, 11f));
                 System.Action<int> keep = x =>
                 {
                     FramesUntil(() => GameObject.Find("GW_PromptBox(Clone)") != null, 8f);
                     Assert.True(Find("ViewRoot/GameView7/VC_OperateGuide7").gameObject.activeSelf);
-                    PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+                    Prompt();
                     FramesUntil(() => Ball.GetBall().BallState == BallState.Flying, 5f);
                     PlayerHost.Commands.Run("touch " + x + " " + (int)at.y);
                     PlayerHost.Commands.Frames(3f);
@@ -263,28 +266,16 @@ namespace Tests
         {
             var level = Archive.GetGuidLevel();
             GameConfigurations.Instance.SetMyGlobalConfig("SkipBeginerTutorial", false);
-            System.Action prompt = () => PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
             try
             {
-                Archive.SetGuidLevel(GuidLevel.MatchGuide);
-                Game.Instance.StartBeginerTutorial();
-                ViewManager.Instance.SwitchView("Main/MainView");
-                PlayerHost.Commands.Frames(0.5f);
-                prompt();
-                FramesUntil(() => ViewManager.Instance.CurrentViewID == "GameCore/GameView7", 15f);
-                FramesUntil(() => GameObject.Find("GW_PromptBox(Clone)") != null, 5f);
-                prompt();
-                PlayerHost.Commands.Frames(0.5f);
-                ViewOperateGuidBase.Round = 4;
-                ViewOperateGuidBase.guidRound = 0;
-                GuidSever.Instance.SetConfig();
+                StartAtRound(4);
                 PlayerHost.Commands.Frames(4f);
                 var guide = Find("ViewRoot/GameView7/VC_OperateGuide4");
                 Assert.True(guide.gameObject.activeSelf);
-                prompt();
+                Prompt();
                 PlayerHost.Commands.Frames(0.5f);
                 PlayerHost.Commands.Click(guide.Find("SkillButton").gameObject);
-                prompt();
+                Prompt();
                 PlayerHost.Commands.Frames(1.5f);
                 PlayerHost.Commands.Run("drag 960 200 800 600 800 600 820 700");
                 PlayerHost.Commands.Frames(1f);
@@ -356,21 +347,11 @@ namespace Tests
             GameConfigurations.Instance.SetMyGlobalConfig("SkipBeginerTutorial", false);
             try
             {
-                Archive.SetGuidLevel(GuidLevel.MatchGuide);
-                Game.Instance.StartBeginerTutorial();
-                ViewManager.Instance.SwitchView("Main/MainView");
-                PlayerHost.Commands.Frames(0.5f);
-                PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
-                FramesUntil(() => ViewManager.Instance.CurrentViewID == "GameCore/GameView7", 15f);
+                StartAtRound(6);
                 FramesUntil(() => GameObject.Find("GW_PromptBox(Clone)") != null, 5f);
-                PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
-                PlayerHost.Commands.Frames(0.5f);
-                ViewOperateGuidBase.Round = 6;
-                GuidSever.Instance.SetConfig();
-                FramesUntil(() => GameObject.Find("GW_PromptBox(Clone)") != null, 5f);
-                PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+                Prompt();
                 FramesUntil(() => PK2.Application.Instance.ApplicationState == PK2.ApplicationState.Pause, 8f);
-                PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
+                Prompt();
                 PlayerHost.Commands.Frames(0.2f);
                 var shot = new SyncShootingCmdMsg { BallParams = new SShootingParams { Speed = 1.2385057f } };
                 shot.BallParams.Direction.Add(new[] { 0.9439862f, 0.12170888f, 0.30671975f });
