@@ -504,17 +504,22 @@ namespace GameServer
                 UserId = p.Id, Nickname = p.Nickname, CurrentFans = (int)p.Fans, CoinCount = (int)p.CoinCount, LeagueLv = LeagueOf(p).Lv,
                 Nation = p.Nation, HeadIcon = p.HeadIcon, KickData = new PlayerKickData(), Appearances = Appearance(p),
             };
-            Club club;
-            if (clubOf.TryGetValue(p.Id, out club))
-            {
-                var member = Member(club, p.Id);
-                info.ClubData = new PlayerClubData
-                {
-                    ClubId = club.Record.ClubId, ClubName = club.Record.ClubName, ClubFlag1 = club.Record.Flag1, ClubFlag1Color = club.Record.Flag1Color,
-                    ClubFlag2 = club.Record.Flag2, ClubFlag2Color = club.Record.Flag2Color, ClubJobPos = member.JobPos, ClubFans = p.Fans, JoinTime = member.JoinTime,
-                };
-            }
+            info.ClubData = ClubDataOf(p);
             s.Send(new PlayerDetailedInfoMsg { UserId = p.Id, Succeeded = true, DetailedInfo = info });
+        }
+
+        // The player's club as a player's details show it; null without a club.
+        PlayerClubData ClubDataOf(PlayerData p)
+        {
+            Club club;
+            if (!clubOf.TryGetValue(p.Id, out club))
+                return null;
+            var member = Member(club, p.Id);
+            return new PlayerClubData
+            {
+                ClubId = club.Record.ClubId, ClubName = club.Record.ClubName, ClubFlag1 = club.Record.Flag1, ClubFlag1Color = club.Record.Flag1Color,
+                ClubFlag2 = club.Record.Flag2, ClubFlag2Color = club.Record.Flag2Color, ClubJobPos = member.JobPos, ClubFans = p.Fans, JoinTime = member.JoinTime,
+            };
         }
 
         void On(Session s, EquipedAppearanceData m)

@@ -104,16 +104,7 @@ namespace GameServer
                 HeadIcon = p.HeadIcon,
                 KickData = new PlayerKickData { MaxGlobalRanking = place },
             };
-            Club club;
-            if (clubOf.TryGetValue(p.Id, out club))
-            {
-                var member = Member(club, p.Id);
-                info.ClubData = new PlayerClubData
-                {
-                    ClubId = club.Record.ClubId, ClubName = club.Record.ClubName, ClubFlag1 = club.Record.Flag1, ClubFlag1Color = club.Record.Flag1Color,
-                    ClubFlag2 = club.Record.Flag2, ClubFlag2Color = club.Record.Flag2Color, ClubJobPos = member.JobPos, ClubFans = p.Fans, JoinTime = member.JoinTime,
-                };
-            }
+            info.ClubData = ClubDataOf(p);
             s.Send(info);
         }
 

@@ -98,10 +98,11 @@ namespace Tests
             PlayerHost.Commands.Click(GameObject.Find("GW_PromptBox(Clone)").transform.Find("GuideButton").gameObject);
         }
 
-        // The tutorial as the main menu starts it for a player at the match guide level, with its first round's prompt
-        // taken, then the given round set up as GuidSever sets up each next round.
+        // The tutorial, no longer skipped, as the main menu starts it for a player at the match guide level, with its first
+        // round's prompt taken, then the given round set up as GuidSever sets up each next round.
         static void StartAtRound(int round)
         {
+            GameConfigurations.Instance.SetMyGlobalConfig("SkipBeginerTutorial", false);
             Archive.SetGuidLevel(GuidLevel.MatchGuide);
             Game.Instance.StartBeginerTutorial();
             ViewManager.Instance.SwitchView("Main/MainView");
@@ -140,7 +141,6 @@ namespace Tests
         public void KeepingRoundFivePassesAtTheSecondMarker()
         {
             var level = Archive.GetGuidLevel();
-            GameConfigurations.Instance.SetMyGlobalConfig("SkipBeginerTutorial", false);
             try
             {
                 StartAtRound(5);
@@ -217,7 +217,6 @@ namespace Tests
             bool over = false;
             System.Action<IMessage> hook = m => { if (m is BeginnerTutorialOver) over = true; };
             Game.Instance.HookMsg += hook;
-            GameConfigurations.Instance.SetMyGlobalConfig("SkipBeginerTutorial", false);
             try
             {
                 StartAtRound(7);
@@ -265,7 +264,6 @@ namespace Tests
         public void SkillRoundFourPassesOnASwipeThatPausesAtItsTurn()
         {
             var level = Archive.GetGuidLevel();
-            GameConfigurations.Instance.SetMyGlobalConfig("SkipBeginerTutorial", false);
             try
             {
                 StartAtRound(4);
@@ -344,7 +342,6 @@ namespace Tests
         public void KeepingRoundSixSavesOnASwipeToTheTarget()
         {
             var level = Archive.GetGuidLevel();
-            GameConfigurations.Instance.SetMyGlobalConfig("SkipBeginerTutorial", false);
             try
             {
                 StartAtRound(6);
