@@ -31,9 +31,10 @@ namespace GameServer
 
         static Chest Chest(uint id, ChestType type, ChestQuality quality)
         {
-            // The icon of its quality; the league chest's is the one that the client's prize view names for chest 7.
+            // The icon of its quality; the league chest's is the one that the client's prize view names for chest 7. The name is
+            // a text key (ChestManager.getChestName looks it up).
             string icon = type == ChestType.League ? "Icon_Chest02_2" : "Icon_Chest0" + (int)quality;
-            var chest = new Chest { Id = id, Name = type + " " + quality, Icon = icon, Type = type, Quality = quality, UnlockTime = 3600 * (uint)quality };
+            var chest = new Chest { Id = id, Name = type + "_" + quality, Icon = icon, Type = type, Quality = quality, UnlockTime = 3600 * (uint)quality };
             for (uint level = 1; level <= Stadiums().Count; level++)
                 chest.Drops.Add(new ChestDrop { Level = level, CardCount = 5 * (int)quality });
             return chest;
@@ -94,51 +95,104 @@ namespace GameServer
         }
 
         /// <summary>
-        /// What a chest at a level holds: the cards of its drop at that level, the rare and epic ones it guarantees
-        /// first, drawn among the equipment of the catalogue, as pieces of each item (with what the player had of it).
+        /// What a chest at a level holds: the cards of its drop at that level, the rare and epic equipment it guarantees
+        /// first, the others each of a kind that OpenChestShow shows (equipment, jersey, costume part, base look) or a
+        /// number card, drawn among the kind's items of the catalogue that cards still make or raise: no item that costs
+        /// no cards (the basic looks), no jersey or base look already made.
         /// </summary>
-        ChestContent ChestContents(Session s, Chest chest, uint level)
+        List<Tuple<IndexType, uint>> ChestCards(Session s, Chest chest, uint level)
         {
-            var content = new ChestContent { ChestLvId = (int)(chest.Id * 100 + level) };
             var drop = chest.Drops.FirstOrDefault(d => d.Level == level) ?? chest.Drops.Last();
-            var equips = Equips().EquipDatas;
-            var cards = new List<uint>();
+            var equips = Equips().EquipDatas.Where(e => AttributeOf(e.EquipId, 1).CardCost > 0).ToList();
+            var jerseys = JerseysOf(s.Player).Jerseys;
+            var looks = EquipOf(s.Player).OwnedBaseAppearance;
+            var pools = new[]
+            {
+                equips.Select(e => Tuple.Create(IndexType.Equipment, e.EquipId)),
+                Jerseys().JerseyBaseData.Where(j => j.CardsCost > 0 && !jerseys.Any(r => r.JerseyId == j.Id && r.FragCount == -1)).Select(j => Tuple.Create(IndexType.Jersey, j.Id)),
+                Costume().Parts.Select(p => Tuple.Create(IndexType.CostumePart, p.PartId)),
+                Numbers().JerseyNumbers.Where(n => n.Rank == 1).Select(n => Tuple.Create(IndexType.JerseyNumber, n.NumberId)),
+                equipCatalogue.BaseAppearance.Where(b => b.CardCost > 0 && !looks.Any(o => o.AppearanceId == b.BaseAppearanceId && o.FragCount == -1)).Select(b => Tuple.Create(IndexType.Appearance, b.BaseAppearanceId)),
+            }.Select(p => p.ToList()).Where(p => p.Count > 0).ToList();
+            var cards = new List<Tuple<IndexType, uint>>();
             foreach (var guarantee in new[] { Tuple.Create(Rarity.RARE, drop.RareGarentee), Tuple.Create(Rarity.EPIC, drop.EpicGarentee) })
             {
                 var pool = equips.Where(e => e.Rarity == (int)guarantee.Item1).ToList();
                 for (int i = 0; i < guarantee.Item2 && pool.Count > 0; i++)
-                    cards.Add(pool[random.Next(pool.Count)].EquipId);
+                    cards.Add(Tuple.Create(IndexType.Equipment, pool[random.Next(pool.Count)].EquipId));
             }
-            while (cards.Count < drop.CardCount && equips.Count > 0)
-                cards.Add(equips[random.Next(equips.Count)].EquipId);
-            foreach (var group in cards.GroupBy(id => id))
+            while (cards.Count < drop.CardCount && pools.Count > 0)
             {
-                var owned = EquipOf(s.Player).OwnedEquips.FirstOrDefault(e => e.EquipId == group.Key);
-                content.Equips.Add(new EquipFrag
-                {
-                    EquipId = group.Key,
-                    FragCount = group.Count(),
-                    LastFragCount = owned == null ? 0 : owned.FragmentCount,
-                    IsNew = owned == null,
-                    Equip = owned == null ? new OwnedEquip { EquipId = group.Key } : owned.Clone(),
-                });
+                var pool = pools[random.Next(pools.Count)];
+                cards.Add(pool[random.Next(pool.Count)]);
             }
-            return content;
+            return cards;
         }
 
         readonly Random random = new Random();
 
-        /// <summary>Opens a chest at a level (chest id * 100 + level) for the player: its contents, each gain applied and pushed.</summary>
+        /// <summary>
+        /// Opens a chest at a level (chest id * 100 + level) for the player: its cards, each item's given and pushed, and
+        /// the contents as OpenChestShow reads them, each item with what the player had of it before and has after.
+        /// </summary>
         ChestContent GiveChest(Session s, uint lvId)
         {
             var chest = ChestConfig().Chest.First(c => c.Id == lvId / 100);
-            var content = ChestContents(s, chest, lvId % 100);
-            if (content.Coin > 0)
-                Give(s, Ecs(IndexType.Coin, 0), content.Coin);
-            if (content.Diamond > 0)
-                Give(s, Ecs(IndexType.Diamond, 0), content.Diamond);
-            foreach (var frag in content.Equips)
-                Give(s, Ecs(IndexType.Equipment, frag.EquipId), frag.FragCount);
+            var content = new ChestContent { ChestLvId = (int)lvId };
+            foreach (var group in ChestCards(s, chest, lvId % 100).GroupBy(card => card))
+            {
+                uint id = group.Key.Item2;
+                int count = group.Count();
+                switch (group.Key.Item1)
+                {
+                    case IndexType.Equipment:
+                        var owned = EquipOf(s.Player).OwnedEquips.FirstOrDefault(e => e.EquipId == id);
+                        content.Equips.Add(new EquipFrag
+                        {
+                            EquipId = id, FragCount = count, LastFragCount = owned == null ? 0 : owned.FragmentCount, IsNew = owned == null,
+                            Equip = owned == null ? new OwnedEquip { EquipId = id } : owned.Clone(),
+                        });
+                        break;
+                    case IndexType.Jersey:
+                        var jersey = JerseysOf(s.Player).Jerseys.FirstOrDefault(j => j.JerseyId == id);
+                        content.Jerseys.Add(new JerseyFrag { JerseyId = id, FragCount = count, LastFragCount = jersey == null ? 0 : jersey.FragCount });
+                        break;
+                    case IndexType.CostumePart:
+                        var part = CostumeOf(s.Player).Records.Costumes.FirstOrDefault(d => d.PartId == id);
+                        content.CostumeParts.Add(new CostumePartFrag
+                        {
+                            PartId = id, Part = Costume().Parts.First(p => p.PartId == id).Part, FragCount = count,
+                            LastFragCount = part == null ? 0 : part.FragCount, IsNew = part == null || !part.Combined,
+                        });
+                        break;
+                    case IndexType.JerseyNumber:
+                        content.JerseyNumbers.Add(new JerseyNumberFrag { NumberId = id, Count = count, LastCount = NumberRecord(s.Player, id).Count });
+                        break;
+                    case IndexType.Appearance:
+                        var look = EquipOf(s.Player).OwnedBaseAppearance.FirstOrDefault(o => o.AppearanceId == id);
+                        content.Appearances.Add(new AppearanceFrag { AppearanceId = id, FragCount = count, LastFragCount = look == null ? 0 : look.FragCount });
+                        break;
+                }
+                Give(s, Ecs(group.Key.Item1, id), count);
+            }
+            // What each made item is after the gain; one made by these cards is new.
+            foreach (var frag in content.Jerseys)
+            {
+                frag.Jersey = JerseysOf(s.Player).Jerseys.First(j => j.JerseyId == frag.JerseyId).Clone();
+                frag.IsNew = frag.Jersey.FragCount == -1;
+            }
+            foreach (var frag in content.CostumeParts)
+            {
+                frag.CostumeData = CostumeOf(s.Player).Records.Costumes.First(d => d.PartId == frag.PartId).Clone();
+                frag.IsNew = frag.IsNew && frag.CostumeData.Combined;
+            }
+            foreach (var frag in content.JerseyNumbers)
+                frag.NumberRecord = NumberRecord(s.Player, frag.NumberId).Clone();
+            foreach (var frag in content.Appearances)
+            {
+                frag.Appearance = EquipOf(s.Player).OwnedBaseAppearance.First(o => o.AppearanceId == frag.AppearanceId).Clone();
+                frag.IsNew = frag.Appearance.FragCount == -1;
+            }
             return content;
         }
 

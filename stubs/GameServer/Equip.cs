@@ -8,7 +8,7 @@ namespace GameServer
 {
     public partial class Server
     {
-        const uint equipConfigVersion = 4;
+        const uint equipConfigVersion = 5;
 
         // One basic item of each of the four parts that EquipManager.GetRandomEquips dresses a robot in; a new player
         // wears the boots and the armband, and the jersey and shorts of the jersey catalogue (its numbers need both).
@@ -25,6 +25,15 @@ namespace GameServer
         // The base looks of every player: one default per part that EquipManager collects, for both genders; the skin names
         // its default texture, which the body wears and EntityGenerator.SetDefaultHander reads back for the hands.
         static readonly Part[] baseParts = { Part.SkinColor, Part.HairDecorate, Part.Eyes, Part.EyesDecorate, Part.Mouth, Part.Beard, Part.FaceTattoo };
+
+        // Beside a part's default, a base look of each other shipped model that the settings' bonesConfiger places on the
+        // part's dummy, made of ten cards (the next id): the other body and hair. The eyes, mouth and tattoo are textures
+        // of the head, and no other beard or eye decoration model is shipped.
+        static readonly Dictionary<Part, string> otherLooks = new Dictionary<Part, string>
+        {
+            { Part.SkinColor, "mesh_bodyfemale_neck;mesh_bodyfemale_arm;mesh_bodyfemale_leg" },
+            { Part.HairDecorate, "mesh_hair37" },
+        };
 
         readonly Dictionary<uint, AllEquipDataMsg> equipOf = new Dictionary<uint, AllEquipDataMsg>();
 
@@ -77,6 +86,8 @@ namespace GameServer
                 config.Appearancs.Add(new Pk2Proto.Appearance { Id = part.AppearanceId, Part = part.Part });
             foreach (var number in Numbers().JerseyNumbers)
                 config.Appearancs.Add(new Pk2Proto.Appearance { Id = number.AppearanceId, Part = Part.JerseyNumber, Texture = "number" + number.Number });
+            foreach (var look in otherLooks)
+                config.Appearancs.Add(new Pk2Proto.Appearance { Id = LookId(look.Key) + 1, Part = look.Key, Model = look.Value, Texture = look.Key == Part.SkinColor ? global::Appearance.GetDefaultTexName(look.Key, true)[0] : "" });
             return config;
         }
 
@@ -106,7 +117,7 @@ namespace GameServer
                 {
                     uint id = EquipId(part, rarity);
                     int stadium = rarity == Rarity.BASIC ? 1 : rarity == Rarity.RARE ? 2 : 3;
-                    config.EquipDatas.Add(new EquipData { EquipId = id, Name = rarity + " " + part, Part = (uint)part, Rarity = (int)rarity, AppearancId = id, StadiumLv = stadium, SortValue = stadium });
+                    config.EquipDatas.Add(new EquipData { EquipId = id, Name = rarity + "_" + part, Part = (uint)part, Rarity = (int)rarity, AppearancId = id, StadiumLv = stadium, SortValue = stadium });
                     var attributes = new EquipAtrributeConfig { EquipId = id };
                     for (int rank = 1; rank <= (rarity == Rarity.BASIC ? 1 : Equipment.maxEquipRank); rank++)
                         attributes.EquipAttribute.Add(Attribute(part, id, rarity, rank));
@@ -119,6 +130,14 @@ namespace GameServer
                 config.BaseAppearance.Add(new BaseAppearance
                 {
                     BaseAppearanceId = LookId(part), AppearanceId = LookId(part), IsDefault = true, Part = part,
+                    Gender = Pk2Proto.Appearance.Types.Gender.Common,
+                });
+            }
+            foreach (var look in otherLooks)
+            {
+                config.BaseAppearance.Add(new BaseAppearance
+                {
+                    BaseAppearanceId = LookId(look.Key) + 1, AppearanceId = LookId(look.Key) + 1, Part = look.Key, Rarity = (int)Rarity.RARE, CardCost = 10,
                     Gender = Pk2Proto.Appearance.Types.Gender.Common,
                 });
             }
@@ -264,14 +283,20 @@ namespace GameServer
             s.Send(gain);
         }
 
+        // Cards of a base look, which it is made of once they reach its cost (FragCount -1); a default look is owned already.
         void GainBaseAppearance(Session s, uint baseAppearanceId, int count)
         {
             var equip = EquipOf(s.Player);
-            if (!equipCatalogue.BaseAppearance.Any(b => b.BaseAppearanceId == baseAppearanceId)
-                || equip.OwnedBaseAppearance.Any(o => o.AppearanceId == baseAppearanceId))
+            var look = equipCatalogue.BaseAppearance.FirstOrDefault(b => b.BaseAppearanceId == baseAppearanceId);
+            var owned = equip.OwnedBaseAppearance.FirstOrDefault(o => o.AppearanceId == baseAppearanceId);
+            if (look == null || owned != null && (owned.FragCount == -1 || look.IsDefault))
                 return;
-            var owned = new OwnedBaseAppearance { AppearanceId = baseAppearanceId };
-            equip.OwnedBaseAppearance.Add(owned);
+            if (owned == null)
+                equip.OwnedBaseAppearance.Add(owned = new OwnedBaseAppearance { AppearanceId = baseAppearanceId });
+            owned.FragCount += count;
+            owned.IsNew = owned.FragCount >= look.CardCost;
+            if (owned.IsNew)
+                owned.FragCount = -1;
             var gain = new GainBaseAppearanceMsg();
             gain.Appearances.Add(owned.Clone());
             s.Send(gain);
@@ -493,12 +518,12 @@ namespace GameServer
             s.Send(reply);
         }
     
-        // An owned base look of a part is used instead of the one in use.
+        // An owned base look of a part (a default one, or one made of its cards) is used instead of the one in use.
         void On(Session s, ReplaceBaseAppearanceMsg m)
         {
             var reply = new ReplaceBaseAppearanceMsg { Part = m.Part, ReplacedId = m.ReplacedId, Failed = true };
             var look = equipCatalogue.BaseAppearance.FirstOrDefault(b => b.BaseAppearanceId == m.ReplacedId && (uint)b.Part == m.Part);
-            if (s.Player != null && look != null && EquipOf(s.Player).OwnedBaseAppearance.Any(o => o.AppearanceId == m.ReplacedId))
+            if (s.Player != null && look != null && EquipOf(s.Player).OwnedBaseAppearance.Any(o => o.AppearanceId == m.ReplacedId && (o.FragCount == -1 || look.IsDefault)))
             {
                 var used = EquipOf(s.Player).UsingBaseAppearance;
                 var field = typeof(Pk2Proto.UsingBaseAppearance).GetProperty(look.Part.ToString());
@@ -517,13 +542,13 @@ namespace GameServer
 
         static Costume Costume()
         {
-            var costume = new Costume { CostumeId = 60001, CostumeName = "Costume 1", CostumeIcon = "costume1", CostumeActive = true };
+            var costume = new Costume { CostumeId = 60001, CostumeName = "Costume1", CostumeIcon = "costume1", CostumeActive = true };
             foreach (var part in jerseyParts)
             {
                 uint id = 100 + (uint)part + 1;
                 costume.Parts.Add(new CostumePart
                 {
-                    Part = part, PartId = id, AppearanceId = 20000 + id, PartName = "Costume 1 " + part, PartIcon = "costume1_" + part,
+                    Part = part, PartId = id, AppearanceId = 20000 + id, PartName = "Costume1_" + part, PartIcon = "costume1_" + part,
                     Rarity = (int)Rarity.EPIC, CardsCost = 10, StatType = (int)EJerseyNumberStat.Power, StatValue = 5,
                     ValidTime = costumeWeek, RenewalFee = 20,
                 });

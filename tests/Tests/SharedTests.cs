@@ -71,8 +71,11 @@ namespace Tests
                 PlayerHost.Commands.Frames(3f);
             }
             Assert.True(shower.Done);
-            Assert.Equal(5, shower.Content.Equips.Sum(e => e.FragCount));
-            Assert.Equal(shower.Content.Equips.Count + 1, taps);
+            var c = shower.Content;
+            Assert.Equal(5, c.Equips.Sum(e => e.FragCount) + c.Jerseys.Sum(j => j.FragCount) + c.CostumeParts.Sum(p => p.FragCount)
+                + c.Appearances.Sum(a => a.FragCount) + c.JerseyNumbers.Sum(n => n.Count));
+            // Number cards are not among the items shown.
+            Assert.Equal(c.Equips.Count + c.Jerseys.Count + c.CostumeParts.Count + c.Appearances.Count + 1, taps);
             Assert.Equal("0", left);
             Assert.Equal(owned - 1, chests.chestRecord.free_owner_count);
 

@@ -68,9 +68,10 @@ namespace Tests
                 Until(() => received.OfType<ChSShopChestMsg>().Any() && Me.Diamond != diamonds);
 
                 Assert.Equal(diamonds - 60, Me.Diamond);
-                // The green chest's cards, each equipment's pieces given to the player and pushed.
+                // The green chest's cards, of each kind; each equipment's pieces given to the player and pushed.
                 var content = received.OfType<ChSShopChestMsg>().Single().Contents.Single();
-                Assert.Equal(10, content.Equips.Sum(e => e.FragCount));
+                Assert.Equal(10, content.Equips.Sum(e => e.FragCount) + content.Jerseys.Sum(j => j.FragCount) + content.CostumeParts.Sum(c => c.FragCount)
+                    + content.Appearances.Sum(a => a.FragCount) + content.JerseyNumbers.Sum(n => n.Count));
                 var gained = received.OfType<GainEquipFragMsg>().SelectMany(g => g.Equips).Select(e => e.EquipId).ToList();
                 Assert.All(content.Equips, e => Assert.Contains(e.EquipId, gained));
                 Assert.NotNull(GameObject.Find("OpenChestShow(Clone)"));
@@ -79,6 +80,49 @@ namespace Tests
             {
                 NetClient.Instance.GetMessage -= collect;
             }
+        }
+
+        [Fact]
+        public void AChestsJerseyOrCostumePartShowsInOpenChestShow()
+        {
+            uint before = Me.Diamond;
+            JavaPlugins.Pk2Pay.Paid("gempack_3");
+            Until(() => Me.Diamond != before);
+            ChSShopChestMsg bought = null;
+            Action<IMessage> collect = m => bought = m as ChSShopChestMsg ?? bought;
+            NetClient.Instance.GetMessage += collect;
+            try
+            {
+                ViewManager.Instance.SwitchView("Main/MainView");
+                OpenStore();
+                PlayerHost.Commands.Click(ChestForDiamonds(480).gameObject);
+                PlayerHost.Commands.Frames(0.5f);
+                PlayerHost.Commands.Click(GameObject.Find("ChestBuyView(Clone)").transform.Find("BuyChestBtn").gameObject);
+                Until(() => bought != null && GameObject.Find("OpenChestShow(Clone)") != null);
+            }
+            finally
+            {
+                NetClient.Instance.GetMessage -= collect;
+            }
+
+            // The gold chest's 20 cards hold a costume part or a jersey; taps show the equipment first, then the costume
+            // parts, the base looks and the jerseys.
+            var content = bought.Contents.Single();
+            var window = GameObject.Find("OpenChestShow(Clone)").transform;
+            bool costume = content.CostumeParts.Count > 0;
+            int taps = content.Equips.Count + 1 + (costume ? 0 : content.CostumeParts.Count + content.Appearances.Count);
+            PlayerHost.Commands.Frames(1f);
+            for (int i = 0; i < taps; i++)
+            {
+                PlayerHost.Commands.Click(window.gameObject);
+                PlayerHost.Commands.Frames(3f);
+            }
+            if (costume)
+                Assert.Equal("Costume1", window.Find("CostumePartAttrPanel/CostumePartName").GetComponent<Text>().text);
+            else
+                Assert.Equal(JerseyPartHelper.GetPartName(EquipManager.Instance.GetJerseyBaseData(content.Jerseys[0].JerseyId).Part),
+                    window.Find("JerseyAttrPanel/JerseyPartText").GetComponent<Text>().text);
+            ViewManager.Instance.CloseWindow("Chest/OpenChestShow");
         }
 
         [Fact]
