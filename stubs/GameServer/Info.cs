@@ -61,9 +61,10 @@ namespace GameServer
                 .Tables[0].Rows.Select(r => r.Cells.ToArray()).ToList();
         }
 
-        // A letter comes ready as soon as the fans reach it, and is pushed.
+        // A letter comes ready as soon as the fans reach it, and is pushed; so do the skill grooves of a stadium reached (Skills.cs).
         partial void FansChanged(Session s)
         {
+            OpenGrooves(s);
             uint before = s.Player.CurrentCartaslevelId;
             UpdateLetter(s.Player);
             if (s.Player.CurrentCartaslevelId != before)

@@ -9,7 +9,8 @@ namespace GameServer
     public partial class Server
     {
         // The skills that the code names (SkillName), with the turn they serve and the stadium that unlocks them, as the
-        // rows of DataDesign/Skill hold them. Each has five levels; a level costs 200 coins a level reached.
+        // rows of DataDesign/Skill hold them, and their name as its text key. Each has five levels; a level costs 200 coins a
+        // level reached. Its price buys a bundle of three uses, as many as a new player starts with.
         static readonly Dictionary<SkillName, (SkillType turn, int stadium)> skillCatalogue = new Dictionary<SkillName, (SkillType, int)>
         {
             { SkillName.PowerBall, (SkillType.ShootSkill, 1) },
@@ -30,13 +31,15 @@ namespace GameServer
             { SkillName.KarateBoardSkill, (SkillType.CommonSkill, 4) },
         };
         const int skillMaxLevel = 5;
+        const int skillBundle = 3;
 
-        // The grooves (SkillManager.GrooveCount): the first is open, the others open at a stadium for coins.
+        // The grooves (SkillManager.GrooveCount): each opens once the player reaches its stadium, which is all that a locked
+        // groove shows (VC_NotUnlockGroove, TXT_00460); no client code asks for one (UnlockGrooveMsg).
         static readonly GrooveUnlockData[] grooveUnlocks =
         {
-            new GrooveUnlockData { GroovePos = 0, StadiumLv = 1, CoinCost = 0 },
-            new GrooveUnlockData { GroovePos = 1, StadiumLv = 2, CoinCost = 1000 },
-            new GrooveUnlockData { GroovePos = 2, StadiumLv = 3, CoinCost = 3000 },
+            new GrooveUnlockData { GroovePos = 0, StadiumLv = 1 },
+            new GrooveUnlockData { GroovePos = 1, StadiumLv = 2 },
+            new GrooveUnlockData { GroovePos = 2, StadiumLv = 3 },
         };
 
         static SkillConfigMsg SkillConfig()
@@ -51,7 +54,7 @@ namespace GameServer
                     SkillData = new SkillData
                     {
                         SkillId = id, Name = kv.Key.ToString(), MaxLevel = skillMaxLevel, TurnType = kv.Value.turn,
-                        StadiumLv = kv.Value.stadium, PriceCoin = 100 * kv.Value.stadium,
+                        StadiumLv = kv.Value.stadium, PriceCoin = 100 * kv.Value.stadium, Bundle = skillBundle,
                     },
                 };
                 for (int level = 1; level <= skillMaxLevel; level++)
@@ -69,17 +72,17 @@ namespace GameServer
 
         readonly Dictionary<uint, MySkillRecordMsg> skillsOf = new Dictionary<uint, MySkillRecordMsg>();
 
-        // A new player has three uses each of a shoot and a keep skill of the first stadium, and the first groove open.
+        // A new player has a bundle each of a shoot and a keep skill of the first stadium, and the grooves of its stadium open.
         MySkillRecordMsg SkillsOf(PlayerData player)
         {
             MySkillRecordMsg record;
             if (!skillsOf.TryGetValue(player.Id, out record))
             {
                 record = new MySkillRecordMsg();
-                record.Skills.Add(new SkillInfo { SkillId = (uint)SkillName.PowerBall, SkillLevel = 1, OwnedCount = 3 });
-                record.Skills.Add(new SkillInfo { SkillId = (uint)SkillName.FastMove, SkillLevel = 1, OwnedCount = 3 });
+                record.Skills.Add(new SkillInfo { SkillId = (uint)SkillName.PowerBall, SkillLevel = 1, OwnedCount = skillBundle });
+                record.Skills.Add(new SkillInfo { SkillId = (uint)SkillName.FastMove, SkillLevel = 1, OwnedCount = skillBundle });
                 foreach (var unlock in grooveUnlocks)
-                    record.Grooves.Add(new SkillGroove { GroovePos = (uint)unlock.GroovePos, GrooveState = unlock.CoinCost == 0 ? GrooveState.Opened : GrooveState.Locked });
+                    record.Grooves.Add(new SkillGroove { GroovePos = (uint)unlock.GroovePos, GrooveState = unlock.StadiumLv <= StadiumsOf(player).MaxStaNum ? GrooveState.Opened : GrooveState.Locked });
                 skillsOf[player.Id] = record;
             }
             return record;
@@ -183,7 +186,20 @@ namespace GameServer
             return echo;
         }
 
-        // A locked groove opens at its stadium for its coins.
+        /// <summary>Opens each locked groove whose stadium the player has reached, and pushes it (SkillManager.HandleUnlockGrooveMsg).</summary>
+        void OpenGrooves(Session s)
+        {
+            foreach (var groove in SkillsOf(s.Player).Grooves)
+            {
+                if (groove.GrooveState != GrooveState.Opened && grooveUnlocks[groove.GroovePos].StadiumLv <= StadiumsOf(s.Player).MaxStaNum)
+                {
+                    groove.GrooveState = GrooveState.Opened;
+                    s.Send(new UnlockGrooveMsg { GroovePos = groove.GroovePos, Succeeded = true });
+                }
+            }
+        }
+
+        // A locked groove opens at its stadium when asked.
         void On(Session s, UnlockGrooveMsg m)
         {
             var reply = new UnlockGrooveMsg { GroovePos = m.GroovePos };
@@ -191,8 +207,7 @@ namespace GameServer
             {
                 var unlock = grooveUnlocks[m.GroovePos];
                 var groove = SkillsOf(s.Player).Grooves.First(g => g.GroovePos == m.GroovePos);
-                if (groove.GrooveState != GrooveState.Opened && StadiumsOf(s.Player).MaxStaNum >= unlock.StadiumLv
-                    && Spend(s, PLAYER_DATA.PpCoin, (uint)unlock.CoinCost))
+                if (groove.GrooveState != GrooveState.Opened && StadiumsOf(s.Player).MaxStaNum >= unlock.StadiumLv)
                 {
                     groove.GrooveState = GrooveState.Opened;
                     reply.Succeeded = true;

@@ -123,5 +123,22 @@ namespace Tests
             Assert.Equal(0u, SkillManager.Instance.OnGroove(speedUp, GrooveType.KeepGroove));
             Assert.NotNull(Find("ViewRoot/SkillView/SkillGrooveBG/GroovePos1").GetComponentInChildren<VC_SkillGroove>());
         }
+
+        [Fact]
+        public void TheSecondGrooveOpensAtStadiumTwo()
+        {
+            // A new player's second groove is locked; the fans of stadium 2 open it, and the skill view shows it empty.
+            int need = (int)DataCenter.Instance.AllStadiumsData.Stadiums[1].FansRequirement - (int)session.Player.Fans;
+            if (need > 0)
+                server.Add(session, PLAYER_DATA.PpFans, need);
+            ViewManager.Instance.SwitchView("Main/MainView");
+            PlayerHost.Commands.Frames(1f);
+            PlayerHost.Commands.Click(Find("ViewRoot/MainView/PowerButton").gameObject);
+            PlayerHost.Commands.Frames(1f);
+
+            var groove = Find("ViewRoot/SkillView/SkillGrooveBG/GroovePos2");
+            Assert.Null(groove.GetComponentInChildren<VC_NotUnlockGroove>());
+            Assert.NotNull(groove.GetComponentInChildren<VC_NoSkillGroove>());
+        }
     }
 }
