@@ -92,6 +92,48 @@ public class MatchTests : IClassFixture<Tests.BootedGame>
         }
     }
 
+    // A goal in a top corner passes the goal's top-left area (the scene's col_trigger_LeftTop), a dead-space shot: the
+    // task of that kind goes up on the server, whose tasks come back to the client. The player's elevation is raised as
+    // equipment would (a new player's shots stay under the bar's height); the match is played out as it comes.
+    [Fact]
+    public void ShotInTheTopCornerCountsIntoTheDeadSpaceTask()
+    {
+        Tests.BootedGame.Server.MatchMakingSeconds = 0;
+        Archive.SetGuidLevel(GuidLevel.None);
+        Game.Instance.GameType = GAME_TYPE.GAME_QUICK_START;
+        ViewManager.Instance.CloseAllWindow();
+        ViewManager.Instance.SwitchView("Main/MainView");
+        Frames(1f);
+        Func<int> deadSpace = () => DataCenter.Instance.userTaskInfo.AllTask.Where(t => t.TaskId == 1).Sum(t => t.CompleteTask);
+        int before = deadSpace();
+        PlayerHost.Commands.Click(GameObject.Find("Canvas").transform.Find("ViewRoot/MainView/MatchButton").gameObject);
+        Frames(3f);
+        PlayerHost.Commands.Run("touch 960 540");
+        Frames(30f, () => ViewManager.Instance.CurrentViewID == "GameCore/CourtPreview");
+        string area = null;
+        for (int i = 0; i < 600 && area == null; i++)
+        {
+            Frames(1f, () => Ball.GetBall().BallResult == BallResult.Goal && Player.GetMyPlayer().IsShooter);
+            if (Ball.GetBall().BallResult == BallResult.Goal && Player.GetMyPlayer().IsShooter)
+                area = Ball.GetBall().CollideTecArea;
+            else if (ViewManager.Instance.CurrentViewID == "GameCore/GameView7" && Player.GetMyPlayer().IsShooter && Ball.GetBall().BallState == BallState.Ready)
+            {
+                Player.GetMyPlayer().SetConfig("maxElevationAngle", 30f);
+                PlayerHost.Commands.Run("drag 960 100 780 800");
+            }
+        }
+        Assert.Equal("col_trigger_LeftTop", area);
+        Frames(10f, () => deadSpace() > before);
+        Assert.Equal(before + 1, deadSpace());
+
+        for (int i = 0; i < 600 && ViewManager.Instance.CurrentViewID != "GameCore/ResultView"; i++)
+            Frames(1f, () => ViewManager.Instance.CurrentViewID == "GameCore/ResultView");
+        Frames(10f, () => GameObject.Find("Win_Lose(Clone)") != null);
+        ViewManager.Instance.CloseAllWindow();
+        ViewManager.Instance.SwitchView("Main/MainView");
+        Frames(3f);
+    }
+
     readonly List<IMessage> received = new List<IMessage>();
     Socket socket;
     byte[] buffer = new byte[1 << 16];
