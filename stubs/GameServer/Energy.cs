@@ -20,9 +20,11 @@ namespace GameServer
             energyTimer = new System.Threading.Timer(_ => { lock (state) EnergyTick(); }, null, 1000, 1000);
         }
 
+        // The client starts its countdown only from a push of the time to the next point (DataCenter), not the profile.
         void LoginEnergy(Session s)
         {
             EnergyOf(s);
+            Push(s, PLAYER_DATA.PpEnergy, PLAYER_DATA.PpEnergyRemainTime);
         }
 
         void EnergyTick()

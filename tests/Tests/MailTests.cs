@@ -241,6 +241,27 @@ public class MailTests : IDisposable
         Assert.Equal((uint)Win_Energy.MaxEnergy - 1, me.Energy);
     }
 
+    // Logged in again below full energy: the time to the next point is pushed (the client's countdown reads only pushes).
+    [Fact]
+    public void LoginBelowFullEnergyPushesItsCountdown()
+    {
+        server.EnergySeconds = 3600;
+        server.Add(Session, PLAYER_DATA.PpEnergy, -1);
+        Pump(() => me.EnergyRemainTime > 0);
+        string token = received.OfType<LoginMsg>().First().DeviceToken;
+        NetClient.Instance.Close();
+        onGameServer = false;
+        Connection.Instance.connectAllTimes = 0;
+        Connection.Instance.Connect();
+        Pump(() => onGameServer);
+        int before = received.Count;
+        Ask<LoginMsg>(new LoginMsg { Type = "guest", DeviceToken = token });
+        Ask<LoadProfileMsg>(new LoadProfileMsg());
+        Func<PushPlayerDataMsg, bool> countdown = p => p.Data.EnergyRemainTime > 0 && profile.HaveSetData(p.PushMask, PLAYER_DATA.PpEnergyRemainTime);
+        Pump(() => received.Skip(before).OfType<PushPlayerDataMsg>().Any(countdown));
+        Assert.Contains(received.Skip(before).OfType<PushPlayerDataMsg>(), p => countdown(p));
+    }
+
     [Fact]
     public void EnergyComesBackOverTime()
     {
