@@ -155,8 +155,12 @@ namespace GameServer
             s.Send(reply);
         }
 
-        // A new round starts when none ran, when the last ended or when its days are all taken. A reward not yet
-        // taken today is shown at login, with the profile's DailyAward pushed first.
+        // The index is the day to take today (Win_DailyLogin) and, once taken, the last day taken (the activities'
+        // calendar): it moves on at the first login of a day after its day was taken. A new round starts when none ran,
+        // when the last ended or when its days are all taken. A reward not yet taken today is shown at login, with the
+        // profile's DailyAward pushed first.
+        readonly HashSet<uint> dailyTaken = new HashSet<uint>();
+
         void LoginDaily(Session s)
         {
             var award = s.Player.DailyAwards;
@@ -164,6 +168,8 @@ namespace GameServer
             long today = now - now % (24 * 3600);
             if (award.Loginlastawardtime >= today)
                 return;
+            if (dailyTaken.Remove(s.Player.Id))
+                award.Loginlastawardindex++;
             if (award.Loginlastawardindex == 0 || award.Loginlastawardindex > LoginDays || now >= award.StartAwardTime + LoginDays * 24 * 3600)
             {
                 award.Loginlastawardindex = 1;
@@ -183,14 +189,15 @@ namespace GameServer
             var award = s.Player.DailyAwards;
             long now = Now();
             int index = (int)award.Loginlastawardindex;
-            if (award.Loginlastawardtime >= now - now % (24 * 3600) || index < 1 || index > award.LoginAwardDatas.Count)
+            if (award.Loginlastawardtime >= now - now % (24 * 3600) || index < 1 || index > award.LoginAwardDatas.Count || !dailyTaken.Add(s.Player.Id))
                 return;
             var day = award.LoginAwardDatas[index - 1];
             uint count = day.LoginAwardNum * (m.VideoPlayed ? Math.Max(1, day.AdsMultiplier) : 1);
             Give(s, day.LoginAwardGlobalId, (int)count);
             award.Loginlastawardtime = (uint)now;
-            award.Loginlastawardindex++;
             s.Send(new GetReward { VideoPlayed = m.VideoPlayed, LoginAwardId = day.LoginAwardGlobalId, LoginAwardNum = count });
+            // After the answer, whose handler moves the client's index on for the window's own claim look.
+            Push(s, PLAYER_DATA.PpDailyAward);
         }
     }
 }

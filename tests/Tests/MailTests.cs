@@ -109,7 +109,9 @@ public class MailTests : IDisposable
         var reward = Ask<GetReward>(new GetReward { VideoPlayed = true });
         Assert.Equal(day.LoginAwardNum * day.AdsMultiplier, reward.LoginAwardNum);
         Assert.Equal(coins + reward.LoginAwardNum, me.CoinCount);
-        Assert.Equal(2u, server.PlayerById(me.Id).DailyAwards.Loginlastawardindex);
+        // The index stays on the day taken, as the activities' calendar reads it, and is pushed after the answer.
+        Pump(() => me.DailyAwards.Loginlastawardtime != 0);
+        Assert.Equal(1u, me.DailyAwards.Loginlastawardindex);
 
         // Once a day.
         int before = received.Count;
