@@ -125,28 +125,31 @@ namespace GameServer
             return d;
         }
 
-        // The first place is the first purchase's ads removal (RemoveAds), until it is taken; then the packs.
+        // The first place is the first purchase's ads removal (RemoveAds), until it is taken; then the packs, named as the
+        // diamonds (TXT_00035) and coins (TXT_00034) that the store's reward view shows for them.
         StoreGemMsg GemStore(PlayerData player)
         {
             var store = new StoreGemMsg();
             if (!ShopOf(player).AdsRemoved)
                 store.GemPacks.Add(new GemContentData());
             for (int i = 0; i < gemPackAmounts.Length; i++)
-                store.GemPacks.Add(new GemContentData { Id = (uint)i + 1, Icon = (i + 1).ToString(), Amount = gemPackAmounts[i], Iscash = true, Bestvalue = i == 5 ? 1u : 0, MostPopular = i == 2 ? 1u : 0 });
+                store.GemPacks.Add(new GemContentData { Id = (uint)i + 1, Icon = (i + 1).ToString(), Amount = gemPackAmounts[i], Name = "TXT_00035", Iscash = true, Bestvalue = i == 5 ? 1u : 0, MostPopular = i == 2 ? 1u : 0 });
             for (int i = 0; i < coinPackAmounts.Length; i++)
-                store.GemPacks.Add(new GemContentData { Id = (uint)(gemPackAmounts.Length + i + 1), Icon = (i + 1).ToString(), Amount = coinPackAmounts[i] });
+                store.GemPacks.Add(new GemContentData { Id = (uint)(gemPackAmounts.Length + i + 1), Icon = (i + 1).ToString(), Amount = coinPackAmounts[i], Name = "TXT_00034" });
             return store;
         }
 
         // The start pack (PayManager's 10001, for sale from the second stadium for three days from its first offer)
-        // and the daily packs (20001, 20002, until midnight): diamonds, coins and a chest, each with what it is worth.
+        // and the daily packs (20001, 20002, until midnight): diamonds, coins and a chest, each with what it is worth. Their
+        // names are the titles of the activity panels that show them in the tabs' order (VC_HatActivityPack TXT_01028,
+        // VC_ChestActivityPack, VC_FundsActivityPack TXT_01030, VC_ChampionActivityPack TXT_01031): the chest's is TXT_01029.
         NewGiftBag StartPackOf(PlayerData player)
         {
             var shop = ShopOf(player);
             if (shop.StartPack == null)
             {
                 long now = Now();
-                var bag = new NewGiftBag { Packid = 10001, PackPrice = 6.99f, StartTime = now, EndTime = now + 3 * 86400 };
+                var bag = new NewGiftBag { Packid = 10001, PackName = "TXT_01028", PackPrice = 6.99f, StartTime = now, EndTime = now + 3 * 86400 };
                 bag.Gifts.Add(new Pk2Proto.GiftItem { ItemId = Ecs(IndexType.Diamond, 0), Count = 500, Price = 9.99f });
                 bag.Gifts.Add(new Pk2Proto.GiftItem { ItemId = Ecs(IndexType.Coin, 0), Count = 20000, Price = 4.99f });
                 bag.Gifts.Add(new Pk2Proto.GiftItem { ItemId = ChestLvId(ChestOf(ChestType.Normal, ChestQuality.Gold), 2), Count = 1, Price = 9.99f });
@@ -162,11 +165,12 @@ namespace GameServer
             {
                 uint lv = StadiumsOf(player).MaxStaNum;
                 var daily = new RefreshDailyPack { Sucess = true };
-                var first = new NewGiftBag { Packid = 20001, PackPrice = 6.99f, StartTime = NextMidnight() - 86400, EndTime = NextMidnight() };
+                var first = new NewGiftBag { Packid = 20001, PackName = "TXT_01029", PackPrice = 6.99f, StartTime = NextMidnight() - 86400, EndTime = NextMidnight() };
                 first.Gifts.Add(new Pk2Proto.GiftItem { ItemId = Ecs(IndexType.Diamond, 0), Count = 300, Price = 5.99f });
                 first.Gifts.Add(new Pk2Proto.GiftItem { ItemId = ChestLvId(ChestOf(ChestType.Normal, ChestQuality.Purple), lv), Count = 1, Price = 3.99f });
                 var second = first.Clone();
                 second.Packid = 20002;
+                second.PackName = "TXT_01030";
                 second.Gifts[0].ItemId = Ecs(IndexType.Coin, 0);
                 second.Gifts[0].Count = 30000;
                 daily.DailyPack.Add(first);
