@@ -109,7 +109,9 @@ public class MailTests : IDisposable
         var reward = Ask<GetReward>(new GetReward { VideoPlayed = true });
         Assert.Equal(day.LoginAwardNum * day.AdsMultiplier, reward.LoginAwardNum);
         Assert.Equal(coins + reward.LoginAwardNum, me.CoinCount);
-        Assert.Equal(2u, server.PlayerById(me.Id).DailyAwards.Loginlastawardindex);
+        // The index stays on the day taken, as the activities' calendar reads it, and is pushed after the answer.
+        Pump(() => me.DailyAwards.Loginlastawardtime != 0);
+        Assert.Equal(1u, me.DailyAwards.Loginlastawardindex);
 
         // Once a day.
         int before = received.Count;
@@ -239,6 +241,27 @@ public class MailTests : IDisposable
         NetClient.Instance.Send(new RefillEnergy());
         Pump(() => me.Energy == Win_Energy.MaxEnergy, 1);
         Assert.Equal((uint)Win_Energy.MaxEnergy - 1, me.Energy);
+    }
+
+    // Logged in again below full energy: the time to the next point is pushed (the client's countdown reads only pushes).
+    [Fact]
+    public void LoginBelowFullEnergyPushesItsCountdown()
+    {
+        server.EnergySeconds = 3600;
+        server.Add(Session, PLAYER_DATA.PpEnergy, -1);
+        Pump(() => me.EnergyRemainTime > 0);
+        string token = received.OfType<LoginMsg>().First().DeviceToken;
+        NetClient.Instance.Close();
+        onGameServer = false;
+        Connection.Instance.connectAllTimes = 0;
+        Connection.Instance.Connect();
+        Pump(() => onGameServer);
+        int before = received.Count;
+        Ask<LoginMsg>(new LoginMsg { Type = "guest", DeviceToken = token });
+        Ask<LoadProfileMsg>(new LoadProfileMsg());
+        Func<PushPlayerDataMsg, bool> countdown = p => p.Data.EnergyRemainTime > 0 && profile.HaveSetData(p.PushMask, PLAYER_DATA.PpEnergyRemainTime);
+        Pump(() => received.Skip(before).OfType<PushPlayerDataMsg>().Any(countdown));
+        Assert.Contains(received.Skip(before).OfType<PushPlayerDataMsg>(), p => countdown(p));
     }
 
     [Fact]
