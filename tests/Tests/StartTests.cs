@@ -79,5 +79,34 @@ namespace Tests
             PlayerHost.Commands.Frames(0.5f + UIWindowBase.ZoomInLength);
             Assert.Null(GameObject.Find("Win_TipBox(Clone)"));
         }
+
+        // The game logs in again (its account switch reconnects with the same device token), until the main menu is back.
+        static void LogInAgain()
+        {
+            Game.Instance.SwitchAccount();
+            for (int i = 0; i < 300 && !(ProfilerManager.Instance.HaveGetMyProfile && Find("ViewRoot/MainView") != null); i++)
+                PlayerHost.Commands.Frames(0.1f);
+            PlayerHost.Commands.Frames(1f);
+        }
+
+        [Fact]
+        public void AFemalePlayersNextLoginDressesHerInTheFemaleModels()
+        {
+            Game.Instance.SendExternalMsg(new Pk2Proto.ChangePlayerDataMSg { Gender = "female" });
+            PlayerHost.Commands.Frames(0.5f);
+            try
+            {
+                LogInAgain();
+                var model = Player.GetMyPlayer().GetModel().transform;
+                Assert.NotNull(model.FindChildRecursive("f_jersey00"));
+                Assert.NotNull(model.FindChildRecursive("f_armband00"));
+            }
+            finally
+            {
+                Game.Instance.SendExternalMsg(new Pk2Proto.ChangePlayerDataMSg { Gender = "male" });
+                PlayerHost.Commands.Frames(0.5f);
+                LogInAgain();
+            }
+        }
     }
 }
