@@ -306,7 +306,7 @@ public class VC_Skill : ViewComponetBase
     void OnDestroy()
     {
         // Hides the notice even if the view is torn down mid-fade.
-        coinNotEnoughText = transform.parent.FindChildRecursive("SkillCoinNotEnoughImage").GetComponentInChildren<Text>();
+        coinNotEnoughText = transform.parent.FindChildRecursive("SkillCoinNotEnoughImage").GetComponentInChildren<Text>(true);
         coinNotEnoughText.transform.parent.gameObject.SetActive(false);
     }
 }

@@ -8,7 +8,7 @@ namespace GameServer
 {
     public partial class Server
     {
-        const uint equipConfigVersion = 4;
+        const uint equipConfigVersion = 5;
 
         // One basic item of each of the four parts that EquipManager.GetRandomEquips dresses a robot in; a new player
         // wears the boots and the armband, and the jersey and shorts of the jersey catalogue (its numbers need both).
@@ -29,10 +29,13 @@ namespace GameServer
         readonly Dictionary<uint, AllEquipDataMsg> equipOf = new Dictionary<uint, AllEquipDataMsg>();
 
         // Item, look and base look of a part share one id, a jersey is the next; the empty model and texture mean the part's
-        // default (a ball, which EntityGenerator.BuildBall builds from its model alone, names the default one).
+        // default (a ball, which EntityGenerator.BuildBall builds from its model alone, names the default one). The id is
+        // the part's hundred + 1; the ball's and the gloves' hundreds are 11 and 13, as the client's default ball and gloves
+        // are 1101 and 1301 (EquipManager.GetDefaultBallId, GetDefaultGlovesId), so the base looks count from 2000.
         static uint LookId(Part part)
         {
-            return 100 * ((uint)part + 1) + 1;
+            uint hundred = part == Part.Ball ? 11 : part == Part.Gloves ? 13 : (uint)part + 1 + (baseParts.Contains(part) ? 20u : 0u);
+            return 100 * hundred + 1;
         }
 
         // The item of a view part and rarity; the basic one is the part's look.
