@@ -126,7 +126,7 @@ namespace PlayerHost
             return go;
         }
 
-        /// <summary>The active UI under each root canvas: names, texts, buttons and input fields.</summary>
+        /// <summary>The active UI under each root canvas: names, texts, buttons, sliders and input fields.</summary>
         public static string Show()
         {
             var sb = new StringBuilder();
@@ -158,6 +158,11 @@ namespace PlayerHost
             if (button != null)
             {
                 sb.Append(button.interactable ? " [button]" : " [button, not interactable]");
+            }
+            var slider = t.GetComponent<Slider>();
+            if (slider != null)
+            {
+                sb.Append(" [slider ").Append(slider.value).Append(']');
             }
             sb.AppendLine();
             for (int i = 0; i < t.childCount; i++)
@@ -230,7 +235,10 @@ namespace PlayerHost
             if (go != null)
             {
                 ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerDownHandler);
-                dragged = ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.beginDragHandler);
+                // as the engine's event system: the drag goes to the nearest object that takes drags, which is told it begins
+                for (var t = go.transform; t != null && dragged == null; t = t.parent)
+                    if (t.GetComponent<IDragHandler>() != null) dragged = t.gameObject;
+                ExecuteEvents.Execute(dragged, data, ExecuteEvents.beginDragHandler);
             }
             Frame();
             for (int i = 1; i <= steps; i++)

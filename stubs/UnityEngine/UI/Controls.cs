@@ -129,7 +129,7 @@ namespace UnityEngine.UI
         public bool AnyTogglesOn() { return m_Toggles.Exists(t => t.isOn); }
     }
 
-    public class Slider : Selectable
+    public class Slider : Selectable, IDragHandler
     {
         [Serializable]
         public class SliderEvent : UnityEvent<float> { }
@@ -148,6 +148,24 @@ namespace UnityEngine.UI
             if (m_Value == v) return;
             m_Value = v;
             m_OnValueChanged.Invoke(v);
+        }
+
+        // A press or a drag sets the value from the pointer's place along the slider's rect, left (min) to right (max).
+        public override void OnPointerDown(PointerEventData eventData)
+        {
+            base.OnPointerDown(eventData);
+            OnDrag(eventData);
+        }
+
+        public virtual void OnDrag(PointerEventData eventData)
+        {
+            var rect = transform as RectTransform;
+            var canvas = GetComponentInParent<Canvas>();
+            Vector2 local;
+            if (eventData.button != PointerEventData.InputButton.Left || !IsActive() || !IsInteractable() || rect.rect.width <= 0
+                || !RectTransformUtility.ScreenPointToLocalPointInRectangle(rect, eventData.position, canvas == null ? null : canvas.rootCanvas.worldCamera, out local))
+                return;
+            Set(Mathf.Lerp(m_MinValue, m_MaxValue, (local.x - rect.rect.x) / rect.rect.width));
         }
     }
 
