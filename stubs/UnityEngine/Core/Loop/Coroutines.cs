@@ -82,7 +82,13 @@ namespace UnityEngine
                     continue;
                 }
                 object cur = top.Current;
-                if (cur is IEnumerator nested) { co.m_Stack.Push(nested); continue; }
+                if (cur is IEnumerator nested)
+                {
+                    co.m_Stack.Push(nested);
+                    // A custom yield instruction's keepWaiting is first asked on a later frame, after Update.
+                    if (!(nested is CustomYieldInstruction)) continue;
+                    cur = null;
+                }
                 co.m_Wait = cur;
                 co.m_YieldFrame = Time.frameCount;
                 if (cur is WaitForSeconds w) co.m_Due = Time.time + w.m_Seconds;
