@@ -31,7 +31,7 @@ public class Win_RewardResult : UIWindowBase {
 		backButton = transform.FindChildRecursive ("BackButton").GetComponent<Button> ();
 		backButton.gameObject.SetActive (false);
 		Image buttonImage = backButton.GetComponent<Image> ();
-		Text buttonText = backButton.GetComponentInChildren<Text> ();
+		Text buttonText = backButton.GetComponentInChildren<Text> (true);
 		buttonImage.color = empty;
 		buttonText.color = empty;
 
