@@ -52,7 +52,7 @@ public class Win_Reconfirm2 : UIWindowBase
                 msg.ChangedIndex = taskIndex;
                 Game.Instance.SendExternalMsg(msg);
                 //开启等待操作界面
-                ViewManager.Instance.OpenWindow("Win_CircleLoading");
+                ViewManager.Instance.OpenWindow("Win_CircleLoading", false);
             }
         });
     }
