@@ -7,6 +7,7 @@ using System.Threading;
 using Google.Protobuf;
 using Pk2Proto;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
@@ -295,5 +296,67 @@ public class MailTests : IDisposable
             Thread.Sleep(5);
         }
         return done();
+    }
+}
+
+namespace Tests
+{
+    /// <summary>A task's reward in the booted game: its cube kicked in the reward view, Leave, the result window, and the match reward mail.</summary>
+    public class MailViewTests : IClassFixture<BootedGame>
+    {
+        static void Until(Func<bool> done)
+        {
+            var end = DateTime.Now.AddSeconds(30);
+            while (!done() && DateTime.Now < end)
+            {
+                PlayerHost.Commands.Frames(0.1f);
+                Thread.Sleep(10);
+            }
+            Assert.True(done());
+        }
+
+        [Fact]
+        public void KickedCubeComesByMailWhoseAttachmentIsTakenOnce()
+        {
+            var server = BootedGame.Server;
+            var me = DataCenter.Instance.MyPlayerMsg.BasicData;
+            var task = DataCenter.Instance.userTaskInfo.AllTask[0];
+            var kind = (TaskType)Enum.Parse(typeof(TaskType), DataCenter.Instance.allTaskInfo.TaskInfo[task.TaskId - 1].TextTitle);
+            // The first task done, as a match reports it; its reward taken in the task window.
+            server.TaskProgress(server.SessionOf(me.Id), kind, 5);
+            Until(() => DataCenter.Instance.userTaskInfo.AllTask[0].CompleteTask > 0);
+            ViewManager.Instance.CloseAllWindow();
+            PlayerHost.Commands.Click(GameObject.Find("Canvas").transform.Find("ViewRoot/MainView/Task/TaskButton").gameObject);
+            Until(() => GameObject.Find("GetButton") != null);
+            PlayerHost.Commands.Click(GameObject.Find("GetButton"));
+            Until(() => ViewManager.Instance.CurrentViewID == "GameReward/GameRewardView");
+
+            PlayerHost.Commands.Run("touch 100 100");
+            Until(() => GameRewardView.leaveButton.gameObject.activeInHierarchy && GameRewardView.leaveButton.enabled);
+            string won = GameRewardView.rewardGrid.GetChild(0).Find("RewardCountText").GetComponent<Text>().text;
+            PlayerHost.Commands.Click(GameRewardView.leaveButton.gameObject);
+            Until(() => GameObject.Find("Win_RewardResult(Clone)/BackButton") != null);
+            PlayerHost.Commands.Click(GameObject.Find("Win_RewardResult(Clone)/BackButton"));
+            Until(() => ViewManager.Instance.CurrentViewID == "Main/MainView" && EmailManager.Instance.GetAllEmails().Any(m => m.Extra == "match_reward"));
+            var mail = EmailManager.Instance.GetAllEmails().Last(m => m.Extra == "match_reward");
+            Assert.Contains(mail.Attachment.Attach, a => a.Count.ToString() == won);
+
+            var replies = new List<GetAttachmentMsg>();
+            Action<IMessage> collect = m => { if (m is GetAttachmentMsg) replies.Add((GetAttachmentMsg)m); };
+            NetClient.Instance.GetMessage += collect;
+            try
+            {
+                EmailManager.Instance.GetAttachment(mail.Id);
+                Until(() => mail.Geted);
+                EmailManager.Instance.GetAttachment(mail.Id);
+                Until(() => replies.Count == 2);
+            }
+            finally
+            {
+                NetClient.Instance.GetMessage -= collect;
+            }
+            Assert.True(replies[0].Succeeded);
+            Assert.False(replies[1].Succeeded);
+        }
     }
 }
