@@ -301,8 +301,12 @@ public class MailTests : IDisposable
 
 namespace Tests
 {
-    /// <summary>A task's reward in the booted game: its cube kicked in the reward view, Leave, the result window, and the match reward mail.</summary>
-    public class MailViewTests : IClassFixture<BootedGame>
+    /// <summary>
+    /// A task's reward in the booted game: its cube kicked in the reward view, Leave, the result window, and the match
+    /// reward mail. It runs before InfoTests (Serial.cs orders by name), whose switch of accounts leaves no ball equipped
+    /// for the view's OnLeave.
+    /// </summary>
+    public class GameRewardMailTests : IClassFixture<BootedGame>
     {
         static void Until(Func<bool> done)
         {
