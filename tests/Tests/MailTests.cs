@@ -367,6 +367,14 @@ namespace Tests
             Until(() => ViewManager.Instance.CurrentViewID == "Main/MainView" && EmailManager.Instance.GetAllEmails().Any(m => m.Extra == "match_reward"));
             var mail = EmailManager.Instance.GetAllEmails().Last(m => m.Extra == "match_reward");
             Assert.Contains(mail.Attachment.Attach, a => a.Count.ToString() == won);
+            // Delete all, with its attachment waiting, stops at the tooltip, whose button closes it; the mail stays.
+            ViewManager.Instance.SwitchView("Email/EmailView");
+            Until(() => GameObject.Find("DeleteEmailBtn") != null);
+            PlayerHost.Commands.Click(GameObject.Find("DeleteEmailBtn"));
+            Until(() => GameObject.Find("VC_toolTipImageAll(Clone)/CloseButton") != null);
+            PlayerHost.Commands.Click(GameObject.Find("VC_toolTipImageAll(Clone)/CloseButton"));
+            Until(() => GameObject.Find("VC_toolTipImageAll(Clone)") == null);
+            Assert.Contains(mail, EmailManager.Instance.GetAllEmails());
 
             var replies = new List<GetAttachmentMsg>();
             Action<IMessage> collect = m => { if (m is GetAttachmentMsg) replies.Add((GetAttachmentMsg)m); };

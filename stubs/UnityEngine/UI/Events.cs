@@ -14,6 +14,24 @@ namespace UnityEngine.Events
     {
         // Runtime listeners are not serialized, so Instantiate does not copy them (as in the engine).
         [NonSerialized] List<Delegate> m_Calls;
+        // Persistent calls, as the inspector sets them (a prefab's '.Button.onClick = path Type.Method'): serialized, so
+        // Instantiate gives the copy's event the copy's objects. They run before the runtime listeners.
+        List<Object> m_PersistentTargets;
+        List<string> m_PersistentMethods;
+
+        internal void AddPersistentCall(Object target, string method)
+        {
+            if (m_PersistentTargets == null) { m_PersistentTargets = new List<Object>(); m_PersistentMethods = new List<string>(); }
+            m_PersistentTargets.Add(target);
+            m_PersistentMethods.Add(method);
+        }
+
+        protected void InvokePersistentCalls()
+        {
+            for (int i = 0; m_PersistentTargets != null && i < m_PersistentTargets.Count; i++)
+                if (m_PersistentTargets[i] != null)
+                    m_PersistentTargets[i].GetType().GetMethod(m_PersistentMethods[i], Type.EmptyTypes).Invoke(m_PersistentTargets[i], null);
+        }
 
         protected void AddCall(Delegate call)
         {
@@ -45,6 +63,7 @@ namespace UnityEngine.Events
         public void RemoveListener(UnityAction call) { RemoveCall(call); }
         public void Invoke()
         {
+            InvokePersistentCalls();
             foreach (var c in Calls()) ((UnityAction)c)();
         }
     }
