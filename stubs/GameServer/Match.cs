@@ -220,7 +220,8 @@ namespace GameServer
                 s.Send(new StartKeepingMsg { ShooterPos = spot });
         }
 
-        // The result: fans won or lost by the client's own rule, the stadium's award for a win, pushed to the player.
+        // The result: fans won or lost by the client's own rule, the stadium's award for a win. The result goes first: the
+        // client's result view reads the fans before the match from its own data, which the push then changes.
         void MatchOver(Session s, Match match)
         {
             match.Over = true;
@@ -229,9 +230,14 @@ namespace GameServer
             bool won = match.Score[0] > match.Score[1];
             int myFans = (int)s.Player.Fans, robotFans = (int)match.RobotFans;
             uint robotAfter = (uint)Math.Max(0, robotFans + FansByMatchResult(stadium, !won, robotFans, myFans));
+            int fans = match.Paid ? FansByMatchResult(stadium, won, myFans, robotFans) : 0;
+            uint myAfter = (uint)Math.Max(0, myFans + fans);
+            if (won)
+                s.Send(new YouWinMsg { WinerFans = myAfter, LoserFans = robotAfter, GdCount = match.Score[0] - match.Score[1], WinnerLeaguePoints = (int)stadium.LeaguePoints });
+            else
+                s.Send(new YouLoseMsg { WinerFans = robotAfter, LoserFans = myAfter, LoserLeaguePoints = -(int)stadium.LeaguePoints });
             if (match.Paid)
             {
-                int fans = FansByMatchResult(stadium, won, myFans, robotFans);
                 Add(s, PLAYER_DATA.PpFans, fans);
                 if (won)
                     Add(s, PLAYER_DATA.PpCoin, (int)stadium.Awards);
@@ -239,10 +245,6 @@ namespace GameServer
                 if (won)
                     GainGoalDiff(s, match.Score[0] - match.Score[1]);
             }
-            if (won)
-                s.Send(new YouWinMsg { WinerFans = s.Player.Fans, LoserFans = robotAfter, GdCount = match.Score[0] - match.Score[1], WinnerLeaguePoints = (int)stadium.LeaguePoints });
-            else
-                s.Send(new YouLoseMsg { WinerFans = robotAfter, LoserFans = s.Player.Fans, LoserLeaguePoints = -(int)stadium.LeaguePoints });
         }
 
         // A keeper's second dive and a skill are seen by the other side; the robot plays in the client, so they come back, the skill
@@ -285,20 +287,11 @@ namespace GameServer
                 s.Send(new RaiseResultMsg { Money = m.Money, Succeeded = false });
         }
 
-        // After a match the league group is sent again, placed by fans as Menu.cs places it.
+        // After a match the player's own league group is sent again, as the league view's own request answers it (League.cs).
         void On(Session s, LeagueGroupChangedMsg m)
         {
-            if (s.Player == null)
-                return;
-            var group = new LeagueGroupMsg { LeagueLv = 1, LastLeagueLv = 1, MaxLeagueLv = 1 };
-            int place = 0;
-            foreach (var p in players.Values.OrderByDescending(p => p.Fans).ThenBy(p => p.Id))
-            {
-                group.Players.Add(new LeagueSameOfGroupPlayerData { UserId = p.Id, Place = ++place, Fans = (int)p.Fans, HeadIcon = p.HeadIcon, Nickname = p.Nickname });
-                if (p == s.Player)
-                    group.CurrentPlace = place;
-            }
-            s.Send(new LeagueGroupChangedMsg { Group = group });
+            if (s.Player != null)
+                s.Send(new LeagueGroupChangedMsg { Group = GroupMsg(s.Player) });
         }
     }
 }

@@ -40,6 +40,8 @@ public class MatchTests : IClassFixture<Tests.BootedGame>
         Game.Instance.GameType = GAME_TYPE.GAME_QUICK_START;
         ViewManager.Instance.CloseAllWindow();
         ViewManager.Instance.SwitchView("Main/MainView");
+        // Fans to lose, so that the result view has a change to show (none of them opens another stadium).
+        server.Add(server.SessionOf(DataCenter.Instance.MyId), PLAYER_DATA.PpFans, 100);
         Frames(1f);
         var profile = DataCenter.Instance.MyPlayerMsg.BasicData;
         uint fans = profile.Fans, coins = profile.CoinCount;
@@ -75,6 +77,9 @@ public class MatchTests : IClassFixture<Tests.BootedGame>
         Assert.Equal(won, window.Find("Win").gameObject.activeSelf);
         int fansChange = GameServer.Server.FansByMatchResult(stadium, won, (int)fans, robotFans);
         Assert.Equal((uint)Math.Max(0, fans + fansChange), profile.Fans);
+        // The result view counts the change from the fans before the match: the result comes before the push that changes them.
+        int shown = (int)profile.Fans - (int)fans;
+        Assert.Equal(shown > 0 ? "+" + shown : shown.ToString(), board.transform.Find("MyScore/myFans/Flow").GetComponent<Text>().text);
         Assert.Equal(coins + (won ? stadium.Awards : 0), profile.CoinCount);
 
         var back = window.Find("Buttons/BackButton2").gameObject.activeSelf ? "Buttons/BackButton2" : "Buttons/BackButton";
