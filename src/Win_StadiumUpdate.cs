@@ -46,7 +46,7 @@ public class Win_StadiumUpdate : UIWindowBase
             Singleton<ViewManager>.Instance.CloseWindow("Stadium/Win_StadiumUpdate");
         });
 
-        closeButton.transform.GetComponentInChildren<Text>().text = Singleton<TextManager>.Instance["TXT_00116"];
+        closeButton.transform.GetComponentInChildren<Text>(true).text = Singleton<TextManager>.Instance["TXT_00116"];
 
         skillObj = transform.transform.FindChildRecursive("Skill").gameObject;
         content = transform.FindChildRecursive("Content");
