@@ -20,7 +20,9 @@ namespace GameServer
             public Session[] Sides = new Session[2];
             public bool[] Introduced = new bool[2];
             public bool[] Ready = new bool[2];
-            public bool RoundDecided, Over;
+            public bool[] Reported = new bool[2];
+            public bool? RoundGoal;
+            public bool Over;
             public int Shooter;
             public int[] Score = new int[2];
             public int[] Shots = new int[2];
@@ -144,18 +146,22 @@ namespace GameServer
             }
             else if (m is ShootingResultMsg || m is KeepingResultMsg)
             {
-                // The keeper's result is frame-stamped: both sides play it. The round counts once, from the side whose
-                // part it is (the shooter's shot or the keeper's keeping), whichever comes first.
+                // The keeper's result is frame-stamped: both sides play it. The round counts from the side whose part it
+                // is (the shooter's shot or the keeper's keeping), whichever comes first; it ends once both sides have
+                // sent theirs (the shooter's comes after its client has played the keeper's result).
                 if (m is KeepingResultMsg)
                 {
                     s.Send(m);
                     opp.Send(m);
                 }
                 bool shooter = m is ShootingResultMsg;
-                if (duel.RoundDecided || (duel.Shooter == side) != shooter)
+                if (duel.Reported[side] || (duel.Shooter == side) != shooter)
                     return;
-                duel.RoundDecided = true;
-                bool isGoal = shooter ? ((ShootingResultMsg)m).IsGoal : ((KeepingResultMsg)m).IsGoal;
+                duel.Reported[side] = true;
+                duel.RoundGoal = duel.RoundGoal ?? (shooter ? ((ShootingResultMsg)m).IsGoal : ((KeepingResultMsg)m).IsGoal);
+                if (!duel.Reported.All(x => x))
+                    return;
+                bool isGoal = duel.RoundGoal.Value;
                 if (isGoal)
                     duel.Score[duel.Shooter]++;
                 for (int i = 0; i < 2; i++)
@@ -188,7 +194,8 @@ namespace GameServer
         void NextDuelTurn(Duel duel)
         {
             duel.Ready = new bool[2];
-            duel.RoundDecided = false;
+            duel.Reported = new bool[2];
+            duel.RoundGoal = null;
             if (MatchDecided((int)duel.Stadium.RoundCount, duel.Score, duel.Shots))
             {
                 DuelOver(duel);

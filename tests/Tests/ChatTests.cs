@@ -246,6 +246,13 @@ namespace Tests
             throw new TimeoutException("no " + typeof(T).Name);
         }
 
+        /// <summary>Whether a message of a type has come and is not taken yet.</summary>
+        public bool Has<T>() where T : class, Google.Protobuf.IMessage
+        {
+            lock (received)
+                return received.OfType<T>().Any();
+        }
+
         public void Dispose()
         {
             tcp.Close();
@@ -271,7 +278,8 @@ namespace Tests
         }
 
         // The inviter (home) scores each shot and the responder misses each: 3 to none is decided after the third pair of
-        // shots. Each side gets the rounds with its own scores, its result, and the invite ends with both scores.
+        // shots. Each round ends once both sides' results are in; each side gets the rounds with its own scores, its
+        // result, and the invite ends with both scores.
         [Fact]
         public void InviteMatchIsPlayedToItsResult()
         {
@@ -305,6 +313,15 @@ namespace Tests
                     var keeper = homeShoots ? away : home;
                     Assert.Equal(shooter.Next<StartShootingMsg>().ShooterPos, keeper.Next<StartKeepingMsg>().ShooterPos);
                     keeper.Send(new KeepingResultMsg { IsGoal = homeShoots });
+                    // The round ends only with the shooter's own result, sent once its client has played the keeper's:
+                    // until then nothing ends it (a ping's round trip brings what the server had sent).
+                    shooter.Next<KeepingResultMsg>();
+                    shooter.Send(new TwoPlayerPing());
+                    keeper.Next<TwoPlayerPing>();
+                    keeper.Send(new TwoPlayerPong());
+                    shooter.Next<TwoPlayerPong>();
+                    Assert.False(shooter.Has<RoundFinishedMsg>());
+                    shooter.Send(new ShootingResultMsg { IsGoal = homeShoots });
                     var homeRound = home.Next<RoundFinishedMsg>().RoundRet;
                     var awayRound = away.Next<RoundFinishedMsg>().RoundRet;
                     Assert.Equal((uint)(turn / 2 + 1), homeRound.MyScore);
