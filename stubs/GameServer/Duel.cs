@@ -202,6 +202,8 @@ namespace GameServer
                 int winner = duel.Score[0] > duel.Score[1] ? 0 : 1;
                 var won = duel.Sides[winner].Player;
                 var lost = duel.Sides[1 - winner].Player;
+                CountMatch(won, true);
+                CountMatch(lost, false);
                 duel.Sides[winner].Send(new YouWinMsg { WinerFans = won.Fans, LoserFans = lost.Fans, GdCount = duel.Score[winner] - duel.Score[1 - winner] });
                 duel.Sides[1 - winner].Send(new YouLoseMsg { WinerFans = won.Fans, LoserFans = lost.Fans });
                 InviteMatchOver(duel.InviteId, duel.Score[0], duel.Score[1], InviteFightError.Normal);

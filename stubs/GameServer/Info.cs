@@ -21,6 +21,10 @@ namespace GameServer
         readonly Dictionary<uint, long> renamedAt = new Dictionary<uint, long>();
         readonly Dictionary<uint, string> languageOf = new Dictionary<uint, string>();
 
+        /// <summary>A player's finished matches (robot and duel) as the info window shows them, and its wins in a row now.</summary>
+        readonly Dictionary<uint, PlayerKickData> kickDataOf = new Dictionary<uint, PlayerKickData>();
+        readonly Dictionary<uint, int> winningStreakOf = new Dictionary<uint, int>();
+
         /// <summary>The player that each sign-in account is bound to, by account kind and account id.</summary>
         readonly Dictionary<string, PlayerData> boundAccounts = new Dictionary<string, PlayerData>();
 
@@ -86,7 +90,22 @@ namespace GameServer
             return Math.Max(0, RenameCooldown - (Now() - at));
         }
 
-        // The player's league level and club (League.cs, Club.cs); the best ranking is the place by fans among all players.
+        /// <summary>A finished match, against the robot or another player, counted into the player's statistics.</summary>
+        public void CountMatch(PlayerData p, bool won)
+        {
+            PlayerKickData kick;
+            if (!kickDataOf.TryGetValue(p.Id, out kick))
+                kickDataOf[p.Id] = kick = new PlayerKickData();
+            int streak;
+            winningStreakOf.TryGetValue(p.Id, out streak);
+            winningStreakOf[p.Id] = streak = won ? streak + 1 : 0;
+            kick.TotalMatchCount++;
+            kick.TotalWins += won ? 1 : 0;
+            kick.MaxWinningStreak = Math.Max(kick.MaxWinningStreak, streak);
+        }
+
+        // The player's league level and club (League.cs, Club.cs), its finished matches (CountMatch); the best ranking is
+        // the place by fans among all players. No integral is counted (League.cs Integrals), so the history's is 0.
         void On(Session s, MyDetailedInfo m)
         {
             if (s.Player == null)
@@ -102,8 +121,10 @@ namespace GameServer
                 LeagueLv = LeagueOf(p).Lv,
                 Nation = p.Nation,
                 HeadIcon = p.HeadIcon,
-                KickData = new PlayerKickData { MaxGlobalRanking = place },
             };
+            PlayerKickData kick;
+            info.KickData = kickDataOf.TryGetValue(p.Id, out kick) ? kick.Clone() : new PlayerKickData();
+            info.KickData.MaxGlobalRanking = place;
             info.ClubData = ClubDataOf(p);
             s.Send(info);
         }

@@ -232,6 +232,7 @@ namespace GameServer
             uint robotAfter = (uint)Math.Max(0, robotFans + FansByMatchResult(stadium, !won, robotFans, myFans));
             int fans = match.Paid ? FansByMatchResult(stadium, won, myFans, robotFans) : 0;
             uint myAfter = (uint)Math.Max(0, myFans + fans);
+            CountMatch(s.Player, won);
             if (won)
                 s.Send(new YouWinMsg { WinerFans = myAfter, LoserFans = robotAfter, GdCount = match.Score[0] - match.Score[1], WinnerLeaguePoints = (int)stadium.LeaguePoints });
             else
