@@ -375,6 +375,8 @@ namespace Tests
             PlayerHost.Commands.Click(GameObject.Find("VC_toolTipImageAll(Clone)/CloseButton"));
             Until(() => GameObject.Find("VC_toolTipImageAll(Clone)") == null);
             Assert.Contains(mail, EmailManager.Instance.GetAllEmails());
+            PlayerHost.Commands.Click(GameObject.Find("ViewRoot/EmailView/Back"));
+            Until(() => ViewManager.Instance.CurrentViewID == "Main/MainView");
 
             var replies = new List<GetAttachmentMsg>();
             Action<IMessage> collect = m => { if (m is GetAttachmentMsg) replies.Add((GetAttachmentMsg)m); };
