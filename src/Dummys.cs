@@ -363,7 +363,7 @@ public class Dummys:Singleton<Dummys>
     {
         var dummyName = dummyTypeToName[dummyType];
         var d = parent.FindChildRecursive(dummyName);
-        return d.GetComponentInChildren<Renderer>().bounds.center;
+        return d.GetComponentInChildren<Renderer>(true).bounds.center;
     }
 
     /// <summary>

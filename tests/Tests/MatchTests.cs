@@ -134,6 +134,28 @@ public class MatchTests : IClassFixture<Tests.BootedGame>
         Frames(3f);
     }
 
+    // A match that ends on a keeping round leaves the game keeping, with the player as the keeper; the task reward view
+    // that is opened next hides his model, and the keeper camera, every frame, still takes the centre of his boots.
+    [Fact]
+    public void KeeperCameraUnderTheRewardViewAfterAKeepingRound()
+    {
+        int thrown = 0;
+        Application.LogCallback count = (text, stack, type) => thrown += type == LogType.Exception ? 1 : 0;
+        ViewManager.Instance.CloseAllWindow();
+        ViewManager.Instance.SwitchView("Main/MainView");
+        Frames(1f);
+        Game.Instance.GameMode = E_GAME_MODE.EGM_GOALKEEPING;
+        Player.GetMyPlayer().IsKeeper = true;
+        Application.logMessageReceived += count;
+        ViewManager.Instance.SwitchView("GameReward/GameRewardView");
+        Frames(1f);
+        Application.logMessageReceived -= count;
+        Assert.False(Player.GetMyPlayer().GetModel().gameObject.activeSelf);
+        Assert.Equal(0, thrown);
+        ViewManager.Instance.SwitchView("Main/MainView");
+        Frames(1f);
+    }
+
     readonly List<IMessage> received = new List<IMessage>();
     Socket socket;
     byte[] buffer = new byte[1 << 16];
