@@ -40,7 +40,7 @@ public class FreeChestInfoShow : BaseChestInfoShow
         {
             inited = true;
             operateTF = transform.FindChildRecursive("OperateButton");
-            operateText = operateTF.GetComponentInChildren<Text>();
+            operateText = operateTF.GetComponentInChildren<Text>(true);
             operateText.text = okStr;
             operateButton = operateTF.GetComponent<Button>();
             operateButton.onClick.AddListener(onOperateClick);
