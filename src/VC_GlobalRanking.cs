@@ -226,7 +226,7 @@ public class VC_GlobalRanking : ViewComponetBase
     void SetMyCell(Pk2Proto.LeaderBoardCell cellMsg)
     {
         VC_PlayerInfo playerInfo = myTopInfo.GetComponent<VC_PlayerInfo>();
-        VC_HeadSculpture component = playerInfo.GetComponentInChildren<VC_HeadSculpture>();
+        VC_HeadSculpture component = playerInfo.GetComponentInChildren<VC_HeadSculpture>(true);
         component.Init();
         // Appearances is cleared before both pinned rows are filled, so neither pinned row gets
         // the appearance data.
@@ -236,7 +236,7 @@ public class VC_GlobalRanking : ViewComponetBase
         component.headSculptureType = VC_HeadSculpture.HeadSculptureTye.MySculpture;
 
         playerInfo = myBottomInfo.GetComponent<VC_PlayerInfo>();
-        component = playerInfo.GetComponentInChildren<VC_HeadSculpture>();
+        component = playerInfo.GetComponentInChildren<VC_HeadSculpture>(true);
         component.Init();
         playerInfo.SetPlayerInfo(myRankIndex, cellMsg);
         // Ranks 1 to 6 leave the bottom pin hidden at start; OnRenderUpdate takes over from the

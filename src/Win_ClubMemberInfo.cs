@@ -168,7 +168,7 @@ public class Win_ClubMemberInfo : UIWindowBase
             clubText.text = TextManager.Instance["TXT_00428"];
             clubButton.gameObject.SetActive(false);
         }
-        clubButton.GetComponentInChildren<Button>().onClick.AddListener(delegate ()
+        clubButton.GetComponentInChildren<Button>(true).onClick.AddListener(delegate ()
         {
             // Viewing another club needs MaxStaNum of at least 3. Below that, a tip box opens with
             // "3" as its argument.
