@@ -166,17 +166,16 @@ namespace GameServer
             bool first = StateOf(p.Id) == ClubState.NeverBefore;
             AddMember(club, p, ClubJobPos.NormalMember);
             clubStateOf[p.Id] = first ? ClubState.FirstJoin : ClubState.HaveClub;
-            var sys = SysChat(club, ClubBroadCastType.CctJoinUs, p.Nickname);
-            ToMembers(club, new JoinClubMsg { Succeeded = true, ClubName = club.Record.ClubName, ClubId = club.Record.ClubId, UserId = p.Id, SysMsg = sys });
+            // The joiner gets the club's chat so far, then the join line as the other members do.
             var joiner = SessionOf(p.Id);
             if (joiner != null)
-            {
                 joiner.Send(ChatInit(club));
-                if (first)
-                {
-                    Add(joiner, PLAYER_DATA.PpCoin, clubConfig.FirstJoinClubCoinAward);
-                    joiner.Send(new FirstJoinClubAwardMsg { CoinCount = clubConfig.FirstJoinClubCoinAward });
-                }
+            var sys = SysChat(club, ClubBroadCastType.CctJoinUs, p.Nickname);
+            ToMembers(club, new JoinClubMsg { Succeeded = true, ClubName = club.Record.ClubName, ClubId = club.Record.ClubId, UserId = p.Id, SysMsg = sys });
+            if (joiner != null && first)
+            {
+                Add(joiner, PLAYER_DATA.PpCoin, clubConfig.FirstJoinClubCoinAward);
+                joiner.Send(new FirstJoinClubAwardMsg { CoinCount = clubConfig.FirstJoinClubCoinAward });
             }
             PushClub(club);
         }
@@ -454,7 +453,7 @@ namespace GameServer
                 s.Send(new ClubMatchGroupMsg());
         }
 
-        // Every club by its members' fans; MyRank is the own club's index, or -1.
+        // Every club by its members' fans; MyRank is the own club's place counted from 1, or -1.
         void On(Session s, ClubLeaderBoardMsg m)
         {
             if (s.Player == null)
@@ -465,8 +464,8 @@ namespace GameServer
             Club club;
             if (clubOf.TryGetValue(s.Player.Id, out club))
             {
-                reply.MyRank = ranks.FindIndex(r => r.ClubId == club.Record.ClubId);
-                reply.MyClubLeaderboardInfo = ranks[reply.MyRank];
+                reply.MyRank = ranks.FindIndex(r => r.ClubId == club.Record.ClubId) + 1;
+                reply.MyClubLeaderboardInfo = ranks[reply.MyRank - 1];
             }
             s.Send(reply);
         }
