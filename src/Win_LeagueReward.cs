@@ -152,7 +152,7 @@ public class Win_LeagueReward : UIWindowBase
                 msg.IsDouble = true;
                 Singleton<Game>.Instance.SendExternalMsg(msg);
                 // Blocking window stays open until the server reply closes it in ReciveMessage.
-                Singleton<ViewManager>.Instance.OpenWindow("EmptyBlockWindow");
+                Singleton<ViewManager>.Instance.OpenWindow("EmptyBlockWindow", false);
             }, null, null);
         });
     }
@@ -224,7 +224,7 @@ public class Win_LeagueReward : UIWindowBase
         Pk2Proto.GetLeagueReward msg = new Pk2Proto.GetLeagueReward();
         msg.IsDouble = false;
         Singleton<Game>.Instance.SendExternalMsg(msg);
-        Singleton<ViewManager>.Instance.OpenWindow("EmptyBlockWindow");
+        Singleton<ViewManager>.Instance.OpenWindow("EmptyBlockWindow", false);
     }
     #endregion
 
