@@ -49,9 +49,9 @@ public class MyChatItem : MonoBehaviour
         {
             inited = true;
             float viewWidth;
-            // The width comes from the club chat window when the club view is current, otherwise
-            // from the main chat window; that window must exist in the scene.
-            if (Singleton<ViewManager>.Instance.CurrentViewID == "Club/ClubView")
+            // The width comes from the club chat window when it is open, otherwise from the main
+            // chat window (also opened over the club view, from its invite row).
+            if (FindObjectOfType<Win_ClubChat>() != null)
             {
                 viewWidth = FindObjectOfType<Win_ClubChat>().OffSizeWidth;
             }
