@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -111,7 +112,7 @@ namespace PlayerHost
             GameObject go = null;
             foreach (var canvas in RootCanvases())
             {
-                var t = canvas.Find(path);
+                var t = Find(canvas, path);
                 if (t != null && t.gameObject.activeInHierarchy)
                 {
                     go = t.gameObject;
@@ -126,24 +127,65 @@ namespace PlayerHost
             return go;
         }
 
+        /// <summary>Transform.Find, where a name that `show` marks "Name[n]" takes the n-th active child of that name.</summary>
+        static Transform Find(Transform t, string path)
+        {
+            foreach (var part in path.Split('/'))
+            {
+                var mark = Regex.Match(part, @"^(.*)\[(\d+)\]$");
+                if (!mark.Success)
+                {
+                    t = t?.Find(part);
+                    continue;
+                }
+                Transform found = null;
+                for (int i = 0, n = int.Parse(mark.Groups[2].Value); t != null && i < t.childCount && found == null; i++)
+                {
+                    var c = t.GetChild(i);
+                    if (c.name == mark.Groups[1].Value && c.gameObject.activeSelf && --n == 0)
+                    {
+                        found = c;
+                    }
+                }
+                t = found;
+            }
+            return t;
+        }
+
+        /// <summary>"[n]" after the n-th of several active children of one name, else nothing.</summary>
+        static string Place(Transform parent, int index)
+        {
+            int place = 0, count = 0;
+            for (int i = 0; i < parent.childCount; i++)
+            {
+                var c = parent.GetChild(i);
+                if (c.name == parent.GetChild(index).name && c.gameObject.activeSelf)
+                {
+                    count++;
+                    place += i <= index ? 1 : 0;
+                }
+            }
+            return count > 1 ? "[" + place + "]" : string.Empty;
+        }
+
         /// <summary>The active UI under each root canvas: names, texts, buttons and input fields.</summary>
         public static string Show()
         {
             var sb = new StringBuilder();
             foreach (var canvas in RootCanvases())
             {
-                Show(canvas, 0, sb);
+                Show(canvas, 0, sb, string.Empty);
             }
             return sb.ToString();
         }
 
-        static void Show(Transform t, int depth, StringBuilder sb)
+        static void Show(Transform t, int depth, StringBuilder sb, string place)
         {
             if (!t.gameObject.activeSelf)
             {
                 return;
             }
-            sb.Append(' ', depth * 2).Append(t.name);
+            sb.Append(' ', depth * 2).Append(t.name).Append(place);
             var input = t.GetComponent<InputField>();
             var text = t.GetComponent<Text>();
             if (input != null)
@@ -162,7 +204,7 @@ namespace PlayerHost
             sb.AppendLine();
             for (int i = 0; i < t.childCount; i++)
             {
-                Show(t.GetChild(i), depth + 1, sb);
+                Show(t.GetChild(i), depth + 1, sb, Place(t, i));
             }
         }
 
