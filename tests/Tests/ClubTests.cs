@@ -182,6 +182,48 @@ namespace Tests
                 Assert.Equal(ClubBroadCastType.CctJoinUs, applicant.Wait<ClubChatSysMsg>().Type);
             }
         }
+
+        [Fact]
+        public void ClubRankingMarksTheOwnClub()
+        {
+            // A club with more fans ranks first, so the own club is second.
+            using (var rival = new OtherPlayer(server, "Rival"))
+            {
+                var data = server.PlayerById(rival.Id);
+                data.Fans = 5000;
+                data.Diamond = 500;
+                var create = new CreateClubMsg { ClubName = "Rivals", ClubDesc = "x", Flag1Color = "FFFFFFFF", Flag2Color = "FFFFFFFF" };
+                Assert.True(rival.Ask<CreateClubMsg>(create).Succeeded);
+                create.ClubName = "Marked";
+                Game.Instance.SendExternalMsg(create);
+                for (int i = 0; i < 100 && DataCenter.Instance.myClubDataMsg?.Club == null; i++)
+                    PlayerHost.Commands.Frames(0.1f);
+                PlayerHost.Commands.Click(Find("ViewRoot/MainView/RankingButton"));
+                // The ranking's tabs take taps once the league tab has set up.
+                PlayerHost.Commands.Frames(VC_League.delayTime + 1f);
+                PlayerHost.Commands.Click(Find("ViewRoot/RankingView1/ButtomImage/FriendBtn"));
+                var content = Find("ViewRoot/RankingView1/VC_ClubRank/Content").transform;
+                for (int i = 0; i < 100 && content.childCount < 2; i++)
+                    PlayerHost.Commands.Frames(0.1f);
+                var marked = content.GetComponentsInChildren<VC_ClubInfo>().Where(c => c.transform.Find("IdentifireImage").gameObject.activeSelf);
+                Assert.Equal(new[] { "Marked" }, marked.Select(c => c.transform.Find("Name").GetComponent<UnityEngine.UI.Text>().text));
+            }
+        }
+
+        [Fact]
+        public void LeagueRewardReplyOpensTheGifts()
+        {
+            // An hour of league coins, taken in the reward window as the main menu's reward button opens it.
+            server.LeagueOf(session.Player).LastCoinTime -= 3600;
+            DataCenter.Instance.LastGetLeagueRewardTime -= 3600;
+            ViewManager.Instance.OpenWindow("LeagueReward/Win_LeagueReward");
+            PlayerHost.Commands.Frames(0.5f);
+            PlayerHost.Commands.Click(Find("WinRoot/MainView/Win_LeagueReward(Clone)/GetRewardButton"));
+            for (int i = 0; i < 100 && !ViewManager.Instance.IsWindowOpen("Cartas/Win_RecieveGifts"); i++)
+                PlayerHost.Commands.Frames(0.1f);
+            Assert.True(ViewManager.Instance.IsWindowOpen("Cartas/Win_RecieveGifts"));
+            Assert.False(ViewManager.Instance.IsWindowOpen("EmptyBlockWindow"));
+        }
     }
 
     /// <summary>The club's rules, with players on plain connections who start with diamonds and fans.</summary>
