@@ -191,6 +191,8 @@ namespace GameServer
 
         // The client keeps the catalogue on disk under a version; it is sent when asked with force or
         // when the client's version differs, the appearance parts before the equipment part, which saves the file.
+        // The client fills its catalogue anew on each answer, which drops what the player owns, so the player's
+        // equipment follows each answer once the profile is loaded (an account switch asks twice).
         void On(Session s, RequestEquipConfig m)
         {
             s.Send(new RequestEquipConfig { Version = equipConfigVersion });
@@ -201,7 +203,7 @@ namespace GameServer
                 s.Send(Numbers());
                 s.Send(Equips());
             }
-            if (!s.EquipConfigSent && s.StatePushed)
+            if (s.StatePushed)
                 PushEquip(s);
             s.EquipConfigSent = true;
         }

@@ -171,6 +171,7 @@ namespace Tests
             try
             {
                 SwitchTo("7003", OtherDevicePlayer("BeforeRename", "7003"));
+                Assert.NotNull(EquipManager.Instance.GetEquipmentWithPart(Part.Ball));
 
                 OpenInfo();
                 Assert.Equal("ID:" + DataCenter.Instance.MyId, Find(Windows + "Win_PlayerInfoView(Clone)/PlayerIDText").GetComponent<Text>().text);

@@ -326,8 +326,7 @@ namespace Tests
 {
     /// <summary>
     /// A task's reward in the booted game: its cube kicked in the reward view, Leave, the result window, and the match
-    /// reward mail. It runs before InfoTests (Serial.cs orders by name), whose switch of accounts leaves no ball equipped
-    /// for the view's OnLeave.
+    /// reward mail.
     /// </summary>
     public class GameRewardMailTests : IClassFixture<BootedGame>
     {
