@@ -190,7 +190,9 @@ namespace GameServer
         }
 
         // The client keeps the catalogue on disk under a version; it is sent when asked with force or
-        // when the client's version differs, the appearance parts before the equipment part, which saves the file.
+        // when the client's version differs, the appearance parts before the equipment part, which saves the file. The client
+        // rebuilds its list from the catalogue on each answer (it asks again on an account switch), so once the profile is
+        // loaded what the player owns and wears follows each answer.
         void On(Session s, RequestEquipConfig m)
         {
             s.Send(new RequestEquipConfig { Version = equipConfigVersion });
@@ -201,7 +203,7 @@ namespace GameServer
                 s.Send(Numbers());
                 s.Send(Equips());
             }
-            if (!s.EquipConfigSent && s.StatePushed)
+            if (s.StatePushed)
                 PushEquip(s);
             s.EquipConfigSent = true;
         }
