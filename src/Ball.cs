@@ -217,7 +217,8 @@ public class Ball : Entity
         flightLog.Clear();
         var msg = new ClientInnerMsg(OPCODE_GAME.MsgBallShooted);
         msg.Put("para", p);
-        Singleton<MessageDispatcher>.Instance.DispatchMessage(msg);
+        // through the game, so that a robot keeper (RobotServerAgent) hears of the shot and dives
+        Singleton<Game>.Instance.ReciveMessage(msg);
     }
 
     public void SetHoldingDummy(Player player)

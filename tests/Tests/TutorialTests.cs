@@ -134,6 +134,39 @@ namespace Tests
             PlayerHost.Commands.Frames(1f);
         }
 
+        // The guided match as the main menu starts it when the tutorial is skipped (no round guides, a 3-2-1 countdown
+        // before each shot): the robot keeper dives at the player's shot, and the last keeping round, once the robot's
+        // shot is kept out, ends the match on the main menu.
+        [Fact]
+        public void SkippedTutorialsGuidedMatchKeeperDivesAndEndsOnTheMainMenu()
+        {
+            var level = Archive.GetGuidLevel();
+            try
+            {
+                Archive.SetGuidLevel(GuidLevel.MatchGuide);
+                ViewManager.Instance.SwitchView("Main/MainView");
+                PlayerHost.Commands.Frames(0.5f);
+                Prompt();
+                FramesUntil(() => ViewManager.Instance.CurrentViewID == "GameCore/GameView7", 15f);
+                PlayerHost.Commands.Frames(7f);
+                Assert.Null(Find("ViewRoot/GameView7/VC_OperateGuide1"));
+                PlayerHost.Commands.Run("drag 960 100 1235 1060");
+                FramesUntil(() => Player.GetKeeper().GetPosition().y != 0, 6f);
+                Assert.NotEqual(0f, Player.GetKeeper().GetPosition().y);
+                PlayerHost.Commands.Frames(3f);
+                ViewOperateGuidBase.Round = 7;
+                GuidSever.Instance.SetConfig();
+                FramesUntil(() => ViewManager.Instance.CurrentViewID == "Main/MainView", 60f);
+                Assert.Equal("Main/MainView", ViewManager.Instance.CurrentViewID);
+                Assert.Equal(GuidLevel.FirstEnterLeague, Archive.GetGuidLevel());
+            }
+            finally
+            {
+                ViewManager.Instance.CloseAllWindow();
+                EndTutorial(level);
+            }
+        }
+
         // Round 5, the first keeping round (set up as GuidSever sets up each next round, once round 1's prompt is taken):
         // the keeper takes a touch at each marker in turn (its guide's prompt first), and standing ready at the second
         // one passes the round.
