@@ -74,12 +74,16 @@ namespace GameServer
 
         /// <summary>
         /// The global id of an item: (kind + 1) * 100000 + its index in its own table; a chest's is 30000 + its index
-        /// (chest id * 100 + level), as the client's fixed chest ids (30301, 30501, 31101) are. An id met for the first
-        /// time joins the list, which then goes again to every player online.
+        /// (chest id * 100 + level), as the client's fixed chest ids (30301, 30501, 31101) are; the counted ones (coins,
+        /// diamonds, energy, lottery chips) are 10001 on in that order, as the client's fixed coins (10001, Win_LeagueReward)
+        /// and diamonds (10002, Win_SecureAccount) are. An id met for the first time joins the list, which then goes again
+        /// to every player online.
         /// </summary>
         public uint Ecs(IndexType type, uint index)
         {
-            uint id = type == IndexType.ChestDrop ? 30000 + index : ((uint)type + 1) * 100000 + index;
+            uint id = type == IndexType.ChestDrop ? 30000 + index
+                : type >= IndexType.Coin && type <= IndexType.LotteryChip ? 10001 + (uint)(type - IndexType.Coin)
+                : ((uint)type + 1) * 100000 + index;
             if (!ecsById.ContainsKey(id))
             {
                 var entry = new ECSIndexes.Types.secondIndex { GlobalId = id, Index = index, IndexType = type };

@@ -223,6 +223,9 @@ namespace Tests
                 PlayerHost.Commands.Frames(0.1f);
             Assert.True(ViewManager.Instance.IsWindowOpen("Cartas/Win_RecieveGifts"));
             Assert.False(ViewManager.Instance.IsWindowOpen("EmptyBlockWindow"));
+            // The coins (the client's fixed id 10001) get their icon, at the coins' scale (CartasGift.coinScale, 0.8).
+            var gift = UnityEngine.Object.FindObjectOfType<Win_RecieveGifts>().GetComponentInChildren<CartasGift>();
+            Assert.Equal(Vector3.one * 0.8f, gift.transform.Find("GiftIcon").localScale);
         }
     }
 
