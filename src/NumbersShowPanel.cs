@@ -134,7 +134,7 @@ public class NumbersShowPanel : UIWindowBase
         grid.enabled = false;
     }
 
-    private void OnDestroy()
+    public override void OnClose()
     {
         Close();
     }

@@ -125,6 +125,26 @@ namespace Tests
         }
 
         [Fact]
+        public void TheNumbersListShowsThePlayersNumbersEachTimeItOpens()
+        {
+            // The list of a rarity, opened from the number tab, closed and opened again.
+            OpenEquipView();
+            PlayerHost.Commands.Click(Find("ViewRoot/PlayerShowView/SwitchButtons/NumberButton").gameObject);
+            PlayerHost.Commands.Frames(1f);
+            int owned = EquipManager.Instance.GetNumberWithRarity(1).Count;
+            Assert.True(owned > 0);
+            for (int i = 0; i < 2; i++)
+            {
+                PlayerHost.Commands.Click(Object.FindObjectOfType<VC_NumberRarityPanel>().transform.GetChild(0).gameObject);
+                PlayerHost.Commands.Frames(1f);
+                var window = GameObject.Find("NumbersShowWindow(Clone)");
+                Assert.Equal(owned, window.GetComponentsInChildren<VC_Number>().Length);
+                PlayerHost.Commands.Click(window.transform.Find("CloseButton").gameObject);
+                PlayerHost.Commands.Frames(1f);
+            }
+        }
+
+        [Fact]
         public void TheSecondGrooveOpensAtStadiumTwo()
         {
             // A new player's second groove is locked; the fans of stadium 2 open it, and the skill view shows it empty.
