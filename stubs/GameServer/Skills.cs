@@ -53,7 +53,7 @@ namespace GameServer
                     SkillId = id,
                     SkillData = new SkillData
                     {
-                        SkillId = id, Name = kv.Key.ToString(), MaxLevel = skillMaxLevel, TurnType = kv.Value.turn,
+                        SkillId = id, Name = kv.Key.ToString(), Description = kv.Key + "_Description", MaxLevel = skillMaxLevel, TurnType = kv.Value.turn,
                         StadiumLv = kv.Value.stadium, PriceCoin = 100 * kv.Value.stadium, Bundle = skillBundle,
                     },
                 };
