@@ -98,12 +98,15 @@ namespace GameServer
         /// What a chest at a level holds: the cards of its drop at that level, the rare and epic equipment it guarantees
         /// first, the others each of a kind that OpenChestShow shows (equipment, jersey, costume part, base look) or a
         /// number card, drawn among the kind's items of the catalogue that cards still make or raise: no item that costs
-        /// no cards (the basic looks), no jersey or base look already made.
+        /// no cards (the basic looks), none at its last rank (the basic ball, gloves and boots that every player owns), no
+        /// jersey or base look already made.
         /// </summary>
         List<Tuple<IndexType, uint>> ChestCards(Session s, Chest chest, uint level)
         {
             var drop = chest.Drops.FirstOrDefault(d => d.Level == level) ?? chest.Drops.Last();
-            var equips = Equips().EquipDatas.Where(e => AttributeOf(e.EquipId, 1).CardCost > 0).ToList();
+            var owned = EquipOf(s.Player).OwnedEquips;
+            var equips = Equips().EquipDatas.Where(e => AttributeOf(e.EquipId, 1).CardCost > 0
+                && !owned.Any(o => o.EquipId == e.EquipId && o.Rank == (e.Rarity == (int)Rarity.BASIC ? 1 : Equipment.maxEquipRank))).ToList();
             var jerseys = JerseysOf(s.Player).Jerseys;
             var looks = EquipOf(s.Player).OwnedBaseAppearance;
             var pools = new[]
@@ -133,7 +136,9 @@ namespace GameServer
 
         /// <summary>
         /// Opens a chest at a level (chest id * 100 + level) for the player: its cards, each item's given and pushed, and
-        /// the contents as OpenChestShow reads them, each item with what the player had of it before and has after.
+        /// the contents as OpenChestShow reads them, each item with what the player had of it before and has after. The
+        /// cards beyond what made a jersey or base look turn into coins, at what a card costs at the chest's level
+        /// (CardCoinPrice); those that went to a costume part's time (GainCostumePart) show as that time.
         /// </summary>
         ChestContent GiveChest(Session s, uint lvId)
         {
@@ -176,15 +181,20 @@ namespace GameServer
                 Give(s, Ecs(group.Key.Item1, id), count);
             }
             // What each made item is after the gain; one made by these cards is new.
+            int coins = 0, rate = CardCoinPrice(lvId % 100);
             foreach (var frag in content.Jerseys)
             {
                 frag.Jersey = JerseysOf(s.Player).Jerseys.First(j => j.JerseyId == frag.JerseyId).Clone();
                 frag.IsNew = frag.Jersey.FragCount == -1;
+                frag.Frag2CoinCount = frag.IsNew ? frag.LastFragCount + frag.FragCount - Jerseys().JerseyBaseData.First(j => j.Id == frag.JerseyId).CardsCost : 0;
+                coins += frag.TotalCoinCount = frag.Frag2CoinCount * rate;
             }
             foreach (var frag in content.CostumeParts)
             {
                 frag.CostumeData = CostumeOf(s.Player).Records.Costumes.First(d => d.PartId == frag.PartId).Clone();
                 frag.IsNew = frag.IsNew && frag.CostumeData.Combined;
+                var part = Costume().Parts.First(p => p.PartId == frag.PartId);
+                frag.Frag2Time = (frag.LastFragCount + frag.FragCount - frag.CostumeData.FragCount - (frag.IsNew ? part.CardsCost : 0)) / part.CardsCost * part.ValidTime;
             }
             foreach (var frag in content.JerseyNumbers)
                 frag.NumberRecord = NumberRecord(s.Player, frag.NumberId).Clone();
@@ -192,7 +202,11 @@ namespace GameServer
             {
                 frag.Appearance = EquipOf(s.Player).OwnedBaseAppearance.First(o => o.AppearanceId == frag.AppearanceId).Clone();
                 frag.IsNew = frag.Appearance.FragCount == -1;
+                frag.Frag2CoinCount = frag.IsNew ? frag.LastFragCount + frag.FragCount - equipCatalogue.BaseAppearance.First(b => b.BaseAppearanceId == frag.AppearanceId).CardCost : 0;
+                coins += frag.TotalCoinCount = frag.Frag2CoinCount * rate;
             }
+            if (coins > 0)
+                Add(s, PLAYER_DATA.PpCoin, coins);
             return content;
         }
 

@@ -577,7 +577,9 @@ namespace GameServer
             return state;
         }
 
-        // A part's fragments; those of a part not yet made make it, from now for its time.
+        // A part's fragments; those of a part not yet made make it, from now for its time, and a made part's fragments turn
+        // into its time, its cost's fragments for its time (as they made it), from its end or from now when it has passed; the
+        // rest wait for the next (CostumePartShowWindow counts them against its cost).
         void GainCostumePart(Session s, uint partId, int count)
         {
             var part = Costume().Parts.FirstOrDefault(p => p.PartId == partId);
@@ -595,6 +597,12 @@ namespace GameServer
                 data.Combined = true;
                 data.EndTime = Now() + part.ValidTime;
                 frag.IsNew = true;
+            }
+            if (data.Combined && data.FragCount >= part.CardsCost)
+            {
+                frag.Frag2Time = data.FragCount / part.CardsCost * part.ValidTime;
+                data.EndTime = System.Math.Max(data.EndTime, Now()) + frag.Frag2Time;
+                data.FragCount %= part.CardsCost;
             }
             frag.FragCount = data.FragCount;
             frag.CostumeData = data.Clone();

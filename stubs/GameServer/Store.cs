@@ -25,6 +25,12 @@ namespace GameServer
             return 500 * lv;
         }
 
+        // A card is worth what one costs in the chest for coins at a level: its price over its cards (500 × level / 5 = 100 × level).
+        static int CardCoinPrice(uint lv)
+        {
+            return (int)ChestCoinPrice(lv) / ChestOf(ChestType.Normal, ChestQuality.Blue).Drops.First(d => d.Level == lv).CardCount;
+        }
+
         // League chests that the goal difference can fill a day.
         const int leagueChestsADay = 3;
 
