@@ -142,6 +142,52 @@ namespace Tests
         }
 
         [Fact]
+        public void ChestCardsBeyondWhatMakesAJerseyOrLookTurnIntoCoins()
+        {
+            ViewManager.Instance.SwitchView("Main/MainView");
+            PlayerHost.Commands.Frames(0.5f);
+            var server = BootedGame.Server;
+            var session = server.SessionOf(DataCenter.Instance.MyId);
+            var equips = EquipManager.Instance;
+            // Each jersey that cards still make, one card short of it.
+            foreach (var jersey in equips.JerseyBaseDataDic.Values.Where(j => j.CardsCost > 0 && !equips.JerseyCombined(j.Id)))
+                server.Give(session, server.Ecs(ECSIndexes.Types.IndexType.Jersey, jersey.Id), jersey.CardsCost - 1 - (equips.GetJerseyRecord(jersey.Id)?.FragCount ?? 0));
+            PlayerHost.Commands.Frames(0.5f);
+            uint coins = Me.CoinCount;
+            var contents = new List<ChestContent>();
+            Action<IMessage> collect = m => contents.AddRange((m as ChSShopChestMsg)?.Contents ?? Enumerable.Empty<ChestContent>());
+            NetClient.Instance.GetMessage += collect;
+            try
+            {
+                // Gold chests until one makes a jersey or look with cards to spare.
+                var gold = StoreManager.Instance.chestStoreData.ChestsData.First(c => c.GemPrice == 480);
+                for (int i = 0; i < 10 && !contents.Any(c => c.Jerseys.Any(j => j.Frag2CoinCount > 0) || c.Appearances.Any(a => a.Frag2CoinCount > 0)); i++)
+                {
+                    server.Add(session, PLAYER_DATA.PpDiamond, 480);
+                    int opened = contents.Count;
+                    Game.Instance.SendExternalMsg(new ChSShopChestMsg { ChestLvId = gold.ChestLvId, Count = 1, Type = BuyType.Gem });
+                    Until(() => contents.Count > opened);
+                }
+            }
+            finally
+            {
+                NetClient.Instance.GetMessage -= collect;
+            }
+
+            // Each card beyond the cost of what it made is worth what a card costs in the chest for coins (500 coins a
+            // stadium for its 5 cards), and the player has those coins.
+            var spare = contents.SelectMany(c => c.Jerseys.Where(j => j.IsNew)
+                    .Select(j => new[] { j.LastFragCount + j.FragCount - equips.GetJerseyBaseData(j.JerseyId).CardsCost, j.Frag2CoinCount, j.TotalCoinCount }))
+                .Concat(contents.SelectMany(c => c.Appearances.Where(a => a.IsNew)
+                    .Select(a => new[] { a.LastFragCount + a.FragCount - equips.GetBaseAppearance(a.AppearanceId).CardCost, a.Frag2CoinCount, a.TotalCoinCount }))).ToList();
+            Assert.NotEmpty(spare);
+            Assert.All(spare, s => Assert.Equal(new[] { s[0], s[0], s[0] * 100 * DataCenter.Instance.MaxStaNum }, s));
+            uint expected = coins + (uint)spare.Sum(s => s[2]);
+            Until(() => Me.CoinCount == expected);
+            Assert.Equal(expected, Me.CoinCount);
+        }
+
+        [Fact]
         public void AMainMenuAdRewardCountsDownItsRemainingTimes()
         {
             // The main menu offers its video 4 s after it shows.
