@@ -487,7 +487,7 @@ namespace GameServer
             ToMembers(club, line);
         }
 
-        // A player's details for a tapped head: profile, league, club.
+        // A player's details for a tapped head: profile, league, matches and ranking (KickDataOf, Info.cs), club.
         void On(Session s, PlayerDetailedInfoMsg m)
         {
             var p = PlayerById(m.UserId);
@@ -501,7 +501,7 @@ namespace GameServer
             var info = new PlayerDetailedInfo
             {
                 UserId = p.Id, Nickname = p.Nickname, CurrentFans = (int)p.Fans, CoinCount = (int)p.CoinCount, LeagueLv = LeagueOf(p).Lv,
-                Nation = p.Nation, HeadIcon = p.HeadIcon, KickData = new PlayerKickData(), Appearances = Appearance(p),
+                Nation = p.Nation, HeadIcon = p.HeadIcon, KickData = KickDataOf(p), Appearances = Appearance(p),
             };
             info.ClubData = ClubDataOf(p);
             s.Send(new PlayerDetailedInfoMsg { UserId = p.Id, Succeeded = true, DetailedInfo = info });

@@ -112,7 +112,6 @@ namespace GameServer
             if (s.Player == null)
                 return;
             var p = PlayerById(m.UserId) ?? s.Player;
-            int place = players.Values.OrderByDescending(x => x.Fans).ThenBy(x => x.Id).ToList().IndexOf(p) + 1;
             var info = new MyDetailedInfo
             {
                 UserId = p.Id,
@@ -123,11 +122,18 @@ namespace GameServer
                 Nation = p.Nation,
                 HeadIcon = p.HeadIcon,
             };
-            PlayerKickData kick;
-            info.KickData = kickDataOf.TryGetValue(p.Id, out kick) ? kick.Clone() : new PlayerKickData();
-            info.KickData.MaxGlobalRanking = place;
+            info.KickData = KickDataOf(p);
             info.ClubData = ClubDataOf(p);
             s.Send(info);
+        }
+
+        // The player's finished matches (CountMatch) and its place by fans among all players as the best ranking.
+        PlayerKickData KickDataOf(PlayerData p)
+        {
+            PlayerKickData counted;
+            var kick = kickDataOf.TryGetValue(p.Id, out counted) ? counted.Clone() : new PlayerKickData();
+            kick.MaxGlobalRanking = players.Values.OrderByDescending(x => x.Fans).ThenBy(x => x.Id).ToList().IndexOf(p) + 1;
+            return kick;
         }
 
         /// <summary>
