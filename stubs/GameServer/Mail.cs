@@ -133,20 +133,18 @@ namespace GameServer
             s.Send(reply);
         }
 
-        // A mail goes when its attachment is taken or it has none; the client asks for the expired ones too.
+        // A mail that the client asks to delete goes: one with its attachment waiting only after the player has confirmed
+        // (VC_toolTipImage); the client asks for the expired ones too.
         void On(Session s, DeleteEmailMsg m)
         {
             if (s.Player == null)
                 return;
-            var now = Now();
             var reply = new DeleteEmailMsg();
             var mails = MailOf(s.Player);
             foreach (var id in m.Id)
             {
                 var email = mails.FirstOrDefault(x => x.Id == id);
                 if (email == null)
-                    continue;
-                if (email.Attachment != null && !email.Geted && email.DelTime > now)
                     continue;
                 mails.Remove(email);
                 reply.Id.Add(id);

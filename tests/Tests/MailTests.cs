@@ -92,14 +92,6 @@ public class MailTests : IDisposable
     }
 
     [Fact]
-    public void MailWithItsAttachmentStaysWhenDeleted()
-    {
-        var mail = server.SendMail(me.Id, "league_reward", "league_reward", "league_reward", new[] { new Attachment { GlobalId = Coin, Count = 5 } });
-        Assert.False(Ask<DeleteEmailMsg>(new DeleteEmailMsg { Id = { mail.Id } }).Succeeded);
-        Assert.True(Ask<ReadEmailMsg>(new ReadEmailMsg { Id = mail.Id }).Succeeded);
-    }
-
-    [Fact]
     public void DailyRewardAdvancesADay()
     {
         Assert.Contains(received, m => m is ShowLoginReward);
@@ -326,7 +318,7 @@ namespace Tests
 {
     /// <summary>
     /// A task's reward in the booted game: its cube kicked in the reward view, Leave, the result window, and the match
-    /// reward mail.
+    /// reward mail; a mail deleted with its attachment waiting.
     /// </summary>
     public class GameRewardMailTests : IClassFixture<BootedGame>
     {
@@ -393,6 +385,26 @@ namespace Tests
             }
             Assert.True(replies[0].Succeeded);
             Assert.False(replies[1].Succeeded);
+        }
+
+        [Fact]
+        public void MailWithItsAttachmentWaitingGoesWhenTheDeleteIsConfirmed()
+        {
+            var coin = BootedGame.Server.Ecs(ECSIndexes.Types.IndexType.Coin, 0);
+            var mail = BootedGame.Server.SendMail(DataCenter.Instance.MyPlayerMsg.BasicData.Id, "league_reward", "league_reward", "league_reward", new[] { new Attachment { GlobalId = coin, Count = 5 } });
+            Until(() => EmailManager.Instance.GetAllEmails().Any(m => m.Id == mail.Id));
+            ViewManager.Instance.SwitchView("Email/EmailView");
+            Until(() => GameObject.Find("EmailInfos/ViewportInfo/Content/" + mail.Id) != null);
+            PlayerHost.Commands.Click(GameObject.Find("EmailInfos/ViewportInfo/Content/" + mail.Id));
+            Until(() => GameObject.Find("VC_ContentemailBg(Clone)/deleteCountentBtn") != null);
+            PlayerHost.Commands.Click(GameObject.Find("VC_ContentemailBg(Clone)/deleteCountentBtn"));
+            // The tooltip (TXT_00176) asks first; its delete button confirms.
+            Until(() => GameObject.Find("VC_toolTipImage(Clone)/deleteAttachmentBtn") != null);
+            PlayerHost.Commands.Click(GameObject.Find("VC_toolTipImage(Clone)/deleteAttachmentBtn"));
+            Until(() => EmailManager.Instance.GetAllEmails().All(m => m.Id != mail.Id) && GameObject.Find("EmailInfos/ViewportInfo/Content/" + mail.Id) == null
+                && GameObject.Find("VC_ContentemailBg(Clone)") == null);
+            PlayerHost.Commands.Click(GameObject.Find("ViewRoot/EmailView/Back"));
+            Until(() => ViewManager.Instance.CurrentViewID == "Main/MainView");
         }
     }
 }
