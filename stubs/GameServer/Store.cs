@@ -78,6 +78,8 @@ namespace GameServer
             store.ChestsData.Add(new ChSChestData { ChestLvId = ChestLvId(ChestOf(ChestType.Normal, ChestQuality.Blue), lv), CoinPrice = ChestCoinPrice(lv) });
             foreach (var price in chestGemPrices)
                 store.ChestsData.Add(new ChSChestData { ChestLvId = ChestLvId(ChestOf(ChestType.Normal, price.Key), lv), GemPrice = price.Value });
+            foreach (var data in store.ChestsData)
+                data.Introduce = ChestById(EcsEntry(data.ChestLvId).Index / 100).Name + "_Introduce";
             for (uint level = 1; level <= Stadiums().Count; level++)
                 store.ChestCoinPriceData.Add(new StoreChestPrice { Lv = level, Price = ChestCoinPrice(level) });
             return store;
