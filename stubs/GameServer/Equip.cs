@@ -263,6 +263,55 @@ namespace GameServer
         partial void LoginEquip(Session s)
         {
             LoginSkills(s);
+            PushAttributes(s);
+        }
+
+        // The settings' start value of each attribute (p["Stat_..."] in GameConfigurations.txt), as Player.ApplyAttributes
+        // names them; the attribute that each number stat (EJerseyNumberStat) raises, and each costume part's StatComment
+        // ("All": the five).
+        static readonly Dictionary<string, string> startStats = new Dictionary<string, string>
+        {
+            { "Power", "Stat_Power" }, { "Reaction", "Stat_Reaction" }, { "Accuracy", "Stat_Accuracy" }, { "LeftCurl", "Stat_Curve" },
+            { "RightCurl", "Stat_RightCurl" }, { "Elevation", "Stat_Elevation" }, { "SideStep", "Stat_Sidestep" }, { "Diving", "Stat_Diving" },
+            { "BallHolding", "Stat_Defense" }, { "Endurance", "Stat_Endurance" }, { "PassionIncrease", "Stat_PassionIncrease" }, { "InitialPassion", "Stat_Agility" },
+        };
+        static readonly string[] numberStats = { "Power", "Accuracy", "LeftCurl", "InitialPassion", "BallHolding" };
+        static readonly string[] costumeStats = { "Power", "Accuracy", "Curl", "Agility", "Defense" };
+
+        static void Raise(FinalAttr a, string stat, float value, bool percent)
+        {
+            var p = typeof(FinalAttr).GetProperty(stat);
+            int v = (int)p.GetValue(a);
+            p.SetValue(a, (int)(percent ? v * (1f + value) : v + value));
+        }
+
+        // The player's attributes, which the match takes (DataCenter.MyAttributes), summed as EquipManager.FinalAttributes sums
+        // finalAttr, on the start values: the worn items at their ranks, the worn costume parts in their time, then the
+        // numbers of the worn jersey and shorts, in that order (ids 1xx, 2xx; a percentage one scales the total). Pushed at
+        // login and after each change of what is worn or upgraded.
+        void PushAttributes(Session s)
+        {
+            var a = new FinalAttr();
+            var settings = System.IO.File.ReadAllText(ResourcePath("GameConfigurations.txt"));
+            foreach (var stat in startStats)
+                Raise(a, stat.Key, int.Parse(System.Text.RegularExpressions.Regex.Match(settings, @"p\[""" + stat.Value + @"""\]\s*=\s*(-?\d+)").Groups[1].Value), false);
+            foreach (var worn in EquipOf(s.Player).OwnedEquips.Where(e => e.IsEquiping))
+                foreach (var p in typeof(FinalAttr).GetProperties().Where(p => p.PropertyType == typeof(int)))
+                    Raise(a, p.Name, (int)typeof(EquipAttribute).GetProperty(p.Name).GetValue(AttributeOf(worn.EquipId, worn.Rank)), false);
+            var costume = CostumeOf(s.Player);
+            foreach (var part in Costume().Parts.Where(p => costume.Equiped.PartIds.Contains(p.PartId)
+                && costume.Records.Costumes.Any(d => d.PartId == p.PartId && d.EndTime >= Now())))
+                foreach (var stat in part.StatComment == "All" ? costumeStats : new[] { part.StatComment })
+                    if (costumeStats.Contains(stat))
+                        Raise(a, numberStats[System.Array.IndexOf(costumeStats, stat)], (int)part.StatValue, false);
+            foreach (var jersey in JerseysOf(s.Player).Jerseys.Where(j => j.Equiped && j.NumberId != 0).OrderBy(j => j.JerseyId))
+            {
+                var number = NumberData(jersey.NumberId);
+                Raise(a, numberStats[number.StatType1], number.StatValue, number.IsAddPercentage);
+                Raise(a, numberStats[number.StatType2], number.StatValue, number.IsAddPercentage);
+            }
+            s.Player.Attributes = a;
+            Push(s, PLAYER_DATA.PpAttributes);
         }
 
         // Fragments of an item; an item not yet owned combines from its rank 1 fragments and shows as new.
@@ -346,6 +395,8 @@ namespace GameServer
                 }
             }
             s.Send(reply);
+            if (!reply.Failed)
+                PushAttributes(s);
         }
 
         // An owned item takes the place of the worn one of its part.
@@ -365,6 +416,8 @@ namespace GameServer
                 }
             }
             s.Send(reply);
+            if (!reply.Failed)
+                PushAttributes(s);
         }
 
         // The dyes the client changed while the view was open; the client keeps them already, so nothing is answered.
@@ -466,6 +519,8 @@ namespace GameServer
                 reply.Succeeded = true;
             }
             s.Send(reply);
+            if (reply.Succeeded)
+                PushAttributes(s);
         }
 
         // A number card of the player's goes onto an owned jersey that has none.
@@ -482,6 +537,8 @@ namespace GameServer
                 reply.Record = record.Clone();
             }
             s.Send(reply);
+            if (reply.Succeeded)
+                PushAttributes(s);
         }
 
         // A jersey's number comes back to the player's cards for its diamonds.
@@ -500,6 +557,8 @@ namespace GameServer
                 reply.Record = record.Clone();
             }
             s.Send(reply);
+            if (reply.Succeeded)
+                PushAttributes(s);
         }
 
         // Cards of a number combine into one of the next rank; the answer carries both records.
@@ -542,7 +601,7 @@ namespace GameServer
         }
     
         // One costume of a jersey and shorts part (a part's costume is its id / 100 + 60000, as EquipManager.PartToCostumeId
-        // finds it): ten fragments make a part, which lasts a week and renews for 20 diamonds.
+        // finds it): ten fragments make a part, which adds 5 power, lasts a week and renews for 20 diamonds.
         const int costumeWeek = 7 * 24 * 3600;
 
         static Costume Costume()
@@ -554,7 +613,7 @@ namespace GameServer
                 costume.Parts.Add(new CostumePart
                 {
                     Part = part, PartId = id, AppearanceId = 20000 + id, PartName = "Costume1_" + part, PartIcon = "costume1_" + part,
-                    Rarity = (int)Rarity.EPIC, CardsCost = 10, StatType = (int)EJerseyNumberStat.Power, StatValue = 5,
+                    Rarity = (int)Rarity.EPIC, CardsCost = 10, StatType = (int)EJerseyNumberStat.Power, StatComment = "Power", StatValue = 5,
                     ValidTime = costumeWeek, RenewalFee = 20,
                 });
             }
@@ -626,6 +685,8 @@ namespace GameServer
                 }
             }
             s.Send(reply);
+            if (reply.Succeeded)
+                PushAttributes(s);
         }
 
         // A made part's time is renewed for its diamonds, from its end or from now when it has passed.
