@@ -86,6 +86,30 @@ namespace Tests
             Assert.Equal((string)TextManager.Instance["TXT_00115"] + (rank + 1), GameObject.Find("EquipShowWindow(Clone)").transform.Find("LvText").GetComponent<UnityEngine.UI.Text>().text);
         }
 
+        // The rare ball, worn from its window and upgraded, raises the power that the match takes (DataCenter.MyAttributes,
+        // pushed by the server) by its rank's; the basic ball is worn again after.
+        [Fact]
+        public void UpgradingTheWornBallRaisesThePowerThatTheMatchTakes()
+        {
+            OpenEquipView();
+            uint basic = EquipManager.Instance.GetEquipmentWithPart(Part.Ball).id;
+            var ball = OpenRareBall();
+            PlayerHost.Commands.Click(GameObject.Find("EquipShowWindow(Clone)").transform.Find("SelectPanel/SelectButton").gameObject);
+            server.Give(session, server.Ecs(IndexType.Equipment, ball.id), ball.GetUpCardCost());
+            server.Give(session, server.Ecs(IndexType.Coin, 0), ball.GetUpCoinCost());
+            PlayerHost.Commands.Frames(1f);
+            Assert.True(ball.isEquiping);
+            int power = DataCenter.Instance.MyAttributes.Power, ballPower = EquipManager.Instance.GetEquipAttribute(ball.id).power;
+
+            ClickUpgrade();
+
+            Assert.True(EquipManager.Instance.GetEquipAttribute(ball.id).power > ballPower);
+            Assert.Equal(power - ballPower + EquipManager.Instance.GetEquipAttribute(ball.id).power, DataCenter.Instance.MyAttributes.Power);
+            EquipManager.Instance.ReplaceEquip(basic);
+            PlayerHost.Commands.Frames(1f);
+            Assert.Equal(power - ballPower + EquipManager.Instance.GetEquipAttribute(basic).power, DataCenter.Instance.MyAttributes.Power);
+        }
+
         [Fact]
         public void UpgradingWithTooFewCoinsIsRefused()
         {

@@ -99,7 +99,7 @@ public class MatchTests : IClassFixture<Tests.BootedGame>
 
     // A goal in a top corner passes the goal's top-left area (the scene's col_trigger_LeftTop), a dead-space shot: the
     // task of that kind goes up on the server, whose tasks come back to the client. The player's elevation is raised as
-    // equipment would (a new player's shots stay under the bar's height); the match is played out as it comes.
+    // equipment would (this swipe of a new player's stays under the top corner); the match is played out as it comes.
     [Fact]
     public void ShotInTheTopCornerCountsIntoTheDeadSpaceTask()
     {
