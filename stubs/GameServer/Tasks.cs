@@ -257,7 +257,8 @@ namespace GameServer
         }
 
         // Leaving the cubes: gold balls not kicked are kicked for the player, and what the round won comes as a match
-        // reward mail (its title and content are the text keys of the kind).
+        // reward mail (its title and content are the text keys of the kind); energy, which a mail can't show or report
+        // (VC_EmailContent, EmailAttachContent), is given at once, as GameRewardView showed it.
         void On(Session s, SendGameRewardMail m)
         {
             if (s.Player == null)
@@ -269,6 +270,11 @@ namespace GameServer
             foreach (var cube in round.Won)
             {
                 int count = cube.Count * (round.Doubled ? 2 : 1);
+                if (EcsEntry(cube.GlobalId).IndexType == IndexType.Energy)
+                {
+                    Give(s, cube.GlobalId, count);
+                    continue;
+                }
                 var same = won.FirstOrDefault(c => c.GlobalId == cube.GlobalId);
                 if (same != null)
                     same.Count += count;

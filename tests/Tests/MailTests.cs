@@ -178,9 +178,16 @@ public class MailTests : IDisposable
         Assert.Equal(100u, tasks.TotalEXP);
         Assert.True(tasks.AllTask[0].RemainTime > 0);
 
-        // Its gold balls open reward cubes: what a kick wins comes by mail as the view leaves.
+        // Its gold balls open reward cubes: what a kick wins comes by mail as the view leaves, an energy point at once.
         var kick = Ask<GetGameReward>(new GetGameReward());
         Assert.Equal(step.GoldBall - 1, kick.RemianGdCount);
+        if (kick.RewardId == server.Ecs(ECSIndexes.Types.IndexType.Energy, 0))
+        {
+            uint energy = me.Energy;
+            Ask<PushPlayerDataMsg>(new SendGameRewardMail());
+            Assert.Equal(energy + 1, me.Energy);
+            return;
+        }
         var mail = Ask<NewEmailMsg>(new SendGameRewardMail()).Email;
         Assert.Equal("match_reward", mail.Extra);
         Assert.Contains(mail.Attachment.Attach, a => a.GlobalId == kick.RewardId && a.Count >= kick.RewardCount);
@@ -360,10 +367,14 @@ namespace Tests
             PlayerHost.Commands.Run("touch 100 100");
             Until(() => GameRewardView.leaveButton.gameObject.activeInHierarchy && GameRewardView.leaveButton.enabled);
             string won = GameRewardView.rewardGrid.GetChild(0).Find("RewardCountText").GetComponent<Text>().text;
+            uint energy = me.Energy;
             PlayerHost.Commands.Click(GameRewardView.leaveButton.gameObject);
             Until(() => GameObject.Find("Win_RewardResult(Clone)/BackButton") != null);
             PlayerHost.Commands.Click(GameObject.Find("Win_RewardResult(Clone)/BackButton"));
-            Until(() => ViewManager.Instance.CurrentViewID == "Main/MainView" && EmailManager.Instance.GetAllEmails().Any(m => m.Extra == "match_reward"));
+            // An energy point comes at once, with no mail.
+            Until(() => ViewManager.Instance.CurrentViewID == "Main/MainView" && (me.Energy > energy || EmailManager.Instance.GetAllEmails().Any(m => m.Extra == "match_reward")));
+            if (me.Energy > energy)
+                return;
             var mail = EmailManager.Instance.GetAllEmails().Last(m => m.Extra == "match_reward");
             Assert.Contains(mail.Attachment.Attach, a => a.Count.ToString() == won);
             // Delete all, with its attachment waiting, stops at the tooltip, whose button closes it; the mail stays.
