@@ -40,19 +40,20 @@ namespace GameServer
                 {
                     record.RemainCount = adsADay[record.AdsId];
                     record.NextResetTime = NextMidnight();
-                    record.RewardGlobalId = AdsRewardId(record.AdsId);
+                    record.RewardGlobalId = AdsRewardId(player, record.AdsId);
                 }
             }
             return records;
         }
 
-        // The item an ad gives: a skill or an equipment of the catalogue, drawn each day; coins, diamonds or energy.
-        uint AdsRewardId(uint adsId)
+        // The item an ad gives: a skill or an equipment of the catalogue whose cards the player can use, drawn each day; coins,
+        // diamonds or energy.
+        uint AdsRewardId(PlayerData player, uint adsId)
         {
             switch (adsId)
             {
                 case 1: return DrawOf(IndexType.Skill);
-                case 2: return DrawOf(IndexType.Equipment);
+                case 2: return DrawOf(IndexType.Equipment, CardEquips(player).Select(e => e.EquipId));
                 case 3: case 5: case 7: return Ecs(IndexType.Coin, 0);
                 case 6: return Ecs(IndexType.Energy, 0);
                 case 8: return Ecs(IndexType.Diamond, 0);
@@ -60,10 +61,10 @@ namespace GameServer
             }
         }
 
-        // One registered item of a kind, by the day; 0 when the catalogue has none.
-        uint DrawOf(IndexType type)
+        // One registered item of a kind (of those listed, if any are), by the day; 0 when the catalogue has none.
+        uint DrawOf(IndexType type, IEnumerable<uint> only = null)
         {
-            var all = ecs.Indexes.Where(e => e.IndexType == type).ToArray();
+            var all = ecs.Indexes.Where(e => e.IndexType == type && (only == null || only.Contains(e.Index))).ToArray();
             return all.Length == 0 ? 0 : all[(int)(Now() / 86400 % all.Length)].GlobalId;
         }
 

@@ -104,9 +104,7 @@ namespace GameServer
         List<Tuple<IndexType, uint>> ChestCards(Session s, Chest chest, uint level)
         {
             var drop = chest.Drops.FirstOrDefault(d => d.Level == level) ?? chest.Drops.Last();
-            var owned = EquipOf(s.Player).OwnedEquips;
-            var equips = Equips().EquipDatas.Where(e => AttributeOf(e.EquipId, 1).CardCost > 0
-                && !owned.Any(o => o.EquipId == e.EquipId && o.Rank == (e.Rarity == (int)Rarity.BASIC ? 1 : Equipment.maxEquipRank))).ToList();
+            var equips = CardEquips(s.Player);
             var jerseys = JerseysOf(s.Player).Jerseys;
             var looks = EquipOf(s.Player).OwnedBaseAppearance;
             var pools = new[]
@@ -130,6 +128,14 @@ namespace GameServer
                 cards.Add(pool[random.Next(pool.Count)]);
             }
             return cards;
+        }
+
+        // The equipment whose cards the player can still use: it costs cards and is not owned at its last rank.
+        List<EquipData> CardEquips(PlayerData player)
+        {
+            var owned = EquipOf(player).OwnedEquips;
+            return Equips().EquipDatas.Where(e => AttributeOf(e.EquipId, 1).CardCost > 0
+                && !owned.Any(o => o.EquipId == e.EquipId && o.Rank == (e.Rarity == (int)Rarity.BASIC ? 1 : Equipment.maxEquipRank))).ToList();
         }
 
         readonly Random random = new Random();

@@ -86,7 +86,7 @@ namespace GameServer
         }
 
         // Three discounts a day, by the day: a purple chest and a coin bag for diamonds, and an equipment of the
-        // catalogue for coins (another coin bag while the catalogue has none). The time is when the next ones come.
+        // catalogue whose cards the player can use for coins (another coin bag while there is none). The time is when the next ones come.
         DiscountStoreMsg DiscountOf(PlayerData player)
         {
             var shop = ShopOf(player);
@@ -107,7 +107,7 @@ namespace GameServer
             d.Type2OriginalPrice = 40;
             d.Type2DiscountRate = 50;
             d.Type2GemPrice = 20;
-            uint equip = DrawOf(IndexType.Equipment);
+            uint equip = DrawOf(IndexType.Equipment, CardEquips(player).Select(e => e.EquipId));
             if (equip != 0)
             {
                 // The card's kind follows the item's rarity: 2 common, 3 rare, 4 epic.
