@@ -160,8 +160,7 @@ namespace GameServer
                         var owned = EquipOf(s.Player).OwnedEquips.FirstOrDefault(e => e.EquipId == id);
                         content.Equips.Add(new EquipFrag
                         {
-                            EquipId = id, FragCount = count, LastFragCount = owned == null ? 0 : owned.FragmentCount, IsNew = owned == null,
-                            Equip = owned == null ? new OwnedEquip { EquipId = id } : owned.Clone(),
+                            EquipId = id, FragCount = count, LastFragCount = owned == null ? 0 : owned.FragmentCount,
                         });
                         break;
                     case IndexType.Jersey:
@@ -188,6 +187,11 @@ namespace GameServer
             }
             // What each made item is after the gain; one made by these cards is new.
             int coins = 0, rate = CardCoinPrice(lvId % 100);
+            foreach (var frag in content.Equips)
+            {
+                frag.Equip = EquipOf(s.Player).OwnedEquips.First(e => e.EquipId == frag.EquipId).Clone();
+                frag.IsNew = frag.Equip.IsNew;
+            }
             foreach (var frag in content.Jerseys)
             {
                 frag.Jersey = JerseysOf(s.Player).Jerseys.First(j => j.JerseyId == frag.JerseyId).Clone();

@@ -188,6 +188,45 @@ namespace Tests
         }
 
         [Fact]
+        public void AChestsCardsThatMakeAnEquipmentShowItNew()
+        {
+            ViewManager.Instance.SwitchView("Main/MainView");
+            PlayerHost.Commands.Frames(0.5f);
+            var server = BootedGame.Server;
+            var session = server.SessionOf(DataCenter.Instance.MyId);
+            // Each equipment not made yet, one card short of it.
+            var unmade = EquipManager.Instance.equipments.Where(e => e.rank == 0 && e.GetMergeCost() > 0).ToList();
+            foreach (var equip in unmade)
+                server.Give(session, server.Ecs(ECSIndexes.Types.IndexType.Equipment, equip.id), equip.GetMergeCost() - 1 - equip.fragmentCount);
+            var ids = unmade.Select(e => e.id).ToList();
+            var contents = new List<ChestContent>();
+            Action<IMessage> collect = m => contents.AddRange((m as ChSShopChestMsg)?.Contents ?? Enumerable.Empty<ChestContent>());
+            NetClient.Instance.GetMessage += collect;
+            try
+            {
+                var gold = StoreManager.Instance.chestStoreData.ChestsData.First(c => c.GemPrice == 480);
+                for (int i = 0; i < 10 && !contents.Any(c => c.Equips.Any(e => ids.Contains(e.EquipId))); i++)
+                {
+                    server.Add(session, PLAYER_DATA.PpDiamond, 480);
+                    int opened = contents.Count;
+                    Game.Instance.SendExternalMsg(new ChSShopChestMsg { ChestLvId = gold.ChestLvId, Count = 1, Type = BuyType.Gem });
+                    Until(() => contents.Count > opened);
+                }
+            }
+            finally
+            {
+                NetClient.Instance.GetMessage -= collect;
+            }
+
+            // The chest's cards that made one (its earlier cards counted) show it new and made, as OpenChestShow plays its
+            // merge; the others do not.
+            var frags = contents.SelectMany(c => c.Equips).ToList();
+            Assert.Contains(frags, e => ids.Contains(e.EquipId) && e.LastFragCount > 0);
+            Assert.All(frags, e => Assert.Equal(ids.Contains(e.EquipId), e.IsNew));
+            Assert.All(frags.Where(e => e.IsNew), e => Assert.Equal(1, e.Equip.Rank));
+        }
+
+        [Fact]
         public void AMainMenuAdRewardCountsDownItsRemainingTimes()
         {
             // The main menu offers its video 4 s after it shows.
