@@ -267,6 +267,7 @@ public class VC_FreeChest : VC_BaseChest {
         if (remainTimeText != null)
         {
             remainTimeText.gameObject.SetActive(true);
+            remainTimeText.transform.parent.gameObject.SetActive(true);
         }
         if (canOpenTip != null)
         {
@@ -310,6 +311,7 @@ public class VC_FreeChest : VC_BaseChest {
     {
         icon.sprite = ResourceManager.Instance.Load<Sprite>(ChestManager.Instance.getIcon(free_id));
         remainTimeText.gameObject.SetActive(true);
+        remainTimeText.transform.parent.gameObject.SetActive(true);
         canOpenTip.gameObject.SetActive(false);
         chestBgAnimator.gameObject.SetActive(false);
     }
