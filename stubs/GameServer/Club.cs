@@ -104,13 +104,15 @@ namespace GameServer
             }
         }
 
-        /// <summary>What a player wears, as the client dresses a model or draws a head from it.</summary>
+        /// <summary>What a player wears, as the client dresses a model or draws a head from it, with the sum of his
+        /// attributes (AttributesOf, as PushAttributes pushes them to him) that Win_ClubMemberInfo shows divided by 5, as EquipManager.GetTotalAttr.</summary>
         EquipedAppearanceData Appearance(PlayerData p)
         {
             var equip = EquipOf(p);
             var look = new EquipedAppearanceData
             {
                 UserId = p.Id, Male = p.Gender == "male", BaseAppearanceDatas = equip.UsingBaseAppearance, EquipedCostume = new EquipedCostume(),
+                TotalAttr = (int)Math.Round(EquipManager.GetTotalAttr(AttributesOf(p)) * 5),
             };
             foreach (var e in equip.OwnedEquips.Where(e => e.IsEquiping))
                 look.EquipDatas.Add(new IsEquipingData { Id = e.EquipId, Rank = (uint)e.Rank });

@@ -291,27 +291,32 @@ namespace GameServer
         // login and after each change of what is worn or upgraded.
         void PushAttributes(Session s)
         {
+            s.Player.Attributes = AttributesOf(s.Player);
+            Push(s, PLAYER_DATA.PpAttributes);
+        }
+
+        FinalAttr AttributesOf(PlayerData player)
+        {
             var a = new FinalAttr();
             var settings = System.IO.File.ReadAllText(ResourcePath("GameConfigurations.txt"));
             foreach (var stat in startStats)
                 Raise(a, stat.Key, int.Parse(System.Text.RegularExpressions.Regex.Match(settings, @"p\[""" + stat.Value + @"""\]\s*=\s*(-?\d+)").Groups[1].Value), false);
-            foreach (var worn in EquipOf(s.Player).OwnedEquips.Where(e => e.IsEquiping))
+            foreach (var worn in EquipOf(player).OwnedEquips.Where(e => e.IsEquiping))
                 foreach (var p in typeof(FinalAttr).GetProperties().Where(p => p.PropertyType == typeof(int)))
                     Raise(a, p.Name, (int)typeof(EquipAttribute).GetProperty(p.Name).GetValue(AttributeOf(worn.EquipId, worn.Rank)), false);
-            var costume = CostumeOf(s.Player);
+            var costume = CostumeOf(player);
             foreach (var part in Costume().Parts.Where(p => costume.Equiped.PartIds.Contains(p.PartId)
                 && costume.Records.Costumes.Any(d => d.PartId == p.PartId && d.EndTime >= Now())))
                 foreach (var stat in part.StatComment == "All" ? costumeStats : new[] { part.StatComment })
                     if (costumeStats.Contains(stat))
                         Raise(a, numberStats[System.Array.IndexOf(costumeStats, stat)], (int)part.StatValue, false);
-            foreach (var jersey in JerseysOf(s.Player).Jerseys.Where(j => j.Equiped && j.NumberId != 0).OrderBy(j => j.JerseyId))
+            foreach (var jersey in JerseysOf(player).Jerseys.Where(j => j.Equiped && j.NumberId != 0).OrderBy(j => j.JerseyId))
             {
                 var number = NumberData(jersey.NumberId);
                 Raise(a, numberStats[number.StatType1], number.StatValue, number.IsAddPercentage);
                 Raise(a, numberStats[number.StatType2], number.StatValue, number.IsAddPercentage);
             }
-            s.Player.Attributes = a;
-            Push(s, PLAYER_DATA.PpAttributes);
+            return a;
         }
 
         // Fragments of an item; an item not yet owned combines from its rank 1 fragments and shows as new.
