@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Net.Sockets;
 using System.Threading;
 using Google.Protobuf;
@@ -245,6 +246,29 @@ namespace Tests
             PlayerHost.Commands.Frames(1f);
             Assert.Equal(coins + gifts[0].AttachAwardNum, me.CoinCount);
             Assert.Equal(level + 1, me.LastCartasLevelId);
+        }
+
+        // A league row opens its player's info (Win_ClubMemberInfo), whose attribute is the average of his five attributes
+        // as the server pushes them to him (TotalAttr / 5); the game's own row here.
+        [Fact]
+        public void ALeagueRowsInfoShowsThePlayersAttributes()
+        {
+            try
+            {
+                Click("ViewRoot/MainView/RankingButton", VC_League.delayTime + 1f);
+                Func<ButtonClick> row = () => UnityEngine.Object.FindObjectsOfType<ButtonClick>().FirstOrDefault(b => b.PlayerId == DataCenter.Instance.MyId);
+                FramesUntil(() => row() != null);
+                PlayerHost.Commands.Click(row().gameObject);
+                FramesUntil(() => Lookup("WinRoot/RankingView1/Win_ClubMemberInfo(Clone)/Attribute")?.gameObject.activeSelf == true);
+                Assert.Equal(EquipManager.GetTotalAttr(DataCenter.Instance.MyAttributes).ToString("N1"),
+                    Find("WinRoot/RankingView1/Win_ClubMemberInfo(Clone)/Attribute/AttributeText").GetComponent<Text>().text);
+            }
+            finally
+            {
+                ViewManager.Instance.CloseAllWindow();
+                ViewManager.Instance.SwitchView("Main/MainView");
+                PlayerHost.Commands.Frames(1f);
+            }
         }
     }
 }
