@@ -4,7 +4,8 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Tutorial finger window: points a "Finger" child at a target control from the given side and
-/// waits for the target to be clicked. The click runs onClick and onTargetClick; closeOnClick
+/// waits for the target to be clicked. The click runs onClick and onTargetClick before the target's
+/// own listeners (which may open a view that reads the guide step onClick records); closeOnClick
 /// closes the finger as well. CloseBlock closes it from outside.
 /// </summary>
 public class FingerGuid : UIWindowBase
@@ -20,6 +21,7 @@ public class FingerGuid : UIWindowBase
     private const float FingerOffset = 80f;
 
     private Button targetButton;
+    private Button.ButtonClickedEvent targetOwnClick;
     private Action onClick;
     private Action onTargetClick;
     private bool closeOnClick;
@@ -66,12 +68,17 @@ public class FingerGuid : UIWindowBase
 
         targetButton = target.GetComponent<Button>();
         if (targetButton != null)
+        {
+            targetOwnClick = targetButton.onClick;
+            targetButton.onClick = new Button.ButtonClickedEvent();
             targetButton.onClick.AddListener(OnTargetClicked);
+            targetButton.onClick.AddListener(targetOwnClick.Invoke);
+        }
     }
 
     private void OnTargetClicked()
     {
-        targetButton.onClick.RemoveListener(OnTargetClicked);
+        targetButton.onClick = targetOwnClick;
         targetButton = null;
         if (onClick != null)
             onClick();
@@ -84,7 +91,7 @@ public class FingerGuid : UIWindowBase
     public override void OnClose()
     {
         if (targetButton != null)
-            targetButton.onClick.RemoveListener(OnTargetClicked);
+            targetButton.onClick = targetOwnClick;
         base.OnClose();
     }
 }
