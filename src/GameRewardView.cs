@@ -443,10 +443,9 @@ public class GameRewardView : ViewComponetBase {
                                 rewardImage.transform.DOScale(Vector3.one, time);
                             });
                             string count = rewardText.text;
-                            // Drops the first character of the shown count, which is taken to be
-                            // the "X" prefix, and doubles the rest. For example, "X25" becomes
-                            // "X50".
-                            int rewardCount = int.Parse(count.Substring(1, count.Length - 1));
+                            // Drops an "X" prefix from the shown count (the cube's reward shows a
+                            // bare number) and doubles the rest. For example, "25" becomes "X50".
+                            int rewardCount = int.Parse(count.TrimStart('X'));
                             rewardText.transform.DOScale(Vector3.one * 2.0f, time).OnComplete(() => {
                                 rewardText.text = "X" + (rewardCount * 2);
                                 rewardText.transform.DOScale(Vector3.one, time);
