@@ -398,6 +398,34 @@ namespace Tests
             Assert.False(replies[1].Succeeded);
         }
 
+        // Doubling a round's rewards, for diamonds, shows the kicked cube's count doubled.
+        [Fact]
+        public void DoublingTheKickedCubeShowsItsCountDoubled()
+        {
+            var server = BootedGame.Server;
+            var me = DataCenter.Instance.MyPlayerMsg.BasicData;
+            var task = DataCenter.Instance.userTaskInfo.AllTask.First(t => t.RemainTime <= 0);
+            var kind = (TaskType)Enum.Parse(typeof(TaskType), DataCenter.Instance.allTaskInfo.TaskInfo[task.TaskId - 1].TextTitle);
+            server.Give(server.SessionOf(me.Id), server.Ecs(ECSIndexes.Types.IndexType.Diamond, 0), (int)DataCenter.Instance.myGameRewardConfig.NeedDiamond[0]);
+            server.TaskProgress(server.SessionOf(me.Id), kind, 5);
+            Until(() => DataCenter.Instance.userTaskInfo.AllTask.Any(t => t.TaskId == task.TaskId && t.CompleteTask > 0));
+            ViewManager.Instance.CloseAllWindow();
+            PlayerHost.Commands.Click(GameObject.Find("Canvas").transform.Find("ViewRoot/MainView/Task/TaskButton").gameObject);
+            Until(() => GameObject.Find("GetButton") != null);
+            PlayerHost.Commands.Click(GameObject.Find("GetButton"));
+            Until(() => ViewManager.Instance.CurrentViewID == "GameReward/GameRewardView");
+            PlayerHost.Commands.Run("touch 100 100");
+            Until(() => GameRewardView.leaveButton.gameObject.activeInHierarchy && GameRewardView.leaveButton.enabled);
+            var count = GameRewardView.rewardGrid.GetChild(0).Find("RewardCountText").GetComponent<Text>();
+            string doubled = "X" + int.Parse(count.text) * 2;
+            PlayerHost.Commands.Click(GameObject.Find("GameRewardView/RewardButton"));
+            Until(() => count.text == doubled);
+            PlayerHost.Commands.Click(GameRewardView.leaveButton.gameObject);
+            Until(() => GameObject.Find("Win_RewardResult(Clone)/BackButton") != null);
+            PlayerHost.Commands.Click(GameObject.Find("Win_RewardResult(Clone)/BackButton"));
+            Until(() => ViewManager.Instance.CurrentViewID == "Main/MainView");
+        }
+
         [Fact]
         public void MailWithItsAttachmentWaitingGoesWhenTheDeleteIsConfirmed()
         {

@@ -290,6 +290,37 @@ namespace Tests
             }
         }
 
+        // The ranking guide after the tutorial: the league's first-entry window, its prompt, then the finger on the group
+        // button, whose click records the group guide's step before the group view opens, so that view shows its prompt.
+        [Fact]
+        public void LeagueGuideLeadsToTheGroupViewsPrompt()
+        {
+            var level = Archive.GetGuidLevel();
+            try
+            {
+                Archive.SetGuidLevel(GuidLevel.ShowLeagueGuid);
+                ViewManager.Instance.SwitchView("League/RankingView1");
+                FramesUntil(() => GameObject.Find("Win_FirstEnterLeague(Clone)") != null, 5f);
+                PlayerHost.Commands.Click(GameObject.Find("Win_FirstEnterLeague(Clone)/JoinConfirmButton"));
+                FramesUntil(() => GameObject.Find("GW_PromptBox(Clone)") != null, 3f);
+                Prompt();
+                PlayerHost.Commands.Frames(0.5f);
+                PlayerHost.Commands.Click(Find("ViewRoot/RankingView1/VC_League/GroupBtn").gameObject);
+                FramesUntil(() => GameObject.Find("GW_PromptBox(Clone)") != null, 3f);
+                Assert.Equal("League/WeekLeagueResultView4", ViewManager.Instance.CurrentViewID);
+                Assert.Equal("TXT_00311", GameObject.Find("GW_PromptBox(Clone)/Bg/TipText").GetComponent<Text>().text);
+                Prompt();
+                Assert.Equal(GuidLevel.FirsMatch, Archive.GetGuidLevel());
+            }
+            finally
+            {
+                ViewManager.Instance.CloseAllWindow();
+                Archive.SetGuidLevel(level);
+                ViewManager.Instance.SwitchView("Main/MainView");
+                PlayerHost.Commands.Frames(1f);
+            }
+        }
+
         // Round 4, the SpeedUp skill round (set up as GuidSever sets up each next round): the finger guide's skill button
         // and its prompt, then a swipe that holds at its turn for under 150 ms is refused; one that pauses longer at its
         // turn to the left and moves on passes (the guide's fixed curling shot, sped up) and round 5 starts.
