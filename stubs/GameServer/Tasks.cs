@@ -86,10 +86,11 @@ namespace GameServer
             s.Send(info);
         }
 
+        // The tasks open at 500 fans (VC_MainMenu shows their button from there); before, a match's report counts for none.
         void On(Session s, TaskOnCompleting m)
         {
             if (s.Player != null && m.Count > 0)
-                TaskProgress(s, m.OnCompletingTask, (int)m.Count);
+                TaskProgress(s, m.OnCompletingTask, s.Player.Fans >= 500 ? (int)m.Count : 0);
         }
 
         // A slot's task is replaced by another kind that no slot has: free while the slot waits (after a video) or

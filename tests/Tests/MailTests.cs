@@ -17,7 +17,7 @@ using Xunit;
 public class MailTests : IDisposable
 {
     readonly List<IMessage> received = new List<IMessage>();
-    readonly GameServer.Server server = new GameServer.Server(0) { StartDiamonds = 100 };
+    readonly GameServer.Server server = new GameServer.Server(0) { StartDiamonds = 100, StartFans = 500 };
     readonly Action<IMessage> collect;
     // The player's profile as the client keeps it: the profile, then each push by its mask.
     readonly LoadProfileMsg profile = new LoadProfileMsg { BasicData = new PlayerData() };
@@ -183,6 +183,17 @@ public class MailTests : IDisposable
         var mail = Ask<NewEmailMsg>(new SendGameRewardMail()).Email;
         Assert.Equal("match_reward", mail.Extra);
         Assert.Contains(mail.Attachment.Attach, a => a.GlobalId == kick.RewardId && a.Count >= kick.RewardCount);
+    }
+
+    // Below 500 fans the main menu has no task button (VC_MainMenu); a task that completed there would point its guide
+    // at the hidden button, so a match's report counts for none.
+    [Fact]
+    public void TasksCountNothingBefore500Fans()
+    {
+        server.Add(Session, PLAYER_DATA.PpFans, -1);
+        var task = received.OfType<UserTaskInfo>().Last().AllTask[0];
+        var kind = (TaskType)Enum.Parse(typeof(TaskType), received.OfType<AllTaskInfo>().Single().TaskInfo[task.TaskId - 1].TextTitle);
+        Assert.Equal(0, Ask<UserTaskInfo>(new TaskOnCompleting { OnCompletingTask = kind, Count = 1 }).AllTask[0].CompleteTask);
     }
 
     [Fact]

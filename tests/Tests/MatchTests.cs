@@ -115,6 +115,10 @@ public class MatchTests : IClassFixture<Tests.BootedGame>
         Frames(3f);
         PlayerHost.Commands.Run("touch 960 540");
         Frames(30f, () => ViewManager.Instance.CurrentViewID == "GameCore/CourtPreview");
+        // The tasks count from 500 fans: given for the match (the stadium stays the first), taken back after it.
+        var session = Tests.BootedGame.Server.SessionOf(DataCenter.Instance.MyId);
+        int fans = Math.Max(0, 500 - (int)session.Player.Fans);
+        Tests.BootedGame.Server.Add(session, PLAYER_DATA.PpFans, fans);
         string area = null;
         for (int i = 0; i < 600 && area == null; i++)
         {
@@ -134,6 +138,7 @@ public class MatchTests : IClassFixture<Tests.BootedGame>
         for (int i = 0; i < 600 && ViewManager.Instance.CurrentViewID != "GameCore/ResultView"; i++)
             Frames(1f, () => ViewManager.Instance.CurrentViewID == "GameCore/ResultView");
         Frames(10f, () => GameObject.Find("Win_Lose(Clone)") != null);
+        Tests.BootedGame.Server.Add(session, PLAYER_DATA.PpFans, -fans);
         ViewManager.Instance.CloseAllWindow();
         ViewManager.Instance.SwitchView("Main/MainView");
         Frames(3f);
