@@ -116,6 +116,12 @@ namespace Tests
             {
                 PlayerHost.Commands.Click(window.gameObject);
                 PlayerHost.Commands.Frames(3f);
+                // An item that the chest makes first shows its "made it" panel, which takes its own tap.
+                if (window.Find("NewRes").gameObject.activeSelf)
+                {
+                    PlayerHost.Commands.Click(window.Find("NewRes").gameObject);
+                    PlayerHost.Commands.Frames(3f);
+                }
             }
             if (costume)
                 Assert.Equal("Costume1", window.Find("CostumePartAttrPanel/CostumePartName").GetComponent<Text>().text);
