@@ -351,29 +351,38 @@ namespace Tests
             Assert.True(done());
         }
 
-        [Fact]
-        public void KickedCubeComesByMailWhoseAttachmentIsTakenOnce()
+        // A task done, as a match reports it; its reward taken in the task window, and the reward view's cube kicked.
+        static void KickTheCubeOf(UserTask task)
         {
             var server = BootedGame.Server;
-            var me = DataCenter.Instance.MyPlayerMsg.BasicData;
-            var task = DataCenter.Instance.userTaskInfo.AllTask[0];
             var kind = (TaskType)Enum.Parse(typeof(TaskType), DataCenter.Instance.allTaskInfo.TaskInfo[task.TaskId - 1].TextTitle);
-            // The first task done, as a match reports it; its reward taken in the task window.
-            server.TaskProgress(server.SessionOf(me.Id), kind, 5);
-            Until(() => DataCenter.Instance.userTaskInfo.AllTask[0].CompleteTask > 0);
+            server.TaskProgress(server.SessionOf(DataCenter.Instance.MyId), kind, 5);
+            Until(() => DataCenter.Instance.userTaskInfo.AllTask.Any(t => t.TaskId == task.TaskId && t.CompleteTask > 0));
             ViewManager.Instance.CloseAllWindow();
             PlayerHost.Commands.Click(GameObject.Find("Canvas").transform.Find("ViewRoot/MainView/Task/TaskButton").gameObject);
             Until(() => GameObject.Find("GetButton") != null);
             PlayerHost.Commands.Click(GameObject.Find("GetButton"));
             Until(() => ViewManager.Instance.CurrentViewID == "GameReward/GameRewardView");
-
             PlayerHost.Commands.Run("touch 100 100");
             Until(() => GameRewardView.leaveButton.gameObject.activeInHierarchy && GameRewardView.leaveButton.enabled);
-            string won = GameRewardView.rewardGrid.GetChild(0).Find("RewardCountText").GetComponent<Text>().text;
-            uint energy = me.Energy;
+        }
+
+        // The reward view left, through its result window.
+        static void LeaveTheCubes()
+        {
             PlayerHost.Commands.Click(GameRewardView.leaveButton.gameObject);
             Until(() => GameObject.Find("Win_RewardResult(Clone)/BackButton") != null);
             PlayerHost.Commands.Click(GameObject.Find("Win_RewardResult(Clone)/BackButton"));
+        }
+
+        [Fact]
+        public void KickedCubeComesByMailWhoseAttachmentIsTakenOnce()
+        {
+            var me = DataCenter.Instance.MyPlayerMsg.BasicData;
+            KickTheCubeOf(DataCenter.Instance.userTaskInfo.AllTask[0]);
+            string won = GameRewardView.rewardGrid.GetChild(0).Find("RewardCountText").GetComponent<Text>().text;
+            uint energy = me.Energy;
+            LeaveTheCubes();
             // An energy point comes at once, with no mail.
             Until(() => ViewManager.Instance.CurrentViewID == "Main/MainView" && (me.Energy > energy || EmailManager.Instance.GetAllEmails().Any(m => m.Extra == "match_reward")));
             if (me.Energy > energy)
@@ -414,26 +423,13 @@ namespace Tests
         public void DoublingTheKickedCubeShowsItsCountDoubled()
         {
             var server = BootedGame.Server;
-            var me = DataCenter.Instance.MyPlayerMsg.BasicData;
-            var task = DataCenter.Instance.userTaskInfo.AllTask.First(t => t.RemainTime <= 0);
-            var kind = (TaskType)Enum.Parse(typeof(TaskType), DataCenter.Instance.allTaskInfo.TaskInfo[task.TaskId - 1].TextTitle);
-            server.Give(server.SessionOf(me.Id), server.Ecs(ECSIndexes.Types.IndexType.Diamond, 0), (int)DataCenter.Instance.myGameRewardConfig.NeedDiamond[0]);
-            server.TaskProgress(server.SessionOf(me.Id), kind, 5);
-            Until(() => DataCenter.Instance.userTaskInfo.AllTask.Any(t => t.TaskId == task.TaskId && t.CompleteTask > 0));
-            ViewManager.Instance.CloseAllWindow();
-            PlayerHost.Commands.Click(GameObject.Find("Canvas").transform.Find("ViewRoot/MainView/Task/TaskButton").gameObject);
-            Until(() => GameObject.Find("GetButton") != null);
-            PlayerHost.Commands.Click(GameObject.Find("GetButton"));
-            Until(() => ViewManager.Instance.CurrentViewID == "GameReward/GameRewardView");
-            PlayerHost.Commands.Run("touch 100 100");
-            Until(() => GameRewardView.leaveButton.gameObject.activeInHierarchy && GameRewardView.leaveButton.enabled);
+            server.Give(server.SessionOf(DataCenter.Instance.MyId), server.Ecs(ECSIndexes.Types.IndexType.Diamond, 0), (int)DataCenter.Instance.myGameRewardConfig.NeedDiamond[0]);
+            KickTheCubeOf(DataCenter.Instance.userTaskInfo.AllTask.First(t => t.RemainTime <= 0));
             var count = GameRewardView.rewardGrid.GetChild(0).Find("RewardCountText").GetComponent<Text>();
             string doubled = "X" + int.Parse(count.text) * 2;
             PlayerHost.Commands.Click(GameObject.Find("GameRewardView/RewardButton"));
             Until(() => count.text == doubled);
-            PlayerHost.Commands.Click(GameRewardView.leaveButton.gameObject);
-            Until(() => GameObject.Find("Win_RewardResult(Clone)/BackButton") != null);
-            PlayerHost.Commands.Click(GameObject.Find("Win_RewardResult(Clone)/BackButton"));
+            LeaveTheCubes();
             Until(() => ViewManager.Instance.CurrentViewID == "Main/MainView");
         }
 

@@ -147,6 +147,31 @@ namespace Tests
             Assert.Equal(diamonds, Me.Diamond);
         }
 
+        // Gold chests, their diamonds given, bought one at a time until what they gave is done (at most 10): their contents.
+        static List<ChestContent> OpenGoldChests(Func<List<ChestContent>, bool> done)
+        {
+            var session = BootedGame.Server.SessionOf(DataCenter.Instance.MyId);
+            var contents = new List<ChestContent>();
+            Action<IMessage> collect = m => contents.AddRange((m as ChSShopChestMsg)?.Contents ?? Enumerable.Empty<ChestContent>());
+            NetClient.Instance.GetMessage += collect;
+            try
+            {
+                var gold = StoreManager.Instance.chestStoreData.ChestsData.First(c => c.GemPrice == 480);
+                for (int i = 0; i < 10 && !done(contents); i++)
+                {
+                    BootedGame.Server.Add(session, PLAYER_DATA.PpDiamond, 480);
+                    int opened = contents.Count;
+                    Game.Instance.SendExternalMsg(new ChSShopChestMsg { ChestLvId = gold.ChestLvId, Count = 1, Type = BuyType.Gem });
+                    Until(() => contents.Count > opened);
+                }
+            }
+            finally
+            {
+                NetClient.Instance.GetMessage -= collect;
+            }
+            return contents;
+        }
+
         [Fact]
         public void ChestCardsBeyondWhatMakesAJerseyOrLookTurnIntoCoins()
         {
@@ -160,25 +185,8 @@ namespace Tests
                 server.Give(session, server.Ecs(ECSIndexes.Types.IndexType.Jersey, jersey.Id), jersey.CardsCost - 1 - (equips.GetJerseyRecord(jersey.Id)?.FragCount ?? 0));
             PlayerHost.Commands.Frames(0.5f);
             uint coins = Me.CoinCount;
-            var contents = new List<ChestContent>();
-            Action<IMessage> collect = m => contents.AddRange((m as ChSShopChestMsg)?.Contents ?? Enumerable.Empty<ChestContent>());
-            NetClient.Instance.GetMessage += collect;
-            try
-            {
-                // Gold chests until one makes a jersey or look with cards to spare.
-                var gold = StoreManager.Instance.chestStoreData.ChestsData.First(c => c.GemPrice == 480);
-                for (int i = 0; i < 10 && !contents.Any(c => c.Jerseys.Any(j => j.Frag2CoinCount > 0) || c.Appearances.Any(a => a.Frag2CoinCount > 0)); i++)
-                {
-                    server.Add(session, PLAYER_DATA.PpDiamond, 480);
-                    int opened = contents.Count;
-                    Game.Instance.SendExternalMsg(new ChSShopChestMsg { ChestLvId = gold.ChestLvId, Count = 1, Type = BuyType.Gem });
-                    Until(() => contents.Count > opened);
-                }
-            }
-            finally
-            {
-                NetClient.Instance.GetMessage -= collect;
-            }
+            // Gold chests until one makes a jersey or look with cards to spare.
+            var contents = OpenGoldChests(all => all.Any(c => c.Jerseys.Any(j => j.Frag2CoinCount > 0) || c.Appearances.Any(a => a.Frag2CoinCount > 0)));
 
             // Each card beyond the cost of what it made is worth what a card costs in the chest for coins (500 coins a
             // stadium for its 5 cards), and the player has those coins.
@@ -205,24 +213,7 @@ namespace Tests
             foreach (var equip in unmade)
                 server.Give(session, server.Ecs(ECSIndexes.Types.IndexType.Equipment, equip.id), equip.GetMergeCost() - 1 - equip.fragmentCount);
             var ids = unmade.Select(e => e.id).ToList();
-            var contents = new List<ChestContent>();
-            Action<IMessage> collect = m => contents.AddRange((m as ChSShopChestMsg)?.Contents ?? Enumerable.Empty<ChestContent>());
-            NetClient.Instance.GetMessage += collect;
-            try
-            {
-                var gold = StoreManager.Instance.chestStoreData.ChestsData.First(c => c.GemPrice == 480);
-                for (int i = 0; i < 10 && !contents.Any(c => c.Equips.Any(e => ids.Contains(e.EquipId))); i++)
-                {
-                    server.Add(session, PLAYER_DATA.PpDiamond, 480);
-                    int opened = contents.Count;
-                    Game.Instance.SendExternalMsg(new ChSShopChestMsg { ChestLvId = gold.ChestLvId, Count = 1, Type = BuyType.Gem });
-                    Until(() => contents.Count > opened);
-                }
-            }
-            finally
-            {
-                NetClient.Instance.GetMessage -= collect;
-            }
+            var contents = OpenGoldChests(all => all.Any(c => c.Equips.Any(e => ids.Contains(e.EquipId))));
 
             // The chest's cards that made one (its earlier cards counted) show it new and made, as OpenChestShow plays its
             // merge; the others do not.
