@@ -103,8 +103,8 @@ public class AppearancePartButton : MonoBehaviour
         int old = playerShowView.currentPart;
         playerShowView.currentPart = (int)part;
         // Part enum values are treated as tab indexes; moving from part 1 to part 3 with 120 wide
-        // steps gives off = 240.
-        float off = stepWidth * ((int)part - old);
+        // steps gives off = -240.
+        float off = stepWidth * (old - (int)part);
         var coord = yellowLine.anchoredPosition;
         // The line jumps by the offset and then tweens back to x 0 over 0.3 seconds, so it appears
         // to glide to this tab.
