@@ -75,7 +75,8 @@ public class BasePlayer : QuadColliderEntity
         if (pelvis == null)
         {
             pelvis = CoordinateSysExt.FindChildRecursive(transform, "Bip01 Pelvis", false);
-            if (pelvis.GetComponent<CapsuleCollider>() == null)
+            capsuleCollider = pelvis.GetComponent<CapsuleCollider>();
+            if (capsuleCollider == null)
             {
                 capsuleCollider = pelvis.gameObject.AddComponent<CapsuleCollider>();
                 capsuleCollider.radius = 0.8f;
@@ -84,12 +85,12 @@ public class BasePlayer : QuadColliderEntity
                 // below are offset along X.
                 capsuleCollider.direction = 0;
                 capsuleCollider.center = new Vector3(-0.23f, 0, 0);
-                boundingVolume = new Capsule();
-                boundingVolume.Height = capsuleCollider.height;
-                boundingVolume.Radius = capsuleCollider.radius;
-                boundingVolume.IsTrigger = capsuleCollider.isTrigger;
-                boundingVolume.Name = name + "_bv";
             }
+            boundingVolume = new Capsule();
+            boundingVolume.Height = capsuleCollider.height;
+            boundingVolume.Radius = capsuleCollider.radius;
+            boundingVolume.IsTrigger = capsuleCollider.isTrigger;
+            boundingVolume.Name = name + "_bv";
         }
         // For example, with height 2.5, Top and Bottom sit 1.25 units either side of the offset
         // center (-0.23, 0, 0), along local -X and +X, and are then transformed to world space.
@@ -212,7 +213,6 @@ public class BasePlayer : QuadColliderEntity
     }
     public override void ReciveMessage(IMessage message)
     {
-        base.ReciveMessage(message);
         base.ReciveMessage(message);
         if (StateMachine != null)
         {
