@@ -33,7 +33,7 @@ public class BindingAccountScript : MonoBehaviour
         bindFacebookBtn.onClick.AddListener(OnBindFacebookClick);
 
         bindGooglePlayBtn.onClick.RemoveAllListeners();
-        bindGooglePlayBtn.onClick.AddListener(OnBindFacebookClick);
+        bindGooglePlayBtn.onClick.AddListener(OnBindGooglePlayClick);
 
         otherAmountBtn.onClick.RemoveAllListeners();
         otherAmountBtn.onClick.AddListener(OnTherAmountClick);
