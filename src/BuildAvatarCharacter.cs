@@ -104,6 +104,8 @@ public class BuildAvatarCharacter
     /// </summary>
     private RenderTexture jerseyRT = new RenderTexture(512, 512, 0);
     private RenderTexture shortRT = new RenderTexture(512, 512, 0);
+    private Texture jerseyBaseTex;
+    private Texture shortBaseTex;
 
     List<Transform> bones = new List<Transform>(16);
 
@@ -380,9 +382,9 @@ public class BuildAvatarCharacter
                 rt = shortRT;
                 shortRT.name = "Shorts";
             }
-            PrintNumber(t, tex, part, rt);
-            // The printed render texture replaces _MainTex. Printing again reads this render
-            // texture back as its own base.
+            PrintNumber(GetPrintBase(t, part, rt), tex, part, rt);
+            // The printed render texture replaces _MainTex. Printing again composites onto the
+            // base texture kept from before the first print.
             propertyBlock.SetTexture("_MainTex", rt);
             r.SetPropertyBlock(propertyBlock);
         }
@@ -432,7 +434,7 @@ public class BuildAvatarCharacter
             rt = shortRT;
             shortRT.name = "Shorts";
         }
-        PrintNumber(t, tex, part, rt);
+        PrintNumber(GetPrintBase(t, part, rt), tex, part, rt);
         propertyBlock.SetTexture("_MainTex", rt);
         r.SetPropertyBlock(propertyBlock);
         SetNumberFX(rank);
@@ -543,6 +545,16 @@ public class BuildAvatarCharacter
         RenderTexture.active = null;
     }
 
+    private Texture GetPrintBase(Texture current, global::Pk2Proto.Part part, RenderTexture rt)
+    {
+        if (current != rt)
+        {
+            if (part == global::Pk2Proto.Part.Jersey) jerseyBaseTex = current; else shortBaseTex = current;
+            return current;
+        }
+        return part == global::Pk2Proto.Part.Jersey ? jerseyBaseTex : shortBaseTex;
+    }
+
     /// <summary>
     /// With no model names, a beard or eye decoration with no texture means the part is being
     /// removed, and that dummy's children are destroyed. Otherwise the default models are reloaded
@@ -564,7 +576,7 @@ public class BuildAvatarCharacter
                     modelResName = Appearance.GetDefaultModelName(partData.part, isMale);
                     string dummyname = getDummyName(modelResName[0]);
                     Transform target = skeleton.transform.FindNextLayerChild(dummyname);
-                    for (int i = 0; i < target.childCount; i++)
+                    for (int i = target.childCount - 1; i >= 0; i--)
                     {
                         Transform child = target.GetChild(i);
                         child.gameObject.SetActive(false);
@@ -753,7 +765,7 @@ public class BuildAvatarCharacter
                 }
             }
         }
-        for (int i = 0; i < target.childCount; i++)
+        for (int i = target.childCount - 1; i >= 0; i--)
         {
             Transform child = target.GetChild(i);
             //如果目标层级的原模型和新模型的材质类型相同，则先解除该材质再销毁原模型.
@@ -764,7 +776,10 @@ public class BuildAvatarCharacter
                 child.gameObject.SetActive(false);
                 child.SetParent(null);
                 GameObject.Destroy(child.gameObject);
-                newGo = GameObject.Instantiate(go);
+                if (newGo == null)
+                {
+                    newGo = GameObject.Instantiate(go);
+                }
                 newGo.GetComponent<Renderer>().SetPropertyBlock(propertyBlock);
             }
         }
@@ -1139,16 +1154,21 @@ public class BuildAvatarCharacter
         }
     }
 
+    private static XLua.LuaEnv bonesLuaEnv = null;
     /// <summary>
-    /// Runs the GameConfigurations Lua script in a new LuaEnv and copies the table under
+    /// Runs the GameConfigurations Lua script once in a shared LuaEnv and copies the table under
     /// bonesConfigerParam into bonesDic. A missing key throws, and a mesh name appearing twice
     /// throws on Add.
     /// </summary>
     private void LoadBonesInfo(string bonesConfigerParam)
     {
-        var luaEnv = new XLua.LuaEnv();
-        string configurationsStr = Resources.Load<TextAsset>("GameConfigurations").text;
-        luaEnv.DoString(configurationsStr, "chunk", null);
+        if (bonesLuaEnv == null)
+        {
+            bonesLuaEnv = new XLua.LuaEnv();
+            string configurationsStr = Resources.Load<TextAsset>("GameConfigurations").text;
+            bonesLuaEnv.DoString(configurationsStr, "chunk", null);
+        }
+        var luaEnv = bonesLuaEnv;
         var function = luaEnv.Global.Get<GameConfigurations.GetGameConfigurations>("GetGameConfigurations");
         Dictionary<string, object> dic = function();
         var bonesConfigers = (XLua.LuaTable)dic[bonesConfigerParam];
