@@ -276,13 +276,12 @@ public class ChatManager : IGameMessageReceiver
                 {
                     LastWorldMsg = inviteFightMsg;
                 }
-                // The same invitation is resent as its state changes; the old copy is replaced and
-                // the new one moved to the end. SingleOrDefault throws if two copies share a
-                // MessageId, so this replace step keeps the ids unique.
-                InviteFightMsg lastMsg = inviteFightMsgs.SingleOrDefault(m => m.MessageId == inviteFightMsg.MessageId);
+                // The same invitation is resent as its state changes; every old copy is replaced and
+                // the new one moved to the end, so this replace step keeps the ids unique.
+                InviteFightMsg lastMsg = inviteFightMsgs.FirstOrDefault(m => m.MessageId == inviteFightMsg.MessageId);
                 if (lastMsg != null)
                 {
-                    inviteFightMsgs.Remove(lastMsg);
+                    inviteFightMsgs.RemoveAll(m => m.MessageId == inviteFightMsg.MessageId);
                     inviteFightMsgs.Add(inviteFightMsg);
                 }
                 else
