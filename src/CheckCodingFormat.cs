@@ -88,6 +88,11 @@ public class CheckCodingFormat : MonoBehaviour
     {
         string result = string.Empty;
 
+        if (BYTE_LIMIT <= 0)
+        {
+            return inputField.text;
+        }
+
         // Keeps at most BYTE_LIMIT + 1 characters before counting. Each character counts as at
         // least 1, so a longer string can never fit. Example: limit 32 keeps 33 characters.
         string temp = inputField.text.Substring(0, inputField.text.Length < (BYTE_LIMIT + 1) ? inputField.text.Length : BYTE_LIMIT + 1);
@@ -250,7 +255,7 @@ public class CheckCodingFormat : MonoBehaviour
         int i = 0;
         for (i = 0; i < temp.Length; i++)
         {
-            if (buffer[i] == '?')
+            if (temp[i] > 127 || temp[i] == '?')
             {
                 count += 2;//按照中国人习惯，一个中文是两个字符
             }
