@@ -212,6 +212,7 @@ public class ChestNewRes : MonoBehaviour
         jerseyRoot.SetActive(false);
         appearanceRoot.SetActive(false);
         costumePartRoot.SetActive(false);
+        newResDescText.gameObject.SetActive(false);
 
         itemIcon.sprite = ResourceManager.Instance.Load<Sprite>(Singleton<SkillManager>.Instance.GetSkillById((int)skill.SkillId).getIconPath());
         itemIcon.SetNativeSize();
