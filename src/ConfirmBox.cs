@@ -47,7 +47,7 @@ public class ConfirmBox:UIWindowBase
         Init();
         // Reset each open, so a close not caused by either button reports false.
         confirmed = false;
-        ShowConfirmBox(paras[0].ToString(), paras[1].ToString(), (bool)paras[2],paras[3].ToString(),paras[4].ToString(),paras[5] as System.Action<bool>);
+        ShowConfirmBox(paras[0].ToString(), paras[1].ToString(), (bool)paras[2],paras[3].ToString(),paras[4] == null ? null : paras[4].ToString(),paras[5] as System.Action<bool>);
     }
     /// <summary>
     /// The callback runs on every close, including closes from outside the buttons, and receives
@@ -79,6 +79,7 @@ public class ConfirmBox:UIWindowBase
         }
         else
         {
+            cancelBtn.gameObject.SetActive(true);
             confirmBtn.transform.position = dummy1.position;
         }
 
