@@ -32,6 +32,7 @@ public class CreatClubView : ViewComponetBase
     private InputField fansNeededInputField;
     private JoinSwitch recruitType;
     private static string colorPath = "DataDesign/IconColor";
+    private bool clubNameEndEditBound;
 
     public DataSet colorData;
     private List<string> iconColorStrList = new List<string>();
@@ -174,12 +175,15 @@ public class CreatClubView : ViewComponetBase
     public override void OnRenderUpdate()
     {
         base.OnRenderUpdate();
-        // Adds another listener on every render update, so the number of listeners keeps growing
-        // as long as the view is active.
-        clubNameInputField.onEndEdit.AddListener((string str) =>
+        // Adds the listener once, on the first render update.
+        if (!clubNameEndEditBound)
         {
+            clubNameEndEditBound = true;
+            clubNameInputField.onEndEdit.AddListener((string str) =>
+            {
 
-        });
+            });
+        }
     }
     public override void ReciveMessage(Google.Protobuf.IMessage message)
     {
