@@ -282,14 +282,18 @@ public class DataCenter : Singleton<DataCenter>, IGameMessageReceiver
 				LastGetLeagueRewardTime = coinAwardMsg.LastSettleTime;
 				NextGetLeagueRewardRemainTime = coinAwardMsg.NextSettleRemainTime;
 				// This repeating one-second timer counts NextGetLeagueRewardRemainTime down
-				// through ShowLeagueReward. Registering it again overwrites the field, and only
-				// the timer held there is cancelled when the countdown ends.
+				// through ShowLeagueReward. Any earlier timer is cancelled before a new one is
+				// registered.
+				if (timer != null)
+					timer.Cancel();
 				timer = Timer.Register(1f, () => { ShowLeagueReward(); }, null, null, true);
 				break;
 			case OPCODE_GAME.OpGetLeagueReward:
 				GetLeagueReward msg4 = (GetLeagueReward)message as GetLeagueReward;
 				LastGetLeagueRewardTime = msg4.LeagueCoinAward.LastSettleTime;
 				NextGetLeagueRewardRemainTime = msg4.LeagueCoinAward.NextSettleRemainTime;
+				if (timer != null)
+					timer.Cancel();
 				timer = Timer.Register(1f, () => { ShowLeagueReward(); }, null, null, true);
 				break;
 
@@ -417,9 +421,9 @@ public class DataCenter : Singleton<DataCenter>, IGameMessageReceiver
 				if (Player.GetOppPlayer().IsRobot && !Constants.LocalTest)
 				{
 					float tiredOppChanges = OppTiredValue - preTurnOppTiredValue;
-					// The whole product is divided by tiredMapMax, and the opponent setter clamps
-					// the result to [0, max].
-					OppTiredValue += tiredOppChanges * (1 - (OppAttributes.Endurance - noNeedEndurance)) / tiredMapMax;
+					// The gain is scaled the same way as the player's, and the opponent setter
+					// clamps the result to [0, max].
+					OppTiredValue += tiredOppChanges * (1 - ((float)OppAttributes.Endurance - noNeedEndurance) / maxE);
 					preTurnOppTiredValue = OppTiredValue;
 				}
 				break;
@@ -893,7 +897,7 @@ public class DataCenter : Singleton<DataCenter>, IGameMessageReceiver
 
 		set
 		{
-			float offset = myTiredValue;
+			float offset = oppTiredValue;
 
 			// Opponent fatigue is clamped the same way and stored in the opponent config, but it
 			// is never sent to the server.
