@@ -199,14 +199,14 @@ public static class DateTimeHelper
 	/// <param name="time">Time.</param>
 	public static string getDayHourMinuteStr(long time)
 	{
-		// Days are not included, so spans of a day or more lose whole days. Example: 90000 s shows
-		// 1 hour 0 minutes 0 seconds.
+		// Whole days are counted into the hours. Example: 90000 s shows
+		// 25 hours 0 minutes 0 seconds.
 		TimeSpan t = TimeSpan.FromSeconds(time);
 		string val = string.Empty;
 
 		if (t.Hours >= 0)
         {
-            val += t.Hours + Singleton<TextManager>.Instance["TXT_00088"];
+            val += (t.Hours + t.Days * 24) + Singleton<TextManager>.Instance["TXT_00088"];
         }
 
 		if (t.Minutes >= 0)
