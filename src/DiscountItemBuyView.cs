@@ -271,6 +271,7 @@ public class DiscountItemBuyView : UIWindowBase
 				if (attrShow.Count <= i) {
 					attrShow.Add (Instantiate<GameObject> (prefabAttrSignle, attribute).GetComponent<VC_Attribute> ());
 				}
+				attrShow [i].gameObject.SetActive (true);
 				attrShow [i].SetValue (attr.currentAttr ((EquipUpAttr.AttrName)j), attr.currentRatio ((EquipUpAttr.AttrName)j), attr.maxRatio ((EquipUpAttr.AttrName)j), EquipUpAttr.GetString ((EquipUpAttr.AttrName)j), true);
 				i++;
 			}
@@ -288,9 +289,8 @@ public class DiscountItemBuyView : UIWindowBase
 
 			}
 		}
-		// Starting at i+1 leaves row i as it was, so a reused row past the filled ones stays
-		// visible.
-		for (int j = i+1; j < attrShow.Count; j++) {
+		// Every reused row past the filled ones is hidden.
+		for (int j = i; j < attrShow.Count; j++) {
 			attrShow [j].gameObject.SetActive (false);
 		}
 	}
@@ -303,8 +303,10 @@ public class DiscountItemBuyView : UIWindowBase
 		BaseAppearance targetAppearance = EquipManager.Instance.GetBaseAppearance (id);
 		facadeCardCountText.text = count.ToString();
 		itemnameText.text = Appearance.GetPartStr (targetAppearance.Part);
-		// One star is instantiated per rarity point; earlier stars are never removed, so reopening
-		// on the same instance adds more.
+		// One star is instantiated per rarity point; earlier stars are removed first.
+		foreach (Transform child in startContent) {
+			Destroy (child.gameObject);
+		}
 		for (int i = 0; i < targetAppearance.Rarity; i++) {
 			Instantiate<GameObject> (prefabStart, startContent);
 		}
