@@ -456,7 +456,12 @@ public class Dummys:Singleton<Dummys>
             if (isType)
             {
                 var eType = (Etype)(Enum.Parse(typeof(Etype), rootName, ignoreCase));
-                root = EntityManager.Instance.GetEntity(eType).transform;
+                var entity = EntityManager.Instance.GetEntity(eType);
+                if (entity == null)
+                {
+                    return null;
+                }
+                root = entity.transform;
             }
             else
             {
