@@ -116,12 +116,15 @@ public class ECSIndexHelper : Singleton<ECSIndexHelper>
     {
         if (energyGlobalId == -1)
         {
-            // Takes the first entry in the table without checking its type.
+            // Takes the first entry in the table whose type is Energy.
             foreach (var item in EcsIndex)
             {
                 var index = item.Value;
-                energyGlobalId = (int) index.GlobalId;
-                break;
+                if (index.IndexType == IndexType.Energy)
+                {
+                    energyGlobalId = (int) index.GlobalId;
+                    break;
+                }
             }
         }
 

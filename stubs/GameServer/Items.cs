@@ -9,7 +9,7 @@ namespace GameServer
 {
     public partial class Server
     {
-        /// <summary>Every item id the client may meet, in the order given out; energy first, as GetEnergyGlobalId takes the first.</summary>
+        /// <summary>Every item id the client may meet, in the order given out.</summary>
         readonly ECSIndexes ecs = new ECSIndexes();
         readonly Dictionary<uint, ECSIndexes.Types.secondIndex> ecsById = new Dictionary<uint, ECSIndexes.Types.secondIndex>();
 
