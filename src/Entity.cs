@@ -178,10 +178,7 @@ public abstract class Entity : MonoBase
     public void SetRotation(Quaternion q)
     {
         m_rotation = q;
-        if (!InterpolateInView)
-        {
-            transform.rotation = q.ToUnityRotation();
-        }
+        transform.rotation = q.ToUnityRotation();
     }
     public Quaternion GetRotation()
     {
@@ -605,6 +602,7 @@ public abstract class Entity : MonoBase
         // advancing it.
         Animator.Play(CurrentAniName, 0, normalizedTime);
         Animator.Update(0);
+        CurrentAnimationName = CurrentAniName;
     }
     public void CrossFaceClip(AnimationId animationId, float faceTime)
     {
@@ -612,6 +610,7 @@ public abstract class Entity : MonoBase
         m_currentAnimationId = animationId;
         Animator.CrossFade(CurrentAniName, faceTime, 0);
         Animator.Update(0);
+        CurrentAnimationName = CurrentAniName;
     }
     public void CrossFaceClip(AnimationId animationId, float faceTime, float norTargetTime)
     {
@@ -619,6 +618,7 @@ public abstract class Entity : MonoBase
         m_currentAnimationId = animationId;
         Animator.CrossFade(CurrentAniName, faceTime, 0, norTargetTime);
         Animator.Update(0);
+        CurrentAnimationName = CurrentAniName;
     }
     protected virtual void SetAnimationClip(string animationName, bool autoPlay = true)
     {
