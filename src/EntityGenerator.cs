@@ -831,7 +831,7 @@ public class EntityGenerator
             Ball.GetBall()
                 .ChangeModel(
                     BuildBall(
-                        EquipManager.Instance.GetEquipmentWithPart(Part.Ball).appearanceId), true);
+                        EquipManager.Instance.GetEquipmentWithPart(Part.Ball).id), true);
         }
     }
 
@@ -926,7 +926,7 @@ public class EntityGenerator
     }
 
     /// <summary>
-    /// Each renderer tag gets one entry in replacedMatDic, which holds a copy of that renderer's
+    /// Each renderer tag of go gets one entry in replacedMatDic, which holds a copy of that renderer's
     /// original material so Opaque can put it back. Renderers that share a tag share that single
     /// entry, and the entry is filled by the first renderer found with the tag. Renderers that are
     /// inactive at this point get no entry.
@@ -939,7 +939,8 @@ public class EntityGenerator
             if (!renderer.gameObject.activeSelf) continue;
             Material mat;
             var tag = renderer.gameObject.tag;
-            if (replacedMatDic.TryGetValue(tag, out mat))
+            var key = go.GetInstanceID() + ":" + tag;
+            if (replacedMatDic.TryGetValue(key, out mat))
             {
                 renderer.material = mat;
             }
@@ -966,7 +967,7 @@ public class EntityGenerator
                 // The copy is taken before renderer.material is replaced, so Opaque gets back the
                 // textures and settings the renderer had before.
                 var originMat = new Material(renderer.material);
-                replacedMatDic.Add(tag, originMat);
+                replacedMatDic.Add(key, originMat);
 
                 renderer.material = transMat;
             }
@@ -976,26 +977,30 @@ public class EntityGenerator
     /// <summary>
     /// Restores each active renderer from replacedMatDic by tag and throws if a tag has no entry. A
     /// renderer that was inactive during Transparentize but is active now will make this throw. The
-    /// dictionary is shared by both players and is cleared at the end.
+    /// dictionary is shared by both players, and only the entries of go are removed at the end.
     /// </summary>
     private void Opaque(GameObject go)
     {
+        var usedKeys = new List<string>();
         foreach (var renderer in go.GetComponentsInChildren<Renderer>())
         {
             if (!renderer.gameObject.activeSelf) continue;
             Material mat;
             var tag = renderer.tag;
-            if (replacedMatDic.TryGetValue(tag, out mat))
+            var key = go.GetInstanceID() + ":" + tag;
+            if (replacedMatDic.TryGetValue(key, out mat))
             {
                 renderer.material = mat;
+                usedKeys.Add(key);
             }
             else
             {
                 throw new Exception("not found homologous material");
             }
         }
-        // Clearing here removes the stored materials of both players, not just the one in go.
-        replacedMatDic.Clear();
+        // Only the stored materials of go are removed; the other player's entries are kept.
+        foreach (var usedKey in usedKeys)
+            replacedMatDic.Remove(usedKey);
     }
 
     public void MyPlayerSetGlow(Color ramColor, float ramPower, float ramInstensity, float outLineSize)

@@ -29,6 +29,7 @@ namespace UnityEngine
 
         public override bool Equals(object o) => o is Object u ? this == u : o == null && !IsAlive(this);
         public override int GetHashCode() => m_Id;
+        public int GetInstanceID() => m_Id;
         public override string ToString() => $"{name} ({GetType().FullName})";
 
         // Instantiate
