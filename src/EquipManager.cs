@@ -1584,7 +1584,7 @@ public class EquipManager : IGameMessageReceiver
         }
 
         // The first equipped part decides which costume is checked. Any mismatch returns 0.
-        uint costumeId = equipedCostumePartIds.PartIds[0];
+        uint costumeId = PartToCostumeId (equipedCostumePartIds.PartIds[0]);
         if (!costumeDic.ContainsKey (costumeId))
         {
             return 0;
@@ -2515,7 +2515,7 @@ public class EquipManager : IGameMessageReceiver
                     if (PartToCostumeId (tmpTot.PartId) !=
                         PartToCostumeId (tmpData.PartId))
                     {
-                        return CostumeState.MultiPassDueAndTheSame;
+                        return CostumeState.MultiPassDue;
                     }
                     else
                     {
@@ -3220,14 +3220,14 @@ public class EquipManager : IGameMessageReceiver
         // two 10% power numbers turn 100 into 110 and then 121.
         uint jerseyId = GetUsingJerseyId (Part.Jersey);
         JerseyRecord jerseyRecord = GetJerseyRecord (jerseyId);
-        if (jerseyRecord.NumberId != 0)
+        if (jerseyRecord != null && jerseyRecord.NumberId != 0)
         {
             JerseyNumberBaseData number_data = GetNumberBaseData (jerseyRecord.NumberId);
             AddJerseyNumberAttr (equipUpAttr, number_data);
         }
         uint shortsId = GetUsingJerseyId (Part.Shorts);
         JerseyRecord shortsRecord = GetJerseyRecord (shortsId);
-        if (shortsRecord.NumberId != 0)
+        if (shortsRecord != null && shortsRecord.NumberId != 0)
         {
             JerseyNumberBaseData number_data = GetNumberBaseData (shortsRecord.NumberId);
             AddJerseyNumberAttr (equipUpAttr, number_data);
