@@ -136,7 +136,9 @@ public class EquipPartButton : MonoBehaviour
         // Offsets the line by the distance from the previous tab and then tweens it to 0, so it
         // appears to slide over. For example, from part 0 to part 2 with a width of 100 it starts
         // 200 away.
-        var pos = stepWidth * ((int)this.part - from);
+        // Tabs sit in their creation order (Ball, Gloves, Boots), not in enum order.
+        EquipPartButton fromButton;
+        var pos = equipTypeButtons.TryGetValue((Pk2Proto.Part)from, out fromButton) ? stepWidth * (fromButton.transform.GetSiblingIndex() - transform.GetSiblingIndex()) : stepWidth * (from - (int)this.part);
         var ap = yellowLine.anchoredPosition;
         yellowLine.anchoredPosition = new Vector2(pos + ap.x, 0);
         yellowLine.DOAnchorPosX(0, .3f);
