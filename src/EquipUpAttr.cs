@@ -482,5 +482,6 @@ public class EquipUpAttr
         sideStep = 0;
         ballHolding = 0;
         passionIncrease = 0;
+        speedChart = 0;
     }
 }
