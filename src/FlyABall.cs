@@ -17,6 +17,7 @@ public class FlyABall: Singleton<FlyABall>
     Timer updateTimer;
     bool isFlying;
     bool haveFireEvent = false;
+    bool arriveWithoutFlying;
     public void SetUp(Vector3 startPos, Vector3 endPos, float maxSpeed = 3.0f)
     {
         ball = Ball.GetBall();
@@ -28,6 +29,7 @@ public class FlyABall: Singleton<FlyABall>
         intialed = true;
         haveFireEvent = false;
         isFlying = false;
+        arriveWithoutFlying = false;
         // Cancels any earlier timer so repeated SetUp calls do not tick the ball twice per period.
         if (updateTimer!=null)
         {
@@ -69,7 +71,13 @@ public class FlyABall: Singleton<FlyABall>
             }
             correctVectors.Add(item);
         }
-        // Throws if no solution passes both angle checks.
+        // Reports arrival without flying if no solution passes both angle checks, on the next tick,
+        // once the caller has set OnArriveEndPos.
+        if (correctVectors.Count == 0)
+        {
+            arriveWithoutFlying = true;
+            return;
+        }
         var finalVector = correctVectors[0];
         SShootingParams initSpeed = new SShootingParams();
         initSpeed.Direction.Add(finalVector.x);
@@ -82,6 +90,11 @@ public class FlyABall: Singleton<FlyABall>
     }
     private void Update()
     {
+        if (arriveWithoutFlying && OnArriveEndPos != null && !haveFireEvent)
+        {
+            haveFireEvent = true;
+            OnArriveEndPos();
+        }
         if (isFlying)
         {
             ball.OnFixedUpdate();
