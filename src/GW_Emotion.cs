@@ -328,7 +328,7 @@ public class GW_Emotion : WidgetBase
                     // by a dedicated field.
                     if (emojiType.ToString().Contains("Emotext"))
                     {
-                        oppExpEmoText.SetActive(false);
+                        oppExpEmoText.SetActive(true);
                         oppExpEmoTextImg.sprite = ResourceManager.Instance.Load<Sprite>("UI/Emoji/" + emojiType.ToString());
                         oppExpEmoTextImg.SetNativeSize();
 
