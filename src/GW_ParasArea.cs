@@ -241,7 +241,7 @@ public class GW_ParasArea : WidgetBase
 
         // The C key works as a shortcut for Back, which also recomputes the player's enhanced
         // abilities.
-        if (Input.GetKeyDown(KeyCode.C))
+        if (Input.GetKeyDown(KeyCode.C) && !searchValue.isFocused && !keyToValue.Values.Any(v => v.isFocused))
         {
             BackFun();
         }
