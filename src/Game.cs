@@ -241,8 +241,7 @@ public class Game : Singleton<Game>, IGameMessageReceiver, IFixedUpdate, IRender
                         {
                             myRoundResluts.Add(one);
                             // The score is recounted after every add, so at the end it equals the
-                            // number of goals. In this branch only, the scores are updated; the
-                            // other branch only copies the round results.
+                            // number of goals. Both branches update the scores the same way.
                             MyScore = (uint)myRoundResluts.Count(r => r == true);
                         }
                         foreach (var one in state.Player2RoundResults)
@@ -258,10 +257,12 @@ public class Game : Singleton<Game>, IGameMessageReceiver, IFixedUpdate, IRender
                         foreach (var one in state.Player2RoundResults)
                         {
                             myRoundResluts.Add(one);
+                            MyScore = (uint)myRoundResluts.Count(r => r == true);
                         }
                         foreach (var one in state.Player1RoundResults)
                         {
                             oppRoundResluts.Add(one);
+                            OppScore = (uint)oppRoundResluts.Count(r => r == true);
                         }
                     }
                 }
