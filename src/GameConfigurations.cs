@@ -510,15 +510,15 @@ public class GameConfigurations
         // trailing comment.
         System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex("(p\\[\"(.+?)\"\\]\\s*=)\\s*(.+)?(--.*)");
         string confString = ResourceManager.Instance.Load<TextAsset>(CONFIGS_FILE_ANDROID).text;
-        string[] configLines = confString.Split(new string[] { "\r\n" }, System.StringSplitOptions.RemoveEmptyEntries);
+        string[] configLines = confString.Split(new string[] { "\r\n", "\n" }, System.StringSplitOptions.RemoveEmptyEntries);
         foreach (string line in configLines)
         {
             ConfigItem item = new ConfigItem();
             var tmpLine = line;
             item.Content = tmpLine;
-            // The pattern needs a "--" comment, so lines with no dash get an empty one added to
+            // The pattern needs a "--" comment, so lines with no "--" get an empty one added to
             // match.
-            if (!tmpLine.Contains("-")) tmpLine += " --";
+            if (!tmpLine.Contains("--")) tmpLine += " --";
             System.Text.RegularExpressions.Match match = regex.Match(tmpLine);
             if (match.Success)
             {
