@@ -199,18 +199,15 @@ public class GameSceneManager : Singleton<GameSceneManager>, IGameMessageReceive
         }
         int groupNum = 5;
         List<GameObject> groupFlag = new List<GameObject>();
-        // Index 0, 5, 10… starts a new group and hands the flags collected so far to a coroutine;
-        // these starting flags and the last group are never turned on.
+        // Every fifth flag, and the last one, closes a group and hands the flags collected so far
+        // to a coroutine.
         for (int i = 0; i < placePos.Count; i++)
         {
             Vector3 pos = placePos[i];
             flags[i].transform.position = pos;
             flags[i].gameObject.SetActive(false);
-            if (i % groupNum != 0)
-            {
-                groupFlag.Add(flags[i]);
-            }
-            else
+            groupFlag.Add(flags[i]);
+            if ((i + 1) % groupNum == 0 || i == placePos.Count - 1)
             {
                 // Group n turns on after n seconds, spreading activation over several frames.
                 MonoHelper.StartCoroutine(EnableFlag(groupFlag, i / groupNum));
