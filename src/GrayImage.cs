@@ -54,9 +54,11 @@ public class GrayImage : MonoBehaviour
     public void FadeGray2Color(float time)
     {
         SetGrayEnable(true);
+        Material fadeMaterial = new Material(grayMaterial);
+        image.material = fadeMaterial;
         Timer.Register(time, null, null, f =>
         {
-            image.material.SetFloat("_Fade", Mathf.Lerp(0, 1, f/time));
+            fadeMaterial.SetFloat("_Fade", Mathf.Lerp(0, 1, f/time));
 
         }, false, false);
     }
