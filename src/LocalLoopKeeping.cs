@@ -60,8 +60,8 @@ public class LocalLoopKeeping : VC_Fight
 
 		if (UnityEngine.Input.GetKeyDown(KeyCode.R))
 		{
-			myPlayer.ResetShooter();
-			oppPlayer.ResetKeeper();
+			myPlayer.ResetKeeper();
+			oppPlayer.ResetShooter();
 			ball.ResetBallState();
 			ball.LastShootTime = Tool.GetFrameTime();
 			myPlayer.StateMachine.StartPlayerStateMachine();
