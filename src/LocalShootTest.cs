@@ -139,6 +139,7 @@ public class LocalShootTest : ViewComponetBase, ICanvasRaycastFilter
         }
         isRelay = transform.FindChildRecursive("IsReplay").GetComponent<Button>();
         isRelay.GetComponentInChildren<Text>().text = ball.Replay ? "取消回放" : "回放";
+        isRelay.onClick.RemoveAllListeners();
         isRelay.onClick.AddListener(OnRelay);
         Singleton<DataCenter>.Instance.enterStadiumId = 1;
         // The reaction inputs exist only for shoot version 6. OnChangeReaction reads these fields,
@@ -392,6 +393,8 @@ public class LocalShootTest : ViewComponetBase, ICanvasRaycastFilter
         if(d.Count<=0)
         {
             Debug.LogError("no nono");
+            OnRestart();
+            return;
         }
         Vector3 shootDir = d.RandomGet<Vector3>();
         // The skill fires at once, and the shot message is sent only after this delay. shootDir is
@@ -512,12 +515,12 @@ public class AutoChangeAriBallDummyName : MonoBehaviour
         }
         foreach (Transform r in tRoot.transform)
         {
-            if (string.IsNullOrEmpty(r.gameObject.name))
+            if (string.IsNullOrEmpty(r.gameObject.name) || r.gameObject.name.Length <= 9)
             {
                 continue;
             }
             //"DummyAria0"
-            string v = r.gameObject.name.Substring(10);
+            string v = r.gameObject.name.Substring(9);
             int index;
             // Child markers are renamed to carry the parent's index: index 3 gives "DummyBall3",
             // the form LocalShootTest parses.
