@@ -93,6 +93,7 @@ public class LotteryManager : IGameMessageReceiver
             {
                 canFreeLottery = 0;
                 otherFreeLottery = 0;
+                chipCount = 0;
                 PlayerChipInfo chipinfoQuestMsg = new PlayerChipInfo();
                 Game.Instance.SendExternalMsg(chipinfoQuestMsg);
                 break;
