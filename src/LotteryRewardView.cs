@@ -150,6 +150,7 @@ public class LotteryRewardView : MonoBehaviour
         chestRedObject.SetActive(false);
         jerseyObject.SetActive(false);
         jerseyNumberObject.SetActive(false);
+        cardImage.SetActive(false);
         switch (info.IndexType)
         {
             case Pk2Proto.ECSIndexes.Types.IndexType.Diamond:
@@ -239,7 +240,8 @@ public class LotteryRewardView : MonoBehaviour
     public void Reset()
     {
         gameObject.SetActive(false);
-        currentRewardItem.transform.localScale = new Vector3(0.2f, 0.2f, 0.2f);
+        if (currentRewardItem != null)
+            currentRewardItem.transform.localScale = new Vector3(0.2f, 0.2f, 0.2f);
         bgTransform.transform.localPosition = new Vector3(0, -89, 0);
         myController.RoundReset();
         Effects.Instance.Stop(EffectID.Effect_Lottery_ColoBar);
