@@ -51,7 +51,7 @@ public class MPlayAnimation : MechanismBase
         preAnimatinId = entity.GetAnimationCurrentClipId();
 
         // OnEndAnimation runs when this clip ends and may hide the entity.
-        entity.SetAnimationClip(anim, true, 1, this.OnEndAnimation);
+        entity.SetAnimationClip(anim, true, isLoop ? -1 : 1, this.OnEndAnimation);
         // Extra per-animation setup runs after the clip starts.
         this.OnBeginAnimation(anim);
     }
