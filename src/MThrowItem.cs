@@ -170,6 +170,7 @@ public class MThrowItem : MechanismBase
     //如果抛给自己则道具不停的更新飞行曲线为射门者位置
     private void RecalcFlyingCurve(ThrowItem throwItem)
     {
+        if (_targetTrans == null) return;
         var shoot = Player.GetShooter();
         var keeper = Player.GetKeeper();
 
