@@ -68,9 +68,9 @@ public class MechanismGroup : IGameMessageReceiver,IFixedUpdate
     {
         get
         {
-            // An empty group never counts as over, which blocks every later group in the skill.
+            // An empty group counts as over, so later groups in the skill can run.
             if (mechanisms.Count <= 0)
-                return false;
+                return true;
             return mechanisms.All(m => m.IsOver);		  
         }
     }
