@@ -297,7 +297,10 @@ public class NetClient : ConnectionDelegate ,IFixedUpdate
                         {
                             try
                             {
-                                // Completes the failed attempt; its exception is ignored.
+                                // Completes the failed attempt; its exception is ignored. A pending
+                                // attempt is closed first so that it ends at once.
+                                if (!result.IsCompleted)
+                                    socket.Close();
                                 socket.EndConnect(result);
                             }
                             catch (Exception)
