@@ -420,8 +420,11 @@ public class NewStoreView : ViewComponetBase
                     {
                         // The loop leaves currentCount at the zero-based match and SwipeRight adds
                         // one, so a match at index 2 shows page 3.
-                        currentCount = i;
-                        SwipeRight();
+                        if (maxCount != 1)
+                        {
+                            currentCount = i;
+                            SwipeRight();
+                        }
                     }
                 }
             }
@@ -619,6 +622,7 @@ public class NewStoreView : ViewComponetBase
         remainTime = onshowPackge.EndTime - TimeHelper.utcNow;
         // A new delegate replaces the old one, so only the pack on screen counts down.
         timehandler = new TimerHandler(ShowTime);
+        timeDailyhandler = null;
         endTimeTipText.gameObject.SetActive(true);
         tipText.gameObject.SetActive(true);
         DailyPackMask.SetActive(false);
@@ -638,7 +642,7 @@ public class NewStoreView : ViewComponetBase
             if (onshowPackge.BoughtCount > 0)
             {
                 DailyPackMask.SetActive(true);
-                timeDailyhandler = new TimerHandler(ShowDailyPackTime);
+                timehandler += ShowDailyPackTime;
                 ActivityBuyButton.interactable = false;
             }
         }
@@ -1248,7 +1252,10 @@ public class NewStoreView : ViewComponetBase
             showGiftBags = StoreManager.Instance.RefreshActivityStore(packageMsg.PackageId).GiftBags.ToList();
             // Passing true runs disposeAS, so currentCount is back to 1 here.
             refreshActivityStore(showGiftBags, true);
-            StartCoroutine(UpdateStorePackageInfo());
+            if (showGiftBags.Count != 0)
+            {
+                StartCoroutine(UpdateStorePackageInfo());
+            }
         }
     }
 
@@ -1631,8 +1638,8 @@ public class NewStoreView : ViewComponetBase
     private string GetCurrentPriceFormat(Pk2Proto.NewGiftBag activityStore, float itemprice)
     {
         string pack_price = string.Empty;
-        // Indexed directly, unlike the ContainsKey check in SetStorePackageInfo, so a pack with no
-        // GiftPackPriceInfo entry throws KeyNotFoundException here.
+        // Empty while the pack has no GiftPackPriceInfo entry, as SetStorePackageInfo also checks.
+        if (!PayManager.Instance.GiftPackPriceInfo.ContainsKey(activityStore.Packid)) return string.Empty;
         pack_price = PayManager.Instance.GiftPackPriceInfo[activityStore.Packid];
 
         char[] nums = pack_price.ToCharArray();
@@ -1648,12 +1655,26 @@ public class NewStoreView : ViewComponetBase
             }
         }
 
-        // The currency symbol is the single character right before the first digit. So the price
-        // string must contain a digit and have at least one character in front of it, or
-        // startIndex stays 0 and nums[-1] throws. Everything from the first digit on must parse as
-        // a float under the current culture.
-        char symbol = nums[startIndex - 1];
-        float price = float.Parse(pack_price.Substring(startIndex));
+        // The currency symbol is the single character right before the first digit. When the
+        // string starts with a digit, the symbol is instead everything after the last digit.
+        // The number part must parse as a float under the current culture.
+        string symbol;
+        float price;
+        if (startIndex > 0)
+        {
+            symbol = nums[startIndex - 1].ToString();
+            price = float.Parse(pack_price.Substring(startIndex));
+        }
+        else
+        {
+            int endIndex = nums.Length;
+            while (endIndex > 0 && !char.IsNumber(nums[endIndex - 1]))
+            {
+                endIndex--;
+            }
+            symbol = pack_price.Substring(endIndex);
+            price = float.Parse(pack_price.Substring(0, endIndex));
+        }
         float truetemprice = 0;
         foreach (var item in activityStore.Gifts)
         {
@@ -1668,7 +1689,7 @@ public class NewStoreView : ViewComponetBase
         // zeros.
         string result = ((Math.Ceiling(price / activityStore.PackPrice * itemprice * 100)) / 100).ToString();
 
-        result = symbol + result;
+        result = startIndex > 0 ? symbol + result : result + symbol;
         return result;
     }
 }
