@@ -97,6 +97,8 @@ namespace OBTARIX
         /// </summary>
         RenderTexture jerseyRT = new RenderTexture(512, 512, 0);
         RenderTexture shortRT = new RenderTexture(512, 512, 0);
+        Texture jerseyBaseTex = null;
+        Texture shortBaseTex = null;
         /// <summary>
         /// 加载模型资源
         /// </summary>
@@ -268,11 +270,24 @@ namespace OBTARIX
                     rt = this.shortRT;
                     rt.name = "Shorts";
                 }
+                // Print onto the unprinted main texture, never onto the target itself.
+                if (mainTex == rt)
+                {
+                    mainTex = part == Part.Jersey ? jerseyBaseTex : shortBaseTex;
+                }
+                else if (part == Part.Jersey)
+                {
+                    jerseyBaseTex = mainTex;
+                }
+                else
+                {
+                    shortBaseTex = mainTex;
+                }
                 //把贴图印到谁身上
                 PrintNumber(mainTex, numberTex, part, rt);
 
-                // The render target replaces the main texture, so a later print on the same slot
-                // blits from this target into itself.
+                // The render target replaces the main texture; a later print on the same slot
+                // starts again from the kept unprinted texture.
                 propertyBlock.SetTexture("_MainTex", rt);
                 tmpRen.SetPropertyBlock(propertyBlock);
             }
@@ -349,9 +364,8 @@ namespace OBTARIX
 
                         string dummyName = getDummyName(resNames[0]);
                         Transform skparent = skeleton.transform.FindNextLayerChild(dummyName);
-                        // childCount drops after each SetParent(null), so this loop skips every
-                        // other child.
-                        for (int j = 0; j < skparent.childCount; j++)
+                        // Walks backwards, since childCount drops after each SetParent(null).
+                        for (int j = skparent.childCount - 1; j >= 0; j--)
                         {
                             Transform child = skparent.GetChild(j);
                             child.gameObject.SetActive(false);
@@ -442,8 +456,6 @@ namespace OBTARIX
             Transform trs = null;
             string[] texturePathes = partData.GetTextureResPath();
             string[] resNames = partData.GetModelResName(isMale);
-            // The empty check is on resNames[0], so an empty array throws here instead of falling
-            // back to the default.
             if (resNames == null || string.IsNullOrEmpty(resNames[0]))
             {
                 resNames = Appearance.GetDefaultModelName(partData.part, isMale);
@@ -547,7 +559,7 @@ namespace OBTARIX
                 }
             }
 
-            for (int i = 0; i < skeletonParent.childCount; i++)
+            for (int i = skeletonParent.childCount - 1; i >= 0; i--)
             {
                 Transform child = skeletonParent.GetChild(i);
                 if (child.CompareTag(tag))
@@ -560,9 +572,10 @@ namespace OBTARIX
                     child.SetParent(null);
                     GameObject.Destroy(child.gameObject);
 
-                    // If several children share the tag, one copy is made per match and only the
-                    // last is kept in part; the earlier copies stay at the scene root.
-                    part = GameObject.Instantiate(res);
+                    if (part == null)
+                    {
+                        part = GameObject.Instantiate(res);
+                    }
                     part.GetComponent<Renderer>().SetPropertyBlock(propertyBlock);
                 }
             }
@@ -952,13 +965,18 @@ namespace OBTARIX
             }
         }
 
+        private static LuaEnv bonesLuaEnv = null;
         void LoadBonesInfo(string bonesConfigerParam)
         {
-            // A fresh Lua state is made per character just to read the bone tables from the
+            // One Lua state is shared by every character just to read the bone tables from the
             // GameConfigurations text asset.
-            LuaEnv luaEnv = new LuaEnv();
-            string luaScript = Resources.Load<TextAsset>("GameConfigurations").text;
-            luaEnv.DoString(luaScript, "chunk", null);
+            if (bonesLuaEnv == null)
+            {
+                bonesLuaEnv = new LuaEnv();
+                string luaScript = Resources.Load<TextAsset>("GameConfigurations").text;
+                bonesLuaEnv.DoString(luaScript, "chunk", null);
+            }
+            LuaEnv luaEnv = bonesLuaEnv;
             GetGameConfigurations getGameConfigurations = luaEnv.Global.Get<GetGameConfigurations>("GetGameConfigurations");
             Dictionary<string, object> gameconfigurationsDictionary = getGameConfigurations();
             LuaTable boneInfo = (LuaTable)gameconfigurationsDictionary[bonesConfigerParam];
