@@ -1673,6 +1673,7 @@ public class OpenChestShow : UIWindowBase
         var bgWidth = costumePartFragBgRectTf.rect.width;
         var max2 = bgWidth * Mathf.Clamp01(curFrag * 1f / costumePart.CardsCost);
         costumePartFragImage.sizeDelta = new Vector2(max2, 0);
+        ChestCostumePartShow firstCostumePartShow = null;
         for (int i = 0; i < costumePartFrag.FragCount; i++)
         {
             ChestCostumePartShow temp = GetCostumePart();
@@ -1695,6 +1696,7 @@ public class OpenChestShow : UIWindowBase
                 else
                 {
                     lastGameObject = temp.gameObject;
+                    firstCostumePartShow = temp;
                     costumePartGroup.DOFade(1, moveOverTime);
                 }
 
@@ -1705,7 +1707,7 @@ public class OpenChestShow : UIWindowBase
                     if (costumePartFrag.Frag2Time != 0)
                     {
                         curFrag = costumePartFrag.CostumeData.FragCount;
-                        ShowCostumePartToTimeAnimation(temp, costumePart, costumePartFrag);
+                        ShowCostumePartToTimeAnimation(firstCostumePartShow, costumePart, costumePartFrag);
                         ShowCostumeAttr(curFrag,costumePart);
                     }
                     else
