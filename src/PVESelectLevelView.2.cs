@@ -56,7 +56,8 @@ public class PVESelectLevelView : ViewComponetBase
         keep_Limitless.onClick.AddListener(() => { KeepFun(GAME_TYPE.GAME_PVE_MODE_KEEPING, KeepMode.LimitLess); });
         match.onClick.AddListener(() => { FightFun(GAME_TYPE.GAME_PVE_MODE_FIGHT); });
         // Auto-starts a mode when the config base is 1 to 10, in the same order as the buttons;
-        // any other value leaves the picker waiting for input.
+        // any other value, or no config, leaves the picker waiting for input.
+        if (pveLevelConfig != null)
         switch ((int)pveLevelConfig.Base)
         {
             case 1:
