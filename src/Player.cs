@@ -1316,7 +1316,7 @@ public class Player : BasePlayer
 
         var targetOffsetMax = Mathf.Lerp(
             basicAgilityTargetOffset, extraAgilityTargetOffset,
-            1 - (reaction / maxAcc));
+            1 - (reaction / maxRec));
         SetConfig("BallOffset", targetOffsetMax / 100);
         var diveAnimationSpeed =
             Mathf.Lerp(basicEnduranceAnimationSpeed, extraEnduranceAnimationSpeed, agilityVal / maxAgi);
