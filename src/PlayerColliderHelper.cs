@@ -169,9 +169,9 @@ public class PlayerColliderHelper : QuadColliderEntity
         //updeate box collider
         for (int i = 0; i < this.BoxColliders.Count; i++)
         {
-            // BoxCollider.size is the full size, so halving it gives half extents. The scale set
-            // above is not applied here.
-            keeperColliders[i].Extends = this.BoxColliders[i].size * 0.5f;
+            // BoxCollider.size is the full size, so halving it gives half extents. The world scale,
+            // including the scale set above, is applied here.
+            keeperColliders[i].Extends = Vector3.Scale(this.BoxColliders[i].size * 0.5f, this.BoxColliders[i].transform.lossyScale);
             keeperColliders[i].Center = this.BoxColliders[i].transform.position;
             keeperColliders[i].Rotation = this.BoxColliders[i].transform.rotation;
             keeperColliders[i].Name = this.BoxColliders[i].transform.name;
