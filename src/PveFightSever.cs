@@ -46,6 +46,9 @@ public class PveFightSever : Singleton<PveFightSever>
         // The number of shots each side gets in regulation. It feeds the remaining-chances check
         // in tryTurnToNextTurn.
         this.m_RoundCount = PveBaseConfig.totalNumber;
+        this.m_currShooter = 0;
+        this.m_score = new int[2];
+        this.m_ShootTimes = new int[2];
     }
 
     //收到消息（进球还是不进球）在这里处理游戏逻辑
