@@ -214,7 +214,10 @@ public class PveShootingSever : Singleton<PveShootingSever>
         {
             Timer.Register(waitTime, () =>
            {
-               Singleton<ViewManager>.Instance.SwitchView("PVE/PveResultView", youWin);
+               if (Singleton<ViewManager>.Instance.CurrentViewID != "PVE/PveResultView")
+               {
+                   Singleton<ViewManager>.Instance.SwitchView("PVE/PveResultView", youWin);
+               }
            });
         }
     }
