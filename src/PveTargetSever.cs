@@ -103,7 +103,7 @@ public class PveTargetSever : Singleton<PveTargetSever>
                         }
 
                         // The timer is cancelled on a win so the timeout path cannot also fire.
-                        if (PveBaseConfig.currentWin >= PveBaseConfig.desWinNumber)
+                        if (PveBaseConfig.currentWin >= PveBaseConfig.desWinNumber && Singleton<Game>.Instance.totalGameTime < PveBaseConfig.totalGameTime)
                         {
                             if (timer != null)
                             {
