@@ -34,8 +34,8 @@ public class RewardView : MonoBehaviour
     private void Awake()
     {
         ConfirmBtn = transform.FindChildRecursive("GetAttachmentBtn").GetComponent<Button>();
-        // On confirm the reward entries are destroyed. If chests were bought, only the first chest
-        // opens in OpenChestShow, with a null callback. The panel always hides at the end.
+        // On confirm the reward entries are destroyed. If chests were bought, they open one after
+        // another through OpenChest. The panel always hides at the end.
         ConfirmBtn.onClick.AddListener(delegate ()
         {
             ItemList.ForEach(g => Destroy(g));
@@ -44,8 +44,7 @@ public class RewardView : MonoBehaviour
             {
                 curChestCount = 0;
                 // The list must hold at least one chest, or ChestList[0] throws.
-                var chestid = ChestManager.getChestIdFromLvId((System.UInt32)ChestList[0].ChestLvId);
-                Singleton<ViewManager>.Instance.OpenWindow("Chest/OpenChestShow",false,chestid, ChestList[0],null);
+                OpenChest();
             }
             else
             {
