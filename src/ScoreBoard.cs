@@ -333,14 +333,14 @@ public class ScoreBoard : WidgetBase
 			// The clamp keeps the first shown round at 1 or above when fewer than a full block of
 			// results exist. With no results at all, nothing is filled and the slots are numbered
 			// 1 to roundNum.
-			myStartNum = (int)Mathf.Clamp(myResult.Count - (roundNum - 1), 1, myResult.Count);
+			myStartNum = (int)Mathf.Clamp(finalResCount - (roundNum - 1), 1, finalResCount);
 			if (myResult.Count <= roundNum)
 			{
 				myIndex = myResult.Count;
 			}
 			else
 			{
-				myIndex = (int)roundNum;
+				myIndex = myResult.Count - (myStartNum - 1);
 			}
 		}
 		else
@@ -376,14 +376,14 @@ public class ScoreBoard : WidgetBase
 		int oppIndex = 0;
 		if ((finalResCount % roundNum == 0))
 		{
-			oppStartNum = (int)Mathf.Clamp(oppResult.Count - (roundNum - 1), 1, oppResult.Count);
+			oppStartNum = (int)Mathf.Clamp(finalResCount - (roundNum - 1), 1, finalResCount);
 			if (oppResult.Count <= roundNum)
 			{
 				oppIndex = oppResult.Count;
 			}
 			else
 			{
-				oppIndex = (int)roundNum;
+				oppIndex = oppResult.Count - (oppStartNum - 1);
 			}
 		}
 		else
