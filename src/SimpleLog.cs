@@ -71,6 +71,7 @@ public class SimpleLog : Singleton<SimpleLog>, IGameMessageReceiver
             return;
         writer.Flush();
         writer.Close();
+        writer = null;
 
         var oldGameDir = new DirectoryInfo(currentGameLogDir);
         ConfigLogDir(Path.Combine(LogRootDir, oldGameDir.Name));
