@@ -11,13 +11,14 @@ using System.Linq;
 public class Skill : IFixedUpdate, IGameMessageReceiver
 {
     /// <summary>
-    /// This counter is shared by all skills and only grows; SkillHashCode returns its current
-    /// value, not a value fixed per instance.
+    /// This counter is shared by all skills and only grows; SkillHashCode returns the value
+    /// taken when the instance was created.
     /// </summary>
     private static int hashCode = 1;
+    private readonly int instanceHashCode;
     public Skill()
     {
-        ++hashCode;
+        instanceHashCode = ++hashCode;
         MechanismIds = new List<int>();
         MechanismGroups = new List<MechanismGroup>();
     }
@@ -176,7 +177,7 @@ public class Skill : IFixedUpdate, IGameMessageReceiver
     {
         get
         {
-            return hashCode;
+            return instanceHashCode;
         }
     }
 
@@ -202,6 +203,7 @@ public class Skill : IFixedUpdate, IGameMessageReceiver
         myConfigSnapShoot = new Dictionary<string, object>(GameConfigurations.Instance.GetMyParameters());
         oppConfigSnapShoot = new Dictionary<string, object>(GameConfigurations.Instance.GetOppParameters());
         InitialAllSKillMecahism();
+        haveSendGroup.Clear();
         ClientInnerMsg useskillmessage = new ClientInnerMsg(OPCODE_GAME.MsgUseSkill);
         ReciveMessage(useskillmessage);
     }
