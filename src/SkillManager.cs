@@ -448,13 +448,14 @@ public class SkillManager : Singleton<SkillManager>, IGameMessageReceiver, IFixe
         }
 
         // Sorts by StadiumLv ascending, and by SkillId descending when levels are equal. The
-        // comparer never returns 0, even for an element compared with itself.
+        // comparer returns 0 only when both keys are equal.
         skillConfigs.Sort((o1, o2) =>
         {
             if (o1.SkillData.StadiumLv > o2.SkillData.StadiumLv) return 1;
             if (o1.SkillData.StadiumLv == o2.SkillData.StadiumLv)
             {
                 if (o1.SkillId > o2.SkillId) return -1;
+                if (o1.SkillId == o2.SkillId) return 0;
                 return 1;
             }
             return -1;
