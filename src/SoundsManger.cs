@@ -52,6 +52,7 @@ public class SoundsManger : Singleton<SoundsManger>
             GameObject bgSoundObj = new GameObject("BgSound");
             bgSoundObj.transform.SetParent(audioSourceObj.transform);
 
+            hintAudioSources.Clear();
             hintAudioSources.Add(hintSoundObj.AddComponent<AudioSource>());
             bgAudioSource = bgSoundObj.AddComponent<AudioSource>();
         }
