@@ -150,11 +150,11 @@ public class StateMachineManager : MonoBase {
         ResetStateMachineState();
         if (OwnerPlayer.IsKeeper)
         {
-            RequestState(PlayerStateEnum.PST_GKeeping);
+            RequestState(PlayerStateEnum.PST_GKeeping, paras);
         }
         else
         {
-            RequestState(PlayerStateEnum.PST_Shooting);
+            RequestState(PlayerStateEnum.PST_Shooting, paras);
         }
     }
 
