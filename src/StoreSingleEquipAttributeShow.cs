@@ -76,11 +76,15 @@ public class StoreSingleEquipAttributeShow : ViewComponetBase
         var maxAttr = EquipManager.Instance.GetMaxLvAttribute(equip_id);
         this.price = price;
         this.shopCount = count;
-        // Compare is hidden when this is the item already worn. Nothing here shows it again, so it
-        // stays hidden for later items until something else reactivates it.
+        // Compare is hidden when this is the item already worn, and shown again for any other
+        // item.
         if (equipedId == this.equip_id)
         {
             attributePKButton.gameObject.SetActive(false);
+        }
+        else
+        {
+            attributePKButton.gameObject.SetActive(true);
         }
         // Listeners are replaced on every Show so that a click acts only on the latest item.
         attributePKButton.onClick.RemoveAllListeners();
