@@ -113,8 +113,8 @@ public class StoreView : ViewComponetBase
     List<VC_GiftPackItem> giftPackList;
 
     /// <summary>
-    /// The view tree is built only while inited is false, and nothing shown sets it, so each call
-    /// rebuilds it and adds listeners and views again.
+    /// The view tree is built only while inited is false, and it is set once the view is built,
+    /// so later calls do not add listeners and views again.
     /// </summary>
     public override void Intial(params object[] paras)
     {
@@ -122,6 +122,7 @@ public class StoreView : ViewComponetBase
         if(!inited)
         {
             InitView();
+            inited = true;
         }
     }
 
@@ -171,9 +172,10 @@ public class StoreView : ViewComponetBase
         #region 每日商店
         var dailystore = transform.FindChildRecursive("DailyStore");
         TheDailyStore dailyStore = dailystore.GetComponent<TheDailyStore>();
-        // Throws if the daily store message has no Equip entry; RefreshDailyStore guards that case
-        // but this line does not.
-        dailyStore.SetParams(StorePart.DailyStore, dailyStoreData.Equip.LastRefreshTime, dailyStoreData.Config.RefreshTime);
+        // Skipped if the daily store message has no Equip entry, as RefreshDailyStore also guards
+        // that case.
+        if (dailyStoreData.Equip != null)
+            dailyStore.SetParams(StorePart.DailyStore, dailyStoreData.Equip.LastRefreshTime, dailyStoreData.Config.RefreshTime);
 
         // Every tab view added to viewList is shown or hidden by OnOtherShow, so a tab left out of
         // the list stays in its last state.
