@@ -6,8 +6,8 @@ using UnityEngine.UI;
 public class TextVerticalGradientTwoColor : BaseMeshEffect
 {
 
-    public Color colorTop = new Color(255f, 174f, 0f, 1f);
-    public Color colorBottom = new Color(255f, 228f, 0f, 1f);
+    public Color colorTop = new Color(255f / 255f, 174f / 255f, 0f, 1f);
+    public Color colorBottom = new Color(255f / 255f, 228f / 255f, 0f, 1f);
 
     protected TextVerticalGradientTwoColor()
     {
