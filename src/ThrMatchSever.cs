@@ -11,7 +11,7 @@ public class ThrMatchSever : Singleton<ThrMatchSever>
 
     private static int m_RoundCount = 3;
     /// <summary>
-    /// Static, so it is never reset by OpPlayerIntroFinished. Once it reaches 6, every later call
+    /// Static, and reset by OpPlayerIntroFinished at the start of each match. Once it reaches 6, every later call
     /// to tryTurnToNextTurn ends the match straight away.
     /// </summary>
     private static int m_RoundCount1 = 0;
@@ -36,6 +36,7 @@ public class ThrMatchSever : Singleton<ThrMatchSever>
             case OPCODE_GAME.OpPlayerIntroFinished:
 
                 m_currShooter = 1;
+                m_RoundCount1 = 0;
 
                 for (var i = 0; i < m_score.Length; i++)
                 {
