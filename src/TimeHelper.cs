@@ -101,7 +101,7 @@ public static class TimeHelper
 	{
 		TimeSpan span = TimeSpan.FromSeconds(time);
 		string str = string.Empty;
-		if (span.Hours > 0)
+		if (span.TotalHours >= 1)
 		{
 			// getAllHour includes whole days, so days never appear separately in this text.
 			str += getAllHour(time) + Singleton<TextManager>.Instance["TXT_00088"] as string;
@@ -129,7 +129,7 @@ public static class TimeHelper
 	{
 		TimeSpan span = TimeSpan.FromSeconds(time);
 		string str = string.Empty;
-		if (span.Hours > 0)
+		if (span.TotalHours >= 1)
 		{
 			str += getAllHour(time) + Singleton<TextManager>.Instance["TXT_00088"] as string;
 			str += getMinute(time) + Singleton<TextManager>.Instance["TXT_00089"] as string;
