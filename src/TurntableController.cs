@@ -541,9 +541,14 @@ public class TurntableController : MonoBase, IGameMessageReceiver
         {
 
             int Id = msg.Id;
+            if (!isBeginOrdinaryRotate && (desAngle == -1 || islast))
+            {
+                return;
+            }
             // Clearing the spin flag first hands control to the slowdown branch in Update, which
             // waits for desAngle to be set just below.
             isBeginOrdinaryRotate = false;
+            _isTimeOut = false;
             WorldID = Id;
             Count = msg.Count;
 
@@ -560,7 +565,12 @@ public class TurntableController : MonoBase, IGameMessageReceiver
         else
         {
             int Id = msg.Id;
+            if (!isBeginGemRotate && (gemDesAngle == -1 || islast))
+            {
+                return;
+            }
             isBeginGemRotate = false;
+            _isTimeOut = false;
             WorldID = Id;
             Count = msg.Count;
 
