@@ -53,9 +53,9 @@ public static class UITools
         Vector3 b2 = uiCamera.WorldToScreenPoint(corners1[2]);
         Vector3 b3 = uiCamera.WorldToScreenPoint(corners1[3]);
 
-        // The size is the screen distance from corner 0 to corner 2, and the origin is the
-        // transform's position on screen.
-        Rect worldRect1 = new Rect(center1, b2 - b0);
+        // The size is the screen distance from corner 0 to corner 2, and the origin is
+        // corner 0 on screen.
+        Rect worldRect1 = new Rect(b0, b2 - b0);
         
         Vector3 center2 = uiCamera.WorldToScreenPoint(other.transform.position);
         Vector3 p0 = uiCamera.WorldToScreenPoint(corners2[0]);
@@ -63,7 +63,7 @@ public static class UITools
         Vector3 p2 = uiCamera.WorldToScreenPoint(corners2[2]);
         Vector3 p3 = uiCamera.WorldToScreenPoint(corners2[3]);
 
-        Rect worldRect2 = new Rect(center2, p2 - p0);
+        Rect worldRect2 = new Rect(p0, p2 - p0);
 
         return worldRect1.Overlaps(worldRect2);
     }
