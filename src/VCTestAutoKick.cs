@@ -170,6 +170,10 @@ public class VC_TestAutoKick : ViewComponetBase
 					{
 						return;
 					}
+					if (!isStart)
+					{
+						return;
+					}
 					totalTime++;
 					if (Ball.GetBall().BallResult == BallResult.Goal)
 					{
