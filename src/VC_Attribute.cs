@@ -119,9 +119,9 @@ public class VC_Attribute : MonoBehaviour {
 		showMax = false;
 		valueText.text = value.ToString("F1");
 		slider = Mathf.Clamp (slider, 0, 1);
-		// startSlider is used as a raw width, unlike slider, which is a fraction scaled by
+		// startSlider, like slider, is a fraction scaled by
 		// bg_width.
-		valueRectTF.sizeDelta = new Vector2 (startSlider, 0);
+		valueRectTF.sizeDelta = new Vector2 (startSlider * bg_width, 0);
 		upText.gameObject.SetActive (false);
 		valueRectTF.DOSizeDelta (new Vector2 (slider * bg_width, 0), durtionTime).onComplete =()=>
 		{
