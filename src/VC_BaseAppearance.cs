@@ -107,6 +107,7 @@ public class VC_BaseAppearance : MonoBehaviour {
         else if(ownedCardNum > 0)
         {
             Combined = false;
+            button.onClick.RemoveAllListeners();
             maskImage.gameObject.SetActive(true);
             fragRootTf.gameObject.SetActive(true);
             selectedBGImage.gameObject.SetActive(false);
