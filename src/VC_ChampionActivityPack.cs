@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Pk2Proto;
 using System;
+using System.Globalization;
 public class VC_ChampionActivityPack : MonoBehaviour
 {
     Text titleText;
@@ -51,7 +52,10 @@ public class VC_ChampionActivityPack : MonoBehaviour
             price += item.Price;
         } 
         // The crossed-out price uses the first gift's price, so Gifts must not be empty.
-        falsePriceText.text = StrikeThrough(GetCurrentPriceFormat(onshowBag, onshowBag.Gifts[0].Price));
+        if (PayManager.Instance.GiftPackPriceInfo.ContainsKey(onshowBag.Packid))
+        {
+            falsePriceText.text = StrikeThrough(GetCurrentPriceFormat(onshowBag, onshowBag.Gifts[0].Price));
+        }
     }
 
     void ShowTime(long time)
@@ -91,7 +95,7 @@ public class VC_ChampionActivityPack : MonoBehaviour
         string price = string.Empty;
         price = PayManager.Instance.GiftPackPriceInfo[activityStore.Packid];
         char[] chars = price.ToCharArray();
-        int priceFirstIndex = 0;
+        int priceFirstIndex = -1;
         for (int i = 0; i < chars.Length; i++)
         {
             var isNumber = char.IsNumber(chars[i]);
@@ -101,10 +105,19 @@ public class VC_ChampionActivityPack : MonoBehaviour
                 break;
             }
         }
-        // The currency symbol is the single character before the first digit. A price starting
-        // with a digit, or with no digit, indexes -1 and throws.
-        var str = chars[priceFirstIndex - 1].ToString();
-        var temp = float.Parse(price.Substring(priceFirstIndex));
+        if (priceFirstIndex < 0)
+        {
+            return price;
+        }
+        int priceEndIndex = priceFirstIndex;
+        while (priceEndIndex < chars.Length && (char.IsNumber(chars[priceEndIndex]) || chars[priceEndIndex] == '.' || chars[priceEndIndex] == ','))
+        {
+            priceEndIndex++;
+        }
+        // The currency symbol is the single character before the first digit, if any; text after
+        // the amount is kept after the result.
+        var str = priceFirstIndex > 0 ? chars[priceFirstIndex - 1].ToString() : string.Empty;
+        var temp = ParseStoreAmount(price.Substring(priceFirstIndex, priceEndIndex - priceFirstIndex));
         //total price
         float totalPrice = 0;
         foreach (var item in activityStore.Gifts)
@@ -116,7 +129,17 @@ public class VC_ChampionActivityPack : MonoBehaviour
         // "$1.99" with PackPrice 3 and itemprice 4 gives 2.653…, shown as "$2.66".
         var sss = Math.Ceiling(temp / activityStore.PackPrice * itemprice * 100) / 100;
         var xxx = sss.ToString();
-        xxx = str + xxx;
+        xxx = str + xxx + price.Substring(priceEndIndex);
         return xxx;
+    }
+
+    float ParseStoreAmount(string amount)
+    {
+        int sep = amount.LastIndexOfAny(new[] { '.', ',' });
+        if (sep >= 0 && amount.Length - sep - 1 != 3)
+        {
+            return float.Parse(amount.Substring(0, sep).Replace(".", "").Replace(",", "") + "." + amount.Substring(sep + 1), CultureInfo.InvariantCulture);
+        }
+        return float.Parse(amount.Replace(".", "").Replace(",", ""), CultureInfo.InvariantCulture);
     }
 }
