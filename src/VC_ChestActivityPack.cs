@@ -140,8 +140,9 @@ public class VC_ChestActivityPack : MonoBehaviour
     string GetCurrentPriceFormat(NewGiftBag activityStore, float itemprice)
     {
         string price = string.Empty;
-        // Indexes straight into the price table, so it throws if Packid has no localized price
-        // yet, even though Open checks ContainsKey for the button text.
+        // Returns an empty string while Packid has no localized price yet, as Open also checks
+        // ContainsKey for the button text.
+        if (!PayManager.Instance.GiftPackPriceInfo.ContainsKey(activityStore.Packid)) return string.Empty;
         price = PayManager.Instance.GiftPackPriceInfo[activityStore.Packid];
         
         char[] priceArray = price.ToCharArray();
@@ -154,10 +155,12 @@ public class VC_ChestActivityPack : MonoBehaviour
                 break;
             }
         }
-        // Assumes one currency symbol right before the first digit, as in "$4.99"; a price that
-        // starts with a digit makes number 0, and this index becomes -1.
-        char signal = priceArray[number - 1];
-        float real = float.Parse(price.Substring(number));
+        int end = priceArray.Length;
+        while (end > number && !char.IsNumber(priceArray[end - 1])) end--;
+        // Takes the currency symbol right before the first digit, as in "$4.99", and keeps any
+        // text after the last digit, as in "4,99 €".
+        string signal = number > 0 ? priceArray[number - 1].ToString() : string.Empty;
+        float real = ParsePriceNumber(price.Substring(number, end - number));
 
         float totalPirce = 0;
         foreach (var item in activityStore.Gifts)
@@ -168,7 +171,16 @@ public class VC_ChestActivityPack : MonoBehaviour
         // Scales the store price by itemprice/PackPrice and rounds up to cents: real 4.99,
         // PackPrice 5, itemprice 20 gives 19.96.
         string thoer = (Math.Ceiling(real / activityStore.PackPrice * itemprice * 100) / 100).ToString();
-        thoer = signal.ToString() + thoer;
+        thoer = signal + thoer + price.Substring(end);
         return thoer;
+    }
+
+    private static float ParsePriceNumber(string s)
+    {
+        int sep = s.LastIndexOfAny(new[] { '.', ',' });
+        bool hasFraction = sep >= 0 && s.Length - sep - 1 != 3;
+        string whole = new string(Array.FindAll((hasFraction ? s.Substring(0, sep) : s).ToCharArray(), char.IsDigit));
+        string fraction = hasFraction ? new string(Array.FindAll(s.Substring(sep + 1).ToCharArray(), char.IsDigit)) : "0";
+        return float.Parse(whole + "." + fraction, System.Globalization.CultureInfo.InvariantCulture);
     }
 }
