@@ -68,6 +68,7 @@ public class VC_CostumesShow : MonoBehaviour {
             // are used.
             if (curChildIndex > 0) {
                 costumePartItem = cvis[cvis.Length - curChildIndex].gameObject;
+                costumePartItem.SetActive(true);
                 curChildIndex--;
             } else {
                 costumePartItem = GameObject.Instantiate(costumePrefab);
@@ -81,6 +82,9 @@ public class VC_CostumesShow : MonoBehaviour {
             // Cells are appended on every call, so a reused cell can appear in the list more than
             // once and be refreshed more than once.
             vc_costumes.Add(vc_costumePart);
+        }
+        for (int i = cvis.Length - curChildIndex; i < cvis.Length; i++) {
+            cvis[i].gameObject.SetActive(false);
         }
     }
 
