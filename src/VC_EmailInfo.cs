@@ -236,8 +236,8 @@ public class VC_EmailInfo : ViewComponetBase
             case OPCODE_GAME.MsgEmailReaded:
                 uint emailId = uint.Parse(this.name);
                 Email email = EmailManager.Instance.GetEmail(emailId);
-                // Assumes the mail still exists; a deleted mail would make email null here.
-                if (email.Readed)
+                // A deleted mail makes email null here and is skipped.
+                if (email != null && email.Readed)
                 {
                     emailImage.sprite = ResourceManager.Instance.Load<Sprite>("UI/Mail/icon_read");
                 }
