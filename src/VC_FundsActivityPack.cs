@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 using UnityEngine.UI;
 using Pk2Proto;
 
@@ -73,7 +74,8 @@ public class VC_FundsActivityPack : MonoBehaviour
         }
         // The second daily entry must exist and have at least one gift, otherwise this line
         // throws.
-        falsePriceText.text = StrikeThrough(GetCurrentPriceFormat(StoreManager.Instance.DailyPack.DailyPack[1], StoreManager.Instance.DailyPack.DailyPack[1].Gifts[0].Price));
+        if (PayManager.Instance.GiftPackPriceInfo.ContainsKey(StoreManager.Instance.DailyPack.DailyPack[1].Packid))
+            falsePriceText.text = StrikeThrough(GetCurrentPriceFormat(StoreManager.Instance.DailyPack.DailyPack[1], StoreManager.Instance.DailyPack.DailyPack[1].Gifts[0].Price));
     }
     void ShowTime(long time)
     {
@@ -155,9 +157,9 @@ public class VC_FundsActivityPack : MonoBehaviour
             }
         }
         // The symbol is taken as the character just before the first digit; a price with no
-        // leading symbol gives index -1.
-        char signal = priceArray[number - 1];
-        float real = float.Parse(price.Substring(number));
+        // leading symbol gets no symbol.
+        string signal = number > 0 ? priceArray[number - 1].ToString() : string.Empty;
+        float real = ParseStorePrice(price.Substring(number));
 
         float totalPirce = 0;
         foreach (var item in activityStore.Gifts)
@@ -172,5 +174,21 @@ public class VC_FundsActivityPack : MonoBehaviour
         string thoer = (Math.Ceiling(real / activityStore.PackPrice * itemprice * 100) / 100).ToString();
         thoer = signal.ToString() + thoer;
         return thoer;
+    }
+
+    private static float ParseStorePrice(string s)
+    {
+        int end = 0;
+        while (end < s.Length && (char.IsDigit(s[end]) || s[end] == '.' || s[end] == ','))
+            end++;
+        string num = s.Substring(0, end).TrimEnd('.', ',');
+        int sep = num.LastIndexOfAny(new[] { '.', ',' });
+        if (sep >= 0 && num.Length - sep - 1 < 3)
+            num = num.Substring(0, sep).Replace(",", "").Replace(".", "") + "." + num.Substring(sep + 1);
+        else
+            num = num.Replace(",", "").Replace(".", "");
+        float value;
+        float.TryParse(num, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
+        return value;
     }
 }
