@@ -17,7 +17,7 @@ public class VC_GetAttachmentTooltip : MonoBehaviour
     private void Awake()
     {
         // Starts hidden; Update still runs only while the object is active.
-        gameObject.SetActive(false);
+        SetShown(false);
         gettoolTipText = transform.FindChildRecursive("gettoolTipText").GetComponent<Text>();
         btngetText = transform.FindChildRecursive("getText").GetComponent<Text>();
         getAttachmentemailBtn = transform.FindChildRecursive("getBtn").GetComponent<Button>();
@@ -51,7 +51,7 @@ public class VC_GetAttachmentTooltip : MonoBehaviour
             // that second.
             if (surplusTime == 1)
             {
-                gameObject.SetActive(true);
+                SetShown(true);
             }
         }
 
@@ -60,6 +60,18 @@ public class VC_GetAttachmentTooltip : MonoBehaviour
 
     public void OnGetAllAttachmentEmailClick()
     {
-        gameObject.SetActive(false);
+        SetShown(false);
+    }
+
+    private void SetShown(bool shown)
+    {
+        CanvasGroup group = GetComponent<CanvasGroup>();
+        if (group == null)
+        {
+            group = gameObject.AddComponent<CanvasGroup>();
+        }
+        group.alpha = shown ? 1f : 0f;
+        group.interactable = shown;
+        group.blocksRaycasts = shown;
     }
 }
