@@ -84,7 +84,8 @@ public class VC_HatActivityPack : MonoBehaviour
     string GetCurrentPriceFormat(NewGiftBag activityStore, float itemprice)
     {
         string price = string.Empty;
-        // No ContainsKey guard here, so a pack that has no localized price throws.
+        // Empty while the pack has no localized price, as Open also checks ContainsKey.
+        if (!PayManager.Instance.GiftPackPriceInfo.ContainsKey(activityStore.Packid)) return string.Empty;
         price = PayManager.Instance.GiftPackPriceInfo[activityStore.Packid];
 
         char[] priceArray = price.ToCharArray();
@@ -97,9 +98,14 @@ public class VC_HatActivityPack : MonoBehaviour
                 break;
             }
         }
-        // Expects a symbol before the first digit; a bare number such as "4.99" indexes -1.
-        char signal = priceArray[number - 1];
-        float real = float.Parse(price.Substring(number));
+        // Takes the symbol before the first digit, or the last character when the number comes first.
+        int end = number;
+        while (end < priceArray.Length && (char.IsNumber(priceArray[end]) || priceArray[end] == '.' || priceArray[end] == ','))
+        {
+            end++;
+        }
+        char signal = number > 0 ? priceArray[number - 1] : (end < priceArray.Length ? priceArray[priceArray.Length - 1] : ' ');
+        float real = float.Parse(price.Substring(number, end - number));
 
         float totalPirce = 0;
         foreach (var item in activityStore.Gifts)
