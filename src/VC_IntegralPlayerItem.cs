@@ -111,11 +111,13 @@ public class VC_IntegralPlayerItem : MonoBehaviour, IScrollRectExCallBack
 
         if (FaceBook.IsFaceBook(date.HeadIcon))
         {
+            uint requestedId = userId;
             Singleton<SpritePool>.Instance.SetHeadIcon((t) =>
             {
-                // The Facebook icon arrives asynchronously and is applied only if the slot is
-                // still empty, so it does not replace a texture set after the request.
-                if (headSclpture.texture == null)
+                // The Facebook icon arrives asynchronously and is applied only if the cell still
+                // shows the same player and the slot is still empty, so it does not replace a
+                // texture set after the request.
+                if (userId == requestedId && headSclpture.texture == null)
                     headSclpture.texture = t;
             }, date.HeadIcon);
         }
