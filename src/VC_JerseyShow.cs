@@ -96,9 +96,10 @@ public class VC_JerseyShow : UIWindowBase
         if (jerseyRecord != null && jerseyRecord.NumberId != 0) {
             JerseyNumberBaseData number = EquipManager.Instance.GetNumberBaseData(jerseyRecord.NumberId);
             sourceText.text = NumberHelper.GetNumberAttr(number);
+            printButton.interactable = true;
         } else {
-            // printButton.interactable is set only in this branch, so it keeps its last value when
-            // a number is attached.
+            // printButton.interactable depends on the numbers owned only when no number is
+            // attached.
             sourceText.text = jerseyBaseData.Sort == 1 ? Singleton<TextManager>.Instance["TXT_01026"] : Singleton<TextManager>.Instance["TXT_01027"];
             printButton.interactable = (EquipManager.Instance.GetNumberCount() != 0);
         }
