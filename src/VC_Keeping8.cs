@@ -52,6 +52,8 @@ public class VC_Keeping8 : VC_Fight
     private bool moveRecieveFlag = true;
     private bool checkNeedHideDiveIcon = false;
     private bool roundFinish = false;
+    private EventTrigger.Entry leftArrowEntry;
+    private EventTrigger.Entry rightArrowEntry;
     /// <summary>
     /// Touch points recorded during render updates and consumed in the next fixed update, so the
     /// dive starts on a logic frame.
@@ -92,21 +94,25 @@ public class VC_Keeping8 : VC_Fight
             leftArrow.gameObject.SetActive(false);
             {
                 EventTrigger trigger = leftArrow.GetComponent<EventTrigger>();
+                trigger.triggers.Remove(leftArrowEntry);
                 EventTrigger.Entry entry = new EventTrigger.Entry();
                 entry.eventID = EventTriggerType.PointerDown;
                 entry.callback.AddListener(OnLeftArrowUp);
-                // Added on every such Intial call and never removed in OnLeave, so repeated rounds
-                // keep adding entries to the same trigger.
+                // The entry from an earlier round is removed first, so each arrow keeps one
+                // entry.
                 trigger.triggers.Add(entry);
+                leftArrowEntry = entry;
             }
 
             rightArrow.gameObject.SetActive(false);
             {
                 EventTrigger trigger = rightArrow.GetComponent<EventTrigger>();
+                trigger.triggers.Remove(rightArrowEntry);
                 EventTrigger.Entry entry = new EventTrigger.Entry();
                 entry.eventID = EventTriggerType.PointerDown;
                 entry.callback.AddListener(OnRightArrowPointUp);
                 trigger.triggers.Add(entry);
+                rightArrowEntry = entry;
             }
         }
         else
@@ -210,6 +216,7 @@ public class VC_Keeping8 : VC_Fight
         };
 
         Game.Instance.SendExternalMsg(moveCmd);
+        moveRecieveFlag = false;
     }
 
 
@@ -729,6 +736,7 @@ public class VC_Keeping8 : VC_Fight
         isMoving = false;
         isAjustArrow = false;
         countFrame = -1;
+        moveRecieveFlag = true;
         lastResult = BallResult.Unknow;
 
         slide = false;
