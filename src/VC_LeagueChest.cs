@@ -206,6 +206,7 @@ public class VC_LeagueChest : VC_BaseChest {
     void ToAccumulatingState()
     {
         bgRectTF.gameObject.SetActive(true);
+        frontImageRectTF.gameObject.SetActive(true);
         remainText.alignment = TextAnchor.MiddleLeft;
         chestBgAnimator.gameObject.SetActive(false);
         openTipText.gameObject.SetActive(false);
