@@ -22,6 +22,7 @@ public class VC_LeaguePlayerItem : ViewComponetBase
     List<LeagueRewardContent> reward;
     Transform rewardContent;
     Image rankImage;
+    uint userId;
     #endregion
 
     #region 生命周期
@@ -96,13 +97,15 @@ public class VC_LeaguePlayerItem : ViewComponetBase
 
         //头像
         headSclpture.texture = null;
+        userId = date.UserId;
         if (FaceBook.IsFaceBook(date.HeadIcon))
         {
+            var requestedId = date.UserId;
             Singleton<SpritePool>.Instance.SetHeadIcon(t =>
             {
-                // The callback only fills an empty slot, so a late result does not overwrite a
-                // texture that is already set.
-                if(headSclpture.texture == null)
+                // The callback only fills an empty slot of the same player, so a late result does
+                // not overwrite a texture that is already set.
+                if(userId == requestedId && headSclpture.texture == null)
                 {
                     headSclpture.texture = t;
                 }
@@ -186,6 +189,7 @@ public class VC_LeaguePlayerItem : ViewComponetBase
         }
 
         //标识
+        identifireImage.gameObject.SetActive(false);
         if (date.UserId == Singleton<DataCenter>.Instance.MyPlayerMsg.BasicData.Id )//判断是否我自己        
         {
             identifireImage.gameObject.SetActive(true);
