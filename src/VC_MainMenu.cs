@@ -660,6 +660,21 @@ public class VC_MainMenu : ViewComponetBase {
     public override void Intial(params object[] paras) {
         base.Intial();
         Init();
+        headImageButton.enabled = true;
+        cartasButton.enabled = true;
+        careerButton.interactable = true;
+        careerButton.GetComponent<ButtonAnimation>().enabled = true;
+        carrerTipText.GetComponent<Animator>().speed = 0;
+        cupButton.interactable = true;
+        cupButton.GetComponent<ButtonAnimation>().enabled = true;
+        cupTipText.GetComponent<Animator>().speed = 0;
+        giftList.ForEach(g => {
+            if (g != null) {
+                Destroy(g);
+            }
+        });
+        giftList.Clear();
+        cartasInfoText.transform.parent.gameObject.SetActive(false);
         activitiesText.text = (string)Singleton<TextManager>.Instance["TXT_00911"];
         watchVideoButton.gameObject.SetActive(false);
         StartCoroutine(RefreshVideoButton(4f));
