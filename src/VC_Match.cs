@@ -120,6 +120,7 @@ public class VC_Match : ViewComponetBase
     /// </summary>
     private void SceneManager_sceneLoaded(Scene scene, LoadSceneMode arg1)
     {
+        SceneManager.sceneLoaded -= SceneManager_sceneLoaded;
         var rootObjs = scene.GetRootGameObjects().ToList();
         rootObjs.ForEach(g => g.gameObject.SetActive(false));
         sceneLoadSucesss = true;
@@ -467,6 +468,7 @@ public class VC_Match : ViewComponetBase
     public override void OnLeave()
     {
         base.OnLeave();
+        SceneManager.sceneLoaded -= SceneManager_sceneLoaded;
         if (Archive.GetGuidLevel() == GuidLevel.UseSkill)
         {
             Archive.SetGuidLevel(GuidLevel.UsingSkill);
