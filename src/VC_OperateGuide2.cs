@@ -121,6 +121,7 @@ public class VC_OperateGuide2 : ViewOperateGuidBase
     void SlideEndHint(AnimationEventInfo obj)
     {
         Player.TrailRenderer.enabled = false;
+        sliderHintAnimator.gameObject.SetActive(false);
     }
 
     /// <summary>
