@@ -179,9 +179,14 @@ public class VC_PVEBaZi : ViewComponetBase
                 realX = min.x + 3 * itemX  - baziTransform.GetComponent<Renderer>().bounds.extents.x;
                 realY = min.y + 3 * itemY  - baziTransform.GetComponent<Renderer>().bounds.extents.y;
             }
+            else if (vec2 == new Vector2(2, 2))
+            {
+                realX = min.x + (2 - 0.5f) * itemX ;
+                realY = min.y + (2 - 0.5f) * itemY ;
+            }
             else
             {
-                // Cell (2,2) and anything outside the 3 by 3 grid fall back to the box corner and
+                // Anything outside the 3 by 3 grid falls back to the box corner and
                 // log an error.
                 realX = min.x;
                 realY = min.y;
