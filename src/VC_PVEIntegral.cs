@@ -65,6 +65,7 @@ public class VC_PVEIntegral : ViewComponetBase
                     instanceQuad.transform.position=endPos;
                     integralList.Add(instanceQuad);
                     var integralText = GameObject.Instantiate(integralTextOrigin);
+                    integralTextList.Add(integralText);
                 }
             }
             // limitPoint must not exceed totalAreas, or GetRandom keeps recursing because no
@@ -136,6 +137,14 @@ public class VC_PVEIntegral : ViewComponetBase
             // limitInts must be cleared so the next round can pick from every cell again.
             limitInts.Clear();
             integralList.Clear();
+            integralTextList.ForEach(s =>
+            {
+                if (s != null)
+                {
+                    GameObject.Destroy(s.gameObject);
+                }
+            });
+            integralTextList.Clear();
             goal.RefreshCollider();
         }
     }
