@@ -62,7 +62,7 @@ class VC_Result : ViewComponetBase {
 
         // Each single-ball-type check reports its own task progress. Several checks can pass in
         // one match.
-        if (ball.IsOnlyDropBallInMarth())
+        if (Singleton<Game>.Instance.WinGame && ball.IsOnlyDropBallInMarth())
         {
             TaskOnCompleting task = new TaskOnCompleting();
             task.Count = 1;
@@ -70,7 +70,7 @@ class VC_Result : ViewComponetBase {
             Singleton<Game>.Instance.SendExternalMsg(task);
         }
 
-        if (ball.IsOnlyCurveBallInMarth())
+        if (Singleton<Game>.Instance.WinGame && ball.IsOnlyCurveBallInMarth())
         {
             TaskOnCompleting task = new TaskOnCompleting();
             task.Count = 1;
@@ -78,7 +78,7 @@ class VC_Result : ViewComponetBase {
             Singleton<Game>.Instance.SendExternalMsg(task);
         }
 
-        if (ball.IsOnlyStraightBallInMarth())
+        if (Singleton<Game>.Instance.WinGame && ball.IsOnlyStraightBallInMarth())
         {
             TaskOnCompleting task = new TaskOnCompleting();
             task.Count = 1;
