@@ -238,11 +238,13 @@ public class VC_RoundResult : ViewComponetBase
 	{
 		base.OnLeave();
         ball.ResetBallState();
-        // Only the opponent camera's target texture is cleared here; the player camera keeps the
-        // one set in the result animation.
+        // Both close-up cameras are closed and their target textures cleared here.
         CameraManager.Instance.CloseCamera(CameraManager.CameraType.OppPlayerCamera);
         Camera cm2 = CameraManager.Instance.GetCamera(CameraManager.CameraType.OppPlayerCamera);
         cm2.targetTexture=null;
+        CameraManager.Instance.CloseCamera(CameraManager.CameraType.MyPlayerCamera);
+        Camera cm1 = CameraManager.Instance.GetCamera(CameraManager.CameraType.MyPlayerCamera);
+        cm1.targetTexture=null;
 
         Transform Dummy_fireworkTransform=Singleton<Dummys>.Instance.GetDummyTransform(Dummys.DummyType.Dummy_GoalFireWork);
     // Firework effects sit two levels under the dummy; each is hidden and its particles stopped so
