@@ -111,7 +111,7 @@ public class VC_Shoot3Guide : ViewComponetGuideBase
         contacePoint.gameObject.SetActive(true);
         contacePoint.Stop(true);
         contacePoint.Play(true);
-        StartCoroutine(NextHint());
+        StartCoroutine("NextHint");
     }
 
     IEnumerator NextHint()
@@ -132,7 +132,7 @@ public class VC_Shoot3Guide : ViewComponetGuideBase
     private void HintToKick()
     {
         // Stopping by name only stops coroutines that were started by name; this one is started
-        // with an enumerator.
+        // by name.
         StopCoroutine("NextHint");
         tweener.Kill(false);
         Player.GetShooter().haveOperateChance = true;
