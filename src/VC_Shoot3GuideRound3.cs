@@ -36,6 +36,7 @@ public class VC_Shoot3GuideRound3 : ViewComponetGuideBase
     private bool isHintAjustAcc;
     //调节加速度的手势闪动
     private Tweener currenTweener;
+    private Coroutine bingOverRoutine;
     private RectTransform overlayCanvasRec;
     public override void Intial(params object[] paras)
     {
@@ -242,6 +243,12 @@ public class VC_Shoot3GuideRound3 : ViewComponetGuideBase
     {
         Player.GetShooter().haveOperateChance = true;
         BlockAll = false;
+        if (bingOverRoutine != null)
+        {
+            StopCoroutine(bingOverRoutine);
+            bingOverRoutine = null;
+        }
+        isHintAjustAcc = false;
         currenTweener.Kill(false);
         ajustAccHint.gameObject.SetActive(false);
         // Hands the swipe part over to the stop-arrow guide in scripted mode.
@@ -255,7 +262,7 @@ public class VC_Shoot3GuideRound3 : ViewComponetGuideBase
         var ajustHint = Effects.Instance.GetParticleSystem(EffectID.ContactPoint2);
         ajustHint.Play();
         isHintAjustAcc = false;
-        StartCoroutine(BingOver());
+        bingOverRoutine = StartCoroutine(BingOver());
     }
     //闪烁结束之后使其显示出来
     private IEnumerator BingOver()
