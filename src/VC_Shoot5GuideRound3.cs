@@ -179,6 +179,7 @@ public class VC_Shoot5GuideRound3 : ViewComponetGuideBase {
 
                     if (overlayCanvas != null) {
                         overlayCanvas.gameObject.SetActive(true);
+                        isHintAjustAcc = true;
 
                         if (currenTweener != null) {
                             List<float> modifyUIClickHintPos = clientInnerMsg.Get<List<float>>("uIClickHintPos");
@@ -220,6 +221,7 @@ public class VC_Shoot5GuideRound3 : ViewComponetGuideBase {
                     Vector2 mousePos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
                     float dis = Vector2.Distance(endScreenPoint, holyBallPos);
 
+                    isHintAjustAcc = false;
                     if (overlayCanvas != null) {
                         overlayCanvas.gameObject.SetActive(false);
 
@@ -286,6 +288,9 @@ public class VC_Shoot5GuideRound3 : ViewComponetGuideBase {
     /// </summary>
     IEnumerator BingOver() {
         yield return new WaitForSeconds(1.0f);
+        if (!overlayCanvas.activeSelf) {
+            yield break;
+        }
         ParticleSystem contactPoint = Effects.Instance.GetParticleSystem(EffectID.ContactPoint);
 
         Camera hignPolyCamera = CameraManager.Instance.GetCamera(CameraManager.CameraType.HighPolyCamera);
