@@ -221,7 +221,7 @@ public class VC_Shoot7Guide : ViewComponetGuideBase
             return false;
         } else
         {
-            if ( maxPosYRec.posX > minPosYRec.posY )
+            if ( maxPosYRec.posX > minPosYRec.posX )
             {
                 return true;
             }
