@@ -149,6 +149,7 @@ public class VC_ShootGuideRound3 : ViewComponetGuideBase
                     if (overlayCanvas != null)
                     {
                         overlayCanvas.gameObject.SetActive(true);
+                        isHintAjustAcc = true;
                         if (currenTweener != null)
                         {
                             List<float> pos = hideMsg1.Get<List<float>>("uIClickHintPos");
@@ -183,6 +184,7 @@ public class VC_ShootGuideRound3 : ViewComponetGuideBase
                     if (overlayCanvas != null)
                     {
                         overlayCanvas.gameObject.SetActive(false);
+                        isHintAjustAcc = false;
                         if (currenTweener != null)
                         {
                             currenTweener.Pause();
@@ -259,6 +261,10 @@ public class VC_ShootGuideRound3 : ViewComponetGuideBase
     IEnumerator BingOver()
     {
         yield return new WaitForSeconds(1.0f);
+        if (!overlayCanvas.activeSelf)
+        {
+            yield break;
+        }
         ParticleSystem contactpoint = Effects.Instance.GetParticleSystem(EffectID.ContactPoint);
         Camera hignPolyCamera = CameraManager.Instance.GetCamera(CameraManager.CameraType.HighPolyCamera);
         Vector3 screenpoint = hignPolyCamera.WorldToScreenPoint(contactpoint.transform.position);
