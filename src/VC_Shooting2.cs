@@ -554,7 +554,7 @@ public class VC_Shooting2 : VC_Shooting
                 p.Add(pointData.position.y);
                 m.Put("uIClickHintPos", p);
                 Singleton<MessageDispatcher>.Instance.DispatchMessage(m);
-                TouchHolyBall(pointData);
+                lastTouchPoint = TouchHolyBall(pointData);
             }
         }
     }
@@ -645,7 +645,8 @@ public class VC_Shooting2 : VC_Shooting
         myPlayer.ShootStrength = speedFactor;
 
         //set ball max speed
-        float maxBallSpeed = Player.GetShooterConfig<float>("Att_BallSpeed_Max");
+        float configMaxBallSpeed = Player.GetShooterConfig<float>("Att_BallSpeed_Max");
+        float maxBallSpeed = configMaxBallSpeed;
         // The configured maximum ball speed is scaled by the contact-point cap and written back
         // before CalShootParas runs, so a low contact point limits this shot's speed.
         maxBallSpeed *= maxSpeedFactor;
@@ -667,6 +668,7 @@ public class VC_Shooting2 : VC_Shooting
         // initial speed of 20, a maximum of 40 and a leap factor of 10, fatigue rises by 5. This
         // reads the maximum after it was rescaled above.
         Singleton<DataCenter>.Instance.MyTiredValue += ball.m_initSpeed.Speed / maxshooterSpeed * tiredValueLeapFactor;
+        Player.GetShooter().SetConfig("Att_BallSpeed_Max", configMaxBallSpeed);
         //set ball rotate speed
         float maxRS = Player.GetShooterConfig<float>("MaxBallSpeed_CurvCtrl");
         float currentRS = ball.m_initSpeed.Speed;
@@ -868,6 +870,7 @@ public class VC_Shooting2 : VC_Shooting
         // The automatic kick uses the centre contact point, half power and a fixed spin. The
         // strength of -1 then marks it as clumsy.
         Kick(Vector2.zero, 0.5f, Quaternion.Euler(30, 0, 0));
+        haveKick = true;
         shooter.ShootStrength = -1f;
         ballShooted = true;
         keeper.haveOperateChance = true;
@@ -915,9 +918,9 @@ public class VC_Shooting2 : VC_Shooting
                     SShootingParams shootParams = syncShootMsg.BallParams;
 
                     // FrameId divided by FrameRate gives seconds, and it is compared against the
-                    // turn length converted to milliseconds. A shot that arrives at or past that
+                    // turn length in seconds. A shot that arrives at or past that
                     // mark is flagged as a clumsy kick by setting its strength to -1.
-                    if ((float)(syncShootMsg.FrameId / Singleton<FrameManager>.Instance.FrameRate) >= operateAllTime * Constants.SecondToMs)
+                    if ((float)(syncShootMsg.FrameId / Singleton<FrameManager>.Instance.FrameRate) >= operateAllTime)
                     {
                         shooter.ShootStrength = -1;
                     }
@@ -1066,7 +1069,7 @@ public class VC_Shooting2 : VC_Shooting
         slide = false;
         touchStartTime = null;
         slideTime = 0;
-        operateAllTime = 15;
+        operateAllTime = Player.GetShooterConfig<float>("ShooterOperateAllTime");
         haveOperatedTime = 0;
         ballShooted = false;
         lastResult = BallResult.Unknow;
@@ -1082,10 +1085,10 @@ public class VC_Shooting2 : VC_Shooting
         needCountDown = true;
         var myMask = myHeadSculpture.GetMask();
         // The mask colours are restored after any blink tint.
-        myMask.color = new Color(0, 0, 0, 180);
+        myMask.color = new Color(0, 0, 0, 180f / 255);
         haveNotifyPowerChanged = false;
         var opMask = oppHeadSculpture.GetMask();
-        opMask.color = new Color(0, 0, 0, 180);
+        opMask.color = new Color(0, 0, 0, 180f / 255);
         powerCurrentVal = -1;
     }
 }
