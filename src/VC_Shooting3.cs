@@ -171,6 +171,7 @@ public class VC_Shooting3 : VC_Shooting {
             middleTick = powerSlider.transform.FindChildRecursive("Middle").GetComponent<Text>();
             bottomTick = powerSlider.transform.FindChildRecursive("Bottom").GetComponent<Text>();
         }
+        operateAllTime = Player.GetShooterConfig<float>("ShooterOperateAllTime");
         // Added on every Intial and destroyed in OnLeave, so the two calls must stay paired.
         touchTrigger = touchArea.gameObject.AddComponent<EventTrigger>();
         #endregion
@@ -299,9 +300,9 @@ public class VC_Shooting3 : VC_Shooting {
             powerVal.gameObject.SetActive(false);
             powerSlider.enabled = false;
             powerSliderBg.localScale = Vector3.zero;
-            haveNotifyPowerChanged = false;
             endrag = powerSlider.GetComponent<EndDragCallBack>();
             powerSlider.value = 0f;
+            haveNotifyPowerChanged = false;
             powerSlider.gameObject.SetActive(true);
             // The ticks use the folded 0..1 factor: both ends of the bar fold to 0 and the middle
             // folds to 1, so the top and bottom show the same speed.
@@ -701,11 +702,13 @@ public class VC_Shooting3 : VC_Shooting {
         ballShooted = true;
         myPlayer.ShootStrength = speedFactor;
         var shootMaxSpeed = Player.GetShooterConfig<float>("Att_BallSpeed_Max");
+        var baseShootMaxSpeed = shootMaxSpeed;
         // The cap is scaled by maxSpeedFactor and written back before CalShootParas, so the shot
         // parameters use the lowered maximum.
         shootMaxSpeed *= maxSpeedFactor;
         Player.GetShooter().SetConfig("Att_BallSpeed_Max", shootMaxSpeed);
         var shootingParams = shooter.CalShootParas(touchPoint, speedFactor, arrows.transform.forward, false);
+        Player.GetShooter().SetConfig("Att_BallSpeed_Max", baseShootMaxSpeed);
 
         keeper.haveOperateChance = true;
         var msg = new SyncShootingCmdMsg();
@@ -985,7 +988,7 @@ public class VC_Shooting3 : VC_Shooting {
                 SShootingParams ssp = ssscMsg.BallParams;
                 // A shot whose frame lies past the operating time counts as a timeout auto-shot,
                 // and its strength is marked -1 as AutoClumsyKick does locally.
-                if (ssscMsg.FrameId / Singleton<FrameManager>.Instance.FrameRate >= operateAllTime * Constants.SecondToMs) {
+                if (ssscMsg.FrameId / Singleton<FrameManager>.Instance.FrameRate >= operateAllTime) {
                     shooter.ShootStrength = -1f;
                 }
 
