@@ -355,8 +355,8 @@ public class VC_Shooting4 : VC_Fight
 		// never fires twice.
 		if (ball.BallState != BallState.Ready && ball.BallResult != lastResult && keeper.KeeperHaveGetResult()) {
 			StartCoroutine (ShooterSendResult ());
+			lastResult = ball.BallResult;
 		}
-		lastResult = ball.BallResult;
 		CountDown ();
 	}
 
@@ -573,7 +573,7 @@ public class VC_Shooting4 : VC_Fight
 			SShootingParams ballParams = syncShootMessage.BallParams;
 			// If the shot's frame falls at or past the end of the turn, it is treated as a
 			// timed-out kick. The -1 strength matches the one AutoClumsyKick sets locally.
-			if (syncShootMessage.FrameId / Singleton<FrameManager>.Instance.FrameRate >= operateAllTime * Constants.SecondToMs) {
+			if (syncShootMessage.FrameId / Singleton<FrameManager>.Instance.FrameRate >= operateAllTime) {
 				shooter.ShootStrength = -1;
 			}
 
@@ -697,7 +697,7 @@ public class VC_Shooting4 : VC_Fight
 		slide = false;
 		touchStartTime = null;
 		slideTime = 0;
-		operateAllTime = 15;
+		operateAllTime = Player.GetShooterConfig<float>("ShooterOperateAllTime");
 		haveOperatedTime = 0;
 		ballShooted = false;
 		lastResult = BallResult.Unknow;
@@ -713,10 +713,10 @@ public class VC_Shooting4 : VC_Fight
 
 		// Both mask colours are restored, because the countdown blink tweened them toward red.
 		Image maskImage = myHeadSculpture.GetMask ();
-		maskImage.color = new Color (0, 0, 0, 180);
+		maskImage.color = new Color (0, 0, 0, 180f / 255);
 		haveNotifyPowerChanged = false;
 
         Image oppMaskImage = oppHeadSculpture.GetMask ();
-        oppMaskImage.color = new Color (0, 0, 0, 180);
+        oppMaskImage.color = new Color (0, 0, 0, 180f / 255);
     }
 }
