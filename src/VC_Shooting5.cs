@@ -136,9 +136,6 @@ public class VC_Shooting5 : VC_Shooting {
       bg = GetComponent<Image>();
       keeping = GetComponetInView<VC_Keeping>();
 
-      // This overrides the default of 15 seconds. OnLeave sets it back to 15, but each Intial
-      // reads it again from config.
-      operateAllTime = Player.GetShooterConfig<float>("ShooterOperateAllTime");
       shootCamera = CameraManager.Instance.GetCamera(CameraManager.CameraType.ShootCamera);
 
       touchArea = base.transform.FindChildRecursive("TouchArea");
@@ -174,6 +171,10 @@ public class VC_Shooting5 : VC_Shooting {
       hintAjustDir = base.transform.Find("HintAjustDir");
       hintHand = hintAjustDir.Find("Hand");
     }
+
+    // This overrides the default of 15 seconds. OnLeave sets it back to 15, but each Intial
+    // reads it again from config.
+    operateAllTime = Player.GetShooterConfig<float>("ShooterOperateAllTime");
 
     hintAjustDir.gameObject.SetActive(false);
 
@@ -671,7 +672,7 @@ public class VC_Shooting5 : VC_Shooting {
         dataList.Add(pointData.position.y);
         msg.Put("uIClickHintPos", dataList);
         Singleton<MessageDispatcher>.Instance.DispatchMessage(msg);
-        TouchHolyBall(pointData);
+        lastTouchPoint = TouchHolyBall(pointData);
       }
     }
   }
@@ -751,6 +752,7 @@ public class VC_Shooting5 : VC_Shooting {
     // This writes the damped top speed back into the shooter config. The tiredness lines below
     // read that updated value.
     float holyShootSpeedMax = Player.GetShooterConfig<float>("Att_BallSpeed_Max");
+    float configShootSpeedMax = holyShootSpeedMax;
     holyShootSpeedMax = holyShootSpeedMax * maxSpeedFactor;
     Player.GetShooter().SetConfig("Att_BallSpeed_Max", holyShootSpeedMax);
     Pk2Proto.SShootingParams BallParams = shooter.CalShootParas(touchPoint, speedFactor, arrows.transform.forward);
@@ -769,6 +771,7 @@ public class VC_Shooting5 : VC_Shooting {
     // Tiredness grows with the share of top speed used. Init speed 20 of top 25 with leap 10 adds
     // 8.
     Singleton<DataCenter>.Instance.MyTiredValue += (ball.m_initSpeed.Speed / fastestSpeed) * leapValue;
+    Player.GetShooter().SetConfig("Att_BallSpeed_Max", configShootSpeedMax);
 
     //计算球的旋转速度
     float maxV = Player.GetShooterConfig<float>("MaxBallSpeed_CurvCtrl");
@@ -1018,7 +1021,7 @@ public class VC_Shooting5 : VC_Shooting {
         Pk2Proto.SShootingParams BallParams = syncShootingCmdMsg.BallParams;
 
         // 超时则直接踢
-        if ((float)(syncShootingCmdMsg.FrameId / Singleton<FrameManager>.Instance.FrameRate) >= operateAllTime * Constants.SecondToMs) {
+        if ((float)(syncShootingCmdMsg.FrameId / Singleton<FrameManager>.Instance.FrameRate) >= operateAllTime) {
           shooter.ShootStrength = -1;
         }
         UnityEngine.Vector3 ballDir = new UnityEngine.Vector3(syncShootingCmdMsg.BallParams.Direction[0], syncShootingCmdMsg.BallParams.Direction[1], syncShootingCmdMsg.BallParams.Direction[2]);
