@@ -295,11 +295,12 @@ public class VC_Shooting6 : VC_Shooting
                 {
                     bigBallTouchAreaIndicator = GameObject.Instantiate(touchAreaIndicator).transform;
                     bigBallTouchAreaIndicator.gameObject.name = "BigBallTouchAreaIndicator";
+                    bigBallTouchAreaIndicator.localScale *= 0.5f;
                 }
                 bigBallTouchAreaIndicator.gameObject.layer = LayerMask.NameToLayer(Layers.HighPolyCamera);
-                bigBallTouchAreaIndicator.localScale *= 0.5f;
                 replayIndicatorText = transform.Find("ReplayIndicator").GetComponentInChildren<Text>();
             }
+            operateAllTime = Player.GetShooterConfig<float>(ConfigName.ShooterOperateAllTime);
             if (Singleton<Game>.Instance.GameType == GAME_TYPE.GAME_PVE_MODE_KEEPING)
             {
                 // The keeping PvE mode gives the shooter only 1 second, so the automatic kick
@@ -694,6 +695,10 @@ public class VC_Shooting6 : VC_Shooting
             yield return new WaitUntil(() => ShootWaitCondition);
             
             yield return new WaitUntil(() => playerLerpAnimationEnd);
+            if (ballShooted)
+            {
+                yield break;
+            }
             OnClickKick(null);
             shootCamera.transform.DOMove(shootCameraOrignPos, 0.6f); 
             // Setting haveKick freezes touspeed and arrowForward in Update. Kick therefore uses
@@ -2097,10 +2102,10 @@ public class VC_Shooting6 : VC_Shooting
             currentHintPar = null;
             needCountDown = true;
             Image dd = myHeadSculpture.GetMask();
-            dd.color = new Color(0, 0, 0, 180);
+            dd.color = new Color(0, 0, 0, 180f / 255);
             haveNotifyPowerChanged = false;
             Image ss = oppHeadSculpture.GetMask();
-            ss.color = new Color(0, 0, 0, 180);
+            ss.color = new Color(0, 0, 0, 180f / 255);
             powerCurrentVal = -1;
             powerSlideMaxValue = 1f;
             playerLerpAnimationEnd = false;
