@@ -2067,11 +2067,11 @@ public class VC_Shooting7 : VC_Fight
         currentHintPar = null;
         NeedCountDown = false;
         var mask = myHeadSculpture.GetMask();
-        mask.color = new Color(0, 0, 0, 180);
+        mask.color = new Color(0, 0, 0, 180f / 255);
 
         haveNotifyPowerChanged = false;
         var mask2 = oppHeadSculpture.GetMask();
-        mask2.color = new Color(0, 0, 0, 180);
+        mask2.color = new Color(0, 0, 0, 180f / 255);
 
         powerCurrentVal = -1;
         powerSlideMaxValue = 1;
