@@ -50,6 +50,7 @@ public class VC_StadiumView : ViewComponetBase, IEndDragHandler, IBeginDragHandl
 
 
     private Timer ShowRemainTimeTimer;
+    private Vector3 playerOriginalPos;
 
 
     public override void ReciveMessage(Google.Protobuf.IMessage message) {
@@ -133,6 +134,7 @@ public class VC_StadiumView : ViewComponetBase, IEndDragHandler, IBeginDragHandl
 
         CameraManager.Instance.OpenCamera(CameraManager.CameraType.UICamera);
         Vector3 originalPos = myPlayer.transform.position;
+        playerOriginalPos = originalPos;
         // The player model is lifted 1000 units up so it stays out of the blurred background while
         // this view is open.
         myPlayer.transform.position = new Vector3(originalPos.x, originalPos.y + 1000, originalPos.z);
@@ -615,6 +617,7 @@ public class VC_StadiumView : ViewComponetBase, IEndDragHandler, IBeginDragHandl
         if (particle != null) {
             Destroy(particle);
         }
+        myPlayer.transform.position = playerOriginalPos;
         myPlayer.GetModel().gameObject.SetActive(true);
         myPlayer.SetAnimationClip(myPlayer.CurrentAnimationId, true);
 
