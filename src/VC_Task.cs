@@ -187,6 +187,10 @@ public class VC_Task : ViewComponetBase, IGameMessageReceiver
         {
             view1.gameObject.SetActive(false);
             view2.gameObject.SetActive(true);
+            if (timer != null)
+            {
+                timer.Cancel();
+            }
             if (taskIndex == 1)
             {
                 // -1 marks the per-slot countdown as unset, so only the first SetTaskInfo seeds it
@@ -198,8 +202,8 @@ public class VC_Task : ViewComponetBase, IGameMessageReceiver
                 }
                 remainTimeText.text = GetRemainTime(DataCenter.Instance.task1RemainTime);
 
-                // A repeating 1-second timer. The earlier timer in this field is not cancelled, so
-                // each SetTaskInfo in cooldown adds another ticking timer.
+                // A repeating 1-second timer. The earlier timer in this field is cancelled first, so
+                // only one timer ticks per card.
                 timer = Timer.Register(1, () =>
                 {
                     // When remainTimeText is null the card has been destroyed, so the timer stops
