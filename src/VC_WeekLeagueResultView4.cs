@@ -124,19 +124,19 @@ public class VC_WeekLeagueResultView4 : ViewComponetBase
 
             LeagueLvRewardItem leagueLvReward = Singleton<DataCenter>.Instance.leagueLvRewardItems.Find(o => o.LeagueLv == ID);
             gemText.text = leagueData.Tables[0].Rows[i][16].ToString();
-            // A zero gem reward hides the reward UI and skips the rest of the row, so that row is
-            // never parented to the content, never added to gameObjectList, and never shows the
-            // icon, name or medal.
+            // A zero gem reward hides the reward UI; the row is still built and shown.
             if(int.Parse(gemText.text)==0)
             {
                 animator.gameObject.SetActive(false);
                 CollectButton.gameObject.SetActive(false);
-                continue;
             }
-            CollectButton.gameObject.SetActive(true);
-            animator.gameObject.SetActive(true);
-            animator.enabled = false;
-            if (Singleton<DataCenter>.Instance.MaxLeagueLv >= ID)
+            else
+            {
+                CollectButton.gameObject.SetActive(true);
+                animator.gameObject.SetActive(true);
+                animator.enabled = false;
+            }
+            if (int.Parse(gemText.text) != 0 && Singleton<DataCenter>.Instance.MaxLeagueLv >= ID)
             {
                 // Reached only when MaxLeagueLv is at least ID; leagueLvReward comes from Find and
                 // is dereferenced with no null check, so every reachable ID needs a matching
@@ -228,7 +228,7 @@ public class VC_WeekLeagueResultView4 : ViewComponetBase
             leagueLevelName.text = Singleton<TextManager>.Instance[leagueData.Tables[0].Rows[i][1].ToString().Trim()];
             // Column 15 is multiplied by 60 for display; for example a value of 0.5 shows as
             // "+30".
-            leagueBenefit.text = "+" + (float.Parse(leagueData.Tables[0].Rows[i][15].ToString())*60).ToString().Trim();
+            leagueBenefit.text = "+" + (Convert.ToSingle(leagueData.Tables[0].Rows[i][15], System.Globalization.CultureInfo.InvariantCulture)*60).ToString().Trim();
             // The medal is matched against the table row index i, not the parsed ID, so the two
             // must line up in the table.
             if (currentlevel == i)
