@@ -191,10 +191,10 @@ public class Win_Cartas : UIWindowBase
                 // this only holds when column 3 matches the row position.
                 if (idData.Id.Contains(index))
                 {
-                    // When the stored count equals the number of usable rows, every letter is
-                    // treated as already seen, and the repeated one is shown anyway instead of
-                    // drawing again.
-                    if (idData.Id.Count == idIndex - 1)
+                    // When the number of distinct stored ids reaches the number of usable rows,
+                    // every letter is treated as already seen, and the repeated one is shown anyway
+                    // instead of drawing again.
+                    if (new HashSet<uint>(idData.Id).Count >= idIndex - 1)
                     {
                         contentStr = letterFromFansData.Tables[0].Rows[(int)index][1].ToString();
                         authorStr = letterFromFansData.Tables[0].Rows[(int)index][0].ToString();
