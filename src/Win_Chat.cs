@@ -498,9 +498,9 @@ public class Win_Chat : UIWindowBase
 
             else if (Application.platform == RuntimePlatform.IPhonePlayer)
             {
-                // Same offset formula as the Android branch. GetKeyboardHeight goes through
-                // AndroidJavaClass, so this branch relies on that call on this platform too.
-                float keyboardOffset = GetKeyboardHeight() * RESOULUTION_HEIGHT / Screen.height + (Screen.height / 10f);
+                // Same offset formula as the Android branch. The keyboard height comes from
+                // TouchScreenKeyboard.area on this platform.
+                float keyboardOffset = TouchScreenKeyboard.area.height * RESOULUTION_HEIGHT / Screen.height + (Screen.height / 10f);
 
                 Vector2 newPos = _adaptPanelRt.anchoredPosition;
 
@@ -512,7 +512,7 @@ public class Win_Chat : UIWindowBase
             {
                 // Same offset formula for any other platform. It is computed every frame while the
                 // field has focus.
-                float keyboardOffset = GetKeyboardHeight() * RESOULUTION_HEIGHT / Screen.height + (Screen.height / 10f);
+                float keyboardOffset = TouchScreenKeyboard.area.height * RESOULUTION_HEIGHT / Screen.height + (Screen.height / 10f);
                 Vector2 newPos = _adaptPanelRt.anchoredPosition;
 
                 newPos = Vector2.MoveTowards(newPos, new Vector2(newPos.x, keyboardOffset), keyboardOffset / 10f);

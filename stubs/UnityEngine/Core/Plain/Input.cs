@@ -58,3 +58,12 @@ namespace UnityEngine
         internal static void Reset() { s_Touches.Clear(); mousePosition = Vector3.zero; }
     }
 }
+
+namespace UnityEngine
+{
+    // The on-screen keyboard: none is shown here, so its area is empty.
+    public class TouchScreenKeyboard
+    {
+        public static Rect area => new Rect(0, 0, 0, 0);
+    }
+}
