@@ -437,7 +437,12 @@ public class Win_ClubChat :  UIWindowBase
     public static int GetKeyboardHeight()
     {
 
-        // Reads the visible frame through Android Java classes, so it only works on Android.
+        // Off Android the keyboard area comes from TouchScreenKeyboard. On Android the visible
+        // frame is read through Android Java classes.
+        if (Application.platform != RuntimePlatform.Android)
+        {
+            return (int)TouchScreenKeyboard.area.height;
+        }
         using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
             AndroidJavaObject unityActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
