@@ -176,10 +176,10 @@ public class Win_DailyLogin : UIWindowBase
 					RewardDoubleButton.gameObject.SetActive(false);
 					tipText.gameObject.SetActive(true);
 
-					// Both lookups are 1-based; claiming the last day asks for a child past the
-					// end of the grid.
+					// Both lookups are 1-based; after the last day there is no next child to mark.
 					grid.GetChild(testindex - 1).GetComponent<SignRewardItem>().SetLastRewardItemInfo();
-					grid.GetChild(testindex1 - 1).GetComponent<SignRewardItem>().SetNextRewardItemInfo();
+					if (testindex1 - 1 < grid.childCount)
+						grid.GetChild(testindex1 - 1).GetComponent<SignRewardItem>().SetNextRewardItemInfo();
 				}
                 break;
         }
