@@ -211,14 +211,14 @@ public class Win_Energy : UIWindowBase
 
                         int needDiamond = (int)((Singleton<DataCenter>.Instance.myTotalHealthPoint - Singleton<DataCenter>.Instance.MyPlayerMsg.BasicData.Energy) * 2);
                         diammondText.text = needDiamond.ToString();
-                        // Each energy change adds another listener without removing the earlier
-                        // ones, so one click runs every handler added so far, each with its own
-                        // captured cost.
+                        // Each energy change replaces the earlier listeners, so one click runs
+                        // only the handler with the latest captured cost.
+                        shopButton.onClick.RemoveAllListeners();
                         shopButton.onClick.AddListener(() =>
                         {
                             if (Singleton<DataCenter>.Instance.MyPlayerMsg.BasicData.Diamond < needDiamond)
                             {
-                                Singleton<ViewManager>.Instance.OpenWindow("Club/Win_SkipShop", false, new object[] { Singleton<TextManager>.Instance["TXT_00099"], false });
+                                Singleton<ViewManager>.Instance.OpenWindow("Club/Win_SkipShop", false, new object[] { Singleton<TextManager>.Instance["TXT_00099"], StorePart.GemAndCoinStore, false });
                                 return;
                             }
                             RefillEnergy refillEnergy = new RefillEnergy();
