@@ -136,8 +136,8 @@ public class Win_LeagueResultView : UIWindowBase
             for (int j = 1; j < leagueRowsCount; j++)
             {
                 int leagueDataID = int.Parse(leagueData.Tables[0].Rows[j][0].ToString());
-                float excelUPRatio = float.Parse(leagueData.Tables[0].Rows[j][3].ToString());
-                float excelDownRatio = float.Parse(leagueData.Tables[0].Rows[j][4].ToString());
+                float excelUPRatio = float.Parse(leagueData.Tables[0].Rows[j][3].ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                float excelDownRatio = float.Parse(leagueData.Tables[0].Rows[j][4].ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 int excelPlayerCount = int.Parse(leagueData.Tables[0].Rows[j][2].ToString());
 
                 if (leagueID == leagueDataID)
@@ -164,7 +164,7 @@ public class Win_LeagueResultView : UIWindowBase
 
                         QZType = VC_League.QualificationZoneType.QZ;
                     }
-                    else if (i == excelPlayerCount - Mathf.FloorToInt(playerDataList.Count * excelDownRatio))
+                    else if (i == playerDataList.Count - Mathf.FloorToInt(playerDataList.Count * excelDownRatio))
                     {
                         if (Mathf.FloorToInt(playerDataList.Count * excelDownRatio) != 0)
                         {
@@ -574,5 +574,6 @@ public class Win_LeagueResultView : UIWindowBase
         }
 
         leaguePlayeItems.Clear();
+        playerList.Clear();
     }    
 }
