@@ -185,7 +185,7 @@ public class Win_Lottery : UIWindowBase
                 GemLotteryButton.gameObject.SetActive(true);
                 ordinaryLotteryButton.gameObject.SetActive(false);
                 bgImage.sprite = bluesprite;
-                if (LotteryManager.Instance.canFreeLottery > 0 || LotteryManager.Instance.chipCount > 100)
+                if (LotteryManager.Instance.canFreeLottery > 0 || LotteryManager.Instance.otherFreeLottery > 0)
                 {
                     LotteryManager.Instance.myLotteryButtonControler.SetParams(LotteryType.Free);
                 }
