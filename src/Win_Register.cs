@@ -248,7 +248,7 @@ public class Win_Register : UIWindowBase
 		{
 			playerSex = "male";
 		}
-		// An empty name shows the finger guide, but the login request below is still sent.
+		// An empty name shows the finger guide and no login request is sent.
 		if (string.IsNullOrEmpty(nameInput.text))
 		{
 			fingerGuideButton.gameObject.SetActive(true);
@@ -258,6 +258,7 @@ public class Win_Register : UIWindowBase
 				fingerGuideButton.gameObject.SetActive(false);
 				nameInput.ActivateInputField();
 			});
+			return;
 		}
 
 		LoginMsg loginMsg = new LoginMsg();
