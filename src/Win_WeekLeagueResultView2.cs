@@ -79,7 +79,7 @@ public class Win_WeekLeagueResultView2 : UIWindowBase
         leagueLevelText.text = text1 + " " + (string)Singleton<TextManager>.Instance[leagueData.Tables[0].Rows[currentLeagueId][1].ToString()]; 
 
         // Column 15 is multiplied by 60 for the hourly figure. For example, 2.5 gives "+150".
-        float rate = (float.Parse(leagueData.Tables[0].Rows[currentLeagueId][15].ToString())) * 60;
+        float rate = (float.Parse(leagueData.Tables[0].Rows[currentLeagueId][15].ToString(), System.Globalization.CultureInfo.InvariantCulture)) * 60;
         coinText.text = "+" + (rate);
         StartCoroutine(EnterView());
     }
