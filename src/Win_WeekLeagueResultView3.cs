@@ -101,7 +101,7 @@ public class Win_WeekLeagueResultView3 : UIWindowBase
             leagueLevelName.text = (string)Singleton<TextManager>.Instance[leagueData.Tables[0].Rows[i][1].ToString().Trim()];
 
             // Shows the hourly income as column 15 times 60, matching the result window.
-            leagueBenefit.text = ("+" + (float.Parse(leagueData.Tables[0].Rows[i][15].ToString()) * 60).ToString().Trim());
+            leagueBenefit.text = ("+" + (float.Parse(leagueData.Tables[0].Rows[i][15].ToString(), System.Globalization.CultureInfo.InvariantCulture) * 60).ToString().Trim());
             // Only the row whose id equals the previous league shows the medal.
             if (beforlevel == id)
                 madel.gameObject.SetActive(true);
@@ -172,10 +172,9 @@ public class Win_WeekLeagueResultView3 : UIWindowBase
             CloseWindow();
             yield break;
         }
-        // Maps a level to its objList index as 9 - level, which lines up with the reversed list
-        // when there are nine rows.
-        int beforeIndex = 9 - beforlevel;
-        int laterIndex = 9 - laterlevel;
+        // Maps a level to its objList index as count - level, which lines up with the reversed list.
+        int beforeIndex = objList.Count - beforlevel;
+        int laterIndex = objList.Count - laterlevel;
         // Scrolling is locked until the medal lands, so the target position cannot shift during
         // the move.
         scrollRect.vertical = false;
