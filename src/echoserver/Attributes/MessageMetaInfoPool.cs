@@ -71,13 +71,13 @@ namespace echoserver.Tool
                 if (!this.cachedMessageCodes.ContainsKey(modelType))
                 {
                     var code = this.GetMessageCodeImpl(modelType);
+                    // The cache is capped at 500 types. Extra entries are removed in key enumeration
+                    // order.
+                    while (this.cachedMessageCodes.Count >= this.maxCachedMsgCodeCount)
+                    {
+                        this.cachedMessageCodes.Remove(this.cachedMessageCodes.Keys.First());
+                    }
                     this.cachedMessageCodes.Add(modelType, code);
-                }
-                // The cache is capped at 500 types. Extra entries are removed in key enumeration
-                // order.
-                while (this.cachedMessageCodes.Count > this.maxCachedMsgCodeCount)
-                {
-                    this.cachedMessageCodes.Remove(this.cachedMessageCodes.Keys.First());
                 }
                 return this.cachedMessageCodes[modelType];
             }
