@@ -293,8 +293,8 @@ public class VC_League : ViewComponetBase
                     continue;
                 if (leagueID == id)
                 {
-                    float upScale = float.Parse(leagueData.Tables[0].Rows[j][3].ToString());
-                    float downScale = float.Parse(leagueData.Tables[0].Rows[j][4].ToString());
+                    float upScale = float.Parse(leagueData.Tables[0].Rows[j][3].ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                    float downScale = float.Parse(leagueData.Tables[0].Rows[j][4].ToString(), System.Globalization.CultureInfo.InvariantCulture);
                     int playerCountPerGroup = int.Parse(leagueData.Tables[0].Rows[j][2].ToString());
                     leagueNameText.text = Singleton<TextManager>.Instance[leagueData.Tables[0].Rows[j][1].ToString()];
                     // The promotion divider goes before index floor(count * upScale). With 30
@@ -315,7 +315,7 @@ public class VC_League : ViewComponetBase
                         }
                         QZType = QualificationZoneType.QZ;
                     }
-                    else if (i == playerCountPerGroup - Mathf.FloorToInt(playerDataList.Count * downScale))
+                    else if (i == playerDataList.Count - Mathf.FloorToInt(playerDataList.Count * downScale))
                     {
                         if (Mathf.FloorToInt(playerDataList.Count * downScale) != 0)
                         {
