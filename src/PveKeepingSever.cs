@@ -216,7 +216,8 @@ public class PveKeepingSever : Singleton<PveKeepingSever>
         {
             Timer.Register(waitTime, () =>
             {
-                Singleton<ViewManager>.Instance.SwitchView("PVE/PveResultView", youWin);
+                if (Singleton<ViewManager>.Instance.CurrentViewID != "PVE/PveResultView")
+                    Singleton<ViewManager>.Instance.SwitchView("PVE/PveResultView", youWin);
             });
         }
 
