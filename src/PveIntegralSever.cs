@@ -125,7 +125,8 @@ public class PveIntegralSever : Singleton<PveIntegralSever>
         {
             Timer.Register(waitTime, () =>
             {
-                Singleton<ViewManager>.Instance.SwitchView("PVE/PveResultView", youWin);
+                if (Singleton<ViewManager>.Instance.CurrentViewID != "PVE/PveResultView")
+                    Singleton<ViewManager>.Instance.SwitchView("PVE/PveResultView", youWin);
             });
         }
 
