@@ -93,7 +93,7 @@ public class JerseyPartButton : MonoBehaviour
         playerShowView.currentPart = (int)part;
         // Offset by the tab distance from the previous part, then tweened to 0 over 0.3 s, as in
         // FacadePartButton.
-        var dis = stepWidth * (int)(part - last);
+        var dis = stepWidth * (last - (int)part);
         var p = yellowLine.anchoredPosition;
         yellowLine.anchoredPosition = new Vector2(dis + p.x, 0f);
         yellowLine.DOAnchorPosX(0, 0.3f);
