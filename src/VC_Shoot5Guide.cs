@@ -251,7 +251,7 @@ public class VC_Shoot5Guide : ViewComponetGuideBase {
         contacePoint.gameObject.SetActive(true);
         contacePoint.Stop(true);
         contacePoint.Play(true);
-        StartCoroutine(NextHint());
+        StartCoroutine("NextHint");
     }
 
     IEnumerator NextHint() {
