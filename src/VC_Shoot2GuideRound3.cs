@@ -149,6 +149,7 @@ public class VC_Shoot2GuideRound3 : ViewComponetGuideBase
                     if (overlayCanvas != null)
                     {
                         overlayCanvas.gameObject.SetActive(true);
+                        isHintAjustAcc = true;
                         if (currenTweener != null)
                         {
                             var points = msg.Get<List<float>>("uIClickHintPos");
@@ -189,6 +190,7 @@ public class VC_Shoot2GuideRound3 : ViewComponetGuideBase
                     if (overlayCanvas != null)
                     {
                         overlayCanvas.gameObject.SetActive(false);
+                        isHintAjustAcc = false;
                         if (currenTweener != null)
                         {
                             currenTweener.Pause();
@@ -256,6 +258,10 @@ public class VC_Shoot2GuideRound3 : ViewComponetGuideBase
     IEnumerator BingOver()
     {
         yield return new WaitForSeconds(1);
+        if (!overlayCanvas.activeSelf)
+        {
+            yield break;
+        }
         var contacePoint = Effects.Instance.GetParticleSystem(EffectID.ContactPoint);
         var hignPolyCamera = CameraManager.Instance.GetCamera(CameraManager.CameraType.HighPolyCamera);
         Vector2 screenPoint = hignPolyCamera.WorldToScreenPoint(contacePoint.transform.position);
