@@ -166,6 +166,37 @@ public class MatchTests : IClassFixture<Tests.BootedGame>
         Frames(1f);
     }
 
+    // Sudden death in the first stadium (5 rounds a side): after my tenth shot and the robot's ninth, the server's round
+    // results bring both rows of the score board to the same rounds, 6 to 10; the robot's tenth is still to come.
+    [Fact]
+    public void ScoreBoardRowsShowTheSameRoundsInSuddenDeath()
+    {
+        var mode = Game.Instance.GameMode;
+        DataCenter.Instance.enterStadiumId = 1;
+        Game.Instance.ClearRoundResult();
+        ViewManager.Instance.ShowWidget("ScoreBoard");
+        Frames(0.5f);
+        try
+        {
+            var board = ScoreBoard.Instance;
+            for (int i = 0; i < 19; i++)
+            {
+                Game.Instance.GameMode = i % 2 == 0 ? E_GAME_MODE.EGM_SHOOTING : E_GAME_MODE.EGM_GOALKEEPING;
+                board.ReciveMessage(new RoundFinishedMsg { RoundRet = new RoundResult { IsGoal = true, MyScore = (uint)(i / 2 + 1), OppScore = (uint)((i + 1) / 2) } });
+            }
+            Func<string, string> labels = row => string.Join(",", Enumerable.Range(1, 5).Select(n => board.transform.Find(row + "/RoundsBg/Round" + n + "/RoundText" + n).GetComponent<Text>().text));
+            Assert.Equal("6,7,8,9,10", labels("MyScore"));
+            Assert.Equal("6,7,8,9,10", labels("OppScore"));
+        }
+        finally
+        {
+            Game.Instance.GameMode = mode;
+            Game.Instance.ClearRoundResult();
+            ViewManager.Instance.CloseWidget("ScoreBoard");
+            Frames(0.5f);
+        }
+    }
+
     readonly List<IMessage> received = new List<IMessage>();
     Socket socket;
     byte[] buffer = new byte[1 << 16];
