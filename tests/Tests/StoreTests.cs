@@ -250,6 +250,43 @@ namespace Tests
             }
         }
 
+        // The seconds that a countdown text of hours, minutes and seconds shows.
+        static int Seconds(string text)
+        {
+            var n = System.Text.RegularExpressions.Regex.Matches(System.Text.RegularExpressions.Regex.Replace(text, "TXT_[0-9]{5}", " "), "[0-9]+")
+                .Cast<System.Text.RegularExpressions.Match>().Select(m => int.Parse(m.Value)).ToList();
+            return n[n.Count - 3] * 3600 + n[n.Count - 2] * 60 + n[n.Count - 1];
+        }
+
+        [Fact]
+        public void ABoughtDailyPacksCountdownRunsOneSecondASecond()
+        {
+            OpenStore();
+            PlayerHost.Commands.Click(Find("ViewRoot/NewStoreView/Tabs/ActivityBtn").gameObject);
+            PlayerHost.Commands.Frames(0.5f);
+            JavaPlugins.Pk2Pay.Paid("package_daily2");
+            Until(() => StoreManager.Instance.DailyPack.DailyPack.Any(p => p.Packid == 20002 && p.BoughtCount > 0));
+            PlayerHost.Commands.Frames(1f);
+            // A first purchase turns the store to its gem tab.
+            PlayerHost.Commands.Click(Find("ViewRoot/NewStoreView/Tabs/ActivityBtn").gameObject);
+            PlayerHost.Commands.Frames(0.5f);
+            var store = Find("ViewRoot/NewStoreView/Stores/ActivityStore");
+            var mask = store.Find("DailyActivityMask").gameObject;
+            for (int i = 0; i < 5 && !(mask.activeSelf && store.Find("TitleText").GetComponent<Text>().text == "TXT_01030"); i++)
+            {
+                PlayerHost.Commands.Click(store.Find("RightButton").gameObject);
+                PlayerHost.Commands.Frames(1f);
+            }
+            Assert.True(mask.activeSelf);
+
+            var countdown = mask.transform.Find("DailyPackRemainTimeText").GetComponent<Text>();
+            PlayerHost.Commands.Frames(1.5f);
+            int before = Seconds(countdown.text);
+            PlayerHost.Commands.Frames(10f);
+            Assert.InRange(before - Seconds(countdown.text), 9, 11);
+            ViewManager.Instance.CloseAllWindow();
+        }
+
         [Fact]
         public void APurchaseThroughBillingStaysUnpaid()
         {
