@@ -336,7 +336,7 @@ namespace Tests
 {
     /// <summary>
     /// A task's reward in the booted game: its cube kicked in the reward view, Leave, the result window, and the match
-    /// reward mail; a mail deleted with its attachment waiting.
+    /// reward mail; a mail deleted with its attachment waiting; the login reward round's last day claimed in its window.
     /// </summary>
     public class GameRewardMailTests : IClassFixture<BootedGame>
     {
@@ -451,6 +451,29 @@ namespace Tests
                 && GameObject.Find("VC_ContentemailBg(Clone)") == null);
             PlayerHost.Commands.Click(GameObject.Find("ViewRoot/EmailView/Back"));
             Until(() => ViewManager.Instance.CurrentViewID == "Main/MainView");
+        }
+
+        // The round's last day (14) claimed in the login window that the main menu opens at the next login: its tile greys
+        // as taken, and with no next day to mark, the reply's handling ends without an exception.
+        [Fact]
+        public void ClaimingTheLoginRoundsLastDayGreysItsTile()
+        {
+            var award = BootedGame.Server.SessionOf(DataCenter.Instance.MyId).Player.DailyAwards;
+            award.Loginlastawardindex = (uint)award.LoginAwardDatas.Count;
+            ViewManager.Instance.CloseAllWindow();
+            Game.Instance.SwitchAccount();
+            Until(() => GameObject.Find("Win_DailyLogin(Clone)/RewardButton") != null);
+            int thrown = 0;
+            Application.LogCallback count = (text, stack, type) => thrown += type == LogType.Exception ? 1 : 0;
+            Application.logMessageReceived += count;
+            PlayerHost.Commands.Click(GameObject.Find("Win_DailyLogin(Clone)/RewardButton"));
+            Until(() => GameObject.Find("Win_DailyLogin(Clone)/CloseButton") != null);
+            Application.logMessageReceived -= count;
+            var last = GameObject.Find("Win_DailyLogin(Clone)/Grid/SignRewardItem14").transform;
+            Assert.True(last.Find("DailyDateTextFalse").gameObject.activeSelf);
+            Assert.False(last.Find("DailyDateTextTrue").gameObject.activeSelf);
+            Assert.Equal(0, thrown);
+            ViewManager.Instance.CloseAllWindow();
         }
     }
 }
