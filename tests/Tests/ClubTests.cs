@@ -210,6 +210,35 @@ namespace Tests
             }
         }
 
+        // Level 2 (up and down 0.2, groups of 30 in the League table) with a group of five: the league tab's relegation header
+        // stands before the last place, by the group's own size.
+        [Fact]
+        public void ASmallLeagueGroupShowsTheRelegationHeaderBeforeItsLastPlace()
+        {
+            // On Mondays (UTC) the league tab shows a level above the first with no table (VC_League.LeagueStoped).
+            if (DateTime.UtcNow.DayOfWeek == DayOfWeek.Monday)
+                return;
+            var others = Enumerable.Range(1, 4).Select(i => new OtherPlayer(server, "Group" + i)).ToList();
+            try
+            {
+                others.ForEach(p => server.LeagueOf(server.PlayerById(p.Id)).Lv = 2);
+                server.LeagueOf(session.Player).Lv = 2;
+                ViewManager.Instance.SwitchView("Main/MainView");
+                for (int i = 0; i < 100 && DataCenter.Instance.leagueGroupDataList.Count != 5; i++)
+                    PlayerHost.Commands.Frames(0.1f);
+                PlayerHost.Commands.Click(Find("ViewRoot/MainView/RankingButton"));
+                PlayerHost.Commands.Frames(VC_League.delayTime + 4f);
+                var content = Find("ViewRoot/RankingView1/VC_League/LeagueScrollView/Viewport/LeaguePlayerContent").transform;
+                Assert.Equal(new[] { "LeaguePlayerItem1", "QualificationZoneUp(Clone)", "LeaguePlayerItem2", "LeaguePlayerItem3", "LeaguePlayerItem4",
+                    "QualificationZoneDown(Clone)", "LeaguePlayerItem5" }, content.Cast<Transform>().Select(t => t.name));
+            }
+            finally
+            {
+                server.LeagueOf(session.Player).Lv = 1;
+                others.ForEach(p => p.Dispose());
+            }
+        }
+
         [Fact]
         public void LeagueRewardReplyOpensTheGifts()
         {
