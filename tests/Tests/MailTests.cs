@@ -475,5 +475,43 @@ namespace Tests
             Assert.Equal(0, thrown);
             ViewManager.Instance.CloseAllWindow();
         }
+
+        // Without diamonds, the energy window's refill (as an energy point has just come while it is open) asks to go to
+        // the store, and its confirm opens the store at its gems and coins.
+        [Fact]
+        public void RefillWithoutDiamondsGoesToTheStoresGemsAndCoins()
+        {
+            var server = BootedGame.Server;
+            var session = server.SessionOf(DataCenter.Instance.MyId);
+            var me = DataCenter.Instance.MyPlayerMsg.BasicData;
+            int diamonds = (int)me.Diamond, energy = (int)me.Energy;
+            server.Add(session, PLAYER_DATA.PpDiamond, -diamonds);
+            server.Add(session, PLAYER_DATA.PpEnergy, 2 - energy);
+            ViewManager.Instance.SwitchView("Main/MainView");
+            Until(() => me.Diamond == 0 && me.Energy == 2);
+            PlayerHost.Commands.Click(GameObject.Find("ViewRoot/MainView/MatchButton"));
+            Until(() => GameObject.Find("EnergyButton") != null);
+            PlayerHost.Commands.Click(GameObject.Find("EnergyButton"));
+            Until(() => GameObject.Find("Win_Energy(Clone)/HealthPoint") != null);
+            server.Add(session, PLAYER_DATA.PpEnergy, 1);
+            Until(() => GameObject.Find("Win_Energy(Clone)/HealthPoint").GetComponent<Text>().text == "3");
+
+            int thrown = 0;
+            Application.LogCallback count = (text, stack, type) => thrown += type == LogType.Exception ? 1 : 0;
+            Application.logMessageReceived += count;
+            PlayerHost.Commands.Click(GameObject.Find("Win_Energy(Clone)/ShopButton"));
+            PlayerHost.Commands.Frames(1f);
+            PlayerHost.Commands.Click(GameObject.Find("Win_SkipShop(Clone)/BG/EnsureButton"));
+            Application.logMessageReceived -= count;
+            Assert.Equal(0, thrown);
+            Until(() => ViewManager.Instance.CurrentViewID == "Store/NewStoreView");
+            Assert.True(GameObject.Find("ViewRoot/NewStoreView/Tabs/GoldBtn").GetComponent<Button>().interactable);
+            Assert.False(GameObject.Find("ViewRoot/NewStoreView/Tabs/ChestBtn").GetComponent<Button>().interactable);
+
+            server.Add(session, PLAYER_DATA.PpDiamond, diamonds);
+            server.Add(session, PLAYER_DATA.PpEnergy, energy - 3);
+            ViewManager.Instance.SwitchView("Main/MainView");
+            Until(() => me.Diamond == diamonds && me.Energy == energy);
+        }
     }
 }
