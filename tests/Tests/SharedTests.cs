@@ -89,5 +89,12 @@ namespace Tests
             ViewManager.Instance.CloseWindow("Chest/OpenChestShow");
             ViewManager.Instance.CurrentVcs.Remove(shower);
         }
+
+        // The chests' time text (the free chest's countdown in VC_FreeChest) of 24 h and some minutes keeps its hours.
+        [Fact]
+        public void AChestTimeOfADayAndMinutesKeepsItsHours()
+        {
+            Assert.Equal("24" + TimeHelper.HOUR + "30" + TimeHelper.MINUTE, TimeHelper.getTimeStr2(24 * 3600 + 30 * 60));
+        }
     }
 }
