@@ -1063,7 +1063,7 @@ public class Player : BasePlayer
                     Singleton<DataCenter>.Instance.GetOppAppearance(out oppEquipingData, out oppJerseys,
                         out oppBaseAppearance);
                     EquipedAppearanceData oppEquipedAppearance = new EquipedAppearanceData();
-                    TTTT.FromEquipedAppearancesData(oppEquipedAppearance,
+                    EquipedAppearanceDataExtensions.FromEquipedAppearancesData(oppEquipedAppearance,
                         Singleton<DataCenter>.Instance.OppPlayerMsg.BasicData.EquipedCostume, oppBaseAppearance
                         , oppEquipingData, oppJerseys,
                         Singleton<DataCenter>.Instance.OppPlayerMsg.BasicData.Gender == "male");

@@ -279,7 +279,7 @@ public class VC_Match : ViewComponetBase
 
         DataCenter.Instance.GetOppAppearance(out appears, out jerseyRecords, out baseAppearance);
         EquipedAppearanceData data = new EquipedAppearanceData();
-        TTTT.FromEquipedAppearancesData(data, DataCenter.Instance.OppPlayerMsg.BasicData.EquipedCostume, baseAppearance, appears, jerseyRecords,DataCenter.Instance.OppPlayerMsg.BasicData.Gender == "male");
+        EquipedAppearanceDataExtensions.FromEquipedAppearancesData(data, DataCenter.Instance.OppPlayerMsg.BasicData.EquipedCostume, baseAppearance, appears, jerseyRecords,DataCenter.Instance.OppPlayerMsg.BasicData.Gender == "male");
         var copy = EntityGenerator.Instance.OppPlayer(data, false);
 
         if (FaceBook.IsFaceBook(DataCenter.Instance.OppPlayerMsg.BasicData.HeadIcon))

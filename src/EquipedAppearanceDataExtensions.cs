@@ -1,7 +1,7 @@
 using Pk2Proto;
 using System.Collections.Generic;
 
-public static class TTTT
+public static class EquipedAppearanceDataExtensions
 {
     /// <summary>
     /// Fills a server message from the worn look; equips and jerseys are appended, never cleared,
