@@ -1319,7 +1319,7 @@ public class VC_MainMenu : ViewComponetBase {
             fansSlider.value = remain / totle;
             CoordinateSysExt.FindChildRecursive(fansSlider.transform, "Fill").GetComponent<UIFlowLight>().Disable();
             cartasButton.onClick.RemoveAllListeners();
-            cartasButton.onClick.AddListener(Fun111);
+            cartasButton.onClick.AddListener(ShowNextCartasRewards);
         } else {
             if (Singleton<ViewManager>.Instance.CurrentViewID == "Main/MainView") {
                 tophy.gameObject.SetActive(false);
@@ -1332,7 +1332,7 @@ public class VC_MainMenu : ViewComponetBase {
         }
     }
 
-    private void Fun111(){
+    private void ShowNextCartasRewards(){
         CartasGift.openCartasInfo = true;
         tipText = CoordinateSysExt.FindChildRecursive(transform, "TipText").GetComponent<Text>();
         int i = (int)Singleton<DataCenter>.Instance.MyPlayerMsg.BasicData.LastCartasLevelId;
