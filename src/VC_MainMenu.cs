@@ -1713,11 +1713,11 @@ public class VC_MainMenu : ViewComponetBase {
                 break;
             case OPCODE_GAME.MsgResieveCartasSkill:
                 isGUid = true;
-                StartCoroutine(f1());
+                StartCoroutine(PromptSkillGuide());
                 break;
             case OPCODE_GAME.MsgCartasDiamond:
                 isGUid = true;
-                StartCoroutine(f2());
+                StartCoroutine(PromptStoreGuide());
                 break;
             case OPCODE_GAME.MsgStadiumUpdateEnd:
                 if (!GameConfigurations.Instance.GetMyConfig<bool>("SkipCartasGuid")) {
@@ -1791,13 +1791,13 @@ public class VC_MainMenu : ViewComponetBase {
         Singleton<DataCenter>.Instance.isRecieveLeagueSettled = false;
 
     }
-    IEnumerator f1() {
+    IEnumerator PromptSkillGuide() {
         yield return new WaitUntil(() => Singleton<ViewManager>.Instance.windowsCount == 0);
         // The extra short wait lets the last window finish closing before the prompt opens.
         yield return new WaitForSeconds(0.01f);
         PromptBox.Show(string.Empty, Singleton<TextManager>.Instance["TXT_00621"], FingerPowverFun);
     }
-    IEnumerator f2() {
+    IEnumerator PromptStoreGuide() {
         yield return new WaitUntil(() => Singleton<ViewManager>.Instance.windowsCount == 0);
         yield return new WaitForSeconds(0.01f);
         PromptBox.Show(string.Empty, Singleton<TextManager>.Instance["TXT_00622"], FingerStoreFun);
