@@ -234,10 +234,10 @@ public class VC_StadiumView : ViewComponetBase, IEndDragHandler, IBeginDragHandl
     private void TransStadium2() {
         scrollView.DOHorizontalNormalizedPos(GetNormalizedPosByPageIndex(3, stadiums.Count + 2), 0.8f).OnComplete(delegate
         {
-            StartCoroutine(ienum1());
+            StartCoroutine(ShowNextStadiumFansPrompt());
         });
     }
-    IEnumerator ienum1() {
+    IEnumerator ShowNextStadiumFansPrompt() {
         yield return new WaitForSeconds(0.5f);
         // The prompt text has one entry per part of TXT_00656, each filled with the number of fans
         // still missing for the next stadium.
@@ -251,12 +251,12 @@ public class VC_StadiumView : ViewComponetBase, IEndDragHandler, IBeginDragHandl
             txt[i] = string.Format(Singleton<TextManager>.Instance["TXT_00656"][i], NeedFans);
         }
 
-        PromptBox.Show(null, txt, Fun);
+        PromptBox.Show(null, txt, PointLeftToFirstStadium);
         Singleton<DataCenter>.Instance.RecordEvent(RecordEventType.SecondMatchGuid);
 
     }
 
-    private void Fun() {
+    private void PointLeftToFirstStadium() {
         FingerGuid.Show(leftMask, TransStadium1, FingerGuid.MyDirection.left, true);
     }
 
