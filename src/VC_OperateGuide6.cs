@@ -189,7 +189,7 @@ public class VC_OperateGuide6 : ViewOperateGuidBase {
 
     void BallStopGuid() {
         PromptBox.Show(string.Empty, Singleton<TextManager>.Instance["TXT_00992"], () => {
-            StartCoroutine(fun());
+            StartCoroutine(EnableKeepInputNextFrame());
         });
     }
 
@@ -197,7 +197,7 @@ public class VC_OperateGuide6 : ViewOperateGuidBase {
     /// Waits one frame before taking input, so the touch that closed the prompt doesn't start a
     /// swipe.
     /// </summary>
-    private IEnumerator fun() {
+    private IEnumerator EnableKeepInputNextFrame() {
         yield return null;
         guideKeep = true;
     }
