@@ -141,7 +141,7 @@ public class Win_StadiumUpdate : UIWindowBase
         }
     }
 
-    static void cat()
+    static void CloseStadiumUpdateWindow()
     {
         Singleton<ViewManager>.Instance.CloseWindow("Stadium/Win_StadiumUpdate");
     }
