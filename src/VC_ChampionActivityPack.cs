@@ -116,8 +116,8 @@ public class VC_ChampionActivityPack : MonoBehaviour
         }
         // The currency symbol is the single character before the first digit, if any; text after
         // the amount is kept after the result.
-        var str = priceFirstIndex > 0 ? chars[priceFirstIndex - 1].ToString() : string.Empty;
-        var temp = ParseStoreAmount(price.Substring(priceFirstIndex, priceEndIndex - priceFirstIndex));
+        var symbol = priceFirstIndex > 0 ? chars[priceFirstIndex - 1].ToString() : string.Empty;
+        var storePrice = ParseStoreAmount(price.Substring(priceFirstIndex, priceEndIndex - priceFirstIndex));
         //total price
         float totalPrice = 0;
         foreach (var item in activityStore.Gifts)
@@ -127,10 +127,10 @@ public class VC_ChampionActivityPack : MonoBehaviour
         totalPrice = activityStore.Gifts[0].Price;
         // Scales the store price by itemprice / PackPrice and rounds up to cents. For example,
         // "$1.99" with PackPrice 3 and itemprice 4 gives 2.653…, shown as "$2.66".
-        var sss = Math.Ceiling(temp / activityStore.PackPrice * itemprice * 100) / 100;
-        var xxx = sss.ToString();
-        xxx = str + xxx + price.Substring(priceEndIndex);
-        return xxx;
+        var roundedPrice = Math.Ceiling(storePrice / activityStore.PackPrice * itemprice * 100) / 100;
+        var formattedPrice = roundedPrice.ToString();
+        formattedPrice = symbol + formattedPrice + price.Substring(priceEndIndex);
+        return formattedPrice;
     }
 
     float ParseStoreAmount(string amount)
