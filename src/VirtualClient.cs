@@ -925,7 +925,7 @@ public class VirtualClient : IGameMessageReceiver
 
                 if (timeDevine != 0 && !Singleton<Game>.Instance.IsBeginner && Player.GetKeeperConfig<bool>("RobotKeeperUseRandomOffset") && !usePerfectAI)
                 {
-                    float tttt = 0;
+                    float diveTimingError = 0;
 
                     float TimingOffsetBySkill = Player.GetKeeperConfig<float>("RobTimingOffsetBySkill");
                     float AccuracyOffsetTBySkill = Player.GetKeeperConfig<float>("RobAccuracyOffsetBySkill");
@@ -934,15 +934,15 @@ public class VirtualClient : IGameMessageReceiver
                     // ±timeDevine. Otherwise it is one-sided, which only brings the dive earlier.
                     if (Math.Abs(TimingOffsetBySkill) < 0.001f && Math.Abs(AccuracyOffsetTBySkill) < 0.001f)
                     {
-                        tttt = Random.Range(0f, float.MaxValue) % (timeDevine * 2) - timeDevine;
+                        diveTimingError = Random.Range(0f, float.MaxValue) % (timeDevine * 2) - timeDevine;
 
                     }
                     else
                     {
-                        tttt = Random.Range(0f, timeDevine);
+                        diveTimingError = Random.Range(0f, timeDevine);
                     }
 
-                    t -= tttt;
+                    t -= diveTimingError;
                 }
 
 
@@ -950,11 +950,11 @@ public class VirtualClient : IGameMessageReceiver
                 int timingMin = Player.GetKeeperConfig<int>("RobTimingMin");
                 int timingMax = Player.GetKeeperConfig<int>("RobTimingMax");
                 int timeDetla = Mathf.Abs(timingMin - timingMax);
-                int tttt2 = (int)(timeDetla * TimingOffsetBySkill2 * timeScale);
+                int skillTimingOffset = (int)(timeDetla * TimingOffsetBySkill2 * timeScale);
                 // Dive frame offset = (ball arrival time tt - dive lead time t + skill timing
                 // offset) in ms, converted to frames. Example: tt=900, t=300, offset=0,
                 // FrameRate=30 gives 600/1000*30 = 18 frames ahead, rounded up.
-                float temp = ((tt - t + tttt2) / 1000f * Singleton<FrameManager>.Instance.FrameRate);
+                float temp = ((tt - t + skillTimingOffset) / 1000f * Singleton<FrameManager>.Instance.FrameRate);
                 keepMessage.FrameId = (uint)Mathf.CeilToInt(Singleton<FrameManager>.Instance.FrameId + temp);
 
                 // Beginner games take the dive at a third of the computed delay, so the keeper
