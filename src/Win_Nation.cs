@@ -35,21 +35,21 @@ public class Win_Nation : UIWindowBase
 	{
         string path = "UI/Common/Country";
 		GameObject original = ResourceManager.Instance.Load<GameObject>("UIPrefab/ViewComponet/NationButtonItem");
-		GameObject[] array = ResourceManager.Instance.LoadAll<GameObject>(path);
-		int num3 = 0;
-		int num4 = 0;
+		GameObject[] countryObjects = ResourceManager.Instance.LoadAll<GameObject>(path);
+		int currentNationPosition = 0;
+		int buttonCount = 0;
 		List<GameObject> BGlist = new List<GameObject>();
-		foreach (GameObject gameObject in array)
+		foreach (GameObject countryObject in countryObjects)
 		{
-			// num4 counts buttons from 1, so num3 holds the 1-based position of the current
+			// buttonCount counts buttons from 1, so currentNationPosition holds the 1-based position of the current
 			// nation, or 0 if none matches.
-			num4++;
+			buttonCount++;
 			Transform btnParent = Object.Instantiate(original).transform;
 			btnParent.transform.SetParent(chooseNationContent);
 			btnParent.transform.localScale = Vector3.one;
 			btnParent.transform.localPosition = new Vector3(btnParent.transform.position.x, btnParent.transform.position.y, 0f);
 			Button btn = btnParent.transform.GetComponentInChildren<Button>();
-			string nationsName = gameObject.name;
+			string nationsName = countryObject.name;
 			GameObject bg = btnParent.FindChildRecursive("BG").gameObject;
 			bg.SetActive(false);
 			BGlist.Add(bg);
@@ -63,11 +63,11 @@ public class Win_Nation : UIWindowBase
 				bg.gameObject.SetActive(true);
 				// The nation is read from the sprite name, so sprite names must match the names
 				// CountryInfo.LongToShort expects.
-				string text = btn.GetComponent<Image>().sprite.name;
-				shortNationName = CountryInfo.Instance().LongToShort(text);
-				Win_Settings.nationImage.sprite = Singleton<SpritePool>.Instance.GetSprite("UI/Common/Country/" + text);
+				string countryName = btn.GetComponent<Image>().sprite.name;
+				shortNationName = CountryInfo.Instance().LongToShort(countryName);
+				Win_Settings.nationImage.sprite = Singleton<SpritePool>.Instance.GetSprite("UI/Common/Country/" + countryName);
 				// The four UK nations override the LongToShort result with the codes GB1 to GB4.
-				switch (text)
+				switch (countryName)
 				{
 				case "England":
 					shortNationName = "GB1";
@@ -85,15 +85,15 @@ public class Win_Nation : UIWindowBase
 			});
 			if (CountryInfo.Instance().LongToShort(nationsName) == Singleton<DataCenter>.Instance.MyPlayerMsg.BasicData.Nation)
 			{
-				num3 = num4;
+				currentNationPosition = buttonCount;
 				bg.gameObject.SetActive(true);
 			}
 		}
 		// Four flags per row. With 40 flags and the current one at 9, that is row 3 of 10, so the
 		// scroll value is 1 - 0.3 = 0.7. No match gives 1, the top.
-		float num5 = Mathf.Ceil(array.Length / 4f);
-		float num6 = Mathf.Ceil(num3 / 4f);
-		float verticalNormalizedPosition = num6 / num5;
+		float rowCount = Mathf.Ceil(countryObjects.Length / 4f);
+		float currentRow = Mathf.Ceil(currentNationPosition / 4f);
+		float verticalNormalizedPosition = currentRow / rowCount;
 		GetComponent<ScrollRect>().verticalNormalizedPosition = 1f - verticalNormalizedPosition;
 	}
 
