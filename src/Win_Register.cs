@@ -167,17 +167,17 @@ public class Win_Register : UIWindowBase
 		// gains focus.
 		ensureBtn.GetComponent<Image>().material = grayMaterial;
 		ensureBtn.transform.GetComponentInChildren<Text>().color = gray;
-		string text = Application.persistentDataPath;
-		string text2 = text + "/LetterFromFans.txt";
-		if (!Directory.Exists(text))
+		string dataPath = Application.persistentDataPath;
+		string lettersFilePath = dataPath + "/LetterFromFans.txt";
+		if (!Directory.Exists(dataPath))
 		{
-			Directory.CreateDirectory(text);
+			Directory.CreateDirectory(dataPath);
 		}
 		// A fans letter file left by an earlier account is deleted, so it cannot carry over to
 		// this one.
-		if (File.Exists(text2))
+		if (File.Exists(lettersFilePath))
 		{
-			File.Delete(text2);
+			File.Delete(lettersFilePath);
 		}
 		Archive.ClearRegisterInfo();
 		particle.gameObject.SetActive(false);
@@ -344,9 +344,9 @@ public class Win_Register : UIWindowBase
 					}
 					else
 					{
-						string text = nameInput.text;
-						string text2 = "****************************";
-						nameInput.text = text2.Substring(0, text.Length);
+						string typedName = nameInput.text;
+						string mask = "****************************";
+						nameInput.text = mask.Substring(0, typedName.Length);
 					}
 				}
 				isFirst = false;
