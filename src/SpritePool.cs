@@ -203,8 +203,7 @@ public class SpritePool : Singleton<SpritePool>
         // Loading stops once more than needCachedCount files have matched. With 50, that is after
         // the 51st file.
         int i = 0;
-        string[] array = files;
-        foreach (string path in array)
+        foreach (string path in files)
         {
             if (macthIconName.IsMatch(path))
             {
@@ -229,10 +228,10 @@ public class SpritePool : Singleton<SpritePool>
         {
             return null;
         }
-        string text = this.cachedHeadIconPath + "/" + headIconId + ".png";
-        if (File.Exists(text))
+        string cachedFilePath = this.cachedHeadIconPath + "/" + headIconId + ".png";
+        if (File.Exists(cachedFilePath))
         {
-            byte[] data = File.ReadAllBytes(text);
+            byte[] data = File.ReadAllBytes(cachedFilePath);
             Texture2D texture2D = new Texture2D(1, 1);
             texture2D.LoadImage(data);
             Sprite sprite = texture2D.ConvertToSprite();
