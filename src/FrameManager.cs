@@ -95,7 +95,7 @@ public class FrameManager : Singleton<FrameManager>
         // and rounds to 1 step, leaving -0.25. At a speed of 2 it runs two steps. The network
         // client ticks only on the extra steps, because i starts at 0.
         currentFrame += FrameSpeed;
-        int executeTime = (int)Mathf.RoundToInt(currentFrame);
+        int executeTime = Mathf.RoundToInt(currentFrame);
         for (int i = 0; i < executeTime; i++)
         {
             UpdateOnce();

@@ -197,7 +197,7 @@ public class MyChatItem : MonoBehaviour
     private void ShowTime(long time)
     {
         long nowTime = TimeHelper.utcNow;
-        long timeSpan = nowTime - (long)time;
+        long timeSpan = nowTime - time;
         string timeStr = TimeHelper.GetChatTimeStr(timeSpan);
         timeText.text = timeStr;
 

@@ -45,7 +45,7 @@ public class ProfilerManager : Singleton<ProfilerManager>
             Pk2Proto.LoadProfileMsg.GenPPBitMask(ref requestMask, p);
         }
         msg.Ids.AddRange(ids);
-        msg.RequestMask = (uint)requestMask;
+        msg.RequestMask = requestMask;
 
         Singleton<Game>.Instance.SendExternalMsg(msg);
     }

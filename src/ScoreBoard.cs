@@ -109,7 +109,7 @@ public class ScoreBoard : WidgetBase
 							canRaise = false;
 							Pk2Proto.RaiseResultMsg msgRaise = new Pk2Proto.RaiseResultMsg();
 							msgRaise.Succeeded = false;
-							msgRaise.Money = (uint)0;
+							msgRaise.Money = 0;
 							Singleton<Game>.Instance.SendExternalMsg(msgRaise);
 							GamingManager.Instance.showRaiseBtn = false;
 							RaiseButton.gameObject.SetActive(GamingManager.Instance.showRaiseBtn);

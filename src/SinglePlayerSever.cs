@@ -40,8 +40,8 @@ public class SinglePlayerSever
             msg_load.BasicData = new PlayerData();
             msg_load.BasicData.IsRobot = false;
             msg_load.BasicData.Energy = Singleton<DataCenter>.Instance.MyPlayerMsg.BasicData.Energy;
-            msg_load.BasicData.EnergyRemainTime = (uint)(0);
-            msg_load.BasicData.Fans = (uint)(0);
+            msg_load.BasicData.EnergyRemainTime = 0;
+            msg_load.BasicData.Fans = 0;
             msg_load.BasicData.Gender = Singleton<DataCenter>.Instance.MyPlayerMsg.BasicData.Gender;
             msg_load.BasicData.HeadIcon = Singleton<DataCenter>.Instance.MyPlayerMsg.BasicData.HeadIcon;
             msg_load.BasicData.Id = Singleton<DataCenter>.Instance.MyPlayerMsg.BasicData.Id;
@@ -133,8 +133,8 @@ public class SinglePlayerSever
                 newMsg.Data = new PlayerData();
                 newMsg.Data.IsRobot = true;
                 newMsg.Data.Energy = 0;
-                newMsg.Data.EnergyRemainTime = (uint)(2000);
-                newMsg.Data.Fans =(uint)(10000);
+                newMsg.Data.EnergyRemainTime = 2000;
+                newMsg.Data.Fans =10000;
                 newMsg.Data.Gender = "female";
                 newMsg.Data.HeadIcon = "Icon_AvatarFemale2";
                 newMsg.Data.Id = 0;

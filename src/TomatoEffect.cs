@@ -72,7 +72,7 @@ public class TomatoEffect : MonoBase, IUIEffect, IGameMessageReceiver
 		}
 
 			GameObject UIElement = ResourceManager.Instance.Load<GameObject>("GamePlay/TomatoBomb");
-			RectTransform UIFXImage = ((GameObject)GameObject.Instantiate(UIElement )).GetComponent<RectTransform>();
+			RectTransform UIFXImage = GameObject.Instantiate(UIElement ).GetComponent<RectTransform>();
 			UIFXImage.transform.SetParent(tempUICanvas.transform);
 			UIFXImage.transform.localScale = Vector3.one;
 			Vector3 pos = UIFXImage.transform.localPosition;

@@ -358,15 +358,15 @@ public class VC_EmailContainer : ViewComponetBase
         // net-negative totals produce no gift.
         if (diamondc > 0)
         {
-            ms.Add(new GiftContent((int)Singleton<ECSIndexHelper>.Instance.GetDiamondGlobalId(), (int)diamondc));
+            ms.Add(new GiftContent(Singleton<ECSIndexHelper>.Instance.GetDiamondGlobalId(), diamondc));
         }
         if (moneyc > 0)
         {
-            ms.Add(new GiftContent((int)Singleton<ECSIndexHelper>.Instance.GetCoinGlobalId(), (int)moneyc));
+            ms.Add(new GiftContent(Singleton<ECSIndexHelper>.Instance.GetCoinGlobalId(), moneyc));
         }
         if (lotteryChipCount > 0)
         {
-            ms.Add(new GiftContent((int)Singleton<ECSIndexHelper>.Instance.GetLotteryChipGlobalId(), lotteryChipCount));
+            ms.Add(new GiftContent(Singleton<ECSIndexHelper>.Instance.GetLotteryChipGlobalId(), lotteryChipCount));
 
         }
         if (equips.Count > 0)

@@ -592,7 +592,7 @@ public class VC_Shooting5 : VC_Shooting {
     Vector2 normailizeCenterPoint;
     //如果超出球的范围
     if (Vector2.Distance(highPolyBallScreenPoint, pointData.position) > highPolyBallScreenRadius) {
-      Vector2 direction = (pointData.position - (Vector2)highPolyBallScreenPoint).normalized;
+      Vector2 direction = (pointData.position - highPolyBallScreenPoint).normalized;
       normailizeCenterPoint = highPolyBallScreenPoint + direction * highPolyBallScreenRadius;
     } else {
       normailizeCenterPoint = pointData.position;

@@ -160,7 +160,7 @@ public class VC_Skill : ViewComponetBase
     /// </summary>
     private void SetSkill(int id, int lv, int groovePos, int index, int totalCount)
     {
-        Skill s = SkillManager.Instance.GetSkillById((int)id);
+        Skill s = SkillManager.Instance.GetSkillById(id);
         // Skills without an icon are skipped unless the TestSkill config is on; later skills still
         // use their own index, so that slot stays empty.
         if (string.IsNullOrEmpty(s.SkillIcon) && !testSkill)
@@ -211,11 +211,11 @@ public class VC_Skill : ViewComponetBase
             coinTweener = CoinNotEnoughCanvasGroup.DOFade(0, 2);
             // The notice appears 0.3 units above the tapped button and drifts up another 0.3 while
             // fading over 2 seconds.
-            CoinNotEnoughCanvasGroup.transform.position = (Vector3)position + new Vector3(0f, 0.3f, 0);
+            CoinNotEnoughCanvasGroup.transform.position = position + new Vector3(0f, 0.3f, 0);
             coinTweener.onComplete = () => { CoinNotEnoughCanvasGroup.gameObject.SetActive(false); coinTweener = null; };
             CoinNotEnoughCanvasGroup.transform.DOMoveY(CoinNotEnoughCanvasGroup.transform.position.y + 0.3f, 2);
         });
-        skillBtnDic.Add((int)id, skillBtn);
+        skillBtnDic.Add(id, skillBtn);
     }
 
     DG.Tweening.Tweener coinTweener;
