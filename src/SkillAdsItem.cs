@@ -15,10 +15,10 @@ public class SkillAdsItem : MonoBehaviour
         
         {
             //播放激励广告
-            Singleton<AdsManager>.Instance.WatchVideo(() => { Singleton<AdsManager>.Instance.RequestAdsReward(1); }, null, null, 10000L);
+            Singleton<AdsManager>.Instance.WatchVideo(() => { Singleton<AdsManager>.Instance.RequestAdsReward(AdsManager.SkillAdsId); }, null, null, 10000L);
         });
         descText = transform.FindChildRecursive("DescText", false).GetComponent<Text>();
-        if (Singleton<AdsManager>.Instance.GetAdsRemainCount(1) > 0)
+        if (Singleton<AdsManager>.Instance.GetAdsRemainCount(AdsManager.SkillAdsId) > 0)
         {
             playButton.interactable = true;
             descText.text = (string)Singleton<TextManager>.Instance["TXT_01006"];

@@ -689,7 +689,7 @@ public class SkillView : ViewComponetBase
     /// </summary>
     private void ShowAdsItem()
     {
-        if (Singleton<AdsManager>.Instance.GetAdsRemainCount(1) > 0) {
+        if (Singleton<AdsManager>.Instance.GetAdsRemainCount(AdsManager.SkillAdsId) > 0) {
             adsItem.SetActive(true);
             adsItem.transform.SetParent(contentRT, false);
             adsItem.transform.SetAsFirstSibling();

@@ -112,7 +112,7 @@ public class VC_EquipIcon : MonoBehaviour, IScrollRectExCallBack1
         }
 
         adsShow = false;
-        AdsRecord record = Singleton<AdsManager>.Instance.GetAdsRecord(2u);
+        AdsRecord record = Singleton<AdsManager>.Instance.GetAdsRecord(AdsManager.EquipAdsId);
         if (record != null)
         {
             int index2 = Singleton<ECSIndexHelper>.Instance.GetSecondIndex(record.RewardGlobalId);

@@ -495,9 +495,9 @@ public class VC_MainMenu : ViewComponetBase {
             watchVideoButton.image.sprite = ResourceManager.Instance.Load<Sprite>("UI/Main/button_freegem");
             watchVideoButton.onClick.AddListener(() => {
                 Singleton<AdsManager>.Instance.WatchVideo(() => {
-                    // Reward id 8 goes with the gem sprite and id 7 with the resource sprite. Keep
+                    // MainDiamondAdsId goes with the gem sprite and MainCoinAdsId with the resource sprite. Keep
                     // each sprite paired with its id.
-                    Singleton<AdsManager>.Instance.RequestAdsReward(8);
+                    Singleton<AdsManager>.Instance.RequestAdsReward(AdsManager.MainDiamondAdsId);
                 });
             });
         } else if(Singleton<AdsManager>.Instance.GetAdsRemainCount((uint)AD_TYPE.WatchAdGetRes) != 0 &&
@@ -506,7 +506,7 @@ public class VC_MainMenu : ViewComponetBase {
             watchVideoButton.image.sprite = ResourceManager.Instance.Load<Sprite>("UI/Main/button_freeres");
             watchVideoButton.onClick.AddListener(() => {
                 Singleton<AdsManager>.Instance.WatchVideo(() => {
-                    Singleton<AdsManager>.Instance.RequestAdsReward(7);
+                    Singleton<AdsManager>.Instance.RequestAdsReward(AdsManager.MainCoinAdsId);
                 });
             });
         }
@@ -517,14 +517,14 @@ public class VC_MainMenu : ViewComponetBase {
 				watchVideoButton.image.sprite = ResourceManager.Instance.Load<Sprite>("UI/Main/button_freeres");
                 watchVideoButton.onClick.AddListener(() => {
 					Singleton<AdsManager>.Instance.WatchVideo(() => {
-                        Singleton<AdsManager>.Instance.RequestAdsReward(7);
+                        Singleton<AdsManager>.Instance.RequestAdsReward(AdsManager.MainCoinAdsId);
                     });
                 });
             } else {
 				watchVideoButton.image.sprite = ResourceManager.Instance.Load<Sprite>("UI/Main/button_freegem");
                 watchVideoButton.onClick.AddListener(() => {
 					Singleton<AdsManager>.Instance.WatchVideo(() => {
-                        Singleton<AdsManager>.Instance.RequestAdsReward(8);
+                        Singleton<AdsManager>.Instance.RequestAdsReward(AdsManager.MainDiamondAdsId);
                     });
                 });
             }

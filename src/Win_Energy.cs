@@ -132,7 +132,7 @@ public class Win_Energy : UIWindowBase
         {
             // The reward request is sent only from the completion callback, so it is never sent
             // unless the video callback fires.
-            Singleton<AdsManager>.Instance.RequestAdsReward(6);
+            Singleton<AdsManager>.Instance.RequestAdsReward(AdsManager.TicketAdsId);
         });
     }
 

@@ -161,7 +161,7 @@ public class Win_Lose : UIWindowBase
             Singleton<AdsManager>.Instance.WatchVideo(delegate
             {
                 restoreLose = true;
-                Singleton<AdsManager>.Instance.RequestAdsReward(5);
+                Singleton<AdsManager>.Instance.RequestAdsReward(AdsManager.MatchRewardDoubleCoinAdsId);
                 doubleCoinButton.interactable = false;
             }, null, null, 10000);
         });
@@ -171,7 +171,7 @@ public class Win_Lose : UIWindowBase
             Singleton<AdsManager>.Instance.WatchVideo(delegate
             {
                 restoreLose = true;
-                Singleton<AdsManager>.Instance.RequestAdsReward(9);
+                Singleton<AdsManager>.Instance.RequestAdsReward(AdsManager.MatchRewardTriplePointsAdsId);
                 triplePointsButton.interactable = false;
             }, null, null, 10000);
         });
@@ -181,7 +181,7 @@ public class Win_Lose : UIWindowBase
             Singleton<AdsManager>.Instance.WatchVideo(delegate
             {
                 restoreLose = true;
-                Singleton<AdsManager>.Instance.RequestAdsReward(3);
+                Singleton<AdsManager>.Instance.RequestAdsReward(AdsManager.MatchRewardCoinAdsId);
                 addCoinButton.interactable = false;
             }, null, null, 10000);
         });
@@ -191,7 +191,7 @@ public class Win_Lose : UIWindowBase
             Singleton<AdsManager>.Instance.WatchVideo(delegate
             {
                 restoreLose = true;
-                Singleton<AdsManager>.Instance.RequestAdsReward(10);
+                Singleton<AdsManager>.Instance.RequestAdsReward(AdsManager.MatchRewardPointsAdsId);
                 addPointsButton.interactable = false;
             }, null, null, 10000);
         });
@@ -305,19 +305,19 @@ public class Win_Lose : UIWindowBase
             FingerGuid.Show(backButton.GetComponent<RectTransform>(), BackAction, FingerGuid.MyDirection.down, true);
         }
 
-        if (Singleton<AdsManager>.Instance.GetAdsRemainCount(3) == 0)
+        if (Singleton<AdsManager>.Instance.GetAdsRemainCount(AdsManager.MatchRewardCoinAdsId) == 0)
         {
             addCoinButton.gameObject.SetActive(false);
         }
 
-        if (Singleton<AdsManager>.Instance.GetAdsRemainCount(4) == 0)
+        if (Singleton<AdsManager>.Instance.GetAdsRemainCount(AdsManager.MatchRewardFansAdsId) == 0)
         {
             addPointsButton.gameObject.SetActive(false);
         }
 
         // With both double rewards still available, only one is offered at random. It is also
         // hidden when its amount is 0, so doubling nothing is never shown.
-        if (Singleton<AdsManager>.Instance.GetAdsRemainCount(5) != 0 && Singleton<AdsManager>.Instance.GetAdsRemainCount(9) != 0)
+        if (Singleton<AdsManager>.Instance.GetAdsRemainCount(AdsManager.MatchRewardDoubleCoinAdsId) != 0 && Singleton<AdsManager>.Instance.GetAdsRemainCount(AdsManager.MatchRewardTriplePointsAdsId) != 0)
         {
             int num = UnityEngine.Random.Range(0, 2);
             doubleCoinButton.gameObject.SetActive((num == 0) && coin != 0);
@@ -325,12 +325,12 @@ public class Win_Lose : UIWindowBase
         }
         else
         {
-            if (Singleton<AdsManager>.Instance.GetAdsRemainCount(5) == 0)
+            if (Singleton<AdsManager>.Instance.GetAdsRemainCount(AdsManager.MatchRewardDoubleCoinAdsId) == 0)
             {
                 doubleCoinButton.gameObject.SetActive(false);
             }
 
-            if (Singleton<AdsManager>.Instance.GetAdsRemainCount(9) == 0)
+            if (Singleton<AdsManager>.Instance.GetAdsRemainCount(AdsManager.MatchRewardTriplePointsAdsId) == 0)
             {
                 triplePointsButton.gameObject.SetActive(false);
             }
@@ -338,7 +338,7 @@ public class Win_Lose : UIWindowBase
 
         // The shared button container goes only when both win-back ad types (3 and 4) are used up.
         // One exhausted type is hidden individually above.
-        if (Singleton<AdsManager>.Instance.GetAdsRemainCount(3) == 0 && Singleton<AdsManager>.Instance.GetAdsRemainCount(4) == 0)
+        if (Singleton<AdsManager>.Instance.GetAdsRemainCount(AdsManager.MatchRewardCoinAdsId) == 0 && Singleton<AdsManager>.Instance.GetAdsRemainCount(AdsManager.MatchRewardFansAdsId) == 0)
         {
             buttons.gameObject.SetActive(false);
         }
@@ -580,25 +580,25 @@ public class Win_Lose : UIWindowBase
                 AdsReward reward = message as AdsReward;
                 switch (reward.AdsId)
                 {
-                    case 3:
+                    case AdsManager.MatchRewardCoinAdsId:
                         StartCoroutine(Increase01(losecoinText, coin));
                         AddCoinDisable();
                         break;
-                    case 4:
+                    case AdsManager.MatchRewardFansAdsId:
                         break;
-                    case 5:
+                    case AdsManager.MatchRewardDoubleCoinAdsId:
                         // The doubled target is read from the text, so the text must already show
                         // the final won amount when this reward arrives.
                         int numWinCoin = int.Parse(wincoinText.text) * 2;
                         StartCoroutine(Increase02(wincoinText, numWinCoin));
                         DoubleCoinDisable();
                         break;
-                    case 9:
+                    case AdsManager.MatchRewardTriplePointsAdsId:
                         int numPoints = int.Parse(winPointsText.text) * 2;
                         StartCoroutine(Increase02(winPointsText, numPoints));
                         TriplePointsDisable();
                         break;
-                    case 10:
+                    case AdsManager.MatchRewardPointsAdsId:
                         int numlosepoints = int.Parse(losePointsText.text);
                         StartCoroutine(Increase01(losePointsText, numlosepoints));
                         AddPointsDisable();

@@ -52,11 +52,11 @@ namespace GameServer
         {
             switch (adsId)
             {
-                case 1: return DrawOf(IndexType.Skill);
-                case 2: return DrawOf(IndexType.Equipment, CardEquips(player).Select(e => e.EquipId));
-                case 3: case 5: case 7: return Ecs(IndexType.Coin, 0);
-                case 6: return Ecs(IndexType.Energy, 0);
-                case 8: return Ecs(IndexType.Diamond, 0);
+                case AdsManager.SkillAdsId: return DrawOf(IndexType.Skill);
+                case AdsManager.EquipAdsId: return DrawOf(IndexType.Equipment, CardEquips(player).Select(e => e.EquipId));
+                case AdsManager.MatchRewardCoinAdsId: case AdsManager.MatchRewardDoubleCoinAdsId: case AdsManager.MainCoinAdsId: return Ecs(IndexType.Coin, 0);
+                case AdsManager.TicketAdsId: return Ecs(IndexType.Energy, 0);
+                case AdsManager.MainDiamondAdsId: return Ecs(IndexType.Diamond, 0);
                 default: return 0;
             }
         }
@@ -96,20 +96,20 @@ namespace GameServer
                     match = new int[4];
                 switch (m.AdsId)
                 {
-                    case 1:
-                    case 2:
+                    case AdsManager.SkillAdsId:
+                    case AdsManager.EquipAdsId:
                         if (record.RewardGlobalId != 0)
                             Reward(s, reply, record.RewardGlobalId, 1);
                         break;
-                    case 3: Reward(s, reply, Ecs(IndexType.Coin, 0), match[1]); break;
-                    case 5: Reward(s, reply, Ecs(IndexType.Coin, 0), match[0]); break;
-                    case 4:
-                    case 10: Add(s, PLAYER_DATA.PpFans, match[3]); break;
-                    case 9: Add(s, PLAYER_DATA.PpFans, match[2]); break;
+                    case AdsManager.MatchRewardCoinAdsId: Reward(s, reply, Ecs(IndexType.Coin, 0), match[1]); break;
+                    case AdsManager.MatchRewardDoubleCoinAdsId: Reward(s, reply, Ecs(IndexType.Coin, 0), match[0]); break;
+                    case AdsManager.MatchRewardFansAdsId:
+                    case AdsManager.MatchRewardPointsAdsId: Add(s, PLAYER_DATA.PpFans, match[3]); break;
+                    case AdsManager.MatchRewardTriplePointsAdsId: Add(s, PLAYER_DATA.PpFans, match[2]); break;
                     // The energy window's ad fills the energy, as its gem button does.
-                    case 6: Reward(s, reply, Ecs(IndexType.Energy, 0), Math.Max(0, Win_Energy.MaxEnergy - (int)p.Energy)); break;
-                    case 7: Reward(s, reply, Ecs(IndexType.Coin, 0), 100 * lv); break;
-                    case 8: Reward(s, reply, Ecs(IndexType.Diamond, 0), 5); break;
+                    case AdsManager.TicketAdsId: Reward(s, reply, Ecs(IndexType.Energy, 0), Math.Max(0, Win_Energy.MaxEnergy - (int)p.Energy)); break;
+                    case AdsManager.MainCoinAdsId: Reward(s, reply, Ecs(IndexType.Coin, 0), 100 * lv); break;
+                    case AdsManager.MainDiamondAdsId: Reward(s, reply, Ecs(IndexType.Diamond, 0), 5); break;
                 }
             }
             reply.RemainCount = record.RemainCount;
