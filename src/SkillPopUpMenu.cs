@@ -88,9 +88,9 @@ public class SkillPopUpMenu : UIWindowBase
                     ViewManager.Instance.OpenWindow("EmptyBlockWindow");
                 }
                 uint pos=SkillManager.Instance.OnGroove(skill.SkillId,type);
-                // 255 is the value OnGroove returns when the skill is not in a slot of this type,
+                // grooveNoSkill is the value OnGroove returns when the skill is not in a slot of this type,
                 // so the click adds it; otherwise it removes it from the returned slot.
-                if(pos==255u)
+                if(pos==SkillManager.grooveNoSkill)
                 {
                     bool suc=SkillManager.Instance.AddSkill2Groove(skill.SkillId,type);
 
@@ -262,7 +262,7 @@ public class SkillPopUpMenu : UIWindowBase
             {
                 shopButton.gameObject.SetActive(false);
                 selectButton.gameObject.SetActive(true);
-                bool hasSkill=SkillManager.Instance.OnGroove(skill.SkillId,type)!=255u;
+                bool hasSkill=SkillManager.Instance.OnGroove(skill.SkillId,type)!=SkillManager.grooveNoSkill;
 
                 if(hasSkill)
                 {
@@ -272,9 +272,9 @@ public class SkillPopUpMenu : UIWindowBase
                 {
                     selectText.text=(string)TextManager.Instance["TXT_00489"];
                     var pos=SkillManager.Instance.GetNoSkillPos(type);
-                    // When GetNoSkillPos returns a slot other than 255, the equip button shakes to
+                    // When GetNoSkillPos returns a slot other than grooveNoSkill, the equip button shakes to
                     // draw attention.
-                    if(pos!=255) canntSelectAnim.Play("ButtonShake",0,0);
+                    if(pos!=SkillManager.grooveNoSkill) canntSelectAnim.Play("ButtonShake",0,0);
                 }
             }
 

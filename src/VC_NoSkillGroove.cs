@@ -9,7 +9,7 @@ public class VC_NoSkillGroove : MonoBehaviour
     /// <summary>
     /// 255 marks a slot with no position; InvalidPos() tests for exactly this value.
     /// </summary>
-    const uint _invalidPos = 255;
+    const uint _invalidPos = SkillManager.grooveNoSkill;
     [SerializeField]
     uint groovePos;
 

@@ -26,7 +26,7 @@ public class VC_NotUnlockGroove : MonoBehaviour
 
     bool inited;
     Pk2Proto.GrooveType type;
-    const uint _invalidPos = 255;
+    const uint _invalidPos = SkillManager.grooveNoSkill;
     GrooveUnlockData unlockData;
 
     public void ResetInvalidPos()

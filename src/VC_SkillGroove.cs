@@ -34,7 +34,7 @@ public class VC_SkillGroove : MonoBehaviour
     Text countText;
     Button removeButton;
 
-    const uint _invalidPos = 255;
+    const uint _invalidPos = SkillManager.grooveNoSkill;
 
     Animator shakeAnimator;
 
