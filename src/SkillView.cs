@@ -49,7 +49,7 @@ public class SkillView : ViewComponetBase
     /// and from groove messages index this array directly, so there must never be more than three
     /// slots.
     /// </summary>
-    private Transform[] grooves = new Transform[3];
+    private Transform[] grooves = new Transform[SkillManager.GrooveCount];
     
     private CanvasGroup errorTipGroup;
     private Text errorTipText;
@@ -166,7 +166,7 @@ public class SkillView : ViewComponetBase
         // below 1.
         errorTipGroup.alpha = 1;
         groovesRoot = transform.FindNextLayerChild("SkillGrooveBG");
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < SkillManager.GrooveCount; i++)
         {
             grooves[i] = groovesRoot.FindChildRecursive("GroovePos" + (i + 1));
         }
