@@ -317,11 +317,11 @@ public class HeadSculpture : MonoBehaviour
 
         // Clears these five slots after GetPlayerAppearances fills the array, so the head model
         // leaves them empty whatever the player wears.
-        appearances[15] = null;
-        appearances[2] = null;//裤子
-        appearances[1] = null;//手
-        appearances[3] = null;//鞋子
-        appearances[14] = null;
+        appearances[(int)Part.Gloves] = null;
+        appearances[(int)Part.Boots] = null;
+        appearances[(int)Part.Shorts] = null;
+        appearances[(int)Part.Armband] = null;
+        appearances[(int)Part.Ball] = null;
 
         // Builds the skeleton once and rebuilds only the appearance afterwards; col_ renderers and
         // the clothdown, hand and boot dummies are turned off once, at that first build.
