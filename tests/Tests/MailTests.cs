@@ -463,12 +463,11 @@ namespace Tests
             ViewManager.Instance.CloseAllWindow();
             Game.Instance.SwitchAccount();
             Until(() => GameObject.Find("Win_DailyLogin(Clone)/RewardButton") != null);
-            int thrown = 0;
-            Application.LogCallback count = (text, stack, type) => thrown += type == LogType.Exception ? 1 : 0;
-            Application.logMessageReceived += count;
-            PlayerHost.Commands.Click(GameObject.Find("Win_DailyLogin(Clone)/RewardButton"));
-            Until(() => GameObject.Find("Win_DailyLogin(Clone)/CloseButton") != null);
-            Application.logMessageReceived -= count;
+            int thrown = BootedGame.ExceptionsDuring(() =>
+            {
+                PlayerHost.Commands.Click(GameObject.Find("Win_DailyLogin(Clone)/RewardButton"));
+                Until(() => GameObject.Find("Win_DailyLogin(Clone)/CloseButton") != null);
+            });
             var last = GameObject.Find("Win_DailyLogin(Clone)/Grid/SignRewardItem14").transform;
             Assert.True(last.Find("DailyDateTextFalse").gameObject.activeSelf);
             Assert.False(last.Find("DailyDateTextTrue").gameObject.activeSelf);
@@ -496,13 +495,12 @@ namespace Tests
             server.Add(session, PLAYER_DATA.PpEnergy, 1);
             Until(() => GameObject.Find("Win_Energy(Clone)/HealthPoint").GetComponent<Text>().text == "3");
 
-            int thrown = 0;
-            Application.LogCallback count = (text, stack, type) => thrown += type == LogType.Exception ? 1 : 0;
-            Application.logMessageReceived += count;
-            PlayerHost.Commands.Click(GameObject.Find("Win_Energy(Clone)/ShopButton"));
-            PlayerHost.Commands.Frames(1f);
-            PlayerHost.Commands.Click(GameObject.Find("Win_SkipShop(Clone)/BG/EnsureButton"));
-            Application.logMessageReceived -= count;
+            int thrown = BootedGame.ExceptionsDuring(() =>
+            {
+                PlayerHost.Commands.Click(GameObject.Find("Win_Energy(Clone)/ShopButton"));
+                PlayerHost.Commands.Frames(1f);
+                PlayerHost.Commands.Click(GameObject.Find("Win_SkipShop(Clone)/BG/EnsureButton"));
+            });
             Assert.Equal(0, thrown);
             Until(() => ViewManager.Instance.CurrentViewID == "Store/NewStoreView");
             Assert.True(GameObject.Find("ViewRoot/NewStoreView/Tabs/GoldBtn").GetComponent<Button>().interactable);

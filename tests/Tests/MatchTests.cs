@@ -149,17 +149,16 @@ public class MatchTests : IClassFixture<Tests.BootedGame>
     [Fact]
     public void KeeperCameraUnderTheRewardViewAfterAKeepingRound()
     {
-        int thrown = 0;
-        Application.LogCallback count = (text, stack, type) => thrown += type == LogType.Exception ? 1 : 0;
         ViewManager.Instance.CloseAllWindow();
         ViewManager.Instance.SwitchView("Main/MainView");
         Frames(1f);
         Game.Instance.GameMode = E_GAME_MODE.EGM_GOALKEEPING;
         Player.GetMyPlayer().IsKeeper = true;
-        Application.logMessageReceived += count;
-        ViewManager.Instance.SwitchView("GameReward/GameRewardView");
-        Frames(1f);
-        Application.logMessageReceived -= count;
+        int thrown = Tests.BootedGame.ExceptionsDuring(() =>
+        {
+            ViewManager.Instance.SwitchView("GameReward/GameRewardView");
+            Frames(1f);
+        });
         Assert.False(Player.GetMyPlayer().GetModel().gameObject.activeSelf);
         Assert.Equal(0, thrown);
         ViewManager.Instance.SwitchView("Main/MainView");

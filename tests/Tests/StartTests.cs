@@ -18,6 +18,23 @@ namespace Tests
         /// <summary>The booted game's server.</summary>
         public static GameServer.Server Server => server;
 
+        /// <summary>How many exceptions the game logs while act runs.</summary>
+        public static int ExceptionsDuring(Action act)
+        {
+            int thrown = 0;
+            Application.LogCallback count = (text, stack, type) => thrown += type == LogType.Exception ? 1 : 0;
+            Application.logMessageReceived += count;
+            try
+            {
+                act();
+            }
+            finally
+            {
+                Application.logMessageReceived -= count;
+            }
+            return thrown;
+        }
+
         public BootedGame()
         {
             if (server != null)
