@@ -239,6 +239,27 @@ namespace Tests
             }
         }
 
+        static void CreateClub(string name)
+        {
+            Game.Instance.SendExternalMsg(new CreateClubMsg { ClubName = name, ClubDesc = "x", Flag1Color = "FFFFFFFF", Flag2Color = "FFFFFFFF" });
+            for (int i = 0; i < 100 && DataCenter.Instance.myClubDataMsg?.Club?.ClubName != name; i++)
+                PlayerHost.Commands.Frames(0.1f);
+        }
+
+        [Fact]
+        public void TheInfoWindowKeepsTheClubNameWhenTheSettingsClose()
+        {
+            CreateClub("Settled");
+            PlayerHost.Commands.Click(Find("ViewRoot/MainView/HeadImage"));
+            for (int i = 0; i < 100 && !ViewManager.Instance.IsWindowOpen("PlayerInfo/Win_PlayerInfoView"); i++)
+                PlayerHost.Commands.Frames(0.1f);
+            PlayerHost.Commands.Click(Find("WinRoot/MainView/Win_PlayerInfoView(Clone)/SetButton"));
+            PlayerHost.Commands.Frames(0.5f);
+            PlayerHost.Commands.Click(Find("WinRoot/MainView/Win_Settings(Clone)/CloseButton"));
+            PlayerHost.Commands.Frames(0.5f);
+            Assert.Equal("Settled", Find("WinRoot/MainView/Win_PlayerInfoView(Clone)/ClubButton/ClubText").GetComponent<UnityEngine.UI.Text>().text);
+        }
+
         [Fact]
         public void LeagueRewardReplyOpensTheGifts()
         {
