@@ -167,6 +167,7 @@ public class Win_ClubMemberInfo : UIWindowBase
             ClubIconInfo.Instance.SetIconSize(flag1, 1);
             clubText.text = TextManager.Instance["TXT_00428"];
             clubButton.gameObject.SetActive(false);
+            otherPlayerProperty = ClubJobPos.NoJobPos;
         }
         clubButton.GetComponentInChildren<Button>(true).onClick.AddListener(delegate ()
         {
@@ -331,7 +332,7 @@ public class Win_ClubMemberInfo : UIWindowBase
             }
             else if (DataCenter.Instance.myPlayerProperty == ClubJobPos.ViceCdr)
             {
-                if (otherPlayerProperty == ClubJobPos.Cdr || otherPlayerProperty == ClubJobPos.ViceCdr)
+                if (otherPlayerProperty != ClubJobPos.NormalMember)
                 {
                     firstBtn.gameObject.SetActive(false);
                     secondBtn.gameObject.SetActive(false);

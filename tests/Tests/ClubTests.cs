@@ -260,6 +260,34 @@ namespace Tests
             Assert.Equal("Settled", Find("WinRoot/MainView/Win_PlayerInfoView(Clone)/ClubButton/ClubText").GetComponent<UnityEngine.UI.Text>().text);
         }
 
+        // The club part's invite row opens the world chat over it; a head tapped there opens the member window from the
+        // club part, where the commander gets no remove or promote button for a player outside the club.
+        [Fact]
+        public void TheCommanderGetsNoMemberButtonsForAPlayerOutsideTheClub()
+        {
+            CreateClub("Keepers");
+            using (var outsider = new OtherPlayer(server, "Outsider"))
+            {
+                outsider.Send(new ChatMsg { MessageContent = "Hi" });
+                PlayerHost.Commands.Click(Find("ViewRoot/MainView/ClubButton"));
+                PlayerHost.Commands.Frames(1f);
+                PlayerHost.Commands.Click(Find("ViewRoot/ClubView/ClubNotMemberBg/ClubButton2"));
+                PlayerHost.Commands.Frames(0.5f);
+                PlayerHost.Commands.Click(Find("WinRoot/ClubView/Win_MyClubPart(Clone)/MemberScrollView/MemberContent/VC_ClubThirdItem(Clone)/InviteButton"));
+                PlayerHost.Commands.Frames(0.5f);
+                Func<OtherChatItem> line = () => UnityEngine.Object.FindObjectsOfType<OtherChatItem>()
+                    .FirstOrDefault(c => c.transform.Find("Chat_Bg/MyNameText").GetComponent<UnityEngine.UI.Text>().text == "Outsider");
+                for (int i = 0; i < 100 && line() == null; i++)
+                    PlayerHost.Commands.Frames(0.1f);
+                PlayerHost.Commands.Click(line().transform.Find("Head").gameObject);
+                for (int i = 0; i < 100 && !ViewManager.Instance.IsWindowOpen("Club/Win_ClubMemberInfo"); i++)
+                    PlayerHost.Commands.Frames(0.1f);
+                var info = Find("WinRoot/ClubView/Win_ClubMemberInfo(Clone)").transform;
+                Assert.Equal("Outsider", info.Find("NickNameText").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(info.Find("FirstBtn").gameObject.activeSelf || info.Find("ThirdBtn").gameObject.activeSelf);
+            }
+        }
+
         [Fact]
         public void LeagueRewardReplyOpensTheGifts()
         {
