@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Banner shown when some mail is exactly one second from deletion, checked once every 60 seconds.
+/// Banner shown when some mail is less than one day from deletion, checked once every 60 seconds.
 /// </summary>
 public class VC_GetAttachmentTooltip : MonoBehaviour
 {
@@ -47,9 +47,8 @@ public class VC_GetAttachmentTooltip : MonoBehaviour
         {
 
             long surplusTime = email.DelTime - TimeHelper.utcNow;
-            // Matches only an exact difference of 1, so a mail is caught only if a check lands on
-            // that second.
-            if (surplusTime == 1)
+            // Less than one day (86400 seconds) left, as VC_EmailInfo flags a mail about to go.
+            if (surplusTime < 1 * 24 * 60 * 60)
             {
                 SetShown(true);
             }
