@@ -290,6 +290,8 @@ public class GameRewardView : ViewComponetBase {
     }
 
     private void ButtonState() {
+        // Runs again on every diamond change, so the button keeps only the listener set here.
+        doubleRewardButton.onClick.RemoveAllListeners();
         //购买
         if (needDiamonCount > (long)Singleton<DataCenter>.Instance.MyPlayerMsg.BasicData.Diamond) {
             needDiamondText.color = Color.red;

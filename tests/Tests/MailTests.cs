@@ -418,17 +418,24 @@ namespace Tests
             Assert.False(replies[1].Succeeded);
         }
 
-        // Doubling a round's rewards, for diamonds, shows the kicked cube's count doubled.
+        // Doubling a round's rewards, for diamonds that come while the view is open, shows the kicked cube's count doubled
+        // and opens no store prompt, which the button offered while they were too few.
         [Fact]
         public void DoublingTheKickedCubeShowsItsCountDoubled()
         {
             var server = BootedGame.Server;
-            server.Give(server.SessionOf(DataCenter.Instance.MyId), server.Ecs(ECSIndexes.Types.IndexType.Diamond, 0), (int)DataCenter.Instance.myGameRewardConfig.NeedDiamond[0]);
+            var session = server.SessionOf(DataCenter.Instance.MyId);
+            int diamonds = (int)DataCenter.Instance.MyPlayerMsg.BasicData.Diamond;
+            server.Add(session, PLAYER_DATA.PpDiamond, -diamonds);
             KickTheCubeOf(DataCenter.Instance.userTaskInfo.AllTask.First(t => t.RemainTime <= 0));
+            server.Give(session, server.Ecs(ECSIndexes.Types.IndexType.Diamond, 0), (int)DataCenter.Instance.myGameRewardConfig.NeedDiamond[0]);
+            Until(() => DataCenter.Instance.MyPlayerMsg.BasicData.Diamond == DataCenter.Instance.myGameRewardConfig.NeedDiamond[0]);
             var count = GameRewardView.rewardGrid.GetChild(0).Find("RewardCountText").GetComponent<Text>();
             string doubled = "X" + int.Parse(count.text) * 2;
             PlayerHost.Commands.Click(GameObject.Find("GameRewardView/RewardButton"));
             Until(() => count.text == doubled);
+            Assert.Null(GameObject.Find("Win_SkipShop(Clone)"));
+            server.Add(session, PLAYER_DATA.PpDiamond, diamonds);
             LeaveTheCubes();
             Until(() => ViewManager.Instance.CurrentViewID == "Main/MainView");
         }
