@@ -103,8 +103,7 @@ public class VC_CoinAni : MonoBase
 
     /// <summary>
     /// Counts text from before toward later in at most 50 steps. Example: 200 over 1.15 s gives
-    /// step ceil(200/50) = 4 every 0.023 s. A difference of 0 divides by zero, giving an infinite
-    /// wait and leaving the flag set.
+    /// step ceil(200/50) = 4 every 0.023 s. A difference of 0 has no step: the count ends at once.
     /// </summary>
     IEnumerator ChangeCoinValue(int before, int later, float totalTime, Text text, bool add = false)
     {
@@ -119,6 +118,10 @@ public class VC_CoinAni : MonoBase
         {
             time = totalTime / 50;
             changeValue = (int)Mathf.Ceil(totalValue / 50.0f);
+        }
+        if (totalValue == 0)
+        {
+            isChangeCoinValue = false;
         }
 
         // isChangeCoinValue is a field and is never set back to true here, so after one finished

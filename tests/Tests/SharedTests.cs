@@ -96,5 +96,37 @@ namespace Tests
         {
             Assert.Equal("24" + TimeHelper.HOUR + "30" + TimeHelper.MINUTE, TimeHelper.getTimeStr2(24 * 3600 + 30 * 60));
         }
+
+        // The result view's coins of a match with no award (entered by no stadium card) count nothing, and their panel
+        // goes as it does after any count.
+        [Fact]
+        public void ResultCoinsOfNoAwardEndTheirCount()
+        {
+            string view = ViewManager.Instance.CurrentViewID;
+            int awards = DataCenter.Instance.awards;
+            bool invited = VC_Match.isPlayStadiumIdAni;
+            var coins = GameObject.Instantiate(ResourceManager.Instance.Load<GameObject>("UIPrefab/Views/GameCore/CoinAni"));
+            var panel = coins.transform.Find("ResultView").gameObject;
+            try
+            {
+                ViewManager.Instance.CurrentViewID = "GameCore/ResultView";
+                DataCenter.Instance.awards = 0;
+                // Not after an invite fight, whose result shows no coins.
+                VC_Match.isPlayStadiumIdAni = false;
+                PlayerHost.Commands.Frames(0.1f);
+                VC_CoinAni.youLose = true;
+                PlayerHost.Commands.Frames(3f);
+                Assert.True(panel.activeSelf);
+                PlayerHost.Commands.Frames(4f);
+                Assert.False(panel.activeSelf);
+            }
+            finally
+            {
+                ViewManager.Instance.CurrentViewID = view;
+                DataCenter.Instance.awards = awards;
+                VC_Match.isPlayStadiumIdAni = invited;
+                GameObject.Destroy(coins);
+            }
+        }
     }
 }
