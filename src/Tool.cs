@@ -105,15 +105,14 @@ public class Tool {
     private static string GetStringValue(byte[] Byte)
     {
         string Result = string.Empty;
-        //ASCII码编码类 
-        ASCIIEncoding ENC = new ASCIIEncoding();
-        Result = ENC.GetString(Byte);
+        //Base64编码，每个字节都保留
+        Result = Convert.ToBase64String(Byte);
         return Result;
     }
     //将string类型字段转换为byte[]类型 
     private static byte[] GetKeyByteArray(string strKey)
     {
-        ASCIIEncoding ENC = new ASCIIEncoding();
+        UTF8Encoding ENC = new UTF8Encoding();
         int len = strKey.Length;
         byte[] bt = new byte[len - 1];
         bt = ENC.GetBytes(strKey);

@@ -128,5 +128,13 @@ namespace Tests
                 GameObject.Destroy(coins);
             }
         }
+
+        // A SHA-256 hash keeps each of its bytes, and each letter of the text hashed: none becomes '?'.
+        [Fact]
+        public void Sha256OfATextKeepsEveryByte()
+        {
+            Assert.Equal("ungWv48Bz+pBQUDeXa4iI7ADYaOWF3qctBD/YfIAFa0=", Tool.SHA256Encrypt("abc"));
+            Assert.NotEqual(Tool.SHA256Encrypt("é"), Tool.SHA256Encrypt("ü"));
+        }
     }
 }
