@@ -114,7 +114,7 @@ public class Tool {
     {
         UTF8Encoding ENC = new UTF8Encoding();
         int len = strKey.Length;
-        byte[] bt = new byte[len - 1];
+        byte[] bt = new byte[len];
         bt = ENC.GetBytes(strKey);
         return bt;
     }

@@ -135,6 +135,8 @@ namespace Tests
         {
             Assert.Equal("ungWv48Bz+pBQUDeXa4iI7ADYaOWF3qctBD/YfIAFa0=", Tool.SHA256Encrypt("abc"));
             Assert.NotEqual(Tool.SHA256Encrypt("é"), Tool.SHA256Encrypt("ü"));
+            // An empty text has its hash too.
+            Assert.Equal("47DEQpj8HBSa+/TImW+5JCeuQeRkm5NMpJWZG3hSuFU=", Tool.SHA256Encrypt(""));
         }
     }
 }
