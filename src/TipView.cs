@@ -31,7 +31,7 @@ public class TipView : MonoBehaviour
 
 	/// <summary>
 	/// Title visibility is reset by every tip type, because the view is reused and a title shown
-	/// for Refresh would otherwise persist into Leave or GoBuyCoin.
+	/// for Refresh would otherwise persist into GoBuyGem or GoBuyCoin.
 	/// </summary>
 	public void SetParams(TipType type,StorePart part,Action<bool> handler,bool isEnd=false){
 		switch (type) {
