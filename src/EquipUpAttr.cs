@@ -116,6 +116,7 @@ public class EquipUpAttr
         max_sideStep= GameConfigurations.Instance.GetMyConfig<int>("Stat_MaxSidestep");
         max_ballHolding= GameConfigurations.Instance.GetMyConfig<int>("Stat_MaxDefense");
         max_passionIncrease= GameConfigurations.Instance.GetMyConfig<int>("Stat_MaxPassionIncrease");
+        max_speedChart = GameConfigurations.Instance.GetMyConfig<int>("Stat_MaxSpeedChart");
     }
 
     public static string GetString(AttrName e)

@@ -168,6 +168,15 @@ namespace Tests
             }
         }
 
+        // The speed chart's share of its maximum, as the stat bars take it: its maximum is the setting's, as the others' are.
+        [Fact]
+        public void TheSpeedChartRatioIsTakenOfItsSetMaximum()
+        {
+            var attr = new EquipUpAttr { speedChart = 50 };
+            Assert.Equal(0.5f, attr.currentRatio(EquipUpAttr.AttrName.SPEED_CHART));
+            Assert.Equal(100, EquipUpAttr.maxAttr(EquipUpAttr.AttrName.SPEED_CHART));
+        }
+
         [Fact]
         public void TheSecondGrooveOpensAtStadiumTwo()
         {
