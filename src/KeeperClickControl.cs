@@ -117,10 +117,9 @@ public class KeeperClickControl : MonoBehaviour
         if (!defaultImage.gameObject.activeSelf)
         {
             defaultImage.gameObject.SetActive(true);
-            // The red tint is applied only when the default image was inactive; RevertDefaultAlpha
-            // restores white.
-            defaultImage.GetComponent<Image>().color = Color.red;
         }
+        // The red tint is applied every time, as CheckInstance has just restored white.
+        defaultImage.GetComponent<Image>().color = Color.red;
     }
 
 

@@ -196,6 +196,17 @@ public class MatchTests : IClassFixture<Tests.BootedGame>
         }
     }
 
+    // A tap that the keeper cannot reach fades the hint red, also when the hint shows its dark (default) image.
+    [Fact]
+    public void KeeperHintFadesRedFromItsDarkState()
+    {
+        KeeperClickControl.ShowDarkState();
+        KeeperClickControl.FadeRedStateAlpha(0.5f, 0.3f, KeeperClickControl.Hide);
+        var color = GameObject.Find("ClickHint(Clone)").transform.Find("DefaultImage").GetComponent<Image>().color;
+        Assert.Equal(Color.red, new Color(color.r, color.g, color.b));
+        Frames(0.5f);
+    }
+
     readonly List<IMessage> received = new List<IMessage>();
     Socket socket;
     byte[] buffer = new byte[1 << 16];
