@@ -61,16 +61,15 @@ public class MUpdateOPPData : MechanismBase
             }
 
             ChangeConfig(sb.ToString());
-            // Abilities are recalculated for the skill user, although the config written belongs
-            // to the other side.
+            // Abilities are recalculated for the other side, whose config was written.
             if (belongedSkill.SkillUser == SkillUser.MyPlayer)
             {
-                myPlayer.RecalEnhancedAbiliteis();
+                oppPlayer.RecalEnhancedAbiliteis();
                 
             }
             else
             {
-                oppPlayer.RecalEnhancedAbiliteis();
+                myPlayer.RecalEnhancedAbiliteis();
             }
 
         }
