@@ -69,11 +69,11 @@ public class PST_GK_DivingTakeoff : PlayerState
                 {
                     if (m_DivingParams.Touch[0] > 0f)
                     {
-                        Player.SetAnimationClip(AnimationId.GkMoveToLeft);
+                        Player.SetAnimationClip(AnimationId.GkMoveToRight);
                     }
                     else
                     {
-                        Player.SetAnimationClip(AnimationId.GkMoveToRight);
+                        Player.SetAnimationClip(AnimationId.GkMoveToLeft);
                     }
                     // Called directly with null to apply launch velocity and gravity at once,
                     // without waiting for an animation event.

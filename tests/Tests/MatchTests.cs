@@ -207,6 +207,32 @@ public class MatchTests : IClassFixture<Tests.BootedGame>
         Frames(0.5f);
     }
 
+    // The robot keeper's short jump to a touch beside it, outside its squat window, steps toward the touch, as the
+    // player's keeper does: to the right for a touch on the positive side.
+    [Fact]
+    public void RobotKeeperStepsTowardATouchBesideIt()
+    {
+        var robot = Player.GetOppPlayer();
+        var data = robot.Profile.BasicData;
+        robot.Profile.BasicData = new PlayerData { IsRobot = true };
+        var keep = new SGKeepingParams { IsShortJump = true };
+        keep.Velocity.Add(new[] { 0f, 0.1f, 0f });
+        keep.Direction.Add(new[] { 0f, 1f, 0f });
+        keep.Touch.Add(new[] { 60f, 20f });
+        var paras = new StateMachieParas();
+        paras.Set("params", keep);
+        try
+        {
+            robot.StateMachine.RequestState(PlayerStateEnum.PST_GK_DivingTakeoff, paras);
+            Assert.Equal(AnimationId.GkMoveToRight, robot.GetAnimationCurrentClipId());
+        }
+        finally
+        {
+            robot.Profile.BasicData = data;
+            robot.StateMachine.ResetStateMachineState();
+        }
+    }
+
     readonly List<IMessage> received = new List<IMessage>();
     Socket socket;
     byte[] buffer = new byte[1 << 16];
