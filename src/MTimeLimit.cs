@@ -14,12 +14,12 @@ public class MTimeLimit : MUpdateOPPData
     }
     /// <summary>
     /// base.Apply writes the expression into the other side's config before TimeDuration is read
-    /// from the opponent config.
+    /// from that same config.
     /// </summary>
     protected override void Apply()
     {
         base.Apply();
-        var time = Player.GetOppConfig<uint>("TimeDuration");
+        var time = belongedSkill.SkillUser == SkillUser.MyPlayer ? Player.GetOppConfig<uint>("TimeDuration") : Player.GetMyConfig<uint>("TimeDuration");
 
         // A zero duration schedules no timeout message, but the mechanism is still marked over.
         if (time > 0)
