@@ -232,6 +232,7 @@ public class Skill : IFixedUpdate, IGameMessageReceiver
         {
             Effects.Instance.Play(EffectID.Effect_StartSkill, Player.GetMyPlayer().transform.position);
             emsg.UserId = Singleton<DataCenter>.Instance.MyId;           
+            Singleton<Game>.Instance.ReciveMessage(emsg);
         }
     }
 

@@ -365,6 +365,7 @@ public class SkillManager : Singleton<SkillManager>, IGameMessageReceiver, IFixe
                 {
                     Effects.Instance.Play(EffectID.Effect_StartSkill, Player.GetOppPlayer().transform.position);
                     effectNameMsg.UserId = Singleton<DataCenter>.Instance.OppPlayerMsg.BasicData.Id;
+                    Singleton<Game>.Instance.ReciveMessage(effectNameMsg);
                 }
 
                 break;

@@ -233,6 +233,22 @@ public class MatchTests : IClassFixture<Tests.BootedGame>
         }
     }
 
+    // The effect of my own skill is a power-kick emoji of mine, taken into the round's frames (and so into its replay).
+    [Fact]
+    public void MySkillsEffectGoesIntoTheRoundsFrames()
+    {
+        FrameManager.Instance.ReceiveMessage(new ClientInnerMsg(OPCODE_GAME.MsgGotoFightView));
+        try
+        {
+            SkillManager.Instance.ShowUserEffect((uint)SkillFuncy.SpeedUpSkill);
+            Assert.True(FrameManager.Instance.HaveBufferMsg(OPCODE_GAME.OpSendemoji));
+        }
+        finally
+        {
+            FrameManager.Instance.Reset();
+        }
+    }
+
     readonly List<IMessage> received = new List<IMessage>();
     Socket socket;
     byte[] buffer = new byte[1 << 16];
