@@ -243,8 +243,8 @@ public class Win_PlayerInfoView : UIWindowBase
 		changeSculptureBgBtnText.text = (string)TextManager.Instance["TXT_00260"];
 		updateInfoBtnText.text = (string)TextManager.Instance["TXT_00243"];
 		secureAccountBtnText.text = (string)TextManager.Instance["TXT_00606"];
-		// The club label shows the club's name, or the localized default without a club; on first
-		// enable the message is not yet set, and Show writes the club name afterwards on open.
+		// The club label shows the club's name, or the localized default without a club; Show
+		// writes it again on open.
 		clubText.text = playerDetailedInfoMsg != null && playerDetailedInfoMsg.ClubData != null ? playerDetailedInfoMsg.ClubData.ClubName : (string)TextManager.Instance["TXT_00428"];
         // On first enable the message is not yet set, so the league name is only refreshed on
         // later enables, such as returning from settings.
